@@ -1,0 +1,11 @@
+using BriraLin.AppContainer;
+
+namespace BriraLin.Dialogs
+{
+    /// <summary>
+    /// An empty model type. It holds no data or behaviour.
+    /// </summary>
+    public class KDDMenuModel
+    {
+    }
+}

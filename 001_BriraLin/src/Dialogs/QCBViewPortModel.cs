@@ -1,0 +1,12 @@
+using BriraLin.Common.Manipulator;
+
+
+namespace BriraLin.Dialogs
+{
+    /// <summary>
+    /// An empty model type. It holds no data or behaviour.
+    /// </summary>
+    public class QCBViewPortModel
+    {
+    }
+}

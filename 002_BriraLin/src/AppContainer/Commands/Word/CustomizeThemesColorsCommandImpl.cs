@@ -1,0 +1,66 @@
+using System;
+using BriraLin.AppContainer;
+using System.Windows.Forms;
+using BriraLin.Common;
+
+namespace BriraLin.AppContainer.Commands.Word
+{
+  /// <summary>
+  /// Forwards to the host ribbon command named by Alias.
+  /// </summary>
+  class CustomizeThemesColorsCommandImpl : MainMenuItemCommandBase
+  {
+    public override string Id
+    {
+      get
+      {
+        return "BriraLin.Word.CustomizeThemesColors";
+      }
+    }
+    public override string Alias
+    {
+      get
+      {
+        return "ThemeColorsCreateNew";
+      }
+    }
+    public override HostUICommandTypes Type
+    {
+      get
+      {
+        return HostUICommandTypes.Button;
+      }
+    }
+    public override void UpdateState()
+    {
+      // Enabled follows whether the host currently offers the ribbon command.
+      Enabled = WordAddIn.AddinModule.CurrentInstance.IsWordRibbonCommandAvailable(Manager.Container, Id, Alias);
+      base.UpdateState();
+    }
+    public override bool GetHostCommandState()
+    {
+      // When the availability check throws, the command is reported as available.
+      bool res = true;
+      try
+      {
+        res = WordAddIn.AddinModule.CurrentInstance.IsWordRibbonCommandAvailable(Manager.Container, Id, Alias);
+      }
+      catch (Exception ex)
+      {
+        AppLogger.Warn("GetHostCommandState: suppressed exception", ex);
+      }
+      return res;
+    }
+
+    public override void Execute(string args)
+    {
+      // In menu edit mode the click is ignored, so the menu can be edited without running host
+      // commands.
+      if (!Container.IsMenuEditMode)
+      {
+        WordAddIn.AddinModule.CurrentInstance.WordExecuteRibbonCommand(Manager.Container, Id, Alias, false, ExecuteCommand);
+        base.Execute(args);
+      }
+    }
+  }
+}

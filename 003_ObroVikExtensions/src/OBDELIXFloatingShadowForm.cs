@@ -1,0 +1,37 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ObroVik.Extensions
+{
+	#region OBDELIXFloatingShadowForm Class
+
+	/// <summary>
+	/// Layered form that paints the owner container's shadow through its painter.
+	/// </summary>
+	internal class OBDELIXFloatingShadowForm : OBDELIXLayeredForm
+	{
+		private OBDELIXContainerControl owner = null;
+
+		internal OBDELIXFloatingShadowForm(OBDELIXContainerControl Owner)
+		{
+			owner = Owner;
+		}
+
+		/// <summary>
+		/// Shown without taking activation, so the host window keeps focus when the shadow appears.
+		/// </summary>
+		protected override bool ShowWithoutActivation
+		{
+			get { return true; }
+		}
+
+		internal override void Draw(Graphics canvas, Rectangle rect)
+		{
+			// With no owner nothing is drawn and the layer stays empty.
+			if (owner != null)
+				owner.Painter.DrawShadow(canvas, rect);
+		}
+	}
+
+	#endregion
+}

@@ -1,0 +1,281 @@
+using System;
+using System.Runtime.InteropServices;
+
+using Microsoft.Win32;
+
+namespace ObroVik.Extensions
+{
+	#region ObdelixFormRegion Class
+	
+	/// <summary>
+	/// Provide the ObdelixFormRegion class
+	/// </summary>
+	internal class ObdelixFormRegion
+	{
+		#region Fields
+		public OBDELIXForm Owner;
+		internal ObdelixInternalRegionState state;
+		private ObdelixRegionParam regionParam = new ObdelixRegionParam();
+		private string layoutKey = null;
+		#endregion
+		#region Auto-Properties
+		public int Size { get; set; }
+		#endregion
+
+		#region Constructor
+		/// <summary>
+		/// Starts with size 0 and state ssUnknown; Initialize fills them in from the host or the
+		/// registry.
+		/// </summary>
+		public ObdelixFormRegion(OBDELIXForm AOwner)
+		{
+			Owner = AOwner;
+			Size = 0;
+			state = ObdelixInternalRegionState.ssUnknown;
+		}
+		#endregion
+
+		#region Properties
+
+		public ObdelixInternalRegionState State
+		{
+			get
+			{
+				return state;
+			}
+			set
+			{
+				// Floating is released before the state changes, and the new state is stored even
+				// when the owner is not visible.
+				Log.AddMessage("Set State");
+				Owner.ReleaseFloating();
+				ObdelixInternalRegionState oldState = state;
+				state = value;
+				if (Owner.Visible)
+				{
+					// A pane that is not injected hands the state to the host window. Size -1
+					// sends the state alone.
+					if (!Owner.Injected)
+					{
+						ObdelixRegionParam par;
+						par = new ObdelixRegionParam();
+						par.Size = -1;
+						par.State = state;
+						ObdelixFormRegion.SetRegionParam(Owner.AppWindow.Handle, par, Owner.ObdelixLayout);
+					}
+					else
+					{
+						switch (value)
+						{
+							case ObdelixInternalRegionState.ssNormal:
+								Owner.UpdateDockLayout(true);
+								Owner.ShowOnTop(true);
+								break;
+							case ObdelixInternalRegionState.ssHidden:
+								Owner.HideOfTop();
+								break;
+							case ObdelixInternalRegionState.ssMinimized:
+								// Minimizing from normal shrinks the dock layout and hides the
+								// pane. From any other state the pane is shown on top instead.
+								if (oldState == ObdelixInternalRegionState.ssNormal)
+								{
+									Owner.UpdateDockLayout(false);
+									Owner.HideOfTop();
+								}
+								else
+									Owner.ShowOnTop(true);
+								break;
+						}
+						Owner.AppWindow.ObdelixRefresh();
+					}
+				}
+			}
+		}
+
+		#endregion
+
+		#region Methods
+
+		public void Initialize()
+		{
+			// Client layouts have no stored region. They are always normal with size 0.
+			if ((Owner.ObdelixLayout == OBDELIXWindowLayout.Client) || Owner.IsClientLayout)
+			{
+				state = ObdelixInternalRegionState.ssNormal;
+				Size = 0;
+			}
+			else
+			{
+				if (state == ObdelixInternalRegionState.ssUnknown)
+					regionParam.State = Owner.GetDefaultRegionState();
+				Owner.GetUserSize(ref regionParam.Size);
+				// The host window's answer wins. The registry is read only when the host does not
+				// answer, and a stored state the owner does not allow falls back to the default.
+				if (!GetRegionParam(Owner.fAppWindow.Handle, ref regionParam, Owner.fObdelixLayout))
+				{
+					if (this.RegistryLoad(ref regionParam))
+					{
+						if (Owner != null)
+						{
+							if (!Owner.IsRegionStateAllowed(regionParam.State))
+								regionParam.State = Owner.DefaultRegionState;
+						}
+					}
+				}
+				state = regionParam.State;
+				// Masking with 3 keeps the state within the four values 0..3. For example, 6
+				// becomes 2.
+				int stateInt = (int)(state) & 3;
+				state = (ObdelixInternalRegionState)stateInt;
+				// A pending requested state overrides the loaded one and is used only once.
+				if (Owner.NeededRegionState != ObdelixInternalRegionState.ssUnknown)
+				{
+					state = Owner.NeededRegionState;
+					Owner.NeededRegionState = ObdelixInternalRegionState.ssUnknown;
+				}
+				Size = regionParam.Size;
+				if (state > ObdelixInternalRegionState.ssMinimized) 
+					state = ObdelixInternalRegionState.ssNormal;
+			}
+		}
+
+		public void UpdateParam()
+		{
+			int sz = Size;
+			Owner.GetUserSize(ref sz);
+			Size = sz;
+		}
+
+		public void Store(int ASize, ObdelixInternalRegionState AState)
+		{
+			if ((Owner.ObdelixLayout == OBDELIXWindowLayout.Client) || Owner.IsClientLayout)
+				return;
+			regionParam.Size = ASize;
+			regionParam.State = AState;
+			RegistrySave(regionParam);
+		}
+
+		/// <summary>
+		/// Size is stored in hundredths of a point. It is converted to pixels at the owner's DPI
+		/// and then divided by 100.
+		/// </summary>
+		internal bool RegistryLoad(ref ObdelixRegionParam ARegion)
+		{
+			bool res = false;
+			RegistryKey registry = Owner.ObdelixRegistryKey();
+			if (registry != null)
+			{
+				layoutKey = Owner.ObdelixLayoutKey();
+				object obj = registry.GetValue(layoutKey + OBDELIXForm.SizeKeyValue);
+				if ((obj != null) && (obj is Int32))
+					ARegion.Size = Utils.ToPixels((Int32)obj, Owner.DPI) / 100;
+				obj = registry.GetValue(layoutKey + OBDELIXForm.StateKeyValue);
+				if ((obj != null) && (obj is Int32))
+				{
+					ARegion.State = ObdelixInternalRegionState.ssUnknown;
+					// Any stored value other than 1..3 becomes normal.
+					switch ((Int32)obj)
+					{
+						case 1:
+							ARegion.State = ObdelixInternalRegionState.ssNormal;
+							break;
+						case 2:
+							ARegion.State = ObdelixInternalRegionState.ssHidden;
+							break;
+						case 3:
+							ARegion.State = ObdelixInternalRegionState.ssMinimized;
+							break;
+						default:
+							ARegion.State = ObdelixInternalRegionState.ssNormal;
+							break;
+					}
+					// Without the split button a pane cannot be hidden, so hidden is loaded as
+					// minimized.
+					if (!Owner.FSplitButtonVisible)
+					{
+						if (ARegion.State == ObdelixInternalRegionState.ssHidden)
+							ARegion.State = ObdelixInternalRegionState.ssMinimized;
+					}
+					// Returns true only when a state value was found. A size alone is applied but
+					// still returns false.
+					res = true;
+				}
+			}
+
+			return res;
+		}
+
+		/// <summary>
+		/// Writes into the layout key remembered by RegistryLoad, so it relies on a load having run
+		/// first. The key is closed after writing.
+		/// </summary>
+		private bool RegistrySave(ObdelixRegionParam ARegion)
+		{
+			bool res = false;
+			RegistryKey registry = Owner.ObdelixRegistryKey();
+			if (registry != null)
+			{
+				// Pixels are turned into points and multiplied by 100, so a fractional point size
+				// survives as an integer.
+				registry.SetValue(layoutKey + OBDELIXForm.SizeKeyValue, (int)System.Math.Round(Utils.ToPoints(ARegion.Size, Owner.DPI) * 100));
+				registry.SetValue(layoutKey + OBDELIXForm.StateKeyValue, (int)ARegion.State);
+				registry.Close();
+				res = true;
+			}
+
+			return res;
+		}
+
+		/// <summary>
+		/// The host fills an unmanaged buffer the size of the structure. The result is copied back
+		/// only on the 77 reply, and the buffer is always freed.
+		/// </summary>
+		internal static bool GetRegionParam(IntPtr RegionHandle, ref ObdelixRegionParam param, OBDELIXWindowLayout layout)
+		{
+			bool result = false;
+			if (RegionHandle != IntPtr.Zero)
+			{
+				IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(param));
+				try
+				{
+					if (((IntPtr)SubclassMessages.msgGetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout)).ToInt64() == 77/*RW_DONE*/)
+					{
+						param = (ObroVik.Extensions.ObdelixRegionParam)Marshal.PtrToStructure(lParam, typeof(ObroVik.Extensions.ObdelixRegionParam));
+						result = true;
+					}
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(lParam);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Marshals the parameters into a temporary buffer for the host. Returns true only when the
+		/// host replies 77.
+		/// </summary>
+		internal static bool SetRegionParam(IntPtr RegionHandle, ObdelixRegionParam param, OBDELIXWindowLayout layout)
+		{
+			bool result = false;
+			if (RegionHandle != IntPtr.Zero)
+			{
+				IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(param));
+				try
+				{
+					Marshal.StructureToPtr(param, lParam, false);
+					if (((IntPtr)SubclassMessages.msgSetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout)).ToInt64() == 77/*RW_DONE*/)
+						result = true;
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(lParam);
+				}
+			}
+			return result;
+		}
+		#endregion
+	}
+	#endregion
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Drawing;
+
+namespace ObroVik.Extensions
+{
+    /// <summary>
+    /// Icon of a gallery tab, drawn at the parent's index and sized from the owner's task icon
+    /// dimensions.
+    /// </summary>
+    internal class ObdelixPanePartGalleryItemIcon : ObdelixPanePart
+    {
+        public ObdelixPanePartGalleryItemIcon(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        {
+        }
+
+        internal override void Initialize()
+        {
+            base.Initialize();
+
+            fDefaultHeight = Owner.TaskIconHeight;
+            fDefaultWidth = Owner.TaskIconWidth;
+            hitTest = HitTestType.Icon;
+        }
+
+        internal override void Paint(Graphics dc)
+        {
+            Owner.Painter.DrawIconIndex(dc, fBounds, fParent.IndexOf());
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+
+namespace ObroVik.Extensions
+{
+    /// <summary>
+    /// Navigation button that calls the owner's next-button handler; it is disabled when forward
+    /// scrolling is unavailable.
+    /// </summary>
+    internal class ObdelixPanePartNextButton : ObdelixPanePartButton
+    {
+        public ObdelixPanePartNextButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        {
+        }
+
+        internal override void Initialize()
+        {
+            base.Initialize();
+            fStretching = true;
+            fEnableDrag = false;
+            fPaneButton = OBDELIXDrawControlType.Next;
+            OnClick += ButtonClick;
+            hitTest = HitTestType.NextButton;
+        }
+
+        private void ButtonClick(object sender, EventArgs e)
+        {
+            Owner.DoNextButtonClick();
+        }
+
+        protected override bool Disabled()
+        {
+            // true asks for the forward scroll button.
+            return !(Owner.IsScrollButtonPresent(true));
+        }
+
+        public override void Dispose()
+        {
+            OnClick -= ButtonClick;
+            base.Dispose();
+        }
+    }
+}
