@@ -17,7 +17,7 @@ ERR = re.compile(r"^(?P<file>[^(\n]+?)\((?P<line>\d+),\d+\): error (?P<code>\w+)
 GROUP = re.compile(r"(  <ItemGroup Condition=\"'\$\(IncludeAll\)' != 'true'\">\n)(.*?)(  </ItemGroup>)", re.S)
 
 def items(left):
-    return "".join(f"    <Compile Remove=\"{html.escape(f)}\" /> <!-- {html.escape(e).replace('--', '- -')} -->\n"
+    return "".join(f"    <Compile Remove=\"{html.escape(f)}\" /> <!-- {html.escape(e, quote=False).replace('--', '- -')} -->\n"
                    for f, e in sorted(left.items()))
 
 def main():
@@ -60,7 +60,7 @@ def main():
                 if "error" in out and "Build FAILED" in out:
                     print(out[-3000:]); sys.exit(1)
                 break
-            bad = [f for f in errs if f.startswith("..") or f.startswith("obj")]
+            bad = [f for f in errs if f.startswith("obj") or f.startswith("/")]
             if bad:
                 print("errors outside the project's sources:", bad); sys.exit(1)
             left.update(errs)

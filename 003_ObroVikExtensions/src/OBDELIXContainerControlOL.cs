@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using ObroVik.MSO;
 
 namespace ObroVik.Extensions
 {
@@ -26,7 +25,7 @@ namespace ObroVik.Extensions
 			// This is evaluated once here and is not refreshed by later layout changes.
 			fIsReadingPaneLayout = ItemType == 10;
 
-			if (this.AppVersion >= OBDELIXHostVersion.v2013)
+			if (this.AppVersion >= ADXHostVersion.v2013)
 				this.newDesign = true;
 			// This is reset before asking the owner, so a control without an owner is never
 			// treated as an inspector.
@@ -38,7 +37,7 @@ namespace ObroVik.Extensions
 			// The empty branch keeps the painter background for inspectors, dock layouts and
 			// ItemType 3. Only other v2013 panes get white. DoThemeChanged repeats this rule, so
 			// the two must change together.
-			if (this.AppVersion == OBDELIXHostVersion.v2013)
+			if (this.AppVersion == ADXHostVersion.v2013)
 				if (this.fIsInspector || this.IsDockLayout()  || ItemType == 3) { }
 				else
 					backColor = Color.White;
@@ -81,7 +80,7 @@ namespace ObroVik.Extensions
 
 			// This must match the colour rule in Initialize, or a theme change would paint a
 			// different background from the first paint.
-			if (this.AppVersion == OBDELIXHostVersion.v2013)
+			if (this.AppVersion == ADXHostVersion.v2013)
 				if (this.fIsInspector || this.IsDockLayout() || this.ItemType == 3) { }
 				else
 					backColor = Color.White;
@@ -110,9 +109,9 @@ namespace ObroVik.Extensions
 			// The >= test must come first so that every version from v2016 onward gets the 2016
 			// painter. Any version that is neither v2013 nor at least v2016 falls back to
 			// SkinPainterOL.
-			if (hostVersion >= (int)OBDELIXHostVersion.v2016)
+			if (hostVersion >= (int)ADXHostVersion.v2016)
 				return new SkinPainterOL2016(this);
-			else if (hostVersion == (int)OBDELIXHostVersion.v2013)
+			else if (hostVersion == (int)ADXHostVersion.v2013)
 				return new SkinPainterOL2013(this);
 			else
 				return new SkinPainterOL(this);
@@ -149,7 +148,7 @@ namespace ObroVik.Extensions
 
 				switch (this.AppVersion)
 				{
-					case OBDELIXHostVersion.v2007:
+					case ADXHostVersion.v2007:
 						if (fIsInspector)
 							switch (layout)
 							{
@@ -189,7 +188,7 @@ namespace ObroVik.Extensions
 									break;
 							}
 						break;
-					case OBDELIXHostVersion.v2010:
+					case ADXHostVersion.v2010:
 						if (fIsInspector)
 							switch (layout)
 							{
@@ -307,7 +306,7 @@ namespace ObroVik.Extensions
 								}
 						}
 						break;
-					case OBDELIXHostVersion.v2013:
+					case ADXHostVersion.v2013:
 						if (this.fIsInspector)
 							switch (layout)
 							{
@@ -399,7 +398,7 @@ namespace ObroVik.Extensions
 					// value; anything else keeps the base padding.
 					default:
 						{
-							if (this.AppVersion >= OBDELIXHostVersion.v2016)
+							if (this.AppVersion >= ADXHostVersion.v2016)
 								if (fIsInspector)
 								{
 									if (this.Painter != null && this.Painter.isFluent)
@@ -565,9 +564,9 @@ namespace ObroVik.Extensions
 				// v2010 always uses handle value 1 unless hidden. v2007 uses it only for top
 				// layouts that are not the reading pane. Every other case defers to the base
 				// class.
-				if ((this.AppVersion == OBDELIXHostVersion.v2010) && !IsHiddenState())
+				if ((this.AppVersion == ADXHostVersion.v2010) && !IsHiddenState())
 					return new IntPtr(1);
-				else if ((this.AppVersion == OBDELIXHostVersion.v2007) && (this.FormLayout == OBDELIXWindowLayout.Top) && (this.FormItemType != ObdelixItemType.OlReadingPane))
+				else if ((this.AppVersion == ADXHostVersion.v2007) && (this.FormLayout == OBDELIXWindowLayout.Top) && (this.FormItemType != ObdelixItemType.OlReadingPane))
 					return new IntPtr(1);
 				else
 					return base.PositionInZOrder;
@@ -578,7 +577,7 @@ namespace ObroVik.Extensions
 			bool result = true;
 			if (this.NewDesign)
 			{
-				if (this.AppVersion == OBDELIXHostVersion.v2007)
+				if (this.AppVersion == ADXHostVersion.v2007)
 					result = false;
 				// This is checked after the v2007 rule and overrides it. A minimized pane shows a
 				// separator only in vertical pane layout, whatever the version.
@@ -605,7 +604,7 @@ namespace ObroVik.Extensions
 				bool fIsMinimized = IsMinimizedState();
 				switch (this.AppVersion)
 				{
-					case OBDELIXHostVersion.v2007:
+					case ADXHostVersion.v2007:
 						if (fDockLayout)
 						{
 							if (NewDesign)
@@ -620,14 +619,14 @@ namespace ObroVik.Extensions
 						}
 
 						break;
-					case OBDELIXHostVersion.v2010:
+					case ADXHostVersion.v2010:
 						if (fDockLayout && fIsMinimized)
 						{
 							int ySize = this.PaneLayout == ObdelixPaneLayout.plHorizontal ? (int)66 : 26;
 							result = GetDPISize(ySize);
 						}
 						break;
-					case OBDELIXHostVersion.v2013:
+					case ADXHostVersion.v2013:
 						result = GetDPISize(23);
 						if (fDockLayout && fIsMinimized)
 						{
@@ -636,7 +635,7 @@ namespace ObroVik.Extensions
 						}
 						break;
 					default:
-						if (this.AppVersion >= OBDELIXHostVersion.v2016)
+						if (this.AppVersion >= ADXHostVersion.v2016)
 						{
 							result = GetDPISize(28);
 							if (fIsMinimized || IsClientLayout())
@@ -677,7 +676,7 @@ namespace ObroVik.Extensions
 		{
 			base.GetButtonSize(kind, ref AWidth, ref AHeight);
 			if (this.NewDesign)
-			if (this.AppVersion == OBDELIXHostVersion.v2007)
+			if (this.AppVersion == ADXHostVersion.v2007)
 				if (kind == OBDELIXDrawControlType.Minimize)
 					if (this.IsDockMinimizedState())
 						AWidth = GetDPISize(28) - 2;
@@ -687,7 +686,7 @@ namespace ObroVik.Extensions
 			int result = 0;
 			if (!fIsInspector)
 			{
-				if (this.AppVersion == OBDELIXHostVersion.v2010)
+				if (this.AppVersion == ADXHostVersion.v2010)
 				{
 					OBDELIXWindowLayout layout = this.FormLayout;
 					if (this.ItemType == 10)
@@ -756,7 +755,7 @@ namespace ObroVik.Extensions
 						}
 					}
 				}
-				else if (this.AppVersion >= OBDELIXHostVersion.v2013)
+				else if (this.AppVersion >= ADXHostVersion.v2013)
 				{
 					OBDELIXWindowLayout layout = this.FormLayout;
 					switch (layout)
@@ -775,15 +774,15 @@ namespace ObroVik.Extensions
 			}
 			return result;
 		}
-		internal override Point GetSkinPartOffset(ObdelixSkinPartKind kind)
+		internal override Point GetSkinPartOffset(AdxSkinPartKind kind)
 		{
-			if (this.AppVersion >= OBDELIXHostVersion.v2016)
+			if (this.AppVersion >= ADXHostVersion.v2016)
 			{
 				// Horizontal panes shift the header by offsets[4] and offsets[2]. Vertical panes
 				// shift it only down, by offsets[1].
-				if (kind == ObdelixSkinPartKind.Header)
+				if (kind == AdxSkinPartKind.Header)
 					return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(offsets[4], offsets[2]) : new Point(0, offsets[1]);
-				else if (kind == ObdelixSkinPartKind.MainArea)
+				else if (kind == AdxSkinPartKind.MainArea)
 				{
 					// The main area is inset only when the painter is fluent and this pane
 					// supports fluent. Otherwise there is no offset.
@@ -793,16 +792,16 @@ namespace ObroVik.Extensions
 						return new Point(0, 0);
 				}
 			}
-			else if (this.AppVersion == OBDELIXHostVersion.v2013)
+			else if (this.AppVersion == ADXHostVersion.v2013)
 			{
-				if (kind == ObdelixSkinPartKind.Header)
+				if (kind == AdxSkinPartKind.Header)
 					return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
 			}
 			return base.GetSkinPartOffset(kind);
 		}
 		internal override WindowsAPI.RECT GetSuperGridArea(IntPtr hostHandle)
 		{
-			if (this.AppVersion >= OBDELIXHostVersion.v2013)
+			if (this.AppVersion >= ADXHostVersion.v2013)
 			{
 				WindowsAPI.RECT result = new WindowsAPI.RECT();
 				WindowsAPI.GetWindowRect(hostHandle, out result);
@@ -839,11 +838,11 @@ namespace ObroVik.Extensions
 			else
 				return base.GetSuperGridArea(hostHandle);
 		}
-		internal override bool ObdelixLockWindowUpdate(IntPtr HwndLock)
+		internal override bool AdxLockWindowUpdate(IntPtr HwndLock)
 		{
 			// The window lock is used only before v2010. Later versions report success without
 			// locking anything.
-			if (this.AppVersion < OBDELIXHostVersion.v2010)
+			if (this.AppVersion < ADXHostVersion.v2010)
 				return WindowsAPI.APILockWindowUpdate(HwndLock);
 			else
 				return true;
@@ -861,7 +860,7 @@ namespace ObroVik.Extensions
 			int marginRight = 0;
 			bool fVert = false;
 			bool fHoriz = false;
-			if (AppVersion >= OBDELIXHostVersion.v2010 && AppWindow != null)
+			if (AppVersion >= ADXHostVersion.v2010 && AppWindow != null)
 			{
 				if (this.ItemType == 7)
 					return;
@@ -875,7 +874,7 @@ namespace ObroVik.Extensions
 				catch { return; }
 				// marginOutlook only matters for ItemType 6. It is 1 px from v2013 on and 36 px on
 				// v2010, before DPI scaling.
-				int marginOutlook = AppVersion >= OBDELIXHostVersion.v2013 ? 1 : 36;
+				int marginOutlook = AppVersion >= ADXHostVersion.v2013 ? 1 : 36;
 				HwndScroll = WindowsAPI.GetWindow(AppWindow.Handle, (int)WindowsAPI.GW.CHILD);
 				for (; HwndScroll != IntPtr.Zero; HwndScroll = WindowsAPI.GetWindow(HwndScroll, (int)WindowsAPI.GW.HWNDNEXT))
 				{
@@ -938,7 +937,7 @@ namespace ObroVik.Extensions
 							rNet.Width -= CAPCYHSCROLL;
 
 						WindowsAPI.SetWindowPosAndRestoreStyle(HwndHoriz, IntPtr.Zero
-							, AppVersion >= OBDELIXHostVersion.v2013 ? marginRight : 0
+							, AppVersion >= ADXHostVersion.v2013 ? marginRight : 0
 							, rNet.Bottom - rOutlook.Height, rNet.Right - marginRight, rOutlook.Height, (uint)(WindowsAPI.SWPOption.SWP_NOZORDER | WindowsAPI.SWPOption.SWP_NOACTIVATE));
 					}
 				}
@@ -948,7 +947,7 @@ namespace ObroVik.Extensions
 		{
 			// Only v2003 inspectors of ItemType 14 turn off UI state updates.
 			if (this.fIsInspector)
-				if (this.AppVersion == OBDELIXHostVersion.v2003)
+				if (this.AppVersion == ADXHostVersion.v2003)
 					if (this.ItemType == 14)
 						return false;
 			return true;
@@ -963,7 +962,7 @@ namespace ObroVik.Extensions
 				// On v2010 a show request is cancelled while the owner form is hidden. The edited
 				// WINDOWPOS must be written back into LParam, or the change has no effect.
 				bool showWindow = (wndPos.flags & WindowsAPI.NativeMethods.SWP_SHOWWINDOW) > 0;
-				if (showWindow && this.Owner.HostVersion == (int)OBDELIXHostVersion.v2010 && !this.Owner.Visible)
+				if (showWindow && this.Owner.HostVersion == (int)ADXHostVersion.v2010 && !this.Owner.Visible)
 				{
 					wndPos.flags = wndPos.flags & (~WindowsAPI.NativeMethods.SWP_SHOWWINDOW);
 					Marshal.StructureToPtr(wndPos, m.LParam, false);
@@ -974,7 +973,7 @@ namespace ObroVik.Extensions
 
 		protected override void OnPrint(PaintEventArgs e)
 		{
-			if (this.AppVersion >= OBDELIXHostVersion.v2013)
+			if (this.AppVersion >= ADXHostVersion.v2013)
 			{
 				// The background is filled first so that areas the cached bitmap does not cover
 				// still get BackColor.
@@ -988,7 +987,7 @@ namespace ObroVik.Extensions
 
 		protected override void OnPaintBackground(PaintEventArgs pevent)
 		{
-			if (this.AppVersion >= OBDELIXHostVersion.v2013)
+			if (this.AppVersion >= ADXHostVersion.v2013)
 			{
 				try
 				{
@@ -1023,7 +1022,7 @@ namespace ObroVik.Extensions
 			OBDELIXWindowLayout layout = this.FormLayout;
 			// Only v2016 and later, docked at top or bottom, re-measure the strip after a DPI
 			// change. This matters because only those layouts add its width to the padding.
-			if (this.AppVersion >= OBDELIXHostVersion.v2016 && (layout == OBDELIXWindowLayout.DockTop || layout == OBDELIXWindowLayout.DockBottom))
+			if (this.AppVersion >= ADXHostVersion.v2016 && (layout == OBDELIXWindowLayout.DockTop || layout == OBDELIXWindowLayout.DockBottom))
 				OffsetNavigationArea(true);
 		}
 
@@ -1042,7 +1041,7 @@ namespace ObroVik.Extensions
 			// The asynchronous path only posts a message. Measuring and refreshing happen later,
 			// when that command comes back.
 			if (async)
-				SubclassMessages.msgObdelixCommand.PostMessage(this.ObdelixHandle, new IntPtr(122), new IntPtr(1));
+				SubclassMessages.msgAdxCommand.PostMessage(this.ObdelixHandle, new IntPtr(122), new IntPtr(1));
 			else
 			{
 				// If the strip is no longer found, the previous rectangle is kept.

@@ -10,7 +10,7 @@ namespace ObroVik.Extensions
 	/// </summary>
 	internal class OBDELIXCustomHostHook
 	{
-		internal OBDELIXHostVersion HostVersion
+		internal ADXHostVersion HostVersion
 		{
 			get { return this.hostVersion; }
 		}
@@ -153,7 +153,7 @@ namespace ObroVik.Extensions
 
 		internal event EraseBackgroundEventHandler HostEraseBackground = null;
 
-		protected OBDELIXHostVersion hostVersion = OBDELIXHostVersion.vUnknown;
+		protected ADXHostVersion hostVersion = ADXHostVersion.vUnknown;
 		protected bool unmanagedHook = false;
 		private bool useChildActivate = false;
 		private bool formIsActive = false;
@@ -207,7 +207,7 @@ namespace ObroVik.Extensions
 
 		internal void DoFocused(IntPtr handleFocused, bool flagFocused)
 		{
-			WindowsAPI.SendMessage(handleFocused, (int)SubclassMessages.msgObdelixCommand, (IntPtr)(int)OBDELIXCommand.actFocused, (IntPtr)Convert.ToInt32(flagFocused));
+			WindowsAPI.SendMessage(handleFocused, (int)SubclassMessages.msgAdxCommand, (IntPtr)(int)OBDELIXCommand.actFocused, (IntPtr)Convert.ToInt32(flagFocused));
 		}
 
 		internal void DoDPIChanged(IntPtr hwnd, int dpi)
@@ -240,7 +240,7 @@ namespace ObroVik.Extensions
 
 			using (new LogIndent("OBDELIXOlHook.AddCTP"))
 			{
-				if (hostVersion >= OBDELIXHostVersion.v12)
+				if (hostVersion >= ADXHostVersion.v12)
 				{
 					if (intResource == null)
 						this.InitializeIntResource();
@@ -260,7 +260,7 @@ namespace ObroVik.Extensions
 		{
 			int result = 1/*LNG_ERRADD*/;
 
-			if (hostVersion >= OBDELIXHostVersion.v12)
+			if (hostVersion >= ADXHostVersion.v12)
 			{
 				using (new LogIndent("OBDELIXOlHook.UpdateCTP"))
 				{
@@ -274,7 +274,7 @@ namespace ObroVik.Extensions
 
 		public int DeleteCTP(int position, object CTPParentWindow)
 		{
-			if (hostVersion >= OBDELIXHostVersion.v12)
+			if (hostVersion >= ADXHostVersion.v12)
 			{
 				using (new LogIndent("OBDELIXOlHook.DeleteCTP. Position = " + position.ToString()))
 				{

@@ -162,7 +162,7 @@ namespace ObroVik.Extensions
 		internal bool RegistryLoad(ref ObdelixRegionParam ARegion)
 		{
 			bool res = false;
-			RegistryKey registry = Owner.ObdelixRegistryKey();
+			RegistryKey registry = Owner.AdxRegistryKey();
 			if (registry != null)
 			{
 				layoutKey = Owner.ObdelixLayoutKey();
@@ -212,7 +212,7 @@ namespace ObroVik.Extensions
 		private bool RegistrySave(ObdelixRegionParam ARegion)
 		{
 			bool res = false;
-			RegistryKey registry = Owner.ObdelixRegistryKey();
+			RegistryKey registry = Owner.AdxRegistryKey();
 			if (registry != null)
 			{
 				// Pixels are turned into points and multiplied by 100, so a fractional point size

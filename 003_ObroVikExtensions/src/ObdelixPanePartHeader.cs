@@ -17,7 +17,7 @@ namespace ObroVik.Extensions
         {
             base.Initialize();
 
-            Point skinOffset = Owner.GetSkinPartOffset(ObdelixSkinPartKind.Header);
+            Point skinOffset = Owner.GetSkinPartOffset(AdxSkinPartKind.Header);
             SetBoundsOffset(skinOffset.X, skinOffset.Y);
             fIntervalOffset = Owner.GetDPISize(1);
             hitTest = HitTestType.Header;

@@ -24,7 +24,7 @@ namespace ObroVik.Extensions
             fDefaultHeight = 0;
             fBoundsOffsetWidth = 0;
             fBoundsOffsetHeight = 0;
-            Point skinOffset = Owner.GetSkinPartOffset(ObdelixSkinPartKind.MainArea);
+            Point skinOffset = Owner.GetSkinPartOffset(AdxSkinPartKind.MainArea);
             SetBoundsOffset(skinOffset.X, skinOffset.Y);
             fIntervalOffset = 0;
             hitTest = HitTestType.TaskPane;

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
-using ObroVik.Forms.Docking;
-using ObroVik.OL.Inspectors;
 
 namespace ObroVik.Extensions {
   #region ObdelixRegionDragPanel
@@ -45,7 +43,7 @@ namespace ObroVik.Extensions {
     private IntPtr formHandle = IntPtr.Zero;
     private bool enableDragAndDrop = false;
     private bool OSCConnected = false;
-    private OBDELIXHostVersion hostVersion = OBDELIXHostVersion.vUnknown;
+    private ADXHostVersion hostVersion = ADXHostVersion.vUnknown;
     internal IntPtr currentPaneHandle = IntPtr.Zero;
     internal IntPtr currentAppHandle = IntPtr.Zero;
     internal OBDELIXWindowLayout currentLayout = OBDELIXWindowLayout.Left;

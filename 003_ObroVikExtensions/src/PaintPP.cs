@@ -26,12 +26,12 @@ namespace ObroVik.Extensions
                 Rectangle rcRect = new Rectangle(rect.Left, rect.Top, rect.Width - 1, rect.Height);
                 // The default preset gets a raised 3D frame; other presets get a flat border,
                 // except on the 2003 host where none is drawn.
-                if (pane.Preset == ObdelixTaskPanePreset.tpsDefault)
+                if (pane.Preset == AdxTaskPanePreset.tpsDefault)
                 {
                     this.DrawFrame3D(dc, rcRect, width, Border3DStyle.RaisedInner,
                         Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom);
                 }
-                else if (appVersion != OBDELIXHostVersion.v2003)
+                else if (appVersion != ADXHostVersion.v2003)
                     DrawFrame(dc, rcRect, width, WndColor.Border);
             }
         }
@@ -41,7 +41,7 @@ namespace ObroVik.Extensions
             // Only the 2007 host gets a gradient splitter.
             switch (appVersion)
             {
-                case OBDELIXHostVersion.v2007:
+                case ADXHostVersion.v2007:
                     DrawGradient(dc, rect);
                     break;
                 default:
@@ -87,7 +87,7 @@ namespace ObroVik.Extensions
         /// keeps the font's own style for entries that are not default, and draws text with the
         /// default string format and rendering hint.
         /// </summary>
-        internal override void DrawMenuItem(Graphics dc, MenuItem menuItem, Rectangle rect, Font font, DrawItemState state, ObdelixTaskPanePreset preset)
+        internal override void DrawMenuItem(Graphics dc, MenuItem menuItem, Rectangle rect, Font font, DrawItemState state, AdxTaskPanePreset preset)
         {
             int iconRect = (int)Math.Round((double)pane.TaskMenuItemHeight * 1.2);
             bool highLight = pane.IsItemHighlight(menuItem.Index);
@@ -196,7 +196,7 @@ namespace ObroVik.Extensions
             bool rslt = false;
             Color clr = pane.BackColor;
 
-            Rectangle resRect = GetSkinRect(ObdelixSkinPartKind.BackGround, OBDELIXDrawControlState.Up);
+            Rectangle resRect = GetSkinRect(AdxSkinPartKind.BackGround, OBDELIXDrawControlState.Up);
             switch (pane.FormLayout)
             {
                 case OBDELIXWindowLayout.Top:

@@ -40,7 +40,7 @@ namespace ObroVik.Extensions
         /// <summary>
         /// Paints one menu entry: background, then a centred icon, then the caption to its right.
         /// </summary>
-        internal override void DrawMenuItem(Graphics dc, MenuItem menuItem, Rectangle rect, Font font, DrawItemState state, ObdelixTaskPanePreset preset)
+        internal override void DrawMenuItem(Graphics dc, MenuItem menuItem, Rectangle rect, Font font, DrawItemState state, AdxTaskPanePreset preset)
         {
             // The icon column is 1.2 times the item height, so a 20-pixel item gives Round(24.0) =
             // 24 pixels of column width.

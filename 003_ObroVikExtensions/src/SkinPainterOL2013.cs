@@ -11,7 +11,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterOL2013 : SkinPainterOL
     {
-        internal SkinPainterOL2013(ADXContainerControl owner) : base(owner) { }
+        internal SkinPainterOL2013(OBDELIXContainerControl owner) : base(owner) { }
 
         #region Color of UI  (Hover\Pressed)
         /// <summary>
@@ -55,7 +55,7 @@ namespace ObroVik.Extensions
             int index = menuItem.Index;
             if (index >= 0)
             {
-                ADXContainerItem item = pane.ContainerForm[index];
+                OBDELIXContainerItem item = pane.ContainerForm[index];
                 // A negative index or a zero AppHandle leaves just the background with no icon or
                 // caption.
                 if (item.Param.AppHandle != IntPtr.Zero)
@@ -91,15 +91,15 @@ namespace ObroVik.Extensions
         /// Hover uses the focus colour, pressed and selected the selected colour, other states only
         /// when the pane highlights the item.
         /// </summary>
-        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, ADXContainerItem item, ADXDrawControlState state, float alpha)
+        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
         {
             switch (state)
             {
-                case ADXDrawControlState.Focused:
+                case OBDELIXDrawControlState.Focused:
                     FillColor(dc, rect, BtnColor.FocusedBegin);
                     break;
-                case ADXDrawControlState.Selected:
-                case ADXDrawControlState.Down:
+                case OBDELIXDrawControlState.Selected:
+                case OBDELIXDrawControlState.Down:
                     FillColor(dc, rect, BtnColor.SelectedBegin);
                     break;
                 default:
@@ -110,19 +110,19 @@ namespace ObroVik.Extensions
         }
 
         internal override void DrawPaneButton(System.Drawing.Graphics dc, System.Drawing.Rectangle btnRect,
-            ADXDrawControlType btnImage, ADXDrawControlState state, float alpha)
+            OBDELIXDrawControlType btnImage, OBDELIXDrawControlState state, float alpha)
         {
-            if (btnImage == ADXDrawControlType.Splitter)
+            if (btnImage == OBDELIXDrawControlType.Splitter)
                 DrawSplitterButton(dc, btnRect, state);
             else
             {
                 switch (state)
                 {
-                    case ADXDrawControlState.Focused:
+                    case OBDELIXDrawControlState.Focused:
                         FillColor(dc, btnRect, BtnColor.FocusedBegin);
                         break;
-                    case ADXDrawControlState.Down:
-                    case ADXDrawControlState.Selected:
+                    case OBDELIXDrawControlState.Down:
+                    case OBDELIXDrawControlState.Selected:
                         FillColor(dc, btnRect, BtnColor.SelectedBegin);
                         break;
                 }
@@ -130,7 +130,7 @@ namespace ObroVik.Extensions
                 Rectangle rSkin = GetSkinRect(btnImage, state);
 
                 // Disabled buttons show their skin image at half opacity over no fill.
-                if (state == ADXDrawControlState.Disabled)
+                if (state == OBDELIXDrawControlState.Disabled)
                     DrawImage(dc, GetImageRect(btnRect, rSkin), rSkin, 0.5f);
                 else
                     DrawImage(dc, GetImageRect(btnRect, rSkin), rSkin);

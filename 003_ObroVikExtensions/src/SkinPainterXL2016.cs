@@ -9,7 +9,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterXL2016 : SkinPainterXL2013
     {
-        internal SkinPainterXL2016(ADXContainerControl owner) : base(owner) { }
+        internal SkinPainterXL2016(OBDELIXContainerControl owner) : base(owner) { }
 
         #region Color of UI  (Hover\Pressed)
         /// <summary>
@@ -54,7 +54,7 @@ namespace ObroVik.Extensions
 
             // Fluent is on when either check passes; the window background then takes the fluent
             // front colour, but only for panes that support fluent.
-            isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("excel");
+            isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("excel");
             if(isFluent && pane.IsSupportFluent())
                 WndColor.Background = WndColor.FluentFront;
         }
@@ -71,27 +71,27 @@ namespace ObroVik.Extensions
             else
             {
                 FillColor(dc, rect, pane.BackColor);
-                ADXWindowLayout wl = pane.FormLayout;
+                OBDELIXWindowLayout wl = pane.FormLayout;
                 Pen p = new Pen(WndColor.Border);
 
                 switch (wl)
                 {
-                    case ADXWindowLayout.Left:
+                    case OBDELIXWindowLayout.Left:
                         dc.DrawLine(p, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case ADXWindowLayout.Right:
+                    case OBDELIXWindowLayout.Right:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Left, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case ADXWindowLayout.Top:
+                    case OBDELIXWindowLayout.Top:
                         dc.DrawLine(p, rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case ADXWindowLayout.Bottom:
+                    case OBDELIXWindowLayout.Bottom:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case ADXWindowLayout.Undocked:
+                    case OBDELIXWindowLayout.Undocked:
                         break;
                 }
 
@@ -99,7 +99,7 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal override Color GetPaneTextColor(ADXDrawControlState state)
+        internal override Color GetPaneTextColor(OBDELIXDrawControlState state)
         {
             // White text on the dark gray and black themes; any other theme keeps the Excel 2013
             // colour.

@@ -1,7 +1,3 @@
-using BelveRo.CADCAMFW.Objects;
-using BelveRo.CADCAMFW.Ribbon;
-using BelveRo.CADCAMFW.UI;
-using BelveRo.HSC3D.Control;
 using BriraLin.MVP;
 using System;
 using System.Collections.Generic;

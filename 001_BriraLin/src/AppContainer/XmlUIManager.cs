@@ -2743,8 +2743,6 @@ namespace BriraLin.AppContainer
 
                         if (newDropDownMenus != null)
                         {
-                            XmlNode newMenuNode;
-                            XmlAttribute att;
                             foreach (XmlNode nKDDMChildNode in dropDowns)
                             {
                                 att = nKDDMChildNode.Attributes["id"];
@@ -4239,7 +4237,7 @@ namespace BriraLin.AppContainer
                                     UIItemInfo itemInfo;
                                     for (int i = 0; i < item.Items.Count; i++)
                                     {
-                                        itemInfo = item.Items[i];
+                                        itemInfo = item[i];
                                         if (itemInfo is MenuItemInfo)
                                         {
                                             // add only info children to the document

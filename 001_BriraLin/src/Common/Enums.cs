@@ -72,13 +72,76 @@ namespace BriraLin.Common
         Left = 1,
         Right = 2,
         Top = 4,
-        Bottom = 8
+        Bottom = 8,
+        All = Left | Right | Top | Bottom,
+        AllBorders = All,
+        AllRaised = 16,
+        Border3D = 17,
+        Border3DInnerShadow = 18,
+        BorderTopDown = Top | Bottom,
+        BottomAndRight = Bottom | Right,
+        BottomBorderOnly = Bottom,
+        BottomLine = Bottom,
+        BottomThin = 19,
+        Button3D = 20,
+        Default = 21,
+        Double = 22,
+        Flat = 23,
+        FullOuterAndInner = 24,
+        GrooveBottom = 25,
+        Inset = 26,
+        LeftLine = Left,
+        LeftRight = Left | Right,
+        LeftRightThin = 27,
+        Left_Right = Left | Right,
+        Near = 28,
+        NoBorder = None,
+        NoShadowControlsAllowed = 29,
+        Outline = 30,
+        Outset = 31,
+        Outside = 32,
+        RaisedInner = 33,
+        RaisedTop = 34,
+        Rectangle = All,
+        RoundRecessed = 35,
+        Rounded = 36,
+        Separator = 37,
+        Single = 38,
+        Solid = 39,
+        Surrounded = 40,
+        TabHeaderOnly = 41,
+        ThickBottom = 42,
+        ThickLeft = 43,
+        ThickRight = 44,
+        ThickTop = 45,
+        ThreeD = 46,
+        TopAndLeft = Top | Left,
+        TopFlat = 47,
+        TopLeft = Top | Left,
+        TopLine = Top,
+        TopRight = Top | Right,
+        Top_Left_Bottom_Right = All,
+        eUp = 48
     }
 
     public enum BorderSize
     {
         Single,
-        Etched
+        Etched,
+        BORDER_SIZE_NORMAL,
+        Default,
+        Double,
+        FullSize,
+        None,
+        Normal,
+        One,
+        OneAndHalf,
+        OnePixel,
+        OnePixelInset,
+        SixPixels,
+        Thick,
+        Thin,
+        Three
     }
 
     /// <summary>
@@ -105,7 +168,16 @@ namespace BriraLin.Common
         /// <summary>
         /// Manual is fixed at 10 so it stays apart from the input sources before it.
         /// </summary>
-        Manual = 10
+        Manual = 10,
+        ByKeyboard,
+        Dialog,
+        InternalCall,
+        KeyboardInput,
+        KeyboardKey,
+        KeyboardShortcut,
+        KeyboardTimerStart,
+        Mouse,
+        shortCut
     }
 
     public enum FillStyle
@@ -118,6 +190,16 @@ namespace BriraLin.Common
         ABALinearGradient,
         RadialGradient,
         RectangularGradient,
-        PathGradient
+        PathGradient,
+        Color,
+        Empty,
+        Gradient,
+        NoFill,
+        NoFilling,
+        Rectangle,
+        RectangleCenter,
+        SolidColor,
+        Transparent,
+        eSolid
     }
 }

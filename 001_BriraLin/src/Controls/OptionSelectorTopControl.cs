@@ -888,8 +888,8 @@ namespace BriraLin.Controls
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionSelectorTopControl));
-            BriraLin.Common.cBlendItems cBlendItems1 = new BriraLin.Common.cBlendItems();
-            BriraLin.Common.cBlendItems cBlendItems2 = new BriraLin.Common.cBlendItems();
+            BriraLin.Controls.cBlendItems cBlendItems1 = new BriraLin.Controls.cBlendItems();
+            BriraLin.Controls.cBlendItems cBlendItems2 = new BriraLin.Controls.cBlendItems();
             this.selectorPanel = new BriraLin.Controls.DialogPanel();
             this.selectorPanel1 = new BriraLin.Controls.DialogPanel();
             this.selectorLabel1 = new BriraLin.Controls.SimpleLabel();

@@ -311,7 +311,7 @@ namespace BriraLin.Controls
             {
                 switch (message)
                 {
-                    case WM_MOUSEMOVE:
+                    case Win32.WM_MOUSEMOVE:
                         {
                             // The hook message carries the cursor in screen coordinates, so both
                             // this item's bounds and the FKey button's bounds are converted to

@@ -8,9 +8,6 @@ using System.Threading;
 
 namespace BriraLin.Controls
 {
-    public delegate void TransitionCompletedFn(Control controlFrom, Control controlTo, bool forward, bool cancel);
-    public delegate void TransitionProgressFn(int position, bool forward, bool repainted);    
-    public delegate void TransitionStartFn(bool forward);
 
     public class ScrollTransitionControl : Panel
     {

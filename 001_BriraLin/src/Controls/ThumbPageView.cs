@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 namespace BriraLin.Controls
 {
-    public delegate void ThumbPageView_OnPageChanged(object sender, int pageNumber);
 
     public class ThumbPageView : UserControlBase
     {

@@ -381,8 +381,8 @@ namespace BriraLin.Dialogs
                         // Matches the border drawn by BackPanel: none gives 0, etched gives 2,
                         // otherwise 1 pixel. BackPanel_Resize repeats this rule and must stay in
                         // step.
-                        int borderWidth = (((BriraLin.Theme.BorderAppearance)BackPanel.BorderAppearance) ==
-                                             BriraLin.Theme.BorderAppearance.NoBorder) ? 0 :
+                        int borderWidth = (((BriraLin.Common.BorderAppearance)BackPanel.BorderAppearance) ==
+                                             BriraLin.Common.BorderAppearance.NoBorder) ? 0 :
                                                 (BackPanel.BorderSize == BorderSize.Etched) ? 2 : 1;
 
                         scrollPanel.Location = new Point(borderWidth + 1, borderWidth + 1);
@@ -803,8 +803,8 @@ namespace BriraLin.Dialogs
                 }
                 else
                 {
-                    int borderWidth = (((BriraLin.Theme.BorderAppearance)BackPanel.BorderAppearance) ==
-                                         BriraLin.Theme.BorderAppearance.NoBorder) ? 0 :
+                    int borderWidth = (((BriraLin.Common.BorderAppearance)BackPanel.BorderAppearance) ==
+                                         BriraLin.Common.BorderAppearance.NoBorder) ? 0 :
                                             (BackPanel.BorderSize == BorderSize.Etched) ? 2 : 1;
                     scrollPanel.Location = new Point(borderWidth + 1, borderWidth + 1);
                     scrollPanel.Size = new Size(BackPanel.Width - (borderWidth * 2) - 4,

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using ListBox = System.Windows.Forms.ListBox;
 
 namespace BriraLin.Dialogs
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
-using BriraLin.Common.Manipulator;
 using BriraLin.Controls;
 
 namespace BriraLin.Dialogs

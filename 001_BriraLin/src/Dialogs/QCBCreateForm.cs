@@ -15,7 +15,6 @@ using BriraLin.Controls;
 using BriraLin.MVP;
 using BriraLin.Menus;
 
-using BriraLin.Dialogs.Helpers;
 
 namespace BriraLin.Dialogs
 {

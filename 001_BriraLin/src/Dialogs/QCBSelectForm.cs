@@ -1,5 +1,6 @@
 using BriraLin.Common;
 using BriraLin.Controls;
+using ButtonBase = BriraLin.Controls.ButtonBase;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,14 +8,9 @@ using BriraLin.AppContainer;
 using BriraLin.Controls;
 using BriraLin.AppContainer.Commands;
 using BriraLin.Menus;
-using BriraLin.Targets;
 
 namespace BriraLin.Dialogs
 {
-    public delegate void QCBSelector_CheckedChanged(object sender, bool CheckState);
-    public delegate void QCBSelector_SelectionChanged(object sender, bool Selected);
-    public delegate void QCBSelector_EditButtonClicked(object sender, Keys key);
-    public delegate void QCBSelector_OnHeightLayoutChanged(object sender, int delta);
 
     public class QCBSelector : UserControlBase, ICloneable
     {

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BriraLin.Specialized;
 using System.Runtime.InteropServices;
 
 /// <summary>

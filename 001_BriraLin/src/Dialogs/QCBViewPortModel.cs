@@ -1,4 +1,3 @@
-using BriraLin.Common.Manipulator;
 
 
 namespace BriraLin.Dialogs

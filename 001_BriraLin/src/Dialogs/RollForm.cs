@@ -327,7 +327,7 @@ namespace BriraLin.Dialogs
 			UpButton.ForeColor = controlForeColor;
 			UpButton.BorderColor = controlBorderInnerColor;
 
-			UpButton.ShowFocus = Controls.ButtonBase.eFocus.None;
+			UpButton.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.None;
 			UpButton.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
 			UpButton.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
 			UpButton.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
@@ -347,7 +347,7 @@ namespace BriraLin.Dialogs
 			DownButton.ForeColor = controlForeColor;
 			DownButton.BorderColor = controlBorderInnerColor;
 
-			DownButton.ShowFocus = Controls.ButtonBase.eFocus.None;
+			DownButton.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.None;
 			DownButton.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
 			DownButton.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
 			DownButton.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;

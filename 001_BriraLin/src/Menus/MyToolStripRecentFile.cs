@@ -18,7 +18,7 @@ namespace BriraLin.Menus
         private SizeF fpSize = SizeF.Empty;
 
         public MyToolStripRecentFile(ToolStrip container)
-            : base(container)
+            : base()
         {
         }
         protected override void Dispose(bool disposing)

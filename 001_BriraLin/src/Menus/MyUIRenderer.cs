@@ -28,7 +28,7 @@ namespace BriraLin.Menus
             this.blendedImageAttr.SetColorMatrix(inactiveMatrix);
             
             // The resource is cloned, so recolouring changes only this renderer's copy.
-            checkImage = (Bitmap)BriraLin.Properties.Resources.checked_menu_item.Clone();
+            checkImage = (Bitmap)BriraLin.Resources.checked_menu_item.Clone();
             SetBitmapForeColor(checkImage, Color.Yellow);
         }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using BriraLin.Common;
+using BriraLin.AppContainer;
 
 namespace BriraLin.WordAddIn
 {
@@ -250,8 +251,8 @@ namespace BriraLin.WordAddIn
         /// </summary>
         private Bitmap CreateLogo()
         {
-            var source = global::BriraLin.WordAddIn.Resources.Bond_full_logo_white_100;
-            int dpi = DeviceDpi;
+            var source = global::BriraLin.WordAddIn.Properties.Resources.Bond_full_logo_white_100;
+            int dpi = FormDpi.Of(this);
 
             // At the standard 96 DPI the resource image is used at its own size.
             if (dpi == 96)
@@ -537,7 +538,7 @@ namespace BriraLin.WordAddIn
             this.headerPanel = new System.Windows.Forms.Panel();
             this.titleLabel = new System.Windows.Forms.Label();
             this.logoPicture = new System.Windows.Forms.PictureBox();
-            this.licenseKeyControl = new BriraLin.WordAddIn.LicenseKeyControl();
+            this.licenseKeyControl = new BriraLin.AppContainer.LicenseKeyControl();
             this.evaluationControl = new BriraLin.WordAddIn.EvaluationControl();
             this.headerPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.logoPicture)).BeginInit();

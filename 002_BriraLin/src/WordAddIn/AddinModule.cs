@@ -761,7 +761,8 @@ namespace BriraLin.WordAddIn
         /// </summary>
         private void rebarManager_OnCreateClientPane(AppRebar rebar, ref HostUIContainer pane)
         {
-            currentDirPath = System.IO.Path.GetDirectoryName(this.GetType().Assembly.CodeBase);
+            // CodeBase is a file: URI; its local path names the folder the UI files are in.
+            currentDirPath = System.IO.Path.GetDirectoryName(new Uri(this.GetType().Assembly.CodeBase).LocalPath);
             AppLogger.Info("Creating client pane — UI directory: " + currentDirPath);
             try
             {
@@ -1363,7 +1364,10 @@ namespace BriraLin.WordAddIn
         {
             try
             {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(DownloadsUrl);
+                // BRIRALIN_DOWNLOADS_URL, when set, names another index (a server on this
+                // machine for runs and tests); otherwise the built-in address is used.
+                string url = Environment.GetEnvironmentVariable("BRIRALIN_DOWNLOADS_URL");
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.IsNullOrEmpty(url) ? DownloadsUrl : url);
                 // 15-second limits on the connection and on the read keep a stalled server from
                 // holding the worker thread.
                 request.Timeout = 15000;

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BriraLin.Common;
-using BriraLin.Properties;
+using BriraLin.WordAddIn.Properties;
 
 namespace BriraLin.WordAddIn
 {
@@ -297,7 +297,7 @@ namespace BriraLin.WordAddIn
 
             // DeviceDpi is only meaningful once the handle exists, so the logo is scaled here
             // rather than in the constructor.
-            this.logoPicture.Image = CreateLogo(this.DeviceDpi);
+            this.logoPicture.Image = CreateLogo(FormDpi.Of(this));
 
             int width = this.ClientSize.Width;
             // Measures the body at the real inner width. With the 1 pixel padding, that is 340 - 2
@@ -352,7 +352,7 @@ namespace BriraLin.WordAddIn
             if (Win32.GetWindowRect(this.wordWindow, out wordWindowLocation) == 0)
                 return;
 
-            int dpi = this.DeviceDpi;
+            int dpi = FormDpi.Of(this);
             // Rounds half up. At 144 dpi the margins are 72 and 108 pixels; at 120 dpi they are 60
             // and 90.
             int right = (48 * dpi + 48) / 96;

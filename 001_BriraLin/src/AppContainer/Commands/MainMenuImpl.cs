@@ -606,7 +606,7 @@ namespace BriraLin.AppContainer.Commands
                     {
                         // The logo is added last with right alignment, so it stays at the right
                         // end of the strip.
-                        Bitmap logoImage = Properties.Resources.Bond_full_logo_white_100;
+                        Bitmap logoImage = BriraLin.Resources.Bond_full_logo_white_100;
                         if (logoImage != null)
                         {
                             ToolStripLabel logo = new ToolStripLabel();

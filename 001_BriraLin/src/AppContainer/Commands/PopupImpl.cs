@@ -7,7 +7,6 @@ using BriraLin.Common;
 using BriraLin.Menus;
 using System.Diagnostics;
 using System.Reflection;
-using BriraLin.AppContainer.Components;
 using System.Linq;
 
 namespace BriraLin.AppContainer.Commands
@@ -414,7 +413,7 @@ namespace BriraLin.AppContainer.Commands
                     {
                         if (popupInfo.RowMode || forceFocus)
                         {
-                            Manager.EnsureVisible(ItemInfo, true);
+                            Manager.EnsureVisible(ItemInfo, true, false);
                             popupInfo.Select(!Manager.IsEnsureVisibleMode,
                                 forceFocus ? new object[] { "focus", true } : null);
                         }

@@ -4,7 +4,6 @@ using BriraLin.AppContainer.Commands;
 using BriraLin.Menus;
 using BriraLin.Dialogs;
 using BriraLin.Common;
-using BriraLin.XmlCompiler;
 
 namespace BriraLin.AppContainer.Commands
 {

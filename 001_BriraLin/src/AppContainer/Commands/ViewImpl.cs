@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.Menus;
 using BriraLin.Dialogs;
-using BriraLin.AppContainer.ControlTypes;
 
 namespace BriraLin.AppContainer.Commands
 {
@@ -309,8 +308,8 @@ namespace BriraLin.AppContainer.Commands
                             // popup stays at its own level.
                             popupInfo.ParentPopupInfo.Select(
                                 !Manager.IsEnsureVisibleMode,
-                                "focus", true, "auto-select", 2,
-                                         "level", popupInfo.ParentPopupInfo.Level);
+                                new object[] { "focus", true, "auto-select", 2,
+                                         "level", popupInfo.ParentPopupInfo.Level });
                         }
                     }
                 }

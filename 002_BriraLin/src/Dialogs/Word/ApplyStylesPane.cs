@@ -8,7 +8,6 @@ using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.Utility;
 using BriraLin.WordAddIn;
 using ObroVik.WD;
 

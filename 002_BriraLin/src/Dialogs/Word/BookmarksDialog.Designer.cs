@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using BriraLin.Common;
 using BriraLin.AppContainer;
 using BriraLin.Controls;
-using BriraLin.Controls.Panel;
 using BriraLin.Dialogs.Word;
 
 

@@ -1,7 +1,5 @@
 using BriraLin.MVP;
-using BriraLin.Native;
 using BriraLin.Utils;
-using BriraLin.Wrappers.Word.Formatting;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

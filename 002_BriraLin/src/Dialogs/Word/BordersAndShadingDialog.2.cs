@@ -8,12 +8,8 @@ using System.Windows.Forms;
 using BriraLin.Common;
 using BriraLin.MVP;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using BriraLin.AppContainer;
-using BriraLin.Facade.Interfaces;
-using BriraLin.Resources;
 using Microsoft.Office.Interop.Word;
-using BriraLin.Facade;
 using Timer = System.Timers.Timer;
 using Font = System.Drawing.Font;
 

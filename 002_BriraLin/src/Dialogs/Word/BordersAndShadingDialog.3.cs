@@ -10,7 +10,6 @@ namespace BriraLin.Dialogs.Word
     using System.Drawing.Text;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using BriraLin.Utility;
 
     internal partial class BordersAndShadingDialog : MyFormBase<BordersAndShadingModel>, IBordersAndShadingView
     {

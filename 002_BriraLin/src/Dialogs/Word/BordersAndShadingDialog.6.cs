@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using BriraLin.Framework;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using BriraLin.Controls;

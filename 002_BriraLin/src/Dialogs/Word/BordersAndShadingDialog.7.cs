@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using BriraLin.Framework;
 using BriraLin.Controls;
 using BriraLin.AppContainer;
 using BriraLin.MVP;

@@ -4,16 +4,11 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using BriraLin.MVP;
-using BriraLin.MVP.Command;
-using BriraLin.MVP.Event;
-using BriraLin.MVP.Presenter;
-using BriraLin.MVP.Model;
 using Microsoft.Office.Interop.Word;
 using WordConstants = Microsoft.Office.Interop.Word.WdConstants;
 using WordCollapseDir = Microsoft.Office.Interop.Word.WdCollapseDirection;
 using Border = BriraLin.WordAddIn.Utils.BorderProperties;
 
-using BriraLin.WordAddIn.Dialogs;
 
 
 namespace BriraLin.Dialogs.Word

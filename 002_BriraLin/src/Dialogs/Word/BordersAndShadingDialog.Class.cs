@@ -1,16 +1,11 @@
 namespace BriraLin.Dialogs.Word
 {
-    using Helper;
     using MVP;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using static BriraLin.Common.CommonSettings_BLayer;
-    using static BriraLin.Common.CommonVariables;
-    using static BriraLin.Localization.BriraLin_Localization;
-    using Settings = BriraLin.Common.CommonSettings_BLayer;
 
     internal partial class BordersAndShadingDialog : MyFormBase<BordersAndShadingModel>, IBordersAndShadingView
     {

@@ -6,7 +6,6 @@ using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.Objects;
 
 namespace BriraLin.Dialogs.Word
 {
@@ -20,13 +19,6 @@ namespace BriraLin.Dialogs.Word
 	{
 		#region Enum Declarations
 
-		internal enum ActiveTabPages
-		{
-			Borders,
-			PageBorder,
-			Shading,
-			Undefined
-		}
 
 		#endregion Enum Declarations
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.AppContainer;
-using BriraLin.Tools;
 using Microsoft.Office.Core;
 using JalviLio.WinForms.UI.ColorPicker;
 

@@ -9,10 +9,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 using BriraLin.Controls;
 using BriraLin.AppContainer;
-using BriraLin.Configuration;
 using BriraLin.Common;
-using BriraLin.Profile;
-using BriraLin.Utilities;
 
 namespace BriraLin.Dialogs.Word
 {

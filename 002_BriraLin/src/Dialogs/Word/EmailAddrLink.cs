@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Framework.Common;
 
 namespace BriraLin.Dialogs.Word
 {

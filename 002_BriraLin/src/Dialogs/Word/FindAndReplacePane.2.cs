@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ObroVik.Data;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using BriraLin.MVP;
 using BriraLin.WordAddIn;
 

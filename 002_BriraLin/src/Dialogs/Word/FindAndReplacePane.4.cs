@@ -4,7 +4,6 @@ using Microsoft.Office.Interop.Word;
 using BriraLin.Controls;
 using BriraLin.MVP;
 using BriraLin.WordAddIn;
-using BriraLin.WordAddIn.Parts;
 
 namespace BriraLin.Dialogs.Word
 {

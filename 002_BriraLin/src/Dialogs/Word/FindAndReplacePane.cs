@@ -2,7 +2,6 @@ using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.UIAutomation;
 using BriraLin.WordAddIn;
 using System;
 using System.Collections.Generic;

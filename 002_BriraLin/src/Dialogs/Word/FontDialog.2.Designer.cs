@@ -7,15 +7,7 @@ using ObroVik.MSO;
 using Word = Microsoft.Office.Interop.Word;
 using Microsoft.Office.Core;
 using BriraLin.MVP;
-using BriraLin.Framework;
 using BriraLin.Common;
-using BriraLin.Common.Core;
-using BriraLin.Common.Win32;
-using BriraLin.Common.Win32.Desktop_Window_Manager;
-using BriraLin.Common.Win32.Message_Window;
-using BriraLin.Common.Win32.OLE_Drag_and_Drop;
-using BriraLin.Common.Win32.Shell_Library;
-using BriraLin.Common.Win32.User_Interface;
 using BriraLin.Dialogs.Word;
 using BriraLin.Controls;
 

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using BriraLin;
-using BriraLin.Win32;
 using BriraLin.AppContainer;
 using BriraLin.Controls;
 using BriraLin.Common;
-using BriraLin.Globalization;
-using BriraLin.Menu;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word {

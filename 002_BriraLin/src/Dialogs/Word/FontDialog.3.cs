@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Engine;
 using BriraLin.Menus;
 using BriraLin.MVP;
-using BriraLin.Win32;
 using Timer = System.Windows.Forms.Timer;
 using System.Threading;
 

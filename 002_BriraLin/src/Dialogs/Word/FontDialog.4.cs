@@ -1,6 +1,4 @@
 using BriraLin.Common;
-using BriraLin.miscClasses;
-using BriraLin.RibbonSharp;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -6,46 +6,8 @@ using System.Windows.Forms;
 namespace BriraLin.Dialogs.Word
 {
     [BriraLin.MVP.PresenterBinding(typeof(FontsPresenter))]
-    internal partial class FontDialog : BriraLin.Dialogs.Word.MyFormBase<FontsModel>, IFontsView
+    internal partial class FontDialog : BriraLin.Dialogs.MyFormBase<FontsModel>, IFontsView
     {
-        CheckBoxEx F8KerningCheck;
-        DialogPanel positionPanel;
-        DialogPanel positionPanel3;
-        SimpleLabel positionLabel3;
-        DialogPanel positionPanel2;
-        SimpleLabel positionLabel2;
-        DialogPanel positionPanel1;
-        SimpleLabel positionLabel1;
-        TextBoxEx textBoxPosition;
-        TextBoxEx textBoxKerning;
-        DialogPanel ligaturesPanel;
-        DialogPanel ligaturesPanel5;
-        SimpleLabel ligaturesLabel5;
-        DialogPanel ligaturesPanel4;
-        SimpleLabel ligaturesLabel4;
-        DialogPanel ligaturesPanel3;
-        SimpleLabel ligaturesLabel3;
-        DialogPanel ligaturesPanel2;
-        SimpleLabel ligaturesLabel2;
-        DialogPanel ligaturesPanel1;
-        SimpleLabel ligaturesLabel1;
-        CheckBoxEx F5ContextualAltCheck;
-        DialogPanel numberFormsPanel;
-        DialogPanel numberFormsPanel3;
-        SimpleLabel numberFormsLabel3;
-        DialogPanel numberFormsPanel2;
-        SimpleLabel numberFormsLabel2;
-        DialogPanel numberFormsPanel1;
-        SimpleLabel numberFormsLabel1;
-        DialogPanel numberSpacingPanel;
-        DialogPanel numberSpacingPanel3;
-        SimpleLabel numberSpacingLabel3;
-        DialogPanel numberSpacingPanel2;
-        SimpleLabel numberSpacingLabel2;
-        DialogPanel numberSpacingPanel1;
-        SimpleLabel numberSpacingLabel1;
-        bool lockControlsUpdate;
-        KeyRepeater buttonRepeatTimer;
 
         #region private method
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
-using BriraLin.Framework.Properties;
 using BriraLin.MVP;
-using BriraLin.Framework.DocHelpers;
-using BriraLin.Framework.Other;
 using Newtonsoft.Json.Linq;
 
 namespace BriraLin.Dialogs.Word

@@ -4,16 +4,10 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using System.Data.SQLite;
 using Microsoft.Win32;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Logic;
 using BriraLin.MVP;
-using BriraLin.OpenType;
-using BriraLin.Office.Font;
-using BriraLin.Office.Preview;
-using BriraLin.Printing.cPrintDocument.PreviewPane;
 
 namespace BriraLin.Dialogs.Word
 {

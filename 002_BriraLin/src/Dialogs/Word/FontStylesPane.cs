@@ -8,7 +8,6 @@ using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.Word.Resources;
 using BriraLin.Dialogs.Word;
 using BriraLin.WordAddIn;
 using BriraLin.WordAddIn.Properties;

@@ -1,7 +1,6 @@
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Resources;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,7 +1,6 @@
 using BriraLin.WordAddIn;
 using Microsoft.Office.Interop.Word;
 using Word = Microsoft.Office.Interop.Word;
-using WordOperations = BriraLin.WordAddIn.WordOperations;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BriraLin.Framework.Common;
-using BriraLin.Framework.DataSource;
-using BriraLin.Framework.Word;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

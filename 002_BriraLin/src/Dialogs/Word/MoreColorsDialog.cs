@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using BriraLin.Framework.Office;
 using BriraLin.AppContainer;
-using BriraLin.DataModel;
 using BriraLin.Common;
 using BriraLin.Controls; using BriraLin.MVP;
-using BriraLin.DataModel.Records;
 
 namespace BriraLin.Dialogs.Word {
     internal partial class MoreColorsDialog : MyFormBase<EmptyModel>, IEmptyView

@@ -3,21 +3,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BriraLin.Common;
-using BriraLin.Common.Constants;
-using BriraLin.Common.Util;
 using BriraLin.Controls;
-using BriraLin.Framework.Constants;
 using BriraLin.MVP;
 using Word = Microsoft.Office.Interop.Word;
 using Keys = System.Windows.Forms.Keys;
 using System.Resources;
 using System.Runtime.InteropServices;
-using BriraLin.Controllers.Word.Core;
-using BriraLin.Controllers.Word.Util;
-using BriraLin.EventsArgs;
-using BriraLin.Framework.Helpers;
-using BriraLin.Services;
 using BriraLin.WordAddIn;
+using static BriraLin.Dialogs.Word.PageSetupDialog;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -7,10 +7,11 @@ using BriraLin.Common;
 using BriraLin.Controls;
 using Microsoft.Office.Interop.Word;
 using Point = System.Drawing.Point;
+using static BriraLin.Dialogs.Word.PageSetupDialog;
 
 namespace BriraLin.Dialogs.Word
 {
-    internal partial class PageSetup2Dialog : BriraLin.Dialogs.Word.MyFormBase<PageSetup2Model>, BriraLin.Dialogs.Word.IPageSetup2View
+    internal partial class PageSetup2Dialog : BriraLin.Dialogs.MyFormBase<PageSetup2Model>, BriraLin.Dialogs.Word.IPageSetup2View
     {
         /// <summary>
         /// Book fold disables the orientation picker, so the second SetButtonState call for

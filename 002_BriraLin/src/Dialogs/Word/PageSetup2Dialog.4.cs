@@ -1,9 +1,6 @@
 using BriraLin.Controls;
 using BriraLin.Dialogs.Word;
-using BriraLin.Interfaces;
 using BriraLin.MVP;
-using BriraLin.QueryTableHighlighting;
-using BriraLin.UI;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Drawing;

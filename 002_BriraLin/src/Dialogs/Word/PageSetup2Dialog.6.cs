@@ -5,10 +5,8 @@ namespace BriraLin.Dialogs.Word
     using System.Windows.Forms;
     using BriraLin.Common;
     using BriraLin.Controls;
-    using BriraLin.Framework;
     using BriraLin.MVP;
-    using Interfaces;
-    using static BriraLin.Framework.WordCommands;
+    using static BriraLin.AppContainer.Commands.Word.WordCommands;
 
     internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {

@@ -5,15 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Documents.Models;
-using BriraLin.Helpers;
 using BriraLin.MVP;
-using BriraLin.MVP.Presenters;
-using BriraLin.MVP.Views;
-using BriraLin.Resources;
-using BriraLin.Service.Model;
 using BriraLin.WordAddIn;
-using BriraLin.WordAddIn.Controls;
 using Microsoft.Office.Interop.Word;
 
 namespace BriraLin.Dialogs.Word

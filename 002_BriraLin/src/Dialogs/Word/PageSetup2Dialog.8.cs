@@ -5,7 +5,6 @@ namespace BriraLin.Dialogs.Word
   using System.Drawing;
   using System.Windows.Forms;
   using BriraLin.Controls;
-  using BriraLin.Framework;
   using BriraLin.MVP;
 
   [PresenterBinding(typeof(PageSetup2Presenter))]

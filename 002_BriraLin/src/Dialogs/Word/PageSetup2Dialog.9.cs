@@ -11,7 +11,6 @@ using BriraLin.Common;
 
 
 using Printing = System.Drawing.Printing;
-using BriraLin.Framework;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -4,13 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.WordAddIn;
-using BriraLin.Utilities;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.Framework;
 using Microsoft.Office.Interop.Word;
 using System.Threading;
-using static BriraLin.Dialogs.Word.PageSetup2Dialog;
+using static BriraLin.Dialogs.Word.PageSetupDialog;
 
 
 namespace BriraLin.Dialogs.Word

@@ -1,4 +1,3 @@
-using BondPress;
 using BriraLin.Controls;
 using System;
 using System.Windows.Forms;

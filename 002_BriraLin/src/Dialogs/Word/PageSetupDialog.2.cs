@@ -5,9 +5,6 @@ using BriraLin.AppContainer;
 using BriraLin.Controls;
 using ObroVik.WD;
 using BriraLin.Common;
-using BriraLin.Collections;
-using BriraLin.Common.Word;
-using BriraLin.Model;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.UICommon.Actions.Word;
 using BriraLin.MVP;
 using Microsoft.Office.Interop.Word;
-using PrintSetup;
 using Application = Microsoft.Office.Interop.Word.Application;
 
 namespace BriraLin.Dialogs.Word

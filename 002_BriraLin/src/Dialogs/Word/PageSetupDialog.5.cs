@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace BriraLin.Dialogs.Word
 {
-    partial class PageSetupDialog : global::BriraLin.MyFormBase<global::BriraLin.StubModel>, global::BriraLin.IStubView
+    partial class PageSetupDialog : global::BriraLin.Dialogs.MyFormBase<global::BriraLin.Dialogs.Word.StubModel>, global::BriraLin.Dialogs.Word.IStubView
     {
         /// <summary>
         /// Required method for Designer support - do not modify

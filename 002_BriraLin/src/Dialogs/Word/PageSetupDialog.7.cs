@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BondAnnotationAddin.Word;
 using Microsoft.Office.Interop.Word;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -17,7 +16,7 @@ namespace BriraLin.Dialogs.Word
     {
         public enum ActiveTabPages { None, MarginsLeft, MarginsRight, Paper, Layout };
 
-        private class KeyRepeater : System.Windows.Forms.Timer
+        internal class KeyRepeater : System.Windows.Forms.Timer
         {
             public event EventHandler OnRepeat;
 
@@ -59,7 +58,7 @@ namespace BriraLin.Dialogs.Word
             }
         }
 
-        private class PagePreviewPanel : Panel
+        internal class PagePreviewPanel : Panel
         {
             private Padding margins = Padding.Empty;
             private Size docSize = Size.Empty;

@@ -1,6 +1,5 @@
 using BriraLin.AppContainer;
 using BriraLin.Controls;
-using BriraLin.Documents.Word;
 using BriraLin.WordAddIn;
 using Microsoft.Office.Interop.Word;
 using System;

@@ -2,7 +2,6 @@ using BriraLin.WordAddIn;
 using Microsoft.Office.Interop.Word;
 using Word = Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic.CompilerServices;
-using WordOperations = BriraLin.WordAddIn.WordOperations;
 
 namespace BriraLin.Dialogs.Word
 {

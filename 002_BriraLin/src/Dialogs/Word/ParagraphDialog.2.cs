@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
-using BriraLin.Framework;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.Word.Dialogs.Presenters;
 using BriraLin.WordAddIn;
 using BriraLin.Common;
 

@@ -5,14 +5,11 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BriraLin.Controls;
 using BriraLin.WordAddIn;
-using BriraLin.WordAddIn.Utils;
 using BriraLin.Common;
 using BriraLin.MVP;
-using BriraLin.Framework;
 using Word = Microsoft.Office.Interop.Word;
 using Office = ObroVik.MSO;
 using ObroVik.WD;
-using BriraLin.WordAddIn.Base;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -6,7 +6,6 @@ using BriraLin.MVP;
 using System.Windows.Forms.VisualStyles;
 using BriraLin.AppContainer;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using System.Drawing.Drawing2D;
 using BriraLin.WordAddIn;
 using ObroVik.WD;

@@ -9,11 +9,7 @@ using Microsoft.VisualBasic;
 
 using ObroVik.MSO;
 
-using BriraLin.Commands;
 using BriraLin.MVP;
-using BriraLin.MVP.Common;
-using BriraLin.Services;
-using BriraLin.Word.WordApi;
 using BriraLin.WordAddIn;
 
 namespace BriraLin.Dialogs.Word

@@ -1,6 +1,5 @@
 using BriraLin.Dialogs;
 using BriraLin.MVP;
-using BriraLin.UI;
 using BriraLin.WordAddIn;
 using Microsoft.Office.Interop.Word;
 using System;

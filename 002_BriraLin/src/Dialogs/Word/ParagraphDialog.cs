@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Controls;
 using BriraLin.MVP;
-using BriraLin.Framework;
 using BriraLin.Utils;
 using BriraLin.WordAddIn;
 

@@ -1,11 +1,6 @@
 using BriraLin.Controls;
 using BriraLin.Common;
-using BriraLin.Dialogs.Common;
-using BriraLin.Dialogs.Common.DialogItems;
-using BriraLin.Dialogs.Common.Interfaces;
-using BriraLin.Resources.Language;
 using BriraLin.MVP;
-using BriraLin.Properties;
 using BriraLin.WordAddIn;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,5 @@
-using BriraLin.Framework;
 using BriraLin.MVP;
 using BriraLin.WordAddIn;
-using BriraLin.WordAddIn.Models;
-using BriraLin.WordAddIn.Native;
-using BriraLin.WordAddIn.Presenters;
 using System;
 using System.Windows.Forms;
 
@@ -80,16 +76,6 @@ namespace BriraLin.Dialogs.Word
                 Stop();
                 source = null;
             }
-        }
-
-        public enum ActiveTabPages
-        {
-            /// <summary>
-            /// None means no tab page is active.
-            /// </summary>
-            None,
-            SortBy,
-            Options
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Globalization;
 
-using BriraLin.MVP.Core;
 using BriraLin.WordAddIn;
 
 namespace BriraLin.Dialogs.Word

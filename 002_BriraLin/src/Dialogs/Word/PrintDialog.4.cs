@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Word = Microsoft.Office.Interop.Word;
 using Microsoft.Office.Interop.Word;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using ApplicationClass = Microsoft.Office.Interop.Word.ApplicationClass;
 using BriraLin.MVP;
 namespace BriraLin.Dialogs.Word

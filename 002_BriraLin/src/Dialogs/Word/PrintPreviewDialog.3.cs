@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using MS = BriraLin.Dialogs.Word.PrintPreviewModel;
-using BriraLin.Framework;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

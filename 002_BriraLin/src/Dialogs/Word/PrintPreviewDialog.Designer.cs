@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BriraLin.Controls;
-using BriraLin.Dialogs.Word.Help;
 using BriraLin.Common;
 using System.Drawing.Printing;
 

@@ -1,11 +1,9 @@
 using ObroVik.MSO;
 using BriraLin.AppContainer;
 using BriraLin.Common;
-using Framework.App;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Framework.Utils.DpiUtils;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using BriraLin.Common;
-using BriraLin.Framework;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

@@ -1303,7 +1303,7 @@ namespace BriraLin.Dialogs.Word
         /// PageSetup is held and always update the copy. Lengths are in centimetres when
         /// IsMetricUnits holds and in inches otherwise.
         /// </summary>
-        internal class PageSetupItem : IDisposable
+        internal partial class PageSetupItem : IDisposable
         {
             #region Constructor
             public PageSetupItem(WORD.PageSetup pageSetup, bool autoLoad)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using BriraLin.MVP;
 using Color = System.Drawing.Color;
 using ContentAlignment = System.Drawing.ContentAlignment;

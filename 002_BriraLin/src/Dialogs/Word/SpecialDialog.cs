@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using Logger = BriraLin.Framework.Logging.Logger;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Framework;
 using Microsoft.Win32;
 using Tasks = System.Threading.Tasks;
 

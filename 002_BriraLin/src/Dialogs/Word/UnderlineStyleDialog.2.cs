@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.Common;
 using BriraLin.Controls;
-using BriraLin.Dialogs.A;
-using BriraLin.Managers.Word;
 using BriraLin.MVP;
 
 namespace BriraLin.Dialogs.Word

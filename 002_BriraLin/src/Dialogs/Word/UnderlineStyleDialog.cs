@@ -7,97 +7,16 @@ namespace BriraLin.Dialogs.Word
     using System.Runtime.InteropServices;
     using Controls;
     using MVP;
-    using Infrastructure;
     using Microsoft.Office.Interop.Word;
     using Microsoft.Win32;
 
     [PresenterBinding(typeof(EmptyPresenter))]
-	internal class UnderlineStyleDialog : MyFormBase<EmptyModel>, IEmptyView
+	internal partial class UnderlineStyleDialog : MyFormBase<EmptyModel>, IEmptyView
     {
         #region Declarations
 
 		private Color activePanelColor;
 		private Color inactivePanelColor;
-        private DialogPanel dialogPanelTop;
-        private DialogPanel dialogPanelBottom;
-        private ShadowBox F12ButtonBox;
-        private SharpButton F12ButtonTop;
-        private ShadowBox ESCButtonBox;
-        
-        private SharpButton ESCButtonBottom;
-        private SharpButton F2ButtonT;
-        
-        private DialogPanel underlineStylePanel1;
-        private DialogPanel underlineStyle1Panel;
-        private SimpleLabel underlineStyleLabel1;
-        private SharpButton F1ButtonT;
-        private SharpButton F11ButtonT;
-        private SharpButton F10ButtonT;
-        private SharpButton F9ButtonT;
-        private SharpButton F8ButtonT;
-        private SharpButton F7ButtonT;
-        private SharpButton F6ButtonT;
-        private SharpButton F5ButtonT;
-        private SharpButton F4ButtonT;
-        private SharpButton F3ButtonT;
-        private SharpButton F7ButtonB;
-        private SharpButton F6ButtonB;
-        private SharpButton F5ButtonB;
-        private SharpButton F4ButtonB;
-        private SharpButton F3ButtonB;
-        private SharpButton F1ButtonB;
-        private SharpButton F2ButtonB;
-        private DialogPanel underlineStylePanel18;
-        private DialogPanel underlineStyle18Panel;
-        private SimpleLabel underlineStyleLabel18;
-        private DialogPanel underlineStylePanel3;
-        private DialogPanel underlineStyle3Panel;
-        private SimpleLabel underlineStyleLabel3;
-        private DialogPanel underlineStylePanel2;
-        private DialogPanel underlineStyle2Panel;
-        private SimpleLabel underlineStyleLabel2;
-        private DialogPanel underlineStylePanel17;
-        private DialogPanel underlineStyle17Panel;
-        private SimpleLabel underlineStyleLabel17;
-        private DialogPanel underlineStylePanel16;
-        private DialogPanel underlineStyle16Panel;
-        private SimpleLabel underlineStyleLabel16;
-        private DialogPanel underlineStylePanel15;
-        private DialogPanel underlineStyle15Panel;
-        private SimpleLabel underlineStyleLabel15;
-        private DialogPanel underlineStylePanel14;
-        private DialogPanel underlineStyle14Panel;
-        private SimpleLabel underlineStyleLabel14;
-        private DialogPanel underlineStylePanel13;
-        private DialogPanel underlineStyle13Panel;
-        private SimpleLabel underlineStyleLabel13;
-        private DialogPanel underlineStylePanel12;
-        private DialogPanel underlineStyle12Panel;
-        private SimpleLabel underlineStyleLabel12;
-        private DialogPanel underlineStylePanel11;
-        private DialogPanel underlineStyle11Panel;
-        private SimpleLabel underlineStyleLabel11;
-        private DialogPanel underlineStylePanel10;
-        private DialogPanel underlineStyle10Panel;
-        private SimpleLabel underlineStyleLabel10;
-        private DialogPanel underlineStylePanel9;
-        private DialogPanel underlineStyle9Panel;
-        private SimpleLabel underlineStyleLabel9;
-        private DialogPanel underlineStylePanel8;
-        private DialogPanel underlineStyle8Panel;
-        private SimpleLabel underlineStyleLabel8;
-        private DialogPanel underlineStylePanel7;
-        private DialogPanel underlineStyle7Panel;
-        private SimpleLabel underlineStyleLabel7;
-        private DialogPanel underlineStylePanel6;
-        private DialogPanel underlineStyle6Panel;
-        private SimpleLabel underlineStyleLabel6;
-        private DialogPanel underlineStylePanel5;
-        private DialogPanel underlineStyle5Panel;
-        private SimpleLabel underlineStyleLabel5;
-        private DialogPanel underlineStylePanel4;
-        private DialogPanel underlineStyle4Panel;
-        private SimpleLabel underlineStyleLabel4;
         private Timer backColorTimer;
 
         

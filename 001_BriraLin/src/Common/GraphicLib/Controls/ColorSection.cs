@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using GalreNix.MVP;
-using GalreNix.MVP.Core;
-using GalreNix.Service;
 using BriraLin.AppContainer;
 using BriraLin.Controls;
 #endregion

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BriraLin.Controls;
+using ButtonBase = BriraLin.Controls.ButtonBase;
 using BriraLin.AppContainer;
 
 namespace BriraLin.Common.GraphicLib.Controls

@@ -7,10 +7,7 @@ using ObroVik.Extensions;
 using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Dialogs;
-using BriraLin.MVP.View;
-using BriraLin.Security;
 using BriraLin.WordAddIn;
-using BriraLin.WordAddIn.Common;
 
 namespace BriraLin.AppContainer.Commands.Word
 {

@@ -834,7 +834,7 @@ namespace BriraLin.AppContainer.Commands.Word
             {
                 // Uses Container, not Manager.Container as the other commands do, and passes no
                 // alias.
-                AddinModule.CurrentInstance.WordExecuteRibbonCommand(Container, "BriraLin.Word.ActivateDocument");
+                AddinModule.CurrentInstance.WordExecuteRibbonCommand(Container, "BriraLin.Word.ActivateDocument", null);
             }
         }
     }

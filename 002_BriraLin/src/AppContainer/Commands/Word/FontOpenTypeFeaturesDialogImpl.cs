@@ -94,14 +94,14 @@ namespace BriraLin.AppContainer.Commands.Word
                     // up that context; the later setup runs outside it.
                     using (DpiAwarenessContext.Activate())
                     {
-                        selectPort = new FontDialog();
+                        selectPort = new Dialogs.Word.FontDialog();
                     }
 
                     selectPort.CaptionText = "Font";
                     selectPort.Init(Container);
                     // The tab is set before showing so the dialog opens on this page each time,
                     // since a new dialog is built after every close.
-                    selectPort.SetActiveTab(FontDialog.ActiveTabPages.OpenTypeFeatures, false);
+                    selectPort.SetActiveTab(Dialogs.Word.FontDialog.ActiveTabPages.OpenTypeFeatures, false);
 
                     UpdateColorTheme();
                 }
@@ -169,7 +169,7 @@ namespace BriraLin.AppContainer.Commands.Word
             return base.PreviewMouseMessage(message, wParam, lParam);
         }
 
-        FontDialog selectPort = null;
+        Dialogs.Word.FontDialog selectPort = null;
 
         bool acceptChanges = false;
         bool dispose = false;

@@ -89,7 +89,7 @@ namespace BriraLin.AppContainer.Commands.Word
             {
                 // Requires an active dialog and a MenuItemInfo item; either a null dialog or a
                 // different item type throws here.
-                Manager.Container.ActiveDialog.ExecuteAction(ItemInfo.CommandId, ((MenuItemInfo)ItemInfo).Label);
+                Manager.Container.ActiveDialog.ExecuteAction(ItemInfo.CommandId, new object[] { ((MenuItemInfo)ItemInfo).Label });
                 base.Execute(args);
             }
         }

@@ -94,14 +94,14 @@ namespace BriraLin.AppContainer.Commands.Word
                     // outside it.
                     using (DpiAwarenessContext.Activate())
                     {
-                        selectPort = new FontDialog();
+                        selectPort = new Dialogs.Word.FontDialog();
                     }
 
                     selectPort.CaptionText = "Font";
                     selectPort.Init(Container);
                     // Each new dialog starts on the text effects tab, because a fresh dialog is
                     // built after every close.
-                    selectPort.SetActiveTab(FontDialog.ActiveTabPages.TextEffects, false);
+                    selectPort.SetActiveTab(Dialogs.Word.FontDialog.ActiveTabPages.TextEffects, false);
 
                     UpdateColorTheme();
                 }
@@ -167,7 +167,7 @@ namespace BriraLin.AppContainer.Commands.Word
             return base.PreviewMouseMessage(message, wParam, lParam);
         }
 
-        FontDialog selectPort = null;
+        Dialogs.Word.FontDialog selectPort = null;
 
         bool acceptChanges = false;
         bool dispose = false;

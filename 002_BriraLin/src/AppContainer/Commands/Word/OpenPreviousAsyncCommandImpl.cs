@@ -8,7 +8,7 @@ namespace BriraLin.AppContainer.Commands.Word
     /// Recent-file entry that works out a file path from its menu control and queues the
     /// synchronous open command with that path.
     /// </summary>
-    class OpenPreviousAsyncCommandImpl : BriraLin.AppContainer.Commands.Word.RecentFileItemImpl
+    class OpenPreviousAsyncCommandImpl : BriraLin.AppContainer.Commands.RecentFileItemImpl
     {
         public OpenPreviousAsyncCommandImpl() : base() { }
 

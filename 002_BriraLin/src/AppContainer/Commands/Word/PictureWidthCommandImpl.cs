@@ -4,7 +4,6 @@ namespace BriraLin.AppContainer.Commands.Word
 	using BriraLin.AppContainer;
 	using BriraLin.Common;
 	using BriraLin.WordAddIn;
-    using AdxWordStyles2.Utils;
 
 	/// <summary>
 	/// Width button that runs the host command through the ExecuteCommand key sequence,

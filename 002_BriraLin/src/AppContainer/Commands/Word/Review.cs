@@ -1,5 +1,4 @@
 using System;
-using BriraLin.Framework.Menus;
 using BriraLin.AppContainer;
 using BriraLin.AppContainer.Commands;
 using BriraLin.Common;

@@ -1,5 +1,4 @@
 using BriraLin.AppContainer;
-using BriraLin.AppContainer.Commands.Common;
 using BriraLin.WordAddIn;
 using System;
 

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using BriraLin.AppContainer;
-using BriraLin.AppContainer.Shared;
-using BriraLin.AppContainer.Shared.Managers;
 
 
 namespace BriraLin.AppContainer.Commands.Word

@@ -8,13 +8,8 @@ using BriraLin.AppContainer.Commands;
 using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.Dialogs;
-using BriraLin.Framework.Db;
-using BriraLin.WordAddIn.Module;
 using Microsoft.Office.Interop.Word;
 using Word = Microsoft.Office.Interop.Word;
-using BriraLin.Update;
-using BriraLin.Interfaces;
-using BriraLin.AppContainer.Setup;
 
 namespace BriraLin.AppContainer.Commands.Word
 {
@@ -1127,7 +1122,7 @@ namespace BriraLin.AppContainer.Commands.Word
                         // The success message appears only when SaveToXML returns true. A false
                         // result closes the dialog silently, so any failure reporting has to come
                         // from SaveToXML itself.
-                        if (Container.SaveToXML(saveFileDialog.FileName, CustomXMLFileType.QCBs))
+                        if (Container.SaveToXML(saveFileDialog.FileName, CustomXMLFileType.QCBsXML))
                         {
                             MessageBoxForm.ShowMessageBox(base.Manager, "QCBs were successfully saved.");
                         }

@@ -5,7 +5,6 @@ using BriraLin.AppContainer;
 using BriraLin.Common;
 using BriraLin.Dialogs;
 using BriraLin.Dialogs.Word;
-using BriraLin.ParameterContainers;
 
 namespace BriraLin.AppContainer.Commands.Word
 {

@@ -1,11 +1,8 @@
 using System;
 
 using BriraLin.Common;
-using BriraLin.Globalization;
 using BriraLin.AppContainer;
 using BriraLin.AppContainer.Commands.Word;
-using BriraLin.Dialogs.Word.ControlProperties;
-using BriraLin.ParameterContainers;
 using BriraLin.WordAddIn;
 using Word = Microsoft.Office.Interop.Word;
 

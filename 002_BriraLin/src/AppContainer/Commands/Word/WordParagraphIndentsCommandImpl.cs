@@ -6,9 +6,7 @@ using BriraLin.AppContainer;
 using BriraLin.WordAddIn.Extensions;
 using ADXExtensions = BriraLin.WordAddIn.Extensions.ADXWordExtensions;
 using ObroVik.WD;
-using Microsoft.Office.Interop.Vml;
 using System.Linq;
-using ObroVik.WD.Drawing.VML;
 using BriraLin.Dialogs.Word; 
 using BriraLin.AppContainer.Commands.Word; 
 
@@ -347,7 +345,7 @@ namespace BriraLin.AppContainer.Commands.Word
           }
           paragraphDialog.CaptionText = "Paragraph";
           paragraphDialog.Init(Container);
-          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.Indents);
+          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.Indents, false);
           UpdateColorTheme();
         }
       }

@@ -6,9 +6,7 @@ using BriraLin.AppContainer;
 using BriraLin.WordAddIn.Extensions;
 using ADXExtensions = BriraLin.WordAddIn.Extensions.ADXWordExtensions;
 using ObroVik.WD;
-using Microsoft.Office.Interop.Vml;
 using System.Linq;
-using ObroVik.WD.Drawing.VML;
 using BriraLin.Dialogs.Word; 
 using BriraLin.AppContainer.Commands.Word; 
 
@@ -192,7 +190,7 @@ namespace BriraLin.AppContainer.Commands.Word
           }
           paragraphDialog.CaptionText = "Paragraph";
           paragraphDialog.Init(Container);
-          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.LinePageBreaks);
+          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.LinePageBreaks, false);
           UpdateColorTheme();
         }
       }
@@ -370,7 +368,7 @@ namespace BriraLin.AppContainer.Commands.Word
           }
           paragraphDialog.CaptionText = "Paragraph";
           paragraphDialog.Init(Container);
-          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.BulletsNumbering);
+          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.BulletsNumbering, false);
           UpdateColorTheme();
         }
       }
@@ -539,7 +537,7 @@ namespace BriraLin.AppContainer.Commands.Word
           }
           paragraphDialog.CaptionText = "Paragraph";
           paragraphDialog.Init(Container);
-          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.Spacing);
+          paragraphDialog.SetActiveTab(ParagraphDialog.ActiveTabPages.Spacing, false);
           UpdateColorTheme();
         }
       }

@@ -4,8 +4,6 @@ using System;
 using BriraLin.WordAddIn.Extensions;
 using ADXExtensions = BriraLin.WordAddIn.Extensions.ADXWordExtensions;
 using ObroVik.WD;
-using Microsoft.Office.Interop.Vml;
-using ObroVik.WD.Drawing.VML;
 using BriraLin.Common;
 using BriraLin.AppContainer;
 using BriraLin.AppContainer.Commands.Word; 

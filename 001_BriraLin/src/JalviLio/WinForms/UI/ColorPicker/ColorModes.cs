@@ -9,6 +9,10 @@ namespace JalviLio.WinForms.UI.ColorPicker {
 		Blue,
 		Hue,
 		Saturation,
-		Luminance
+		Luminance,
+		/// <summary>
+		/// RGB colour without alpha: the box spans hue and saturation, the slider the lightness.
+		/// </summary>
+		RGB_NoAlpha
 	}
 }

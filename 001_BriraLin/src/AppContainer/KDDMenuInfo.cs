@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace BriraLin.AppContainer
+{
+    /// <summary>
+    /// The keyboard drop-down menu (KDDM) toolbar: a menu built from a "kddm" node whose items
+    /// each open a drop-down. It remembers which item's drop-down is open.
+    /// </summary>
+    public class KDDMenuInfo : MenuInfo
+    {
+        private UIItemInfo activeDropDown = null;
+
+        public KDDMenuInfo(XmlNode xmlNode, Dictionary<string, string> attributes, bool topMenu, bool qcbMenu, bool kddmToolbar, bool showEsc, string title, bool custom)
+            : base(xmlNode, attributes, topMenu, qcbMenu, kddmToolbar, showEsc, title, custom, true)
+        {
+        }
+
+        /// <summary>
+        /// The item whose drop-down is open, or null when none is.
+        /// </summary>
+        public UIItemInfo ActiveDropDown
+        {
+            get { return activeDropDown; }
+            set { activeDropDown = value; }
+        }
+
+        /// <summary>
+        /// The ids of the toolbar's items, in their order.
+        /// </summary>
+        public string[] Menus
+        {
+            get { return Keys.ToArray(); }
+        }
+
+        /// <summary>
+        /// Returns the direct item with the given id, or null.
+        /// </summary>
+        public UIItemInfo GetInfoById(string id)
+        {
+            if (string.IsNullOrEmpty(id))
+                return null;
+            foreach (UIItemInfo info in Items)
+            {
+                if (info.Id == id)
+                    return info;
+            }
+            return null;
+        }
+
+        public override void Close(DropDownClosedReason reason)
+        {
+            activeDropDown = null;
+            base.Close(reason);
+        }
+    }
+}

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using BriraLin.MVP;
+using BriraLin.Common;
+using Microsoft.Office.Interop.Word;
+
+namespace BriraLin.Dialogs.Word
+{
+    /// <summary>
+    /// Presenter for the print preview dialog. It loads the page setup at the cursor into the
+    /// model; orientation, paper size and margins chosen in the preview are written to the
+    /// document's page setup at once and shown through IPrintPreviewView.UpdateProperty. It acts
+    /// as the owner window for its own error boxes.
+    /// </summary>
+    internal class PrintPreviewPresenter : Presenter<IPrintPreviewView>, IWin32Window
+    {
+        private PrintPreviewModel model;
+        private PrintSetup printSetup = null;
+        private IntPtr parentFormHandle = IntPtr.Zero;
+
+        public PrintPreviewPresenter(IPrintPreviewView view)
+            : base(view)
+        {
+            model = new PrintPreviewModel(this);
+            model.PropertyChanged += new ModelPropertyChangedEventHandler(Model_PropertyChanged);
+            View.Model = model;
+
+            View.ViewInitialize += View_ViewInitialize;
+            View.ViewReset += View_ViewReset;
+            View.ViewFinalize += View_ViewFinalize;
+            View.ViewPrintOrientationChanged += new ViewPrintOrientationChanged_EventHandler(View_ViewPrintOrientationChanged);
+            View.ViewPrintPaperSizeChanged += new ViewPrintPaperSizeChanged_EventHandler(View_ViewPrintPaperSizeChanged);
+            View.ViewPrintMarginsChanged += new ViewPrintMarginsChanged_EventHandler(View_ViewPrintMarginsChanged);
+            View.ViewPrintPageSetupChanged += new ViewPrintPageSetupChanged_EventHandler(View_ViewPrintPageSetupChanged);
+
+            AppLogger.Debug("PrintPreviewPresenter: created");
+        }
+
+        #region IWin32Window Members
+
+        public IntPtr Handle
+        {
+            get { return parentFormHandle; }
+        }
+
+        #endregion
+
+        #region View events processing
+
+        private void View_ViewInitialize(object sender, EventArgs e)
+        {
+            AppLogger.Debug("PrintPreviewPresenter: initialize");
+            Form form = sender as Form;
+            if (form != null)
+                parentFormHandle = form.Handle;
+            LoadSettings();
+        }
+
+        /// <summary>
+        /// Reads the page setup again, dropping what the view shows.
+        /// </summary>
+        private void View_ViewReset(object sender, EventArgs e)
+        {
+            LoadSettings();
+        }
+
+        private void View_ViewFinalize(object sender, EventArgs e)
+        {
+            if (printSetup != null)
+            {
+                printSetup.Dispose();
+                printSetup = null;
+            }
+        }
+
+        private void View_ViewPrintOrientationChanged(object sender, int value)
+        {
+            model.DocumentOrientationIndex = value;
+            Run(delegate
+            {
+                if (PageSetup != null)
+                    PageSetup.DocumentOrientation = model.DocumentOrientation;
+            });
+        }
+
+        /// <summary>
+        /// The item's tag is the printer's paper size (hundredths of an inch); the page takes it in
+        /// points.
+        /// </summary>
+        private void View_ViewPrintPaperSizeChanged(object sender, object paperSize)
+        {
+            PaperSize size = paperSize as PaperSize;
+            if (size == null)
+                return;
+            SizeF points = new SizeF(size.Width * 72f / 100f, size.Height * 72f / 100f);
+            model.DocumentSize = points;
+            Run(delegate
+            {
+                if (PageSetup != null)
+                    PageSetup.DocumentSize = points;
+            });
+        }
+
+        /// <summary>
+        /// The margins are chosen by their name (Normal, Narrow, ...).
+        /// </summary>
+        private void View_ViewPrintMarginsChanged(object sender, int value, string text)
+        {
+            if (String.IsNullOrEmpty(text))
+                return;
+            Run(delegate
+            {
+                if (PageSetup != null)
+                {
+                    PageSetup.SetDocumentMarginsByName(text);
+                    model.DocumentMargins = PageSetup.DocumentMargins;
+                }
+            });
+        }
+
+        private void View_ViewPrintPageSetupChanged(object sender, PrintSetup.PrintSettings printSettings, PrintSetup.ApplyToScope applyTo)
+        {
+            model.UpdatePrintSettings(printSettings);
+            foreach (string name in new string[] { "UpdateOrientation", "UpdatePaperSizes", "UpdatePaperMargins" })
+                View.UpdateProperty(name, null);
+            View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
+        }
+
+        #endregion
+
+        #region Model events processing
+
+        private void Model_PropertyChanged(string propertyName, object value)
+        {
+            switch (propertyName)
+            {
+                case "Orientation":
+                    View.UpdateProperty("UpdateOrientation", null);
+                    View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
+                    break;
+                case "DocumentSize":
+                    View.UpdateProperty("UpdatePaperSizes", null);
+                    View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
+                    break;
+                case "Margins":
+                    View.UpdateProperty("UpdatePaperMargins", null);
+                    View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
+                    break;
+                case "CurrentPage":
+                    View.UpdateProperty("UpdatePreviewPane", value);
+                    break;
+            }
+        }
+
+        #endregion
+
+        private PrintSetup.PageSetupItem PageSetup
+        {
+            get { return printSetup != null ? printSetup.PageSetup : null; }
+        }
+
+        private void LoadSettings()
+        {
+            if (printSetup != null)
+                printSetup.Dispose();
+            printSetup = new PrintSetup();
+
+            PrintSetup.PrintSettings settings = model.PrintSettings;
+            settings.Printers = printSetup.InstalledPrinters;
+            settings.PagesList = new List<DocPageImageDescriptor>();
+            PrintSetup.PageSetupItem pageSetup = printSetup.PageSetup;
+            if (pageSetup != null)
+            {
+                settings.DocumentSizeInPixels = pageSetup.DocumentSizeInPixels;
+                settings.DocumentTextWidthInPixels = pageSetup.DocumentTextWidthInPixels;
+                settings.DocumentMarginsInPixels = pageSetup.DocumentMarginsInPixels;
+                settings.Orientation = pageSetup.DocumentOrientation;
+                settings.DocumentSize = pageSetup.DocumentSize;
+                settings.Margins = pageSetup.DocumentMargins;
+                settings.MirrorMargins = pageSetup.MirrorMargins;
+                settings.Gutter = pageSetup.Gutter;
+                settings.GutterPos = pageSetup.GutterPosition;
+            }
+            settings.IsPreviewSupported = PrintSetup.IsPreviewSupported;
+            settings.CurrentPage = 1;
+            model.UpdatePrintSettings(settings);
+
+            foreach (string name in new string[] { "UpdateOrientation", "UpdatePaperSizes", "UpdatePaperMargins", "UpdateRulerState" })
+                View.UpdateProperty(name, null);
+            View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
+        }
+
+        /// <summary>
+        /// Runs a change of the document's page setup; a failure is shown to the user.
+        /// </summary>
+        private void Run(MethodInvoker action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(this, exc.Message, "The BriraLin", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+    }
+}
