@@ -109,6 +109,53 @@ namespace BriraLin.Tests
         }
 
         [Fact]
+        public void DecliningTheActivationWindowLeavesNoCustomUi()
+        {
+            Word.ApplicationClass word = new Word.ApplicationClass();
+            using (AddinModule addin = new AddinModule())
+            using (Form wordWindow = new Form())
+            {
+                addin.ConnectHost(word);
+                wordWindow.Show();
+
+                // The licence stand-in refuses, so the quiet check fails and the gate stays shut.
+                Assert.False((bool)Call(addin, "IsLicenseGranted"));
+
+                // The activation window comes up over the Word window; the user leaves it with Exit (Escape).
+                bool shown = false;
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer();
+                user.Interval = 200;
+                user.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form is ActivateForm && form.Visible)
+                        {
+                            shown = true;
+                            user.Stop();
+                            form.Close();
+                        }
+                    }
+                };
+                user.Start();
+                Call(addin, "ShowLicensePrompt", wordWindow.Handle);
+                user.Stop();
+                Assert.True(shown, "the activation window was not shown");
+
+                Assert.Equal("Declined", Field(addin, "licenseState").ToString());
+                Assert.False((bool)Call(addin, "IsLicenseGranted"));
+
+                // No pane is shown again, and a Word window gets no custom UI.
+                foreach (object item in (System.Collections.IEnumerable)Field(Field(addin, "taskPanesManager"), "Items", true))
+                    Assert.False((bool)item.GetType().GetProperty("Enabled").GetValue(item, null));
+                object[] args = { null, IntPtr.Zero, null };
+                typeof(AddinModule).GetMethod("rebarManager_OnCreateCustomUI", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(addin, args);
+                Assert.Null(args[2]);
+            }
+        }
+
+        [Fact]
         public void VersionCheckFindsANewerVersionServedOnThisMachine()
         {
             using (IndexServer server = new IndexServer("{ \"word\": { \"version\": \"99.1.0\" } }"))
@@ -163,9 +210,16 @@ namespace BriraLin.Tests
             }
         }
 
-        private static object Field(object target, string name)
+        private static object Field(object target, string name, bool property = false)
         {
+            if (property)
+                return target.GetType().GetProperty(name).GetValue(target, null);
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         /// <summary>Serves one downloads.json on 127.0.0.1 (a free port) and counts the requests.</summary>

@@ -1,7 +1,7 @@
-// The example host: does Word's part for the add-in, and no more. It makes the Word stand-in, shows Word's main window,
-// loads the add-in's module and raises the framework's start-up events in the order Word raises them, opens a
-// document of a few paragraphs, then runs the message loop. With the licence refused (the licence stand-in always
-// refuses) the add-in's activation window comes up over the main window: that is the start working.
+// The example host: does Word's part for the add-in, and no more. It makes the Word stand-in, shows Word's main window
+// with a document of a few paragraphs, loads the add-in's module and raises the framework's start-up events in the
+// order Word raises them, then runs the message loop. With the licence refused (the licence stand-in always refuses)
+// the add-in's activation window comes up over the main window: that is the start working.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -34,28 +34,23 @@ namespace WordHost
 
             using (WordWindow window = new WordWindow())
             {
-                // Word's main window comes up first; to the Windows API it is an "OpusApp" window.
+                // Word's main window comes up with its first document, a few paragraphs of text; to the Windows
+                // API it is an "OpusApp" window.
                 window.Show();
+                Word.Document document = word.Documents.Add(string.Join("\r", SampleParagraphs));
+                window.ShowDocument(document);
                 StandIn_RegisterWindow(window.Handle, "OpusApp", window.Text,
                     window.Left, window.Top, window.Right, window.Bottom);
 
                 // Word loads the add-in: its module is created, then started (AddinInitialize, the ribbon,
-                // AddinStartupComplete).
+                // AddinStartupComplete). The framework finds the document window that is already open.
                 BriraLin.WordAddIn.AddinModule addin = new BriraLin.WordAddIn.AddinModule();
                 addin.Start(word, 16);
 
-                // Then Word opens its first document in the main window.
-                Word.Document document = word.Documents.Add(string.Join("\r", SampleParagraphs));
+                // The document window is the active one: Word tells the add-in so.
                 Word.Window documentWindow = document.ActiveWindow;
-                window.ShowDocument(document);
-                StandIn_RegisterWindow(window.Handle, "OpusApp", window.Text,
-                    window.Left, window.Top, window.Right, window.Bottom);
                 foreach (ADXWordAppEvents events in addin.GetComponents<ADXWordAppEvents>())
-                {
-                    events.RaiseNewDocument(document);
                     events.RaiseWindowActivate(document, documentWindow);
-                }
-                word.RaiseWindowActivate(documentWindow);
 
                 Application.Run(window);
 

@@ -140,9 +140,13 @@ namespace Microsoft.Office.Interop.Word
         {
             get { return index is int i ? app.DocumentList[i - 1] : app.DocumentList.First(d => d.Name == index?.ToString() || d.FullName == index?.ToString()); }
         }
+        /// <summary>Adds a document. A Template string that names no file is taken as the new document's text
+        /// (paragraphs separated by '\r'), the stand-in's way for a host to give a document content.</summary>
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
         {
-            return app.CreateDocument("Document" + (app.DocumentList.Count + 1), null);
+            string t = Template as string;
+            string text = t == null ? null : File.Exists(t) ? File.ReadAllText(t) : t;
+            return app.CreateDocument("Document" + (app.DocumentList.Count + 1), text);
         }
         public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
             object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,

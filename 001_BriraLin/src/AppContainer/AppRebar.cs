@@ -115,11 +115,6 @@ namespace BriraLin.AppContainer
             get { return pane; }
         }
 
-        public RebarWindow Window
-        {
-            get { return rebarWindow; }
-        }
-
         public bool IsUIInstalled
         {
             get { return uiInstalled; }
@@ -131,11 +126,6 @@ namespace BriraLin.AppContainer
         public virtual object Module
         {
             get { return null; }
-        }
-
-        public OfficeColorTheme ColorTheme
-        {
-            get { return officeColorTheme; }
         }
         #endregion
 
@@ -190,7 +180,7 @@ namespace BriraLin.AppContainer
             pane = null;
         }
 
-        public void Show()
+        internal void Show()
         {
             if (rebarWindow != null)
             {
@@ -200,7 +190,7 @@ namespace BriraLin.AppContainer
             }
         }
 
-        public void Hide()
+        internal void Hide()
         {
             if (rebarWindow != null)
                 rebarWindow.Visible = false;
@@ -225,7 +215,7 @@ namespace BriraLin.AppContainer
         /// <summary>
         /// The colour scheme of the host changed: the colours are read again.
         /// </summary>
-        public void UpdateOfficeColorTheme()
+        internal void UpdateOfficeColorTheme()
         {
             InitializeOfficeColorTheme();
         }

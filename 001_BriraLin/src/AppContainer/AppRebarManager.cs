@@ -94,11 +94,6 @@ namespace BriraLin.AppContainer
             }
         }
 
-        public ICollection<AppRebar> Rebars
-        {
-            get { return rebars.Values; }
-        }
-
         /// <summary>
         /// The rebar of the foreground host window; otherwise the one used last.
         /// </summary>
@@ -249,7 +244,7 @@ namespace BriraLin.AppContainer
         /// <summary>
         /// A window went in or out of protected view.
         /// </summary>
-        public void DoProtectedViewStateChanged(IntPtr hwndMainWnd, bool enabled)
+        internal void DoProtectedViewStateChanged(IntPtr hwndMainWnd, bool enabled)
         {
             if (OnProtectedViewStateChanged != null)
                 OnProtectedViewStateChanged(this, hwndMainWnd, enabled);

@@ -292,11 +292,6 @@ namespace BriraLin.AppContainer
             get { return taskPanes; }
         }
 
-        public AppRebar Rebar
-        {
-            get { return rebar; }
-        }
-
         public MenuModes MenuMode
         {
             get { return menuMode; }
@@ -370,11 +365,6 @@ namespace BriraLin.AppContainer
         {
             get { return ScaleToDpi(28); }
         }
-
-        public bool IsProtectedView
-        {
-            get { return protectedView; }
-        }
         #endregion
 
         #region Bounds of the strips
@@ -401,9 +391,12 @@ namespace BriraLin.AppContainer
         public Rectangle QCBRow11Bounds { get { return PanelBounds(qcbPanels[10]); } }
         public Rectangle QCBRow12Bounds { get { return PanelBounds(qcbPanels[11]); } }
 
+        /// <summary>
+        /// The bounds of a strip panel that shows a strip; empty for one that shows none.
+        /// </summary>
         private static Rectangle PanelBounds(Control panel)
         {
-            return (panel != null && panel.Visible) ? panel.Bounds : Rectangle.Empty;
+            return (panel != null && panel.Controls.Count > 0) ? panel.Bounds : Rectangle.Empty;
         }
         #endregion
 
@@ -412,7 +405,7 @@ namespace BriraLin.AppContainer
         /// A row is visible when the menu is in default mode, the row is within the visible row
         /// count and a QCB is placed on it.
         /// </summary>
-        public bool IsQCBRowVisible(int row)
+        private bool IsQCBRowVisible(int row)
         {
             if (manager == null || menuMode == MenuModes.KDDM)
                 return false;
@@ -818,19 +811,27 @@ namespace BriraLin.AppContainer
                 HostUICommand hostCommand = entry.Value as HostUICommand;
                 if (hostCommand == null)
                     continue;
-                switch (GetItemKind(entry.Key, hostCommand))
+                try
                 {
-                    case UIItemInfoTypes.Dialog:
-                        manager.AddDialog(hostCommand);
-                        break;
-                    case UIItemInfoTypes.Popup:
-                        manager.AddDropDown(hostCommand);
-                        break;
-                    case UIItemInfoTypes.Unknown:
-                        break;
-                    default:
-                        manager.AddPane(hostCommand);
-                        break;
+                    switch (GetItemKind(entry.Key, hostCommand))
+                    {
+                        case UIItemInfoTypes.Dialog:
+                            manager.AddDialog(hostCommand);
+                            break;
+                        case UIItemInfoTypes.Popup:
+                            manager.AddDropDown(hostCommand);
+                            break;
+                        case UIItemInfoTypes.Unknown:
+                            break;
+                        default:
+                            manager.AddPane(hostCommand);
+                            break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // One command with an id taken already must not keep the menu from loading.
+                    AppLogger.Warn("HostUIContainer: command '" + entry.Key + "' could not be added", ex);
                 }
             }
 
@@ -845,6 +846,17 @@ namespace BriraLin.AppContainer
                 qcbRowVisibleCount = Math.Min(1, qcbOrder.Count);
             }
             PlaceQCBsOnRows();
+
+            // The strips take their colours when they are made, so a theme of the UI file is
+            // chosen now; LoadResources lets the host choose the one it keeps.
+            if (currentTheme == null && manager.Themes.Count > 0)
+            {
+                ThemeInfo first;
+                if (!manager.Themes.TryGetValue("Default", out first))
+                    first = manager.Themes.Values.First();
+                currentTheme = first;
+                currentThemeName = first.Name;
+            }
 
             topMenuPanel = CreateStripPanel("TopMenu");
             kddmPanel = CreateStripPanel("KDDM");
@@ -945,7 +957,7 @@ namespace BriraLin.AppContainer
                 int height = 0;
                 foreach (Control panel in backPanel.Controls)
                 {
-                    if (panel.Visible)
+                    if (panel.Controls.Count > 0)
                         height += panel.Height;
                 }
                 if (relayout && height > 0 && Dock == DockStyle.None)
@@ -980,13 +992,16 @@ namespace BriraLin.AppContainer
                 return;
             }
 
+            // The panel is shown and sized first, so the strip lays its items out on the whole
+            // width and none of them go to the overflow.
+            panel.Visible = true;
+            panel.Height = strip.Height + panel.Padding.Vertical;
             if (strip.Parent != panel)
             {
-                strip.Dock = DockStyle.Fill;
+                strip.Width = Math.Max(strip.Width, panel.ClientSize.Width);
                 panel.Controls.Add(strip);
+                strip.Dock = DockStyle.Fill;
             }
-            panel.Height = strip.Height + panel.Padding.Vertical;
-            panel.Visible = true;
         }
 
         /// <summary>
@@ -1401,7 +1416,7 @@ namespace BriraLin.AppContainer
             UpdateQCBItemsStatesAsync();
         }
 
-        public void OnWindowFocused(object sender, EventArgs e)
+        internal void OnWindowFocused(object sender, EventArgs e)
         {
             if (WindowFocused != null)
                 WindowFocused(sender, e);

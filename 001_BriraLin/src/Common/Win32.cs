@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -10,6 +11,21 @@ namespace BriraLin.Common
     /// </summary>
     public static class Win32
     {
+        private static readonly Type monoMsgType;
+        private static readonly MethodInfo monoPostMessage;
+
+        static Win32()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return;
+            Assembly forms = typeof(System.Windows.Forms.Control).Assembly;
+            Type xplat = forms.GetType("System.Windows.Forms.XplatUI");
+            monoMsgType = forms.GetType("System.Windows.Forms.Msg");
+            if (xplat != null && monoMsgType != null)
+                monoPostMessage = xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
+                                                  null, new Type[] { typeof(IntPtr), monoMsgType, typeof(IntPtr), typeof(IntPtr) }, null);
+        }
+
         #region Constants
 
         public const int WM_MOUSEACTIVATE = 0x0021;
@@ -110,10 +126,33 @@ namespace BriraLin.Common
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
 
         [DllImport("user32.dll", EntryPoint = "PostMessageW")]
-        public static extern bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+        private static extern bool NativePostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
-        [DllImport("user32.dll", EntryPoint = "PostMessageW")]
-        public static extern bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);
+        /// <summary>
+        /// Puts a message in the queue of a window's thread; the window procedure gets it later.
+        /// Under Mono the windows are Mono's own, so the message goes through Mono's WinForms
+        /// message queue (the same queue its window procedures read); elsewhere through user32.
+        /// </summary>
+        public static bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            if (monoPostMessage != null)
+            {
+                try
+                {
+                    return (bool)monoPostMessage.Invoke(null, new object[] { hWnd, Enum.ToObject(monoMsgType, msg), wParam, lParam });
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+            return NativePostMessage(hWnd, msg, wParam, lParam);
+        }
+
+        public static bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam)
+        {
+            return PostMessage(hWnd, unchecked((int)msg), wParam, lParam);
+        }
 
         [DllImport("user32.dll", CharSet = CharSet.Unicode, EntryPoint = "FindWindowW")]
         public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);

@@ -201,6 +201,21 @@ namespace BriraLin.Controls
             }
         }
 
+        /// <summary>
+        /// A collapsed section keeps its collapsed height whatever height it is given (the
+        /// designer sets the expanded Size after IsExpanded), except while it animates.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (!isExpanded && !animating && (specified & BoundsSpecified.Height) != 0 && header != null)
+            {
+                if (expandedHeight <= 0 && height > CollapsedHeight)
+                    expandedHeight = height;
+                height = CollapsedHeight;
+            }
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
         private void ApplyHeight()
         {
             int target = isExpanded ? ExpandedHeight : CollapsedHeight;

@@ -9,7 +9,7 @@ namespace BriraLin.Controls
 {
     /// <summary>
     /// The dialogs' edit field: a bordered text box with an optional caption (LabelText, placed
-    /// left of or above the box by LabelAlignment). Enter or Tab applies the text (OnApplyText,
+    /// beside or above the box by LabelAlignment). Enter or Tab applies the text (OnApplyText,
     /// whose handler may rewrite it); leaving the box with changed text applies it too; Escape restores it (OnResetText). With NumbersOnly set, only
     /// digits are accepted, plus a decimal separator (AllowFloatNumbers) and a leading minus
     /// (AllowNegativeNumbers), and a value above MaxNumber is refused.
@@ -72,7 +72,7 @@ namespace BriraLin.Controls
         }
 
         /// <summary>
-        /// Where the caption goes: Left (default) puts it before the box, Top above it.
+        /// Where the caption goes: Left (default) before the box, Right after it, Top above it.
         /// </summary>
         [Category("BriraLin")]
         [DefaultValue(TabAlignment.Left)]
@@ -289,6 +289,8 @@ namespace BriraLin.Controls
             Size size = TextRenderer.MeasureText(labelText, Font);
             if (labelAlignment == TabAlignment.Top)
                 return new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, size.Height);
+            if (labelAlignment == TabAlignment.Right)
+                return new Rectangle(Width - Padding.Right - size.Width - 2, Padding.Top, size.Width + 2, Height - Padding.Vertical);
             return new Rectangle(Padding.Left, Padding.Top, size.Width + 2, Height - Padding.Vertical);
         }
 
@@ -300,6 +302,8 @@ namespace BriraLin.Controls
                 return r;
             if (labelAlignment == TabAlignment.Top)
                 return new Rectangle(r.Left, label.Bottom, r.Width, Math.Max(0, r.Bottom - label.Bottom));
+            if (labelAlignment == TabAlignment.Right)
+                return new Rectangle(r.Left, r.Top, Math.Max(0, label.Left - r.Left), r.Height);
             return new Rectangle(label.Right, r.Top, Math.Max(0, r.Right - label.Right), r.Height);
         }
 

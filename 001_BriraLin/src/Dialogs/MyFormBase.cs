@@ -31,7 +31,10 @@ namespace BriraLin.Dialogs
         private TModel model = default(TModel);
         private List<object> presenters = null;
         private bool binding = false;
-        private ThemeInfo theme = null;
+        /// <summary>
+        /// The theme last applied (ApplyTheme).
+        /// </summary>
+        protected ThemeInfo theme = null;
         private object windowTag = null;
         private bool showBorder = true;
         private bool mouseStillPressed = false;
@@ -231,6 +234,52 @@ namespace BriraLin.Dialogs
             backPanel.ForeColor = fore;
             caption.ApplyTheme(theme);
             Invalidate(true);
+        }
+
+        /// <summary>
+        /// Gives a dialog button the look of the current theme, enabled or greyed out.
+        /// </summary>
+        protected void InitializeButton(SharpButton button, Font font, bool enabled)
+        {
+            if (button == null)
+                return;
+            if (font != null)
+                button.Font = font;
+
+            if (theme != null)
+            {
+                button.ForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
+                button.BorderColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
+                button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.None;
+                button.ColorHoverFillBlend.iColor[0] = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
+                button.ColorHoverFillBlend.iColor[1] = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
+                button.ColorClickFillBlend.iColor[0] = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
+                button.ColorClickFillBlend.iColor[1] = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
+                if (enabled)
+                {
+                    button.ColorFillBlend.iColor[0] = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
+                    button.ColorFillBlend.iColor[1] = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
+                    button.Left3DBorderColor1 = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
+                    button.Left3DBorderColor2 = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
+                }
+                else
+                {
+                    button.ColorFillBlend.iColor[0] = theme.GetColorOf(ThemePartNames.dialogControlInactiveBackgroundStartColor);
+                    button.ColorFillBlend.iColor[1] = theme.GetColorOf(ThemePartNames.dialogControlInactiveBackgroundEndColor);
+                    button.Left3DBorderColor1 = theme.GetColorOf(ThemePartNames.menuActiveLineInactiveStartColor);
+                    button.Left3DBorderColor2 = theme.GetColorOf(ThemePartNames.menuActiveLineInactiveEndColor);
+                }
+                button.UseDisabledText = false;
+            }
+
+            button.Enabled = enabled;
+            button.UpdateDimBlends();
+            button.Invalidate();
+        }
+
+        protected void InitializeButton(SharpButton button, Font font)
+        {
+            InitializeButton(button, font, true);
         }
 
         /// <summary>

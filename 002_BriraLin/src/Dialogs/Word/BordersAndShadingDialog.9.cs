@@ -723,7 +723,7 @@ namespace BriraLin.Dialogs.Word
                             case BorderType.Left:
                                 // Recolouring works on the clone, so the resource image itself
                                 // keeps its original colours.
-                                using (Bitmap bm = (Bitmap)BriraLin.Resources.shading_style_2.Clone())
+                                using (Bitmap bm = (Bitmap)BriraLin.WordAddIn.Properties.Resources.shading_style_2.Clone())
                                 {
                                     // The strip is as wide as one tile and as tall as the side.
                                     // The tiled fill repeats the tile down its length.
@@ -743,7 +743,7 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 break;
                             case BorderType.Top:
-                                using (Bitmap bm = (Bitmap)BriraLin.Resources.shading_style_1.Clone())
+                                using (Bitmap bm = (Bitmap)BriraLin.WordAddIn.Properties.Resources.shading_style_1.Clone())
                                 {
                                     Bitmap patternBitmap = new Bitmap(borderRect.Width, bm.Height);
                                     SetBitmapForeColor(bm, borderTopColor);
@@ -759,7 +759,7 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 break;
                             case BorderType.Right:
-                                using (Bitmap bm = (Bitmap)BriraLin.Resources.shading_style_2.Clone())
+                                using (Bitmap bm = (Bitmap)BriraLin.WordAddIn.Properties.Resources.shading_style_2.Clone())
                                 {
                                     Bitmap patternBitmap = new Bitmap(bm.Width, borderRect.Height);
                                     SetBitmapForeColor(bm, borderRightColor);
@@ -777,7 +777,7 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 break;
                             case BorderType.Bottom:
-                                using (Bitmap bm = (Bitmap)BriraLin.Resources.shading_style_1.Clone())
+                                using (Bitmap bm = (Bitmap)BriraLin.WordAddIn.Properties.Resources.shading_style_1.Clone())
                                 {
                                     Bitmap patternBitmap = new Bitmap(borderRect.Width, bm.Height);
                                     SetBitmapForeColor(bm, borderBottomColor);

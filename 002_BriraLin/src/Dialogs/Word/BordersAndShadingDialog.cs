@@ -415,19 +415,19 @@ namespace BriraLin.Dialogs.Word
 			// are separate objects. Redrawing the field does not change what the button shows
 			// until a new image is assigned.
 			F3BordersColorButton.Image = (Image) bordersColorImage.Clone();
-			F5BordersTopButton.SetImageScaledToDpi(BriraLin.Resources.border_top);
-			F6BordersBottomButton.SetImageScaledToDpi(BriraLin.Resources.border_bottom);
-			F7BordersLeftButton.SetImageScaledToDpi(BriraLin.Resources.border_left);
-			F8BordersRightButton.SetImageScaledToDpi(BriraLin.Resources.border_right);
+			F5BordersTopButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_top);
+			F6BordersBottomButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_bottom);
+			F7BordersLeftButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_left);
+			F8BordersRightButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_right);
 
 			F3PageBorderColorButton.Image = (Image) pageBorderColorImage.Clone();
-			F5PageBorderTopButton.SetImageScaledToDpi(BriraLin.Resources.border_top);
-			F6PageBorderBottomButton.SetImageScaledToDpi(BriraLin.Resources.border_bottom);
-			F7PageBorderLeftButton.SetImageScaledToDpi(BriraLin.Resources.border_left);
-			F8PageBorderRightButton.SetImageScaledToDpi(BriraLin.Resources.border_right);
+			F5PageBorderTopButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_top);
+			F6PageBorderBottomButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_bottom);
+			F7PageBorderLeftButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_left);
+			F8PageBorderRightButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_right);
 
-			F9BordersHorButton.SetImageScaledToDpi(BriraLin.Resources.border_hor);
-			F10BordersVertButton.SetImageScaledToDpi(BriraLin.Resources.border_vert);
+			F9BordersHorButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_hor);
+			F10BordersVertButton.SetImageScaledToDpi(BriraLin.WordAddIn.Properties.Resources.border_vert);
 
 			F1ShadingFillColorButton.Image = (Image) shadingFillColorImage.Clone();
 			F3ShadingColorButton.Image = (Image) shadingColorImage.Clone();

@@ -153,7 +153,7 @@ namespace BriraLin.Dialogs.Word
         {
             // Clone so the drawing never changes the shared resource image, which every call
             // starts from.
-            Bitmap bitmap = (Bitmap)Resources.item_placeholder.Clone();
+            Bitmap bitmap = (Bitmap)BriraLin.WordAddIn.Properties.Resources.item_placeholder.Clone();
             // Keeps a 10 px margin left and right and 5 px top and bottom. For a 100×30
             // placeholder the line area is (10,5) to (90,25).
             Rectangle bounds = new Rectangle(10, 5, bitmap.Width - 20, bitmap.Height - 10);
@@ -425,7 +425,7 @@ namespace BriraLin.Dialogs.Word
                         float[] dashPattern4 = { 2, 1, 1, 1, 2 };
                         // Band height is lineheight - 1, so 3 px tall.
                         Rectangle rect19 = new Rectangle(drawingRect.Left, drawingRect.Top + (drawingRect.Bottom - drawingRect.Top - lineheight) / 2, drawingRect.Width, lineheight - 1);
-                        using (Bitmap shadingPattern = (Bitmap)Resources.shading_style_1.Clone())                          
+                        using (Bitmap shadingPattern = (Bitmap)BriraLin.WordAddIn.Properties.Resources.shading_style_1.Clone())                          
                         {
                            
                             Bitmap b = new Bitmap(rect19.Width, rect19.Height);

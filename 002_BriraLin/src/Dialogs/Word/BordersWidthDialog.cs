@@ -638,7 +638,7 @@ namespace BriraLin.Dialogs.Word
 
                         // The texture is cloned so that the recolouring below changes only this
                         // copy, never the shared resource image.
-                        using (Bitmap orignalImg = (Bitmap)BriraLin.Resources.shading_style_1.Clone())
+                        using (Bitmap orignalImg = (Bitmap)BriraLin.WordAddIn.Properties.Resources.shading_style_1.Clone())
                         {
                             // The tile is drawn into a helper bitmap of exactly the target size.
                             // It is then placed with DrawImage, so the tiling origin is the

@@ -11,7 +11,7 @@ namespace BriraLin.Dialogs.Word
     using System.Runtime.InteropServices;
     using Word = Microsoft.Office.Interop.Word;
 
-    internal class FindAndReplaceModel
+    internal partial class FindAndReplaceModel
     {
         public event EventHandler OnInitialize;
 

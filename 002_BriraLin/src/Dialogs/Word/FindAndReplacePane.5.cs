@@ -4,6 +4,11 @@ namespace BriraLin.Dialogs.Word
 {
     internal partial class FindAndReplacePane
     {
+        /// <summary>
+        /// The registry value that keeps the pane's find, replace and go-to settings.
+        /// </summary>
+        private const string RegistryValueName = "FindAndReplaceOptions";
+
         #region IFindAndReplaceView events
 
         public event EventHandler OnLoaded;

@@ -15,7 +15,6 @@ using BriraLin.MVP;
 using BriraLin.Dialogs;
 using BriraLin.Dialogs.Word;
 using BriraLin.WordAddIn;
-using ColorConverter = BriraLin.WordAddIn.ColorConverter;
 using Color = System.Drawing.Color;
 using BriraLin.Menus;
 
@@ -514,9 +513,9 @@ namespace BriraLin.Dialogs.Word
             // All three colour buttons start from the same placeholder resource; each button gets
             // its own clone so that drawing a chosen colour on one image never alters the shared
             // resource or the other buttons.
-            this.fontColorImage = BriraLin.Resources.color_placeholder;
-            this.textHighlightColorImage = BriraLin.Resources.color_placeholder;
-            this.underlineColorImage = BriraLin.Resources.color_placeholder;
+            this.fontColorImage = BriraLin.WordAddIn.Properties.Resources.color_placeholder;
+            this.textHighlightColorImage = BriraLin.WordAddIn.Properties.Resources.color_placeholder;
+            this.underlineColorImage = BriraLin.WordAddIn.Properties.Resources.color_placeholder;
             this.F5FontColorsButton.Image = (Image)this.fontColorImage.Clone();
             this.F4TextHighlightColorButton.Image = (Image)this.textHighlightColorImage.Clone();
             this.F11UnderlineColorButton.Image = (Image)this.underlineColorImage.Clone();

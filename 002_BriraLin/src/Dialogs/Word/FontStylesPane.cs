@@ -238,8 +238,8 @@ namespace BriraLin.Dialogs.Word
       actionDelayTimer.Interval = 300;
       actionDelayTimer.OnExecute += new ContextAction_EventHandler(ActionDelayTimer_OnExecute);
 
-      F3StyleButton.Image = UIContainer.GetSmallImage(Resources.whiteArrowUp);
-      F4StyleButton.Image = UIContainer.GetSmallImage(Resources.whiteArrowDown);
+      F3StyleButton.Image = UIContainer.GetSmallImage(BriraLin.WordAddIn.Properties.Resources.whiteArrowUp);
+      F4StyleButton.Image = UIContainer.GetSmallImage(BriraLin.WordAddIn.Properties.Resources.whiteArrowDown);
 
       F3StyleButton.FitImageToDpi(new Padding(10, 2, 2, 2));
       F4StyleButton.FitImageToDpi(new Padding(10, 2, 2, 2));

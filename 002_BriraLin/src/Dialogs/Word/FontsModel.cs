@@ -364,37 +364,37 @@ namespace BriraLin.Dialogs.Word
                 switch (currentUnderlineStyleIndex)
                 {
                     case 2:
-                        return BriraLin.Resources.underline_3;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_3;
                     case 3:
-                        return BriraLin.Resources.underline_4;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_4;
                     case 4:
-                        return BriraLin.Resources.underline_5;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_5;
                     case 5:
-                        return BriraLin.Resources.underline_6;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_6;
                     case 6:
-                        return BriraLin.Resources.underline_7;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_7;
                     case 7:
-                        return BriraLin.Resources.underline_8;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_8;
                     case 8:
-                        return BriraLin.Resources.underline_9;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_9;
                     case 9:
-                        return BriraLin.Resources.underline_10;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_10;
                     case 10:
-                        return BriraLin.Resources.underline_11;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_11;
                     case 11:
-                        return BriraLin.Resources.underline_12;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_12;
                     case 12:
-                        return BriraLin.Resources.underline_13;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_13;
                     case 13:
-                        return BriraLin.Resources.underline_14;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_14;
                     case 14:
-                        return BriraLin.Resources.underline_15;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_15;
                     case 15:
-                        return BriraLin.Resources.underline_16;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_16;
                     case 16:
-                        return BriraLin.Resources.underline_17;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_17;
                     case 17:
-                        return BriraLin.Resources.underline_18;
+                        return BriraLin.WordAddIn.Properties.Resources.underline_18;
                     default:
                         return null;
                 }

@@ -272,12 +272,12 @@ namespace BriraLin.Dialogs.Word
             this.landscapeLabel.BeginInit();
             this.dialogPanel3.SuspendLayout();
             this.landscapeImagePanel.SuspendLayout();
-            this.landscapePictureBox.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.landscapePictureBox)).BeginInit();
             this.portraitPanel.SuspendLayout();
             this.portraitLabel.BeginInit();
             this.dialogPanel2.SuspendLayout();
             this.portraitImagePanel.SuspendLayout();
-            this.portraitPictureBox.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.portraitPictureBox)).BeginInit();
             this.F4OrientationBox.SuspendLayout();
             this.MarginsRightF12Box.SuspendLayout();
             this.MarginsRightESCBox.SuspendLayout();

@@ -175,8 +175,8 @@ namespace BriraLin.Dialogs.Word
             // The orientation previews use large images from the UI container, while the
             // paper-size arrows use small ones. These images are fetched again each time the theme
             // is applied.
-            portraitPictureBox.Image = this.UIContainer.GetLargeImage(Resources.portraitDoc);
-            landscapePictureBox.Image = this.UIContainer.GetLargeImage(Resources.landscapeDoc);
+            portraitPictureBox.Image = this.UIContainer.GetLargeImage(BriraLin.WordAddIn.Properties.Resources.portraitDoc);
+            landscapePictureBox.Image = this.UIContainer.GetLargeImage(BriraLin.WordAddIn.Properties.Resources.landscapeDoc);
             InitializeButton(F3GutterPositionButton, new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold));
             InitializeButton(F5MultiplePagesButton, new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold));
 
@@ -297,8 +297,8 @@ namespace BriraLin.Dialogs.Word
 
             // The arrow images must be assigned before the padding step below, because that step
             // reads F1PaperSizeButton.Image.Width.
-            this.F1PaperSizeButton.Image = this.UIContainer.GetSmallImage(Resources.whiteArrowUp);
-            this.F2PaperSizeButton.Image = this.UIContainer.GetSmallImage(Resources.whiteArrowDown);
+            this.F1PaperSizeButton.Image = this.UIContainer.GetSmallImage(BriraLin.WordAddIn.Properties.Resources.whiteArrowUp);
+            this.F2PaperSizeButton.Image = this.UIContainer.GetSmallImage(BriraLin.WordAddIn.Properties.Resources.whiteArrowDown);
             // The images are fitted to DPI with a 10-pixel left inset before the buttons are
             // initialized. Both buttons use the same padding, so their arrows line up.
             this.F1PaperSizeButton.FitImageToDpi(new Padding(10, 2, 2, 2));

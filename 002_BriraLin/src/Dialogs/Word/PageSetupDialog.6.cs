@@ -614,12 +614,12 @@ internal partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
         landscapeLabel.EndInit();
         dialogPanel3.ResumeLayout(false);
         landscapeImagePanel.ResumeLayout(false);
-        landscapePictureBox.EndInit();
+        ((System.ComponentModel.ISupportInitialize)(landscapePictureBox)).EndInit();
         portraitPanel.ResumeLayout(false);
         portraitLabel.EndInit();
         dialogPanel2.ResumeLayout(false);
         portraitImagePanel.ResumeLayout(false);
-        portraitPictureBox.EndInit();
+        ((System.ComponentModel.ISupportInitialize)(portraitPictureBox)).EndInit();
         F4OrientationBox.ResumeLayout(false);
         MarginsRightF12Box.ResumeLayout(false);
         MarginsRightESCBox.ResumeLayout(false);

@@ -469,7 +469,7 @@ namespace BriraLin.Dialogs.Word
 
             module = AddinModule.CurrentInstance;
 
-            themeColorImage = BriraLin.Resources.color_placeholder;
+            themeColorImage = BriraLin.WordAddIn.Properties.Resources.color_placeholder;
 
             // The first repeat of an up/down button comes 500 ms after it is pressed, so a short
             // press gives one step and holding it gives repeated steps.

@@ -521,8 +521,8 @@ namespace BriraLin.Dialogs.Word
                     {
                         ddButtonF3.Label1Text = printer.DisplayName;
                         ddButtonF3.Image = printer.IsFax
-                            ? Resources.fax
-                            : Resources.printer;
+                            ? BriraLin.WordAddIn.Properties.Resources.fax
+                            : BriraLin.WordAddIn.Properties.Resources.printer;
                         ddButtonF3.Label3Text = printer.Status;
                     }
                     else { ddButtonF3.Label2Text = ("Add Printer"); }

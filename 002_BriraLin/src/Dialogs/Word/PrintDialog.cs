@@ -95,7 +95,7 @@ namespace BriraLin.Dialogs.Word
                                 printer = new PopupFunctionButton();
                                 printer.ItemText.Text = p.DisplayName;
                                 printer.StatusText.Text = p.Status;
-                                printer.ImagePictureBox.Image = p.IsFax ? Resources.fax : Resources.printer;
+                                printer.ImagePictureBox.Image = p.IsFax ? BriraLin.WordAddIn.Properties.Resources.fax : BriraLin.WordAddIn.Properties.Resources.printer;
                                 printer.Tag = p.Name;
                                 printer.ImagePictureBox.BorderStyle = BorderStyle.None;
                                 printer.Init(dropdownFormPrinters, null);

@@ -693,25 +693,25 @@ namespace BriraLin.Dialogs.Word
 				data = new PrintSettingsImageItemData();
 				
 				data.ItemText = "Print All Pages";
-				data.Image = BriraLin.Resources.printAllPages;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printAllPages;
 				data.Tag = 0;
 				data.StatusText = string.Empty;
 				this.printSettingsImageItems.Add(data);
 
 				data.ItemText = "Print Selection";
-				data.Image = BriraLin.Resources.printSelection;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printSelection;
 				data.Tag = 1;
 				data.StatusText = string.Empty;
 				this.printSettingsImageItems.Add(data);
 
 				data.ItemText = "Print Current Page";
-				data.Image = BriraLin.Resources.printCurrentPage;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printCurrentPage;
 				data.Tag = 2;
 				data.StatusText = string.Empty;
 				this.printSettingsImageItems.Add(data);
 
 				data.ItemText = "Print Custom Range";
-				data.Image = BriraLin.Resources.printCustomRange;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printCustomRange;
 				data.Tag = 3;
 				data.StatusText = "Enter specific pages or sections to print";
 				data.Enabled = true;
@@ -760,14 +760,14 @@ namespace BriraLin.Dialogs.Word
 				data = new PrintBothSidesItemData();
 				data.Text = "Print One Sided";
 				data.Status = "Only print on one side of the page";
-				data.Image = BriraLin.Resources.printOneSide;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printOneSide;
 				data.Tag = 1;
 				data.Enabled = true;
 				this.printBothSidesItems.Add(data);
 
 				data.Text = "Manually Print on Both Sides";
 				data.Status = "Reload paper when prompted to print the second side";
-				data.Image = BriraLin.Resources.printBothSides;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printBothSides;
 				data.Tag = 2;
 				data.Enabled = true;
 				this.printBothSidesItems.Add(data);
@@ -853,13 +853,13 @@ namespace BriraLin.Dialogs.Word
 
 				data.Text = "Collated";
 				data.Status = "1,2,3   1,2,3   1,2,3";
-				data.Image = BriraLin.Resources.printCollated;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printCollated;
 				data.Tag = 1;
 				this.printCollatedItems.Add(data);
 
 				data.Text = "Uncollated";
 				data.Status = "1,1,1   2,2,2   3,3,3";
-				data.Image = BriraLin.Resources.printUncollated;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printUncollated;
 				data.Tag = 2;
 				this.printCollatedItems.Add(data);
 			}
@@ -881,12 +881,12 @@ namespace BriraLin.Dialogs.Word
 				OrientationItemData data = new OrientationItemData();
 
 				data.Text = "Portrait Orientation";
-				data.Image = BriraLin.Resources.printPortait;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printPortait;
 				data.Tag = 1;
 				this.printOrientationItems.Add(data);
 
 				data.Text = "Landscape Orientation";
-				data.Image = BriraLin.Resources.printLandscape;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printLandscape;
 				data.Tag = 2;
 				this.printOrientationItems.Add(data);
 			}
@@ -1168,37 +1168,37 @@ namespace BriraLin.Dialogs.Word
 
 				data.Text = "1 Page Per Sheet";
 				data.StatusVisible = false;
-				data.Image = BriraLin.Resources.print1PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print1PagesPerSheet;
 				data.Tag = 1;
 				this.printPagesPerSheetItems.Add(data);
 
 				data.Text = "2 Pages Per Sheet";
 				data.StatusVisible = false;
-				data.Image = BriraLin.Resources.print2PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print2PagesPerSheet;
 				data.Tag = 2;
 				this.printPagesPerSheetItems.Add(data);
 
 				data.Text = "4 Pages Per Sheet";
 				data.StatusVisible = false;
-				data.Image = BriraLin.Resources.print4PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print4PagesPerSheet;
 				data.Tag = 4;
 				this.printPagesPerSheetItems.Add(data);
 
 				data.Text = "6 Pages Per Sheet";
 				data.StatusVisible = false;
-				data.Image = BriraLin.Resources.print6PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print6PagesPerSheet;
 				data.Tag = 6;
 				this.printPagesPerSheetItems.Add(data);
 
 				data.Text = "8 Pages Per Sheet";
 				data.StatusVisible = false;
-				data.Image = BriraLin.Resources.print8PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print8PagesPerSheet;
 				data.Tag = 8;
 				this.printPagesPerSheetItems.Add(data);
 
 				data.Text = "16 Pages Per Sheet";
 				data.StatusVisible = false;
-				data.Image = BriraLin.Resources.print16PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print16PagesPerSheet;
 				data.Tag = 16;
 				this.printPagesPerSheetItems.Add(data);
 			}
@@ -1218,22 +1218,22 @@ namespace BriraLin.Dialogs.Word
 			switch (this.printSettings.PrintRange) {
 				case Microsoft.Office.Interop.Word.WdPrintOutRange.wdPrintAllDocument:
 					data.Range = "Print All Pages";
-					data.Image = BriraLin.Resources.printAllPages;
+					data.Image = BriraLin.WordAddIn.Properties.Resources.printAllPages;
 					data.Pages = this.GetPrintSettingsState(0, false);
 					break;
 				case Microsoft.Office.Interop.Word.WdPrintOutRange.wdPrintSelection:
 					data.Range = "Print Selection";
-					data.Image = BriraLin.Resources.printSelection;
+					data.Image = BriraLin.WordAddIn.Properties.Resources.printSelection;
 					data.Pages = this.GetPrintSettingsState(1, false);
 					break;
 				case Microsoft.Office.Interop.Word.WdPrintOutRange.wdPrintCurrentPage:
 					data.Range = "Print Current Page";
-					data.Image = BriraLin.Resources.printCurrentPage;
+					data.Image = BriraLin.WordAddIn.Properties.Resources.printCurrentPage;
 					data.Pages = this.GetPrintSettingsState(2, false);
 					break;
 				default:
 					data.Range = "Print Custom Range";
-					data.Image = BriraLin.Resources.printCustomRange;
+					data.Image = BriraLin.WordAddIn.Properties.Resources.printCustomRange;
 					data.Pages = this.GetPrintSettingsState(3, false);
 					break;
 			}
@@ -1248,13 +1248,13 @@ namespace BriraLin.Dialogs.Word
 			if (this.printSettings.PrintBothSides)
             {
 				data.Text = "Manually Print on Both Sides";
-				data.Image = BriraLin.Resources.printBothSides;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printBothSides;
 				data.Status = "Reload paper when prompted to print the second side";
 			}
 			else
             {
 				data.Text = "Print One Sided";
-				data.Image = BriraLin.Resources.printOneSide;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printOneSide;
 				data.Status = "Only print on one side of the page";
 			}
 
@@ -1268,12 +1268,12 @@ namespace BriraLin.Dialogs.Word
 			if (this.printSettings.PrintCollated)
             {
 				data.Text = "Collated";
-				data.Image = BriraLin.Resources.printCollated;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printCollated;
 				data.Status = "1,2,3   1,2,3   1,2,3";
 			}
 			else {
 				data.Text = "Uncollated";
-				data.Image = BriraLin.Resources.printUncollated;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printUncollated;
 				data.Status = "1,1,1   2,2,2   3,3,3";
 			}
 
@@ -1287,11 +1287,11 @@ namespace BriraLin.Dialogs.Word
 			if (this.printSettings.Orientation == Microsoft.Office.Interop.Word.WdOrientation.wdOrientPortrait)
             {
 				data.Text = "Portrait Orientation";
-				data.Image = BriraLin.Resources.printPortait;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printPortait;
 			}
 			else {
 				data.Text = "Landscape Orientation";
-				data.Image = BriraLin.Resources.printLandscape;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.printLandscape;
 			}
 
 			return data;
@@ -1391,32 +1391,32 @@ namespace BriraLin.Dialogs.Word
             if (pagesCount == 1)
             {
 				data.Text = "1 Page Per Sheet";
-				data.Image = BriraLin.Resources.print1PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print1PagesPerSheet;
 			}
             else if (pagesCount == 2)
             {
 				data.Text = "2 Pages Per Sheet";
-				data.Image = BriraLin.Resources.print2PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print2PagesPerSheet;
 			}
             else if (pagesCount == 4)
             {
 				data.Text = "4 Pages Per Sheet";
-				data.Image = BriraLin.Resources.print4PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print4PagesPerSheet;
 			}
             else if (pagesCount == 6)
             {
 				data.Text = "6 Pages Per Sheet";
-				data.Image = BriraLin.Resources.print6PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print6PagesPerSheet;
 			}
             else if (pagesCount == 8)
             {
 				data.Text = "8 Pages Per Sheet";
-				data.Image = BriraLin.Resources.print8PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print8PagesPerSheet;
 			}
             else if (pagesCount == 16)
             {
 				data.Text = "16 Pages Per Sheet";
-				data.Image = BriraLin.Resources.print16PagesPerSheet;
+				data.Image = BriraLin.WordAddIn.Properties.Resources.print16PagesPerSheet;
 			}
 
 			return data;

@@ -135,17 +135,17 @@ namespace BriraLin.Dialogs.Word
 
         private void View_ViewPrintSidesChanged(object sender, int value)
         {
-            model.PrintBothSidesIndex = value;
+            model.PrintBothSides = value == 1;
         }
 
         private void View_ViewPrintCollatedChanged(object sender, int value)
         {
-            model.PrintCollatedIndex = value;
+            model.PrintCollated = value == 0;
         }
 
         private void View_ViewPrintOrientationChanged(object sender, int value)
         {
-            model.DocumentOrientationIndex = value;
+            model.DocumentOrientation = value == 0 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
         }
 
         /// <summary>
@@ -173,9 +173,18 @@ namespace BriraLin.Dialogs.Word
             model.DocumentMargins = pageSetup.DocumentMargins;
         }
 
+        /// <summary>
+        /// The items are 1, 2, 4, 6, 8 and 16 pages per sheet; Word prints them as columns by
+        /// rows of pages (0 by 0 is one page per sheet).
+        /// </summary>
         private void View_ViewPrintPagesPerSheetChanged(object sender, int value)
         {
-            model.PagesPerSheetIndex = value;
+            int[] columns = { 0, 2, 2, 3, 4, 4 };
+            int[] rows = { 0, 1, 2, 2, 2, 4 };
+            if (value < 0 || value >= columns.Length)
+                value = 0;
+            model.PrintZoomColumn = columns[value];
+            model.PrintZoomRow = rows[value];
         }
 
         /// <summary>

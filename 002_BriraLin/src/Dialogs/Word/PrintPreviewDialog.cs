@@ -247,7 +247,7 @@ namespace BriraLin.Dialogs.Word
             textBoxScale.TextMaxLength = 3;
             // Cursor(Stream) reads the data while it is being constructed, so the stream can be
             // closed as soon as the cursor exists. Only the cursor is kept and disposed later.
-            using(System.IO.MemoryStream ms = new System.IO.MemoryStream(BriraLin.Resources.Magnifier))
+            using(System.IO.MemoryStream ms = new System.IO.MemoryStream(BriraLin.WordAddIn.Properties.Resources.Magnifier))
                 magnifierCursor = new Cursor(ms);
         }
 

@@ -854,12 +854,12 @@ namespace BriraLin.Dialogs.Word
             if (printSettings.Orientation == Word.WdOrientation.wdOrientPortrait)
             {
                 item.Text = "Portrait Orientation";
-                item.Image = Resources.printPortait;
+                item.Image = BriraLin.WordAddIn.Properties.Resources.printPortait;
             }
             else
             {
                 item.Text = "Landscape Orientation";
-                item.Image = Resources.printLandscape;
+                item.Image = BriraLin.WordAddIn.Properties.Resources.printLandscape;
             }
 
             return item;
@@ -1066,13 +1066,13 @@ namespace BriraLin.Dialogs.Word
                 OrientationItemData item = new OrientationItemData();
 
                 item.Text = "Portrait Orientation";
-                item.Image = Resources.printPortait;
+                item.Image = BriraLin.WordAddIn.Properties.Resources.printPortait;
                 item.Tag = 1;
                 printOrientationItems.Add(item);
 
                 item = new OrientationItemData();
                 item.Text = "Landscape Orientation";
-                item.Image = Resources.printLandscape;
+                item.Image = BriraLin.WordAddIn.Properties.Resources.printLandscape;
                 item.Tag = 2;
                 printOrientationItems.Add(item);
             }

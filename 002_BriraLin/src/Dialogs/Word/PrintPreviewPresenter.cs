@@ -78,7 +78,7 @@ namespace BriraLin.Dialogs.Word
 
         private void View_ViewPrintOrientationChanged(object sender, int value)
         {
-            model.DocumentOrientationIndex = value;
+            model.DocumentOrientation = value == 0 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
             Run(delegate
             {
                 if (PageSetup != null)

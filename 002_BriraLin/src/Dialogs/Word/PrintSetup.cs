@@ -363,25 +363,25 @@ namespace BriraLin.Dialogs.Word
             switch (pageSizeName)
             {
                 case "Letter":
-                    return Resources.printF_Letter;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_Letter;
                 case "Tabloid":
-                    return Resources.printF_Tabloid;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_Tabloid;
                 case "Legal":
-                    return Resources.printF_Legal;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_Legal;
                 case "Executive":
-                    return Resources.printF_Executive;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_Executive;
                 case "A3":
-                    return Resources.printF_A3;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_A3;
                 case "A4":
-                    return Resources.printF_A4;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_A4;
                 case "A5":
-                    return Resources.printF_A5;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_A5;
                 case "11x17":
-                    return Resources.printF_11_17;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_11_17;
                 case "Custom Page Size":
-                    return Resources.printF_Custom;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_Custom;
                 default:
-                    return Resources.printF_Empty;
+                    return BriraLin.WordAddIn.Properties.Resources.printF_Empty;
             }
         }
 
@@ -465,17 +465,17 @@ namespace BriraLin.Dialogs.Word
             switch (marginsName)
             {
                 case "Normal":
-                    return Resources.printM_Normal;
+                    return BriraLin.WordAddIn.Properties.Resources.printM_Normal;
                 case "Narrow":
-                    return Resources.printM_Narrow;
+                    return BriraLin.WordAddIn.Properties.Resources.printM_Narrow;
                 case "Moderate":
-                    return Resources.printM_Moderate;
+                    return BriraLin.WordAddIn.Properties.Resources.printM_Moderate;
                 case "Wide":
-                    return Resources.printM_Wide;
+                    return BriraLin.WordAddIn.Properties.Resources.printM_Wide;
                 case "Mirrored":
-                    return Resources.printM_Mirrored;
+                    return BriraLin.WordAddIn.Properties.Resources.printM_Mirrored;
                 default:
-                    return Resources.printM_Custom;
+                    return BriraLin.WordAddIn.Properties.Resources.printM_Custom;
             }
         }
 

@@ -112,23 +112,23 @@ namespace BriraLin.Dialogs.Word
             base.Init(container);
             Model.OnInitialize += new EventHandler(Model_OnInitialize);
             // Shared placeholder for the colour swatch. It is only ever cloned and never painted.
-            themeColorImage = Resources.color_placeholder2;
+            themeColorImage = BriraLin.WordAddIn.Properties.Resources.color_placeholder2;
 
             buttonDelayTimer = new KeyDelay();
             // 800 ms delay before a held button press raises OnClick.
             buttonDelayTimer.Interval = 800;
             buttonDelayTimer.OnClick += new EventHandler(ButtonDelayTimer_OnClick);
-            F1DecreaseIndentButton.SideImage = Resources.outdent;
-            F2IncreaseIndentButton.SideImage = Resources.indent;
-            F3AlignLeftButton.SideImage = Resources.align_left;
-            F4AlignCenterButton.SideImage = Resources.align_center;
-            F5AlignRightButton.SideImage = Resources.align_right;
-            F6JustifiedButton.SideImage = Resources.align_justify;
-            F7TextLineSpacingButton.SideImage = Resources.line_spacing_opt;
-            F8SortTextButton.SideImage = Resources.para_sort;
-            F9ShowFormattingButton.SideImage = Resources.para_marks;
-            F10ThemeColorsButton.SideImage = Resources.para_colors;
-            F11BordersButton.SideImage = Resources.para_borders;
+            F1DecreaseIndentButton.SideImage = BriraLin.WordAddIn.Properties.Resources.outdent;
+            F2IncreaseIndentButton.SideImage = BriraLin.WordAddIn.Properties.Resources.indent;
+            F3AlignLeftButton.SideImage = BriraLin.WordAddIn.Properties.Resources.align_left;
+            F4AlignCenterButton.SideImage = BriraLin.WordAddIn.Properties.Resources.align_center;
+            F5AlignRightButton.SideImage = BriraLin.WordAddIn.Properties.Resources.align_right;
+            F6JustifiedButton.SideImage = BriraLin.WordAddIn.Properties.Resources.align_justify;
+            F7TextLineSpacingButton.SideImage = BriraLin.WordAddIn.Properties.Resources.line_spacing_opt;
+            F8SortTextButton.SideImage = BriraLin.WordAddIn.Properties.Resources.para_sort;
+            F9ShowFormattingButton.SideImage = BriraLin.WordAddIn.Properties.Resources.para_marks;
+            F10ThemeColorsButton.SideImage = BriraLin.WordAddIn.Properties.Resources.para_colors;
+            F11BordersButton.SideImage = BriraLin.WordAddIn.Properties.Resources.para_borders;
             F10ThemeColorsButton.SideImage = (Bitmap)themeColorImage.Clone();
 
             // Delay the initialization of certain settings after the pane is displayed

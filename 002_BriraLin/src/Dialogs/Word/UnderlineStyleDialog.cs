@@ -6,6 +6,7 @@ namespace BriraLin.Dialogs.Word
     using System.Printing;
     using System.Runtime.InteropServices;
     using Controls;
+    using Common;
     using MVP;
     using Microsoft.Office.Interop.Word;
     using Microsoft.Win32;

@@ -127,6 +127,17 @@ namespace BriraLin.Dialogs.Word
                 UseWaitCursor = value;
             }
         }
+
+        /// <summary>
+        /// The add-in. It stands in for the task pane's untyped AddinModule, so that the panes
+        /// reach the add-in's members (AddinModule.CurrentInstance, WordApp ...) by that name.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new BriraLin.WordAddIn.AddinModule AddinModule
+        {
+            get { return BriraLin.WordAddIn.AddinModule.CurrentInstance; }
+        }
         #endregion
 
         #region MVP

@@ -1124,7 +1124,7 @@ namespace BriraLin.AppContainer.Commands.Word
                         // from SaveToXML itself.
                         if (Container.SaveToXML(saveFileDialog.FileName, CustomXMLFileType.QCBsXML))
                         {
-                            MessageBoxForm.ShowMessageBox(base.Manager, "QCBs were successfully saved.");
+                            MessageBoxForm.ShowMessageBox(base.Manager, "QCBs were successfully saved.", string.Empty);
                         }
 
 

@@ -1,0 +1,470 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using BriraLin.AppContainer;
+using BriraLin.Common;
+using BriraLin.Controls;
+using BriraLin.MVP;
+
+namespace BriraLin.Dialogs.Word
+{
+    /// <summary>
+    /// Convert Text to Table dialog: F1 columns, F2 rows (worked out by the model), F3 fixed
+    /// column width, F4 AutoFit to contents, F5 AutoFit to window, and the separator: F6
+    /// paragraphs, F7 commas, F8 tabs, F9 other. Choosing a separator asks the presenter to size
+    /// the table again; OK (Enter or F12) applies it through the presenter.
+    /// </summary>
+    [PresenterBinding(typeof(ConvertToTablePresenter))]
+    internal partial class ConvertToTableDialog : MyFormBase<ConvertToTableModel>, IConvertToTableView
+    {
+        #region Fields
+
+        public event EventHandler OnLoaded;
+        public event EventHandler OnUnloaded;
+        public event EventHandler OnApply;
+        public event EventHandler OnUpdateTableSize;
+
+        private ThemeInfo theme = null;
+        private volatile IntPtr dialogHandle = IntPtr.Zero;
+        private Form parentDialog = null;
+        private bool lockControlsUpdate = false;
+
+        private Color controlBackColorStart, controlBackColorEnd, controlForeColor;
+        private Color controlHighlightedBackColorStart, controlHighlightedBackColorEnd;
+        private Color controlBorderInnerColor;
+        private Color line3DStartColor, line3DEndColor;
+
+        private DialogPanel mainPanel;
+        private SimpleLabel tableSizeHeader;
+        private SimpleLabel autoFitHeader;
+        private SimpleLabel separateTextHeader;
+        private SharpButton F1ColumnsButton;
+        private TextBoxEx F1ColumnsText;
+        private SharpButton F2RowsButton;
+        private TextBoxEx F2RowsText;
+        private SharpButton F3FixedButton;
+        private RadioButtonEx F3FixedCheck;
+        private TextBoxEx F3FixedText;
+        private SharpButton F4ContentsButton;
+        private RadioButtonEx F4ContentsCheck;
+        private SharpButton F5WindowButton;
+        private RadioButtonEx F5WindowCheck;
+        private SharpButton F6ParagraphsButton;
+        private RadioButtonEx F6ParagraphsCheck;
+        private SharpButton F7CommasButton;
+        private RadioButtonEx F7CommasCheck;
+        private SharpButton F8TabsButton;
+        private RadioButtonEx F8TabsCheck;
+        private SharpButton F9OtherButton;
+        private RadioButtonEx F9OtherCheck;
+        private TextBoxEx F9OtherText;
+        private SharpButton EnterButton;
+        private System.ComponentModel.IContainer components = null;
+
+        #endregion
+
+        #region Constructor
+
+        public ConvertToTableDialog()
+        {
+            InitializeComponent();
+        }
+
+        public ConvertToTableDialog(Form parentDialog)
+        {
+            InitializeComponent();
+            this.parentDialog = parentDialog;
+        }
+
+        #endregion
+
+        #region MVP
+
+        public override void Init(HostUIContainer container)
+        {
+            base.Init(container);
+            Model.OnInitialize += new EventHandler(Model_OnInitialize);
+        }
+
+        public override void ApplyTheme(ThemeInfo theme)
+        {
+            base.ApplyTheme(theme);
+            if (theme == null)
+                return;
+            this.theme = theme;
+
+            controlBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
+            controlBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
+            controlForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
+            controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
+            controlHighlightedBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
+            controlBorderInnerColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
+            line3DStartColor = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
+            line3DEndColor = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
+
+            mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogPanelActiveBackgroundColor);
+            Color fore = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
+            Font headerFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
+            Font buttonFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold);
+            Font textFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
+
+            foreach (SimpleLabel label in new SimpleLabel[] { tableSizeHeader, autoFitHeader, separateTextHeader })
+            {
+                label.Font = headerFont;
+                label.ForeColor = fore;
+            }
+            foreach (SharpButton button in new SharpButton[] { F1ColumnsButton, F2RowsButton, F3FixedButton, F4ContentsButton,
+                F5WindowButton, F6ParagraphsButton, F7CommasButton, F8TabsButton, F9OtherButton, EnterButton })
+                InitializeButton(button, buttonFont);
+            foreach (TextBoxEx text in new TextBoxEx[] { F1ColumnsText, F2RowsText, F3FixedText, F9OtherText })
+            {
+                text.Font = textFont;
+                text.TextFont = textFont;
+                text.ForeColor = fore;
+                text.TextForeColor = fore;
+            }
+            foreach (RadioButtonEx check in new RadioButtonEx[] { F3FixedCheck, F4ContentsCheck, F5WindowCheck,
+                F6ParagraphsCheck, F7CommasCheck, F8TabsCheck, F9OtherCheck })
+            {
+                check.ForeColor = fore;
+                check.Font = textFont;
+            }
+            Invalidate(true);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            OnLoaded?.Invoke(this, EventArgs.Empty);
+            ActiveControl = F1ColumnsText;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            dialogHandle = Handle;
+        }
+
+        protected override void OnDialogClosed()
+        {
+            OnUnloaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Model_OnInitialize(object sender, EventArgs e)
+        {
+            UpdateControls();
+        }
+
+        private void UpdateControls()
+        {
+            lockControlsUpdate = true;
+            try
+            {
+                F1ColumnsText.Text = Model.NumberColumns.ToString();
+                F2RowsText.Text = Model.NumberRows.ToString();
+                F3FixedText.Text = Model.FixedColumnAuto ? "Auto" : Model.FixedColumn.ToString("0.##") + "\"";
+                F3FixedCheck.Checked = Model.AutoFitBehavior == 0;
+                F4ContentsCheck.Checked = Model.AutoFitBehavior == 1;
+                F5WindowCheck.Checked = Model.AutoFitBehavior == 2;
+                F3FixedText.Enabled = F3FixedCheck.Checked;
+                F6ParagraphsCheck.Checked = Model.ParagraphsActive;
+                F7CommasCheck.Checked = Model.CommasActive;
+                F8TabsCheck.Checked = Model.TabsActive;
+                F9OtherCheck.Checked = Model.OtherActive;
+                F9OtherText.Text = Model.OtherValue >= 32 ? ((char)Model.OtherValue).ToString() : "-";
+                F9OtherText.Enabled = Model.OtherActive;
+            }
+            finally
+            {
+                lockControlsUpdate = false;
+            }
+        }
+
+        #endregion
+
+        #region Apply
+
+        private void ReadControls()
+        {
+            int value;
+            if (int.TryParse(F1ColumnsText.Text.Trim(), out value) && value > 0)
+                Model.NumberColumns = Math.Min(value, 63);
+
+            string width = F3FixedText.Text.Trim().TrimEnd('"').Trim();
+            float inches;
+            if (width.Length == 0 || string.Equals(width, "Auto", StringComparison.OrdinalIgnoreCase))
+                Model.FixedColumnAuto = true;
+            else if (float.TryParse(width, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out inches) && inches > 0)
+            {
+                Model.FixedColumnAuto = false;
+                Model.FixedColumn = inches;
+            }
+
+            if (F9OtherText.Text.Length > 0)
+                Model.OtherValue = F9OtherText.Text[0];
+        }
+
+        private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
+        {
+            ReadControls();
+            OnApply?.Invoke(this, EventArgs.Empty);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// Picks one separator (0 paragraphs, 1 commas, 2 tabs, 3 other) and lets the model size
+        /// the table for it.
+        /// </summary>
+        private void SelectSeparator(int separator)
+        {
+            ReadControls();
+            Model.ParagraphsActive = separator == 0;
+            Model.CommasActive = separator == 1;
+            Model.TabsActive = separator == 2;
+            Model.OtherActive = separator == 3;
+            OnUpdateTableSize?.Invoke(this, EventArgs.Empty);
+            UpdateControls();
+        }
+
+        private void SelectAutoFit(int behavior)
+        {
+            ReadControls();
+            Model.AutoFitBehavior = behavior;
+            UpdateControls();
+        }
+
+        #endregion
+
+        #region Keys and buttons
+
+        public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
+        {
+            if (base.ProcessKeyDown(keyData, stillPressed))
+                return true;
+            if (stillPressed)
+                return false;
+
+            switch (keyData)
+            {
+                case Keys.F1:
+                    FocusText(F1ColumnsText);
+                    return true;
+                case Keys.F3:
+                    SelectAutoFit(0);
+                    FocusText(F3FixedText);
+                    return true;
+                case Keys.F4:
+                    SelectAutoFit(1);
+                    return true;
+                case Keys.F5:
+                    SelectAutoFit(2);
+                    return true;
+                case Keys.F6:
+                    SelectSeparator(0);
+                    return true;
+                case Keys.F7:
+                    SelectSeparator(1);
+                    return true;
+                case Keys.F8:
+                    SelectSeparator(2);
+                    return true;
+                case Keys.F9:
+                    SelectSeparator(3);
+                    FocusText(F9OtherText);
+                    return true;
+                case Keys.F12:
+                case Keys.Return:
+                    EnterButton_ClickButtonArea(EnterButton, null);
+                    return true;
+            }
+            return false;
+        }
+
+        public override bool ProcessKeyUp(Keys keyData)
+        {
+            return base.ProcessKeyUp(keyData);
+        }
+
+        public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
+        {
+            return base.ProcessMouseMessage(message, wParam, lParam);
+        }
+
+        private void FocusText(TextBoxEx text)
+        {
+            if (!text.Enabled)
+                return;
+            text.SetFocus();
+            text.SelectAll();
+        }
+
+        private void CommonButtonClick(object sender, MouseEventArgs e)
+        {
+            if (sender == F1ColumnsButton)
+                FocusText(F1ColumnsText);
+            else if (sender == F3FixedButton)
+            {
+                SelectAutoFit(0);
+                FocusText(F3FixedText);
+            }
+            else if (sender == F4ContentsButton)
+                SelectAutoFit(1);
+            else if (sender == F5WindowButton)
+                SelectAutoFit(2);
+            else if (sender == F6ParagraphsButton)
+                SelectSeparator(0);
+            else if (sender == F7CommasButton)
+                SelectSeparator(1);
+            else if (sender == F8TabsButton)
+                SelectSeparator(2);
+            else if (sender == F9OtherButton)
+            {
+                SelectSeparator(3);
+                FocusText(F9OtherText);
+            }
+        }
+
+        private void Check_CheckedChanged(object sender, EventArgs e)
+        {
+            if (lockControlsUpdate || !((RadioButtonEx)sender).Checked)
+                return;
+            if (sender == F3FixedCheck) SelectAutoFit(0);
+            else if (sender == F4ContentsCheck) SelectAutoFit(1);
+            else if (sender == F5WindowCheck) SelectAutoFit(2);
+            else if (sender == F6ParagraphsCheck) SelectSeparator(0);
+            else if (sender == F7CommasCheck) SelectSeparator(1);
+            else if (sender == F8TabsCheck) SelectSeparator(2);
+            else if (sender == F9OtherCheck) SelectSeparator(3);
+        }
+
+        private void InitializeButton(SharpButton button, Font font)
+        {
+            button.Font = font;
+            button.ForeColor = controlForeColor;
+            button.BorderColor = controlBorderInnerColor;
+            button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
+            button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
+            button.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
+            button.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
+            button.ColorClickFillBlend.iColor[1] = controlHighlightedBackColorEnd;
+            button.ColorFillBlend.iColor[0] = controlBackColorStart;
+            button.ColorFillBlend.iColor[1] = controlBackColorEnd;
+            button.Left3DBorderColor1 = line3DStartColor;
+            button.Left3DBorderColor2 = line3DEndColor;
+            button.UseDisabledText = false;
+            button.UpdateDimBlends();
+        }
+
+        #endregion
+
+        #region Designer
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private SharpButton NewKeyButton(string text, int left, int top)
+        {
+            SharpButton button = new SharpButton();
+            button.Text = text;
+            button.Location = new Point(left, top);
+            button.Size = new Size(44, 26);
+            button.ClickButtonArea += new ClickButtonArea_EventHandler(CommonButtonClick);
+            mainPanel.Controls.Add(button);
+            return button;
+        }
+
+        private TextBoxEx NewText(string label, int left, int top, int width)
+        {
+            TextBoxEx text = new TextBoxEx();
+            text.LabelText = label;
+            text.Location = new Point(left, top);
+            text.Size = new Size(width, 26);
+            mainPanel.Controls.Add(text);
+            return text;
+        }
+
+        private RadioButtonEx NewRadio(string text, int left, int top, int width)
+        {
+            RadioButtonEx radio = new RadioButtonEx();
+            radio.Text = text;
+            radio.Location = new Point(left, top);
+            radio.Size = new Size(width, 26);
+            radio.AutoCheck = false;
+            radio.Click += delegate { if (!radio.Checked) { radio.Checked = true; Check_CheckedChanged(radio, EventArgs.Empty); } };
+            mainPanel.Controls.Add(radio);
+            return radio;
+        }
+
+        private SimpleLabel NewHeader(string text, int left, int top)
+        {
+            SimpleLabel label = new SimpleLabel();
+            label.Text = text;
+            label.Location = new Point(left, top);
+            label.Size = new Size(272, 24);
+            mainPanel.Controls.Add(label);
+            return label;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.mainPanel = new DialogPanel();
+            this.mainPanel.Dock = DockStyle.Fill;
+            this.mainPanel.Name = "mainPanel";
+            this.BackPanel.Controls.Add(this.mainPanel);
+
+            this.tableSizeHeader = NewHeader("Table size", 10, 8);
+            this.F1ColumnsButton = NewKeyButton("F1", 10, 36);
+            this.F1ColumnsText = NewText("Number of columns:", 62, 36, 220);
+            this.F1ColumnsText.NumbersOnly = true;
+            this.F1ColumnsText.MaxNumber = 63;
+            this.F2RowsButton = NewKeyButton("F2", 10, 68);
+            this.F2RowsButton.Enabled = false;
+            this.F2RowsText = NewText("Number of rows:", 62, 68, 220);
+            this.F2RowsText.Enabled = false;
+
+            this.autoFitHeader = NewHeader("AutoFit behavior", 10, 104);
+            this.F3FixedButton = NewKeyButton("F3", 10, 132);
+            this.F3FixedCheck = NewRadio("Fixed column width:", 62, 132, 130);
+            this.F3FixedText = NewText(string.Empty, 196, 132, 86);
+            this.F4ContentsButton = NewKeyButton("F4", 10, 164);
+            this.F4ContentsCheck = NewRadio("AutoFit to contents", 62, 164, 220);
+            this.F5WindowButton = NewKeyButton("F5", 10, 196);
+            this.F5WindowCheck = NewRadio("AutoFit to window", 62, 196, 220);
+
+            this.separateTextHeader = NewHeader("Separate text at", 10, 232);
+            this.F6ParagraphsButton = NewKeyButton("F6", 10, 260);
+            this.F6ParagraphsCheck = NewRadio("Paragraphs", 62, 260, 90);
+            this.F7CommasButton = NewKeyButton("F7", 156, 260);
+            this.F7CommasCheck = NewRadio("Commas", 208, 260, 74);
+            this.F8TabsButton = NewKeyButton("F8", 10, 292);
+            this.F8TabsCheck = NewRadio("Tabs", 62, 292, 90);
+            this.F9OtherButton = NewKeyButton("F9", 156, 292);
+            this.F9OtherCheck = NewRadio("Other:", 208, 292, 50);
+            this.F9OtherText = NewText(string.Empty, 258, 292, 24);
+            this.F9OtherText.TextMaxLength = 1;
+
+            this.EnterButton = new SharpButton();
+            this.EnterButton.Text = "Enter  OK";
+            this.EnterButton.Location = new Point(182, 332);
+            this.EnterButton.Size = new Size(100, 28);
+            this.EnterButton.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
+            this.mainPanel.Controls.Add(this.EnterButton);
+
+            this.AutoScaleDimensions = new SizeF(96F, 96F);
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.ClientSize = new Size(296, 416);
+            this.Name = "ConvertToTableDialog";
+            this.Text = "Convert Text to Table";
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}

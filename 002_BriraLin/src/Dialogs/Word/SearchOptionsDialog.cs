@@ -1,0 +1,532 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using BriraLin.AppContainer;
+using BriraLin.Common;
+using BriraLin.Controls;
+
+namespace BriraLin.Dialogs.Word
+{
+    /// <summary>
+    /// Search options of the Find and Replace pane: F1 steps through the search direction (All,
+    /// Down, Up; the find model's direction index 0 to 2), F2 to F10 switch the options. OK
+    /// (Enter or F12) hands them back to the pane.
+    /// </summary>
+    internal partial class SearchOptionsDialog : MyFormBase<EmptyModel>
+    {
+        #region Fields
+
+        private ThemeInfo theme = null;
+        private volatile IntPtr dialogHandle = IntPtr.Zero;
+        private Form parentDialog = null;
+        private bool lockControlsUpdate = false;
+
+        private Color controlBackColorStart, controlBackColorEnd, controlForeColor;
+        private Color controlHighlightedBackColorStart, controlHighlightedBackColorEnd;
+        private Color controlBorderInnerColor;
+        private Color line3DStartColor, line3DEndColor;
+
+        private DialogPanel mainPanel;
+        private SharpButton EnterButton;
+        private System.ComponentModel.IContainer components = null;
+        private SharpButton MatchCaseButton;
+        private CheckBoxEx MatchCaseCheck;
+        private SharpButton MatchWholeWordsButton;
+        private CheckBoxEx MatchWholeWordsCheck;
+        private SharpButton UseWildcardsButton;
+        private CheckBoxEx UseWildcardsCheck;
+        private SharpButton SoundsLikeButton;
+        private CheckBoxEx SoundsLikeCheck;
+        private SharpButton FindAllWordButton;
+        private CheckBoxEx FindAllWordCheck;
+        private SharpButton MatchPrefixButton;
+        private CheckBoxEx MatchPrefixCheck;
+        private SharpButton MatchSuffixButton;
+        private CheckBoxEx MatchSuffixCheck;
+        private SharpButton IgnorePunctuationsButton;
+        private CheckBoxEx IgnorePunctuationsCheck;
+        private SharpButton IgnoreWhiteSpacesButton;
+        private CheckBoxEx IgnoreWhiteSpacesCheck;
+        private int searchDirectionIndex = 0;
+        private SharpButton SearchDirectionButton;
+        private SimpleLabel SearchDirectionText;
+        private static readonly string[] SearchDirections = new string[] { "All", "Down", "Up" };
+        private bool matchCase = false;
+        private bool matchWholeWords = false;
+        private bool useWildcards = false;
+        private bool soundsLike = false;
+        private bool findAllWord = false;
+        private bool matchPrefix = false;
+        private bool matchSuffix = false;
+        private bool ignorePunctuations = false;
+        private bool ignoreWhiteSpaces = false;
+        #endregion
+
+        #region Constructor
+
+        public SearchOptionsDialog()
+        {
+            InitializeComponent();
+        }
+
+        public SearchOptionsDialog(Form parentDialog)
+        {
+            InitializeComponent();
+            this.parentDialog = parentDialog;
+        }
+
+        #endregion
+
+        #region Options
+
+        public bool MatchCaseState
+        {
+            get { return matchCase; }
+        }
+
+        public bool MatchWholeWordsState
+        {
+            get { return matchWholeWords; }
+        }
+
+        public bool UseWildcardsState
+        {
+            get { return useWildcards; }
+        }
+
+        public bool SoundsLikeState
+        {
+            get { return soundsLike; }
+        }
+
+        public bool FindAllWordState
+        {
+            get { return findAllWord; }
+        }
+
+        public bool MatchPrefix
+        {
+            get { return matchPrefix; }
+        }
+
+        public bool MatchSuffix
+        {
+            get { return matchSuffix; }
+        }
+
+        public bool IgnorePunctuations
+        {
+            get { return ignorePunctuations; }
+        }
+
+        public bool IgnoreWhiteSpaces
+        {
+            get { return ignoreWhiteSpaces; }
+        }
+
+        /// <summary>
+        /// 0 forward to the end and on from the start (All), 1 forward asking at the end (Down),
+        /// 2 backward (Up).
+        /// </summary>
+        public int SearchDirectionIndex
+        {
+            get { return searchDirectionIndex; }
+        }
+
+        public void SetOptions(int searchDirectionIndex, bool matchCase, bool matchWholeWords, bool useWildcards, bool soundsLike, bool findAllWord, bool matchPrefix, bool matchSuffix, bool ignorePunctuations, bool ignoreWhiteSpaces)
+        {
+            this.searchDirectionIndex = Math.Max(0, Math.Min(searchDirectionIndex, SearchDirections.Length - 1));
+            this.matchCase = matchCase;
+            this.matchWholeWords = matchWholeWords;
+            this.useWildcards = useWildcards;
+            this.soundsLike = soundsLike;
+            this.findAllWord = findAllWord;
+            this.matchPrefix = matchPrefix;
+            this.matchSuffix = matchSuffix;
+            this.ignorePunctuations = ignorePunctuations;
+            this.ignoreWhiteSpaces = ignoreWhiteSpaces;
+
+            UpdateControls();
+        }
+
+        public override void ApplyTheme(ThemeInfo theme)
+        {
+            base.ApplyTheme(theme);
+            if (theme == null)
+                return;
+            this.theme = theme;
+            ApplyThemeToControls(theme);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            dialogHandle = Handle;
+        }
+
+        /// <summary>
+        /// Centres the dialog over the one that opened it, kept on the screen.
+        /// </summary>
+        public override void SetWindowPosition()
+        {
+            if (parentDialog == null)
+            {
+                base.SetWindowPosition();
+                return;
+            }
+            Rectangle area = Screen.FromControl(parentDialog).WorkingArea;
+            int left = parentDialog.Left + (parentDialog.Width - this.Width) / 2;
+            int top = parentDialog.Top + (parentDialog.Height - this.Height) / 2;
+            left = Math.Max(area.Left, Math.Min(left, area.Right - this.Width));
+            top = Math.Max(area.Top, Math.Min(top, area.Bottom - this.Height));
+            SetDesktopLocation(left, top);
+        }
+
+        private void UpdateControls()
+        {
+            lockControlsUpdate = true;
+            try
+            {
+                MatchCaseCheck.Checked = matchCase;
+                MatchWholeWordsCheck.Checked = matchWholeWords;
+                UseWildcardsCheck.Checked = useWildcards;
+                SoundsLikeCheck.Checked = soundsLike;
+                FindAllWordCheck.Checked = findAllWord;
+                MatchPrefixCheck.Checked = matchPrefix;
+                MatchSuffixCheck.Checked = matchSuffix;
+                IgnorePunctuationsCheck.Checked = ignorePunctuations;
+                IgnoreWhiteSpacesCheck.Checked = ignoreWhiteSpaces;
+                SearchDirectionText.Text = "Search: " + SearchDirections[searchDirectionIndex];
+            }
+            finally
+            {
+                lockControlsUpdate = false;
+            }
+        }
+
+        private void NextSearchDirection()
+        {
+            searchDirectionIndex = (searchDirectionIndex + 1) % SearchDirections.Length;
+            UpdateControls();
+        }
+
+        private void Toggle(ref bool option)
+        {
+            option = !option;
+            UpdateControls();
+        }
+
+        private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        #endregion
+
+        #region Keys and buttons
+
+        public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
+        {
+            if (base.ProcessKeyDown(keyData, stillPressed))
+                return true;
+            if (stillPressed)
+                return false;
+
+            switch (keyData)
+            {
+                case Keys.F1:
+                    NextSearchDirection();
+                    return true;
+                case Keys.F2:
+                    Toggle(ref matchCase);
+                    return true;
+                case Keys.F3:
+                    Toggle(ref matchWholeWords);
+                    return true;
+                case Keys.F4:
+                    Toggle(ref useWildcards);
+                    return true;
+                case Keys.F5:
+                    Toggle(ref soundsLike);
+                    return true;
+                case Keys.F6:
+                    Toggle(ref findAllWord);
+                    return true;
+                case Keys.F7:
+                    Toggle(ref matchPrefix);
+                    return true;
+                case Keys.F8:
+                    Toggle(ref matchSuffix);
+                    return true;
+                case Keys.F9:
+                    Toggle(ref ignorePunctuations);
+                    return true;
+                case Keys.F10:
+                    Toggle(ref ignoreWhiteSpaces);
+                    return true;
+                case Keys.F12:
+                case Keys.Return:
+                    EnterButton_ClickButtonArea(EnterButton, null);
+                    return true;
+            }
+            return false;
+        }
+
+        public override bool ProcessKeyUp(Keys keyData)
+        {
+            return base.ProcessKeyUp(keyData);
+        }
+
+        public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
+        {
+            return base.ProcessMouseMessage(message, wParam, lParam);
+        }
+
+        private void CommonButtonClick(object sender, MouseEventArgs e)
+        {
+            CommonControlClick(sender, e);
+        }
+
+        private void CommonControlClick(object sender, EventArgs e)
+        {
+            if (lockControlsUpdate)
+                return;
+            if (sender == SearchDirectionButton)
+                NextSearchDirection();
+            else if (sender == MatchCaseButton || sender == MatchCaseCheck)
+                Toggle(ref matchCase);
+            else if (sender == MatchWholeWordsButton || sender == MatchWholeWordsCheck)
+                Toggle(ref matchWholeWords);
+            else if (sender == UseWildcardsButton || sender == UseWildcardsCheck)
+                Toggle(ref useWildcards);
+            else if (sender == SoundsLikeButton || sender == SoundsLikeCheck)
+                Toggle(ref soundsLike);
+            else if (sender == FindAllWordButton || sender == FindAllWordCheck)
+                Toggle(ref findAllWord);
+            else if (sender == MatchPrefixButton || sender == MatchPrefixCheck)
+                Toggle(ref matchPrefix);
+            else if (sender == MatchSuffixButton || sender == MatchSuffixCheck)
+                Toggle(ref matchSuffix);
+            else if (sender == IgnorePunctuationsButton || sender == IgnorePunctuationsCheck)
+                Toggle(ref ignorePunctuations);
+            else if (sender == IgnoreWhiteSpacesButton || sender == IgnoreWhiteSpacesCheck)
+                Toggle(ref ignoreWhiteSpaces);
+        }
+
+        #endregion
+
+        #region Theme and layout helpers
+
+        private void ReadThemeColors(ThemeInfo theme)
+        {
+            controlBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
+            controlBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
+            controlForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
+            controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
+            controlHighlightedBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
+            controlBorderInnerColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
+            line3DStartColor = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
+            line3DEndColor = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
+        }
+
+        /// <summary>
+        /// Gives the panel and every control on it the theme's colours and fonts: headers bold and
+        /// two points larger, buttons bold and one point larger, the rest one point larger.
+        /// </summary>
+        private void ApplyThemeToControls(ThemeInfo theme)
+        {
+            ReadThemeColors(theme);
+            mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogPanelActiveBackgroundColor);
+            Color fore = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
+            Font headerFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
+            Font buttonFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold);
+            Font textFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
+
+            foreach (Control control in mainPanel.Controls)
+            {
+                if (control is SharpButton)
+                    InitializeButton((SharpButton)control, buttonFont);
+                else if (control is SimpleLabel)
+                {
+                    control.Font = "value".Equals(control.Tag) ? textFont : headerFont;
+                    control.ForeColor = fore;
+                }
+                else if (control is TextBoxEx)
+                {
+                    TextBoxEx text = (TextBoxEx)control;
+                    text.Font = textFont;
+                    text.TextFont = textFont;
+                    text.ForeColor = fore;
+                    text.TextForeColor = fore;
+                }
+                else
+                {
+                    control.Font = textFont;
+                    control.ForeColor = fore;
+                }
+            }
+            Invalidate(true);
+        }
+
+        private void InitializeButton(SharpButton button, Font font)
+        {
+            button.Font = font;
+            button.ForeColor = controlForeColor;
+            button.BorderColor = controlBorderInnerColor;
+            button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
+            button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
+            button.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
+            button.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
+            button.ColorClickFillBlend.iColor[1] = controlHighlightedBackColorEnd;
+            button.ColorFillBlend.iColor[0] = controlBackColorStart;
+            button.ColorFillBlend.iColor[1] = controlBackColorEnd;
+            button.Left3DBorderColor1 = line3DStartColor;
+            button.Left3DBorderColor2 = line3DEndColor;
+            button.UseDisabledText = false;
+            button.UpdateDimBlends();
+        }
+
+        private void FocusText(TextBoxEx text)
+        {
+            if (!text.Enabled)
+                return;
+            text.SetFocus();
+            text.SelectAll();
+        }
+
+        private SharpButton NewKeyButton(string text, int left, int top, int width = 44)
+        {
+            SharpButton button = new SharpButton();
+            button.Text = text;
+            button.Location = new Point(left, top);
+            button.Size = new Size(width, 26);
+            button.ClickButtonArea += new ClickButtonArea_EventHandler(CommonButtonClick);
+            mainPanel.Controls.Add(button);
+            return button;
+        }
+
+        private TextBoxEx NewText(string label, int left, int top, int width)
+        {
+            TextBoxEx text = new TextBoxEx();
+            text.LabelText = label;
+            text.Location = new Point(left, top);
+            text.Size = new Size(width, 26);
+            mainPanel.Controls.Add(text);
+            return text;
+        }
+
+        private RadioButtonEx NewRadio(string text, int left, int top, int width)
+        {
+            RadioButtonEx radio = new RadioButtonEx();
+            radio.Text = text;
+            radio.Location = new Point(left, top);
+            radio.Size = new Size(width, 26);
+            // Each dialog keeps its own groups, so a click only reports itself.
+            radio.AutoCheck = false;
+            radio.Click += new EventHandler(CommonControlClick);
+            mainPanel.Controls.Add(radio);
+            return radio;
+        }
+
+        private CheckBoxEx NewCheck(string text, int left, int top, int width)
+        {
+            CheckBoxEx check = new CheckBoxEx();
+            check.Text = text;
+            check.Location = new Point(left, top);
+            check.Size = new Size(width, 26);
+            check.AutoCheck = false;
+            check.Click += new EventHandler(CommonControlClick);
+            mainPanel.Controls.Add(check);
+            return check;
+        }
+
+        /// <summary>
+        /// A label that shows a value chosen with its function key.
+        /// </summary>
+        private SimpleLabel NewValue(string text, int left, int top, int width)
+        {
+            SimpleLabel label = NewHeader(text, left, top + 2, width);
+            label.Tag = "value";
+            return label;
+        }
+
+        private SimpleLabel NewHeader(string text, int left, int top, int width)
+        {
+            SimpleLabel label = new SimpleLabel();
+            label.Text = text;
+            label.Location = new Point(left, top);
+            label.Size = new Size(width, 24);
+            mainPanel.Controls.Add(label);
+            return label;
+        }
+
+        private void NewMainPanel()
+        {
+            mainPanel = new DialogPanel();
+            mainPanel.Dock = DockStyle.Fill;
+            mainPanel.Name = "mainPanel";
+            BackPanel.Controls.Add(mainPanel);
+        }
+
+        private SharpButton NewEnterButton(string text, int left, int top)
+        {
+            SharpButton button = new SharpButton();
+            button.Text = text;
+            button.Location = new Point(left, top);
+            button.Size = new Size(100, 28);
+            button.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
+            mainPanel.Controls.Add(button);
+            return button;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        #endregion
+
+        #region Designer
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            NewMainPanel();
+            this.SearchDirectionButton = NewKeyButton("F1", 10, 8);
+            this.SearchDirectionText = NewValue(string.Empty, 62, 8, 260);
+            this.MatchCaseButton = NewKeyButton("F2", 10, 48);
+            this.MatchCaseCheck = NewCheck("Match case", 62, 48, 260);
+            this.MatchWholeWordsButton = NewKeyButton("F3", 10, 80);
+            this.MatchWholeWordsCheck = NewCheck("Find whole words only", 62, 80, 260);
+            this.UseWildcardsButton = NewKeyButton("F4", 10, 112);
+            this.UseWildcardsCheck = NewCheck("Use wildcards", 62, 112, 260);
+            this.SoundsLikeButton = NewKeyButton("F5", 10, 144);
+            this.SoundsLikeCheck = NewCheck("Sounds like (English)", 62, 144, 260);
+            this.FindAllWordButton = NewKeyButton("F6", 10, 176);
+            this.FindAllWordCheck = NewCheck("Find all word forms (English)", 62, 176, 260);
+            this.MatchPrefixButton = NewKeyButton("F7", 10, 208);
+            this.MatchPrefixCheck = NewCheck("Match prefix", 62, 208, 260);
+            this.MatchSuffixButton = NewKeyButton("F8", 10, 240);
+            this.MatchSuffixCheck = NewCheck("Match suffix", 62, 240, 260);
+            this.IgnorePunctuationsButton = NewKeyButton("F9", 10, 272);
+            this.IgnorePunctuationsCheck = NewCheck("Ignore punctuation characters", 62, 272, 260);
+            this.IgnoreWhiteSpacesButton = NewKeyButton("F10", 10, 304);
+            this.IgnoreWhiteSpacesCheck = NewCheck("Ignore white-space characters", 62, 304, 260);
+
+            this.EnterButton = NewEnterButton("Enter  OK", 222, 344);
+
+            this.AutoScaleDimensions = new SizeF(96F, 96F);
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.ClientSize = new Size(336, 344 + 28 + 12 + 46);
+            this.Name = "SearchOptionsDialog";
+            this.Text = "Search Options";
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
