@@ -50,6 +50,8 @@ namespace BriraLin.Tests
         public void ContainerLoadsTheWordMenuWithEveryRegisteredCommand()
         {
             Word.ApplicationClass word = new Word.ApplicationClass();
+            // Inside Word the module makes the rebar manager itself (this process is not called winword).
+            using (AppRebarManager rebars = new AppRebarManager())
             using (AddinModule addin = new AddinModule())
             {
                 addin.ConnectHost(word);

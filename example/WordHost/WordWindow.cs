@@ -1,5 +1,5 @@
-// Word's main window in the example host: the document's paragraphs in a read-only text view under a title bar
-// that reads as Word's does.
+// Word's main window in the example host: the document's paragraphs on a white page under a title bar that reads
+// as Word's does.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,7 +9,7 @@ namespace WordHost
 {
     internal sealed class WordWindow : Form
     {
-        private readonly TextBox text = new TextBox();
+        private readonly Label text = new Label();
 
         public WordWindow()
         {
@@ -18,13 +18,11 @@ namespace WordHost
             StartPosition = FormStartPosition.Manual;
             Location = new Point(40, 40);
 
-            text.Multiline = true;
-            text.ReadOnly = true;
             text.BackColor = Color.White;
-            text.BorderStyle = BorderStyle.None;
+            text.ForeColor = Color.Black;
             text.Font = new Font(FontFamily.GenericSerif, 12F);
+            text.Padding = new Padding(48, 32, 48, 32);
             text.Dock = DockStyle.Fill;
-            text.ScrollBars = ScrollBars.Vertical;
             Controls.Add(text);
         }
 

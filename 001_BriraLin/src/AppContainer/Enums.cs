@@ -493,7 +493,8 @@ namespace BriraLin.AppContainer
     {
         Unknown,
         Mouse,
-        Keyboard
+        Keyboard,
+        FKey
     }
 
     public enum UIItemInfoTypes
@@ -502,7 +503,8 @@ namespace BriraLin.AppContainer
         Command,
         Popup,
         Dialog,
-        Menu
+        Menu,
+        Button
     }
 
     public enum UserActivityType

@@ -93,6 +93,8 @@ namespace BriraLin.Common
 
             public int Width { get { return Right - Left; } }
             public int Height { get { return Bottom - Top; } }
+
+            public System.Drawing.Rectangle ToRectangle() { return System.Drawing.Rectangle.FromLTRB(Left, Top, Right, Bottom); }
         }
 
         [StructLayout(LayoutKind.Sequential)]

@@ -514,7 +514,7 @@ namespace BriraLin.Controls
         /// Highlights or un-highlights the button as if the pointer were over it (keyboard
         /// navigation). Returns true when the state changed.
         /// </summary>
-        public virtual bool Highlight(bool state, EventSource source)
+        public virtual bool Highlight(bool state, EventSource source = EventSource.Unknown)
         {
             if (highlighted == state)
                 return false;

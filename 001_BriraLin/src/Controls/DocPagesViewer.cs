@@ -226,7 +226,7 @@ namespace BriraLin.Controls
                 return ((PrintPreviewPaneLayout)ViewPanel.LayoutEngine).Columns;
             }
         }
-        public void SetDocumentSize(Size size, int textWidth, Padding margins, bool removePages)
+        public void SetDocumentSize(Size size, int textWidth, Padding margins, bool removePages = false)
         {
             if (removePages) RemovePages();
             bool changed = false;

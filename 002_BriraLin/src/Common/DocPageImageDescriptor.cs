@@ -52,7 +52,7 @@ namespace BriraLin.Common
           if (image != null)
             Image.Dispose();
           if (page != null)
-            Marshal.ReleaseComObject(page);
+            BriraLin.Common.ComObjects.Release(page);
         }
         catch (Exception ex)
         {
@@ -168,7 +168,7 @@ namespace BriraLin.Common
           // its page only once and a failed load cannot be retried.
           if (page != null)
           {
-            Marshal.ReleaseComObject(page);
+            BriraLin.Common.ComObjects.Release(page);
             page = null;
           }
         }

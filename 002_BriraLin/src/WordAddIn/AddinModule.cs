@@ -637,7 +637,7 @@ namespace BriraLin.WordAddIn
                         finally
                         {
                             if (file != null)
-                                Marshal.ReleaseComObject(file);
+                                BriraLin.Common.ComObjects.Release(file);
                         }
                     }
                 }
@@ -649,7 +649,7 @@ namespace BriraLin.WordAddIn
             finally
             {
                 if (files != null)
-                    Marshal.ReleaseComObject(files);
+                    BriraLin.Common.ComObjects.Release(files);
             }
 
             AppLogger.Debug(string.Format("WordGetPreviouslyOpenedFiles: returned {0} file(s)", recentFiles.Count));
@@ -682,7 +682,7 @@ namespace BriraLin.WordAddIn
             {
                 // Only this wrapper reference is released. The document stays open in Word.
                 if (document != null)
-                    Marshal.ReleaseComObject(document);
+                    BriraLin.Common.ComObjects.Release(document);
             }
         }
 
@@ -710,7 +710,7 @@ namespace BriraLin.WordAddIn
                     }
                     finally
                     {
-                        Marshal.ReleaseComObject(wordSelection);
+                        BriraLin.Common.ComObjects.Release(wordSelection);
                     }
                 }
                 return false;
@@ -1112,7 +1112,7 @@ namespace BriraLin.WordAddIn
                                     finally
                                     {
                                         if (wdWindow != null)
-                                            Marshal.ReleaseComObject(wdWindow);
+                                            BriraLin.Common.ComObjects.Release(wdWindow);
                                     }
                                 }
                                 catch (Exception ex)

@@ -7,7 +7,6 @@ using BriraLin.MVP;
 using Microsoft.Office.Interop.Word;
 using WordConstants = Microsoft.Office.Interop.Word.WdConstants;
 using WordCollapseDir = Microsoft.Office.Interop.Word.WdCollapseDirection;
-using Border = BriraLin.WordAddIn.Utils.BorderProperties;
 
 
 

@@ -1201,7 +1201,7 @@ namespace BriraLin.Dialogs.Word
                             }
                             catch
                             {
-                                if (selectionFont != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(selectionFont);
+                                if (selectionFont != null) BriraLin.Common.ComObjects.Release(selectionFont);
                             }
                         }
                     }
@@ -1212,7 +1212,7 @@ namespace BriraLin.Dialogs.Word
                         // selectionRange is released here. The selection object itself stays alive
                         // for the reads below and is released only at the end of the page-border
                         // block.
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(selectionRange);
+                        BriraLin.Common.ComObjects.Release(selectionRange);
                     }
                 }
 
@@ -1451,7 +1451,7 @@ namespace BriraLin.Dialogs.Word
                                     // The unused font borders are released before being replaced,
                                     // because their reference would otherwise be lost when borders
                                     // is reassigned.
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fontBorders);
+                                    BriraLin.Common.ComObjects.Release(fontBorders);
 
                                     borders = parFormat.Borders;
 
@@ -1468,7 +1468,7 @@ namespace BriraLin.Dialogs.Word
                                     }
                                     else
                                     {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(borders);
+                                        BriraLin.Common.ComObjects.Release(borders);
 
                                         borders = selection.Borders;
 
@@ -1512,25 +1512,25 @@ namespace BriraLin.Dialogs.Word
                     // Every COM object taken in this block is released here, in any order, whether
                     // or not reading succeeded. The null checks cover branches that never fetched
                     // a given object.
-                    if (paragraphs != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(paragraphs);
-                    if (columns != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(columns);
-                    if (rows != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(rows);
-                    if (cells != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(cells);
-                    if (table != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(table);
-                    if (tables != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(tables);
+                    if (paragraphs != null) BriraLin.Common.ComObjects.Release(paragraphs);
+                    if (columns != null) BriraLin.Common.ComObjects.Release(columns);
+                    if (rows != null) BriraLin.Common.ComObjects.Release(rows);
+                    if (cells != null) BriraLin.Common.ComObjects.Release(cells);
+                    if (table != null) BriraLin.Common.ComObjects.Release(table);
+                    if (tables != null) BriraLin.Common.ComObjects.Release(tables);
 
-                    if (font != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(font);
-                    if (shading != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(shading);
+                    if (font != null) BriraLin.Common.ComObjects.Release(font);
+                    if (shading != null) BriraLin.Common.ComObjects.Release(shading);
 
-                    if (borderTop != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderTop);
-                    if (borderBottom != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderBottom);
-                    if (borderLeft != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderLeft);
-                    if (borderRight != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderRight);
-                    if (borderHor != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderHor);
-                    if (borderVert != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderVert);
-                    if (borders != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borders);
+                    if (borderTop != null) BriraLin.Common.ComObjects.Release(borderTop);
+                    if (borderBottom != null) BriraLin.Common.ComObjects.Release(borderBottom);
+                    if (borderLeft != null) BriraLin.Common.ComObjects.Release(borderLeft);
+                    if (borderRight != null) BriraLin.Common.ComObjects.Release(borderRight);
+                    if (borderHor != null) BriraLin.Common.ComObjects.Release(borderHor);
+                    if (borderVert != null) BriraLin.Common.ComObjects.Release(borderVert);
+                    if (borders != null) BriraLin.Common.ComObjects.Release(borders);
 
-                    if (parFormat != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(parFormat);
+                    if (parFormat != null) BriraLin.Common.ComObjects.Release(parFormat);
                 }
 
                 // Retrieve current settings of borders
@@ -1552,8 +1552,8 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (borders != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borders);
-                    if (parFormat != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(parFormat);
+                    if (borders != null) BriraLin.Common.ComObjects.Release(borders);
+                    if (parFormat != null) BriraLin.Common.ComObjects.Release(parFormat);
                 }
 
                 // Page borders
@@ -1585,20 +1585,20 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (section != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(section);
-                    if (sections != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(sections);
+                    if (section != null) BriraLin.Common.ComObjects.Release(section);
+                    if (sections != null) BriraLin.Common.ComObjects.Release(sections);
 
                     // These are new Border references taken for the page borders. The earlier ones
                     // were already released in the previous finally block, so each reference is
                     // released exactly once.
-                    if (borderTop != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderTop);
-                    if (borderBottom != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderBottom);
-                    if (borderLeft != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderLeft);
-                    if (borderRight != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderRight);
-                    if (borders != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borders);
+                    if (borderTop != null) BriraLin.Common.ComObjects.Release(borderTop);
+                    if (borderBottom != null) BriraLin.Common.ComObjects.Release(borderBottom);
+                    if (borderLeft != null) BriraLin.Common.ComObjects.Release(borderLeft);
+                    if (borderRight != null) BriraLin.Common.ComObjects.Release(borderRight);
+                    if (borders != null) BriraLin.Common.ComObjects.Release(borders);
 
                     // The selection is released last, because every block above reads from it.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
 
@@ -2389,19 +2389,19 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            if (table != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(table);
-                            if (tables != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(tables);
+                            if (table != null) BriraLin.Common.ComObjects.Release(table);
+                            if (tables != null) BriraLin.Common.ComObjects.Release(tables);
 
-                            if (font != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(font);
-                            if (shading != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(shading);
+                            if (font != null) BriraLin.Common.ComObjects.Release(font);
+                            if (shading != null) BriraLin.Common.ComObjects.Release(shading);
 
-                            if (borderTop != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderTop);
-                            if (borderBottom != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderBottom);
-                            if (borderLeft != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderLeft);
-                            if (borderRight != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderRight);
-                            if (borders != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borders);
+                            if (borderTop != null) BriraLin.Common.ComObjects.Release(borderTop);
+                            if (borderBottom != null) BriraLin.Common.ComObjects.Release(borderBottom);
+                            if (borderLeft != null) BriraLin.Common.ComObjects.Release(borderLeft);
+                            if (borderRight != null) BriraLin.Common.ComObjects.Release(borderRight);
+                            if (borders != null) BriraLin.Common.ComObjects.Release(borders);
 
-                            if (parFormat != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(parFormat);
+                            if (parFormat != null) BriraLin.Common.ComObjects.Release(parFormat);
                         }
 
                         // Apply to page borders
@@ -2436,14 +2436,14 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            if (section != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(section);
-                            if (sections != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(sections);
+                            if (section != null) BriraLin.Common.ComObjects.Release(section);
+                            if (sections != null) BriraLin.Common.ComObjects.Release(sections);
 
-                            if (borderTop != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderTop);
-                            if (borderBottom != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderBottom);
-                            if (borderLeft != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderLeft);
-                            if (borderRight != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderRight);
-                            if (borders != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borders);
+                            if (borderTop != null) BriraLin.Common.ComObjects.Release(borderTop);
+                            if (borderBottom != null) BriraLin.Common.ComObjects.Release(borderBottom);
+                            if (borderLeft != null) BriraLin.Common.ComObjects.Release(borderLeft);
+                            if (borderRight != null) BriraLin.Common.ComObjects.Release(borderRight);
+                            if (borders != null) BriraLin.Common.ComObjects.Release(borders);
                         }
                     }
                     finally
@@ -2452,7 +2452,7 @@ namespace BriraLin.Dialogs.Word
                         // step always runs after the writes.
                         EndUndo();
 
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(selection);
                     }
                 }
             }
@@ -2462,7 +2462,7 @@ namespace BriraLin.Dialogs.Word
         {
             // Releases an undo record still held if Apply was never completed. EndUndo already
             // releases it and sets it to null after a normal Apply.
-            if (undoRecord != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(undoRecord);
+            if (undoRecord != null) BriraLin.Common.ComObjects.Release(undoRecord);
         }
         #endregion
 
@@ -3879,7 +3879,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     // The record is released and cleared even if ending it failed, so Unload does
                     // not release it a second time.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

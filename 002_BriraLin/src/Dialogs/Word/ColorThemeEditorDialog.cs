@@ -328,9 +328,9 @@ namespace BriraLin.Dialogs.Word
 
                 if (dialog.ShowDialog(UIContainer.Manager) != DialogResult.OK) return;
 
-                // A color with a base other than Own regenerates the whole family derived from
+                // A color with a base other than None regenerates the whole family derived from
                 // that base, not just the chosen entry.
-                if (entry.Base != ThemeBase.Own) SetColors(ThemeGenerator.Generate(entry.Base, dialog.SelectedColor));
+                if (entry.Base != ThemeGenerator.BaseColor.None) SetColors(ThemeGenerator.Generate(entry.Base, dialog.SelectedColor));
                 else SetColor(entry.Part, dialog.SelectedColor);
             }
         }

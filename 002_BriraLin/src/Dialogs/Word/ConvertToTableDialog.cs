@@ -124,6 +124,14 @@ namespace BriraLin.Dialogs.Word
                 text.ForeColor = fore;
                 text.TextForeColor = fore;
             }
+            foreach (Control control in mainPanel.Controls)
+            {
+                if (control is Label)
+                {
+                    control.Font = textFont;
+                    control.ForeColor = fore;
+                }
+            }
             foreach (RadioButtonEx check in new RadioButtonEx[] { F3FixedCheck, F4ContentsCheck, F5WindowCheck,
                 F6ParagraphsCheck, F7CommasCheck, F8TabsCheck, F9OtherCheck })
             {
@@ -389,15 +397,29 @@ namespace BriraLin.Dialogs.Word
             return text;
         }
 
+        /// <summary>
+        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
+        /// </summary>
         private RadioButtonEx NewRadio(string text, int left, int top, int width)
         {
             RadioButtonEx radio = new RadioButtonEx();
-            radio.Text = text;
             radio.Location = new Point(left, top);
-            radio.Size = new Size(width, 26);
+            radio.Size = new Size(22, 26);
             radio.AutoCheck = false;
-            radio.Click += delegate { if (!radio.Checked) { radio.Checked = true; Check_CheckedChanged(radio, EventArgs.Empty); } };
+            EventHandler click = delegate { if (!radio.Checked) { radio.Checked = true; Check_CheckedChanged(radio, EventArgs.Empty); } };
+            radio.Click += click;
             mainPanel.Controls.Add(radio);
+            if (!string.IsNullOrEmpty(text))
+            {
+                Label label = new Label();
+                label.Text = text;
+                label.TextAlign = ContentAlignment.MiddleLeft;
+                label.BackColor = Color.Transparent;
+                label.Location = new Point(left + 24, top);
+                label.Size = new Size(Math.Max(0, width - 24), 26);
+                label.Click += click;
+                mainPanel.Controls.Add(label);
+            }
             return radio;
         }
 
@@ -406,7 +428,7 @@ namespace BriraLin.Dialogs.Word
             SimpleLabel label = new SimpleLabel();
             label.Text = text;
             label.Location = new Point(left, top);
-            label.Size = new Size(272, 24);
+            label.Size = new Size(316, 24);
             mainPanel.Controls.Add(label);
             return label;
         }
@@ -421,45 +443,45 @@ namespace BriraLin.Dialogs.Word
 
             this.tableSizeHeader = NewHeader("Table size", 10, 8);
             this.F1ColumnsButton = NewKeyButton("F1", 10, 36);
-            this.F1ColumnsText = NewText("Number of columns:", 62, 36, 220);
+            this.F1ColumnsText = NewText("Number of columns:", 62, 36, 264);
             this.F1ColumnsText.NumbersOnly = true;
             this.F1ColumnsText.MaxNumber = 63;
             this.F2RowsButton = NewKeyButton("F2", 10, 68);
             this.F2RowsButton.Enabled = false;
-            this.F2RowsText = NewText("Number of rows:", 62, 68, 220);
+            this.F2RowsText = NewText("Number of rows:", 62, 68, 264);
             this.F2RowsText.Enabled = false;
 
             this.autoFitHeader = NewHeader("AutoFit behavior", 10, 104);
             this.F3FixedButton = NewKeyButton("F3", 10, 132);
-            this.F3FixedCheck = NewRadio("Fixed column width:", 62, 132, 130);
-            this.F3FixedText = NewText(string.Empty, 196, 132, 86);
+            this.F3FixedCheck = NewRadio("Fixed column width:", 62, 132, 160);
+            this.F3FixedText = NewText(string.Empty, 226, 132, 100);
             this.F4ContentsButton = NewKeyButton("F4", 10, 164);
-            this.F4ContentsCheck = NewRadio("AutoFit to contents", 62, 164, 220);
+            this.F4ContentsCheck = NewRadio("AutoFit to contents", 62, 164, 264);
             this.F5WindowButton = NewKeyButton("F5", 10, 196);
-            this.F5WindowCheck = NewRadio("AutoFit to window", 62, 196, 220);
+            this.F5WindowCheck = NewRadio("AutoFit to window", 62, 196, 264);
 
             this.separateTextHeader = NewHeader("Separate text at", 10, 232);
             this.F6ParagraphsButton = NewKeyButton("F6", 10, 260);
-            this.F6ParagraphsCheck = NewRadio("Paragraphs", 62, 260, 90);
-            this.F7CommasButton = NewKeyButton("F7", 156, 260);
-            this.F7CommasCheck = NewRadio("Commas", 208, 260, 74);
+            this.F6ParagraphsCheck = NewRadio("Paragraphs", 62, 260, 110);
+            this.F7CommasButton = NewKeyButton("F7", 178, 260);
+            this.F7CommasCheck = NewRadio("Commas", 230, 260, 96);
             this.F8TabsButton = NewKeyButton("F8", 10, 292);
-            this.F8TabsCheck = NewRadio("Tabs", 62, 292, 90);
-            this.F9OtherButton = NewKeyButton("F9", 156, 292);
-            this.F9OtherCheck = NewRadio("Other:", 208, 292, 50);
-            this.F9OtherText = NewText(string.Empty, 258, 292, 24);
+            this.F8TabsCheck = NewRadio("Tabs", 62, 292, 110);
+            this.F9OtherButton = NewKeyButton("F9", 178, 292);
+            this.F9OtherCheck = NewRadio("Other:", 230, 292, 66);
+            this.F9OtherText = NewText(string.Empty, 298, 292, 28);
             this.F9OtherText.TextMaxLength = 1;
 
             this.EnterButton = new SharpButton();
             this.EnterButton.Text = "Enter  OK";
-            this.EnterButton.Location = new Point(182, 332);
+            this.EnterButton.Location = new Point(226, 332);
             this.EnterButton.Size = new Size(100, 28);
             this.EnterButton.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
             this.mainPanel.Controls.Add(this.EnterButton);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.ClientSize = new Size(296, 416);
+            this.ClientSize = new Size(340, 416);
             this.Name = "ConvertToTableDialog";
             this.Text = "Convert Text to Table";
             this.ResumeLayout(false);

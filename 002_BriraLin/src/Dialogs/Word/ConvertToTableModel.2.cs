@@ -51,8 +51,8 @@ namespace BriraLin.Dialogs.Word
             {
                 EndUndo();
                 if (selectionRange != null)
-                    Marshal.ReleaseComObject(selectionRange);
-                Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selectionRange);
+                BriraLin.Common.ComObjects.Release(selection);
             }
         }
         #endregion

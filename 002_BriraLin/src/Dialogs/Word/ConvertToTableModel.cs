@@ -137,7 +137,7 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if (paragraphs != null)
-                            Marshal.ReleaseComObject(paragraphs);
+                            BriraLin.Common.ComObjects.Release(paragraphs);
                     }
 
                     selectionRange = selection.Range;
@@ -202,8 +202,8 @@ namespace BriraLin.Dialogs.Word
                     // The selection is released here too, so callers must fetch a fresh Selection
                     // after this method returns.
                     if (selectionRange != null)
-                        Marshal.ReleaseComObject(selectionRange);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(selectionRange);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
 
             }
@@ -213,7 +213,7 @@ namespace BriraLin.Dialogs.Word
         public void Unload()
         {
             if (undoRecord != null)
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
         }
         #endregion
 
@@ -282,9 +282,9 @@ namespace BriraLin.Dialogs.Word
                                     // Each paragraph and its range are released inside the loop so
                                     // a large selection does not pile up COM references.
                                     if (range != null)
-                                        Marshal.ReleaseComObject(range);
+                                        BriraLin.Common.ComObjects.Release(range);
                                     if (para != null)
-                                        Marshal.ReleaseComObject(para);
+                                        BriraLin.Common.ComObjects.Release(para);
                                 }
 
                             }
@@ -294,8 +294,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (paragraphs != null)
-                        Marshal.ReleaseComObject(paragraphs);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(paragraphs);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -28,7 +28,7 @@ namespace BriraLin.Dialogs.Word
                             {
                                 bookmarkList.Add(b.Name);
                             }
-                            Marshal.ReleaseComObject(b);
+                            BriraLin.Common.ComObjects.Release(b);
                         }
                     }
                 }
@@ -36,9 +36,9 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (bookmarks != null)
-                    Marshal.ReleaseComObject(bookmarks);
+                    BriraLin.Common.ComObjects.Release(bookmarks);
                 if (doc != null)
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
             }
         }
     }

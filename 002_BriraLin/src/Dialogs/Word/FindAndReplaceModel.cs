@@ -475,8 +475,8 @@ namespace BriraLin.Dialogs.Word
                 {
                     // Release COM objects
                     if (find != null)
-                        Marshal.ReleaseComObject(find);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(find);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
 
@@ -504,7 +504,7 @@ namespace BriraLin.Dialogs.Word
                     // skipped while the lock is held.
                     textSelected = TextSelected(sel);
                     dirty = true;
-                    Marshal.ReleaseComObject(sel);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
             else
@@ -627,13 +627,13 @@ namespace BriraLin.Dialogs.Word
         {
             if (undoRecord != null)
             {
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
             }
             try
             {
                 if (currentFind != null)
                 {
-                    Marshal.ReleaseComObject(currentFind);
+                    BriraLin.Common.ComObjects.Release(currentFind);
                     currentFind = null;
                 }
             }
@@ -753,7 +753,7 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if (range != null)
-                            Marshal.ReleaseComObject(range);
+                            BriraLin.Common.ComObjects.Release(range);
                     }
 
                     if (FindAndReplace(find, currentFindSelection, currentReplaceSelection, Word.WdReplace.wdReplaceNone, true))
@@ -782,10 +782,10 @@ namespace BriraLin.Dialogs.Word
 
                     // Release COM objects
                     if (range != null)
-                        Marshal.ReleaseComObject(range);
+                        BriraLin.Common.ComObjects.Release(range);
                     if (find != null)
-                        Marshal.ReleaseComObject(find);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(find);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -804,7 +804,7 @@ namespace BriraLin.Dialogs.Word
                         {
                             if (currentFind != null)
                             {
-                                Marshal.ReleaseComObject(currentFind);
+                                BriraLin.Common.ComObjects.Release(currentFind);
                                 currentFind = null;
                             }
                             currentFind = sel.Find;
@@ -899,7 +899,7 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if (selrange != null)
-                                                Marshal.ReleaseComObject(selrange);
+                                                BriraLin.Common.ComObjects.Release(selrange);
                                         }
                                     }
                                     else
@@ -910,7 +910,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (r != null)
-                                        Marshal.ReleaseComObject(r);
+                                        BriraLin.Common.ComObjects.Release(r);
                                 }
 
                                 if (textToReplaceFound)
@@ -946,7 +946,7 @@ namespace BriraLin.Dialogs.Word
                                         currentSearchPositionEnd = -1;
 
                                         if (endRange != null)
-                                            Marshal.ReleaseComObject(endRange);
+                                            BriraLin.Common.ComObjects.Release(endRange);
                                     }
                                 }
                             }
@@ -956,13 +956,13 @@ namespace BriraLin.Dialogs.Word
                     {
                         // Release COM objects
                         if (sel != null)
-                            Marshal.ReleaseComObject(sel);
+                            BriraLin.Common.ComObjects.Release(sel);
                     }
                 }
                 finally
                 {
                     // Release COM objects
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -1037,12 +1037,12 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if (find != null)
-                                                Marshal.ReleaseComObject(find);
+                                                BriraLin.Common.ComObjects.Release(find);
                                         }
 
                                         Word.Range nextInternalRangeStory = internalRangeStory.NextStoryRange;
 
-                                        Marshal.ReleaseComObject(internalRangeStory);
+                                        BriraLin.Common.ComObjects.Release(internalRangeStory);
 
                                         internalRangeStory = nextInternalRangeStory;
                                     }
@@ -1053,7 +1053,7 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if (storyRanges != null)
-                                Marshal.ReleaseComObject(storyRanges);
+                                BriraLin.Common.ComObjects.Release(storyRanges);
                         }
 
                         // Matches in the comment pane are mapped to the commented text's scope, so
@@ -1096,12 +1096,12 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if (range != null)
-                                                Marshal.ReleaseComObject(range);
+                                                BriraLin.Common.ComObjects.Release(range);
 
                                             if (commentRange != null)
-                                                Marshal.ReleaseComObject(commentRange);
+                                                BriraLin.Common.ComObjects.Release(commentRange);
 
-                                            Marshal.ReleaseComObject(comment);
+                                            BriraLin.Common.ComObjects.Release(comment);
                                         }
                                     }
                                 }
@@ -1109,7 +1109,7 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (comments != null)
-                                    Marshal.ReleaseComObject(comments);
+                                    BriraLin.Common.ComObjects.Release(comments);
                             }
                         }
                     }
@@ -1121,7 +1121,7 @@ namespace BriraLin.Dialogs.Word
                     lockUpdateSelection = 0;
 
                     // Release COM objects
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -1203,12 +1203,12 @@ namespace BriraLin.Dialogs.Word
                                             finally
                                             {
                                                 if (find != null)
-                                                    Marshal.ReleaseComObject(find);
+                                                    BriraLin.Common.ComObjects.Release(find);
                                             }
 
                                             Word.Range nextInternalRangeStory = internalRangeStory.NextStoryRange;
 
-                                            Marshal.ReleaseComObject(internalRangeStory);
+                                            BriraLin.Common.ComObjects.Release(internalRangeStory);
 
                                             internalRangeStory = nextInternalRangeStory;
                                         }
@@ -1220,7 +1220,7 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if (storyRanges != null)
-                                Marshal.ReleaseComObject(storyRanges);
+                                BriraLin.Common.ComObjects.Release(storyRanges);
                         }
                     }
 
@@ -1263,7 +1263,7 @@ namespace BriraLin.Dialogs.Word
                                                 object direction = Word.WdCollapseDirection.wdCollapseStart;
                                                 sel.Collapse(ref direction);
                                             }
-                                            Marshal.ReleaseComObject(currentPosition);
+                                            BriraLin.Common.ComObjects.Release(currentPosition);
                                             currentPosition = sel.Range;
                                         }
 
@@ -1377,9 +1377,9 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (currentPosition != null)
-                                            Marshal.ReleaseComObject(currentPosition);
+                                            BriraLin.Common.ComObjects.Release(currentPosition);
 
-                                        Marshal.ReleaseComObject(sel);
+                                        BriraLin.Common.ComObjects.Release(sel);
                                     }
                                 }
                             }
@@ -1424,7 +1424,7 @@ namespace BriraLin.Dialogs.Word
                                         }
                                         finally
                                         {
-                                            Marshal.ReleaseComObject(sel);
+                                            BriraLin.Common.ComObjects.Release(sel);
                                         }
                                     }
                                 }
@@ -1448,7 +1448,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     // Release COM objects
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -1519,12 +1519,12 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (find != null)
-                                            Marshal.ReleaseComObject(find);
+                                            BriraLin.Common.ComObjects.Release(find);
                                     }
 
                                     Word.Range nextInternalRangeStory = internalRangeStory.NextStoryRange;
 
-                                    Marshal.ReleaseComObject(internalRangeStory);
+                                    BriraLin.Common.ComObjects.Release(internalRangeStory);
 
                                     internalRangeStory = nextInternalRangeStory;
                                 }
@@ -1534,7 +1534,7 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if (storyRanges != null)
-                                Marshal.ReleaseComObject(storyRanges);
+                                BriraLin.Common.ComObjects.Release(storyRanges);
                         }
                     }
 
@@ -1578,7 +1578,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (storyRanges != null)
-                                        Marshal.ReleaseComObject(storyRanges);
+                                        BriraLin.Common.ComObjects.Release(storyRanges);
                                 }
                             }
                         }
@@ -1600,7 +1600,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     // Release COM objects
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -1668,12 +1668,12 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (find != null)
-                                            Marshal.ReleaseComObject(find);
+                                            BriraLin.Common.ComObjects.Release(find);
                                     }
 
                                     Word.Range nextInternalRangeStory = internalRangeStory.NextStoryRange;
 
-                                    Marshal.ReleaseComObject(internalRangeStory);
+                                    BriraLin.Common.ComObjects.Release(internalRangeStory);
 
                                     internalRangeStory = nextInternalRangeStory;
                                 }
@@ -1683,7 +1683,7 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if (storyRanges != null)
-                                Marshal.ReleaseComObject(storyRanges);
+                                BriraLin.Common.ComObjects.Release(storyRanges);
                         }
                     }
 
@@ -1727,7 +1727,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (storyRanges != null)
-                                        Marshal.ReleaseComObject(storyRanges);
+                                        BriraLin.Common.ComObjects.Release(storyRanges);
                                 }
                             }
                         }
@@ -1749,7 +1749,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     // Release COM objects
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -1843,9 +1843,9 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if (currentPosition != null)
-                                Marshal.ReleaseComObject(currentPosition);
+                                BriraLin.Common.ComObjects.Release(currentPosition);
 
-                            Marshal.ReleaseComObject(sel);
+                            BriraLin.Common.ComObjects.Release(sel);
                         }
                     }
                 }
@@ -1898,7 +1898,7 @@ namespace BriraLin.Dialogs.Word
                     {
                         if (currentFind != null)
                         {
-                            Marshal.ReleaseComObject(currentFind);
+                            BriraLin.Common.ComObjects.Release(currentFind);
                             currentFind = null;
                         }
                         currentFind = sel.Find;
@@ -1931,7 +1931,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (r != null)
-                                        Marshal.ReleaseComObject(r);
+                                        BriraLin.Common.ComObjects.Release(r);
                                 }
                             }
                             if (currentFind != null)
@@ -1969,7 +1969,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (selRange != null)
-                                        Marshal.ReleaseComObject(selRange);
+                                        BriraLin.Common.ComObjects.Release(selRange);
                                 }
 
                                 found = FindAndReplace(currentFind, currentFindSelection, string.Empty, Word.WdReplace.wdReplaceNone, true);
@@ -1995,7 +1995,7 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (selRange2 != null)
-                                            Marshal.ReleaseComObject(selRange2);
+                                            BriraLin.Common.ComObjects.Release(selRange2);
                                     }
                                 }
                             }
@@ -2030,7 +2030,7 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (selrange != null)
-                                            Marshal.ReleaseComObject(selrange);
+                                            BriraLin.Common.ComObjects.Release(selrange);
                                     }
                                 }
                             }
@@ -2072,17 +2072,17 @@ namespace BriraLin.Dialogs.Word
                                     endSearchPosition = -1;
 
                                     if (endRange != null)
-                                        Marshal.ReleaseComObject(endRange);
+                                        BriraLin.Common.ComObjects.Release(endRange);
                                 }
                             }
                         }
-                        Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(sel);
                     }
                 }
                 finally
                 {
                     EndUndo();
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -2099,7 +2099,7 @@ namespace BriraLin.Dialogs.Word
                     {
                         if (currentFind != null)
                         {
-                            Marshal.ReleaseComObject(currentFind);
+                            BriraLin.Common.ComObjects.Release(currentFind);
                             currentFind = null;
                         }
                         currentFind = sel.Find;
@@ -2126,7 +2126,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (r != null)
-                                        Marshal.ReleaseComObject(r);
+                                        BriraLin.Common.ComObjects.Release(r);
                                 }
                             }
                             if (currentFind != null)
@@ -2183,7 +2183,7 @@ namespace BriraLin.Dialogs.Word
                                 wordApp.ScreenUpdating = true;
 
                                 if (selRange != null)
-                                    Marshal.ReleaseComObject(selRange);
+                                    BriraLin.Common.ComObjects.Release(selRange);
                             }
 
                             textToReplaceFound = found;
@@ -2237,7 +2237,7 @@ namespace BriraLin.Dialogs.Word
                                     endSearchPosition = -1;
 
                                     if (selRange2 != null)
-                                        Marshal.ReleaseComObject(selRange2);
+                                        BriraLin.Common.ComObjects.Release(selRange2);
                                 }
                             }
 
@@ -2297,7 +2297,7 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if (endRange2 != null)
-                                                Marshal.ReleaseComObject(endRange2);
+                                                BriraLin.Common.ComObjects.Release(endRange2);
                                         }
 
                                         // Search has finished
@@ -2318,16 +2318,16 @@ namespace BriraLin.Dialogs.Word
                                     lastFoundRangeEnd = -1;
 
                                     if (endRange != null)
-                                        Marshal.ReleaseComObject(endRange);
+                                        BriraLin.Common.ComObjects.Release(endRange);
                                 }
                             }
                         }
-                        Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(sel);
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -2348,7 +2348,7 @@ namespace BriraLin.Dialogs.Word
                     {
                         if (currentFind != null)
                         {
-                            Marshal.ReleaseComObject(currentFind);
+                            BriraLin.Common.ComObjects.Release(currentFind);
                             currentFind = null;
                         }
                         currentFind = sel.Find;
@@ -2386,7 +2386,7 @@ namespace BriraLin.Dialogs.Word
                                 finally
                                 {
                                     if (r != null)
-                                        Marshal.ReleaseComObject(r);
+                                        BriraLin.Common.ComObjects.Release(r);
                                 }
                             }
                             if (currentFind != null)
@@ -2443,7 +2443,7 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (selRange != null)
-                                            Marshal.ReleaseComObject(selRange);
+                                            BriraLin.Common.ComObjects.Release(selRange);
                                     }
 
                                     found = FindAndReplace(currentFind, currentFindSelection, string.Empty, Word.WdReplace.wdReplaceNone, false);
@@ -2518,7 +2518,7 @@ namespace BriraLin.Dialogs.Word
                                             }
 
                                             if (selRange2 != null)
-                                                Marshal.ReleaseComObject(selRange2);
+                                                BriraLin.Common.ComObjects.Release(selRange2);
                                         }
                                     }
                                 }
@@ -2538,7 +2538,7 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (selRange != null)
-                                            Marshal.ReleaseComObject(selRange);
+                                            BriraLin.Common.ComObjects.Release(selRange);
                                     }
 
                                     object dir;
@@ -2603,7 +2603,7 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if (selrange != null)
-                                                Marshal.ReleaseComObject(selrange);
+                                                BriraLin.Common.ComObjects.Release(selrange);
                                         }
                                     }
                                 }
@@ -2653,19 +2653,19 @@ namespace BriraLin.Dialogs.Word
                                         endSearchPosition = -1;
 
                                         if (endRange != null)
-                                            Marshal.ReleaseComObject(endRange);
+                                            BriraLin.Common.ComObjects.Release(endRange);
                                     }
                                 }
                             }
                             while (found);
                         }
-                        Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(sel);
                     }
                 }
                 finally
                 {
                     EndUndo();
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -2706,7 +2706,7 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                Marshal.ReleaseComObject(view);
+                                BriraLin.Common.ComObjects.Release(view);
                             }
                         }
                     }
@@ -2714,10 +2714,10 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (selRange != null)
-                        Marshal.ReleaseComObject(selRange);
+                        BriraLin.Common.ComObjects.Release(selRange);
                     if (win != null)
-                        Marshal.ReleaseComObject(win);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(win);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
 
@@ -2794,7 +2794,7 @@ namespace BriraLin.Dialogs.Word
                                                     }
                                                     finally
                                                     {
-                                                        Marshal.ReleaseComObject(view);
+                                                        BriraLin.Common.ComObjects.Release(view);
                                                     }
                                                 }
                                             }
@@ -2805,11 +2805,11 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (hfRange != null)
-                                    Marshal.ReleaseComObject(hfRange);
+                                    BriraLin.Common.ComObjects.Release(hfRange);
                                 if (headerFooter != null)
-                                    Marshal.ReleaseComObject(headerFooter);
+                                    BriraLin.Common.ComObjects.Release(headerFooter);
                                 if (headersFooters != null)
-                                    Marshal.ReleaseComObject(headersFooters);
+                                    BriraLin.Common.ComObjects.Release(headersFooters);
                             }
 
                             headersFooters = section.Footers;
@@ -2849,7 +2849,7 @@ namespace BriraLin.Dialogs.Word
                                                     }
                                                     finally
                                                     {
-                                                        Marshal.ReleaseComObject(view);
+                                                        BriraLin.Common.ComObjects.Release(view);
                                                     }
                                                 }
                                             }
@@ -2860,31 +2860,31 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (hfRange != null)
-                                    Marshal.ReleaseComObject(hfRange);
+                                    BriraLin.Common.ComObjects.Release(hfRange);
                                 if (headerFooter != null)
-                                    Marshal.ReleaseComObject(headerFooter);
+                                    BriraLin.Common.ComObjects.Release(headerFooter);
                                 if (headersFooters != null)
-                                    Marshal.ReleaseComObject(headersFooters);
+                                    BriraLin.Common.ComObjects.Release(headersFooters);
                             }
                         }
                         finally
                         {
                             if (section != null)
-                                Marshal.ReleaseComObject(section);
+                                BriraLin.Common.ComObjects.Release(section);
                         }
                     }
                 }
                 finally
                 {
                     if (selRange != null)
-                        Marshal.ReleaseComObject(selRange);
+                        BriraLin.Common.ComObjects.Release(selRange);
                     if (sections != null)
-                        Marshal.ReleaseComObject(sections);
+                        BriraLin.Common.ComObjects.Release(sections);
                     if (win != null)
-                        Marshal.ReleaseComObject(win);
+                        BriraLin.Common.ComObjects.Release(win);
                     if (doc != null)
-                        Marshal.ReleaseComObject(doc);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(doc);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
 
@@ -2956,7 +2956,7 @@ namespace BriraLin.Dialogs.Word
                                                     }
                                                     finally
                                                     {
-                                                        Marshal.ReleaseComObject(view);
+                                                        BriraLin.Common.ComObjects.Release(view);
                                                     }
                                                 }
                                             }
@@ -2967,31 +2967,31 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (hfRange != null)
-                                    Marshal.ReleaseComObject(hfRange);
+                                    BriraLin.Common.ComObjects.Release(hfRange);
                                 if (headerFooter != null)
-                                    Marshal.ReleaseComObject(headerFooter);
+                                    BriraLin.Common.ComObjects.Release(headerFooter);
                                 if (headersFooters != null)
-                                    Marshal.ReleaseComObject(headersFooters);
+                                    BriraLin.Common.ComObjects.Release(headersFooters);
                             }
                         }
                         finally
                         {
                             if (section != null)
-                                Marshal.ReleaseComObject(section);
+                                BriraLin.Common.ComObjects.Release(section);
                         }
                     }
                 }
                 finally
                 {
                     if (selRange != null)
-                        Marshal.ReleaseComObject(selRange);
+                        BriraLin.Common.ComObjects.Release(selRange);
                     if (sections != null)
-                        Marshal.ReleaseComObject(sections);
+                        BriraLin.Common.ComObjects.Release(sections);
                     if (win != null)
-                        Marshal.ReleaseComObject(win);
+                        BriraLin.Common.ComObjects.Release(win);
                     if (doc != null)
-                        Marshal.ReleaseComObject(doc);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(doc);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
 
@@ -3063,7 +3063,7 @@ namespace BriraLin.Dialogs.Word
                                                     }
                                                     finally
                                                     {
-                                                        Marshal.ReleaseComObject(view);
+                                                        BriraLin.Common.ComObjects.Release(view);
                                                     }
                                                 }
                                             }
@@ -3074,31 +3074,31 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (hfRange != null)
-                                    Marshal.ReleaseComObject(hfRange);
+                                    BriraLin.Common.ComObjects.Release(hfRange);
                                 if (headerFooter != null)
-                                    Marshal.ReleaseComObject(headerFooter);
+                                    BriraLin.Common.ComObjects.Release(headerFooter);
                                 if (headersFooters != null)
-                                    Marshal.ReleaseComObject(headersFooters);
+                                    BriraLin.Common.ComObjects.Release(headersFooters);
                             }
                         }
                         finally
                         {
                             if (section != null)
-                                Marshal.ReleaseComObject(section);
+                                BriraLin.Common.ComObjects.Release(section);
                         }
                     }
                 }
                 finally
                 {
                     if (selRange != null)
-                        Marshal.ReleaseComObject(selRange);
+                        BriraLin.Common.ComObjects.Release(selRange);
                     if (sections != null)
-                        Marshal.ReleaseComObject(sections);
+                        BriraLin.Common.ComObjects.Release(sections);
                     if (win != null)
-                        Marshal.ReleaseComObject(win);
+                        BriraLin.Common.ComObjects.Release(win);
                     if (doc != null)
-                        Marshal.ReleaseComObject(doc);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(doc);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
 
@@ -3145,7 +3145,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     wordApp.ScreenUpdating = true;
-                    Marshal.ReleaseComObject(range);
+                    BriraLin.Common.ComObjects.Release(range);
                 }
             }
 
@@ -3200,7 +3200,7 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (headersFooters != null)
-                                            Marshal.ReleaseComObject(headersFooters);
+                                            BriraLin.Common.ComObjects.Release(headersFooters);
                                     }
 
                                     headersFooters = section.Headers;
@@ -3218,30 +3218,30 @@ namespace BriraLin.Dialogs.Word
                                     finally
                                     {
                                         if (headersFooters != null)
-                                            Marshal.ReleaseComObject(headersFooters);
+                                            BriraLin.Common.ComObjects.Release(headersFooters);
                                     }
                                 }
                                 finally
                                 {
                                     if (section != null)
-                                        Marshal.ReleaseComObject(section);
+                                        BriraLin.Common.ComObjects.Release(section);
                                 }
                             }
                         }
                         finally
                         {
                             if (sections != null)
-                                Marshal.ReleaseComObject(sections);
+                                BriraLin.Common.ComObjects.Release(sections);
                             if (doc != null)
-                                Marshal.ReleaseComObject(doc);
+                                BriraLin.Common.ComObjects.Release(doc);
                         }
                     }
                 }
                 finally
                 {
                     if (hf != null)
-                        Marshal.ReleaseComObject(hf);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(hf);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -3270,7 +3270,7 @@ namespace BriraLin.Dialogs.Word
                     if (fn != null)
                     {
                         footnotesExists = fn.Count > 0;
-                        Marshal.ReleaseComObject(fn);
+                        BriraLin.Common.ComObjects.Release(fn);
                     }
                     if (!footnotesExists)
                     {
@@ -3288,7 +3288,7 @@ namespace BriraLin.Dialogs.Word
                             if (fn != null)
                             {
                                 footnotesExists = fn.Count > 0;
-                                Marshal.ReleaseComObject(fn);
+                                BriraLin.Common.ComObjects.Release(fn);
                             }
                         }
                     }
@@ -3297,8 +3297,8 @@ namespace BriraLin.Dialogs.Word
                 {
                     // Release COM objects
                     if (doc != null)
-                        Marshal.ReleaseComObject(doc);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(doc);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -3327,7 +3327,7 @@ namespace BriraLin.Dialogs.Word
                     if (en != null)
                     {
                         endnotesExists = en.Count > 0;
-                        Marshal.ReleaseComObject(en);
+                        BriraLin.Common.ComObjects.Release(en);
                     }
                     if (!endnotesExists)
                     {
@@ -3345,7 +3345,7 @@ namespace BriraLin.Dialogs.Word
                             if (en != null)
                             {
                                 endnotesExists = en.Count > 0;
-                                Marshal.ReleaseComObject(en);
+                                BriraLin.Common.ComObjects.Release(en);
                             }
                         }
                     }
@@ -3354,8 +3354,8 @@ namespace BriraLin.Dialogs.Word
                 {
                     // Release COM objects
                     if (doc != null)
-                        Marshal.ReleaseComObject(doc);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(doc);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -3382,7 +3382,7 @@ namespace BriraLin.Dialogs.Word
                             {
                                 commentList.Add(c.Author);
                             }
-                            Marshal.ReleaseComObject(c);
+                            BriraLin.Common.ComObjects.Release(c);
                         }
                     }
                 }
@@ -3390,10 +3390,10 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (comments != null)
-                    Marshal.ReleaseComObject(comments);
+                    BriraLin.Common.ComObjects.Release(comments);
                 // Release COM objects
                 if (doc != null)
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
             }
         }
 
@@ -3565,7 +3565,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                Marshal.ReleaseComObject(hf);
+                BriraLin.Common.ComObjects.Release(hf);
             }
 
             // Assume empty header/footer
@@ -3665,7 +3665,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     // Release COM objects
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -4115,7 +4115,7 @@ namespace BriraLin.Dialogs.Word
                         break;
                 }
 
-                Marshal.ReleaseComObject(sel);
+                BriraLin.Common.ComObjects.Release(sel);
             }
         }
         #endregion
@@ -4152,7 +4152,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }
@@ -4194,7 +4194,7 @@ namespace BriraLin.Dialogs.Word
             {
                 // Release only the Range ... No disposable objects in the chain
                 if (r != null)
-                    Marshal.ReleaseComObject(r);
+                    BriraLin.Common.ComObjects.Release(r);
             }
         }
 
@@ -4223,7 +4223,7 @@ namespace BriraLin.Dialogs.Word
             {
                 // Release only the Range ... No other disposable objects in the chain
                 if (r != null)
-                    Marshal.ReleaseComObject(r);
+                    BriraLin.Common.ComObjects.Release(r);
             }
         }
         #endregion

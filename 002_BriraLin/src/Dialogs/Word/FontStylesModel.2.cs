@@ -41,7 +41,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     EndUndo();
-                    Marshal.ReleaseComObject(sel);
+                    BriraLin.Common.ComObjects.Release(sel);
                     ReleaseStyles(styles);
                 }
             }
@@ -83,8 +83,8 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        if (style != null) Marshal.ReleaseComObject(style);
-                        Marshal.ReleaseComObject(paragraph);
+                        if (style != null) BriraLin.Common.ComObjects.Release(style);
+                        BriraLin.Common.ComObjects.Release(paragraph);
                     }
                 }
             }
@@ -94,8 +94,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (paragraphs != null) Marshal.ReleaseComObject(paragraphs);
-                Marshal.ReleaseComObject(doc);
+                if (paragraphs != null) BriraLin.Common.ComObjects.Release(paragraphs);
+                BriraLin.Common.ComObjects.Release(doc);
             }
             return false;
         }
@@ -117,7 +117,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     EndUndo();
-                    Marshal.ReleaseComObject(sel);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace BriraLin.Dialogs.Word
                     if (style.NameLocal == styleName && (all || result.Count == 0))
                         result.Add(style);
                     else
-                        Marshal.ReleaseComObject(style);
+                        BriraLin.Common.ComObjects.Release(style);
                 }
             }
             catch (Exception ex)
@@ -182,8 +182,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (docStyles != null) Marshal.ReleaseComObject(docStyles);
-                Marshal.ReleaseComObject(doc);
+                if (docStyles != null) BriraLin.Common.ComObjects.Release(docStyles);
+                BriraLin.Common.ComObjects.Release(doc);
             }
             return result;
         }
@@ -191,7 +191,7 @@ namespace BriraLin.Dialogs.Word
         private static void ReleaseStyles(List<Style> styles)
         {
             foreach (Style style in styles)
-                Marshal.ReleaseComObject(style);
+                BriraLin.Common.ComObjects.Release(style);
         }
     }
 }

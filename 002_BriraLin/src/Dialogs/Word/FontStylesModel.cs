@@ -130,7 +130,7 @@ namespace BriraLin.Dialogs.Word
                         {
                             // Each enumerated style is released as soon as it has been read, so
                             // the loop does not keep one COM reference per style alive.
-                            Marshal.ReleaseComObject(style);
+                            BriraLin.Common.ComObjects.Release(style);
                         }
                     }
 
@@ -151,8 +151,8 @@ namespace BriraLin.Dialogs.Word
                 {
                     // docStyles may still be null if reading doc.Styles failed, so it is released
                     // only when it was obtained.
-                    if (docStyles != null) Marshal.ReleaseComObject(docStyles);
-                    Marshal.ReleaseComObject(doc);
+                    if (docStyles != null) BriraLin.Common.ComObjects.Release(docStyles);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
 
@@ -182,7 +182,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (undoRecord != null)
             {
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
             }
         }
 
@@ -425,16 +425,16 @@ namespace BriraLin.Dialogs.Word
                             // The record is ended even when a copy step throws, so Word is never
                             // left with an open custom undo record.
                             undoRecord.EndCustomRecord();
-                            if (selStyle != null) Marshal.ReleaseComObject(selStyle);
+                            if (selStyle != null) BriraLin.Common.ComObjects.Release(selStyle);
                             // Only the first match is released here because only that style is
                             // changed.
-                            Marshal.ReleaseComObject(Styles[0]);
+                            BriraLin.Common.ComObjects.Release(Styles[0]);
                         }
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(sel);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -451,7 +451,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(sel);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -499,7 +499,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (style != null) Marshal.ReleaseComObject(style);
+                    if (style != null) BriraLin.Common.ComObjects.Release(style);
                 }
             }
 
@@ -524,7 +524,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -580,15 +580,15 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                if (linkedStyle != null) Marshal.ReleaseComObject(linkedStyle);
+                                if (linkedStyle != null) BriraLin.Common.ComObjects.Release(linkedStyle);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    if (selStyle != null) Marshal.ReleaseComObject(selStyle);
-                    Marshal.ReleaseComObject(sel);
+                    if (selStyle != null) BriraLin.Common.ComObjects.Release(selStyle);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -668,7 +668,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -719,7 +719,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (undoRecord != null)
             {
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
             }
         }
 
@@ -1468,8 +1468,8 @@ namespace BriraLin.Dialogs.Word
                     EndUndo();
                     // Asks the host to refresh the ribbon so controls reflect the new formatting.
                     module.InvalidateRibbon();
-                    Marshal.ReleaseComObject(selection);
-                    if (options != null) Marshal.ReleaseComObject(options);
+                    BriraLin.Common.ComObjects.Release(selection);
+                    if (options != null) BriraLin.Common.ComObjects.Release(options);
                 }
             }
         }
@@ -1936,7 +1936,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -2048,7 +2048,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     // Released and cleared even if ending the record fails, so a later StartUndo
                     // never reuses a stale wrapper.
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

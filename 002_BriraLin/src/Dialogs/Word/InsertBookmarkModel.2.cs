@@ -34,7 +34,7 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (bookmarks != null)
-                    Marshal.ReleaseComObject(bookmarks);
+                    BriraLin.Common.ComObjects.Release(bookmarks);
             }
         }
 
@@ -72,9 +72,9 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if (range != null)
-                            Marshal.ReleaseComObject(range);
+                            BriraLin.Common.ComObjects.Release(range);
                         if (bookmark != null)
-                            Marshal.ReleaseComObject(bookmark);
+                            BriraLin.Common.ComObjects.Release(bookmark);
                     }
                 }
             }
@@ -85,7 +85,7 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (documentBookmarks != null)
-                    Marshal.ReleaseComObject(documentBookmarks);
+                    BriraLin.Common.ComObjects.Release(documentBookmarks);
             }
 
             if (this.sortByOption == 1)

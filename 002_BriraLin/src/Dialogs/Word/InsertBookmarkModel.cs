@@ -91,9 +91,9 @@ namespace BriraLin.Dialogs.Word
                 {
                     // Each COM reference taken here is released even if reading ShowHidden throws.
                     if (bookmarks != null)
-                        Marshal.ReleaseComObject(bookmarks);
+                        BriraLin.Common.ComObjects.Release(bookmarks);
                     if (document != null)
-                        Marshal.ReleaseComObject(document);
+                        BriraLin.Common.ComObjects.Release(document);
                 }
             }
 
@@ -106,7 +106,7 @@ namespace BriraLin.Dialogs.Word
         public void Unload()
         {
             if(this.undoRecord != null)
-                Marshal.ReleaseComObject(this.undoRecord);
+                BriraLin.Common.ComObjects.Release(this.undoRecord);
         }
 
         public void AddBookmark(string bookmarkName)
@@ -124,7 +124,7 @@ namespace BriraLin.Dialogs.Word
                 if (bookmark != null)
                 {
                     bookmark.Delete();
-                    Marshal.ReleaseComObject(bookmark);
+                    BriraLin.Common.ComObjects.Release(bookmark);
                 }
                 selection = this.wordApp.Selection;
                 // Interop's Add takes the range by ref as an object, hence the boxed local.
@@ -136,9 +136,9 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (selection != null)
-                    Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selection);
                 if (bookmarks != null)
-                    Marshal.ReleaseComObject(bookmarks);
+                    BriraLin.Common.ComObjects.Release(bookmarks);
             }
         }
 
@@ -155,13 +155,13 @@ namespace BriraLin.Dialogs.Word
                 if (bookmark != null)
                 {
                     bookmark.Delete();
-                    Marshal.ReleaseComObject(bookmark);
+                    BriraLin.Common.ComObjects.Release(bookmark);
                 }
             }
             finally
             {
                 if (bookmarks != null)
-                    Marshal.ReleaseComObject(bookmarks);
+                    BriraLin.Common.ComObjects.Release(bookmarks);
             }
 
             // Reloads after the COM references are released, so the list drops the deleted name.
@@ -182,13 +182,13 @@ namespace BriraLin.Dialogs.Word
                     // Selecting moves the document's selection to the bookmark; an unknown name
                     // changes nothing.
                     bookmark.Select();
-                    Marshal.ReleaseComObject(bookmark);
+                    BriraLin.Common.ComObjects.Release(bookmark);
                 }
             }
             finally
             {
                 if (bookmarks != null)
-                    Marshal.ReleaseComObject(bookmarks);
+                    BriraLin.Common.ComObjects.Release(bookmarks);
             }
         }
 
@@ -225,7 +225,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(this.undoRecord);
+                    BriraLin.Common.ComObjects.Release(this.undoRecord);
                     // Cleared so a second call, or Unload, does not release the same object again.
                     this.undoRecord = null;
                 }

@@ -48,16 +48,16 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if ( range != null )
-                            Marshal.ReleaseComObject(range);
+                            BriraLin.Common.ComObjects.Release(range);
                         if ( paragraph != null )
-                            Marshal.ReleaseComObject(paragraph);
+                            BriraLin.Common.ComObjects.Release(paragraph);
                     }
                 }
             }
             finally
             {
                 if ( paragraphs != null )
-                    Marshal.ReleaseComObject(paragraphs);
+                    BriraLin.Common.ComObjects.Release(paragraphs);
             }
         }
 
@@ -86,14 +86,14 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if ( bookmark != null )
-                            Marshal.ReleaseComObject(bookmark);
+                            BriraLin.Common.ComObjects.Release(bookmark);
                     }
                 }
             }
             finally
             {
                 if ( bookmarkColl != null )
-                    Marshal.ReleaseComObject(bookmarkColl);
+                    BriraLin.Common.ComObjects.Release(bookmarkColl);
             }
         }
     }

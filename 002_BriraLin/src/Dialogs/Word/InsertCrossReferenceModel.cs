@@ -242,7 +242,7 @@ namespace BriraLin.Dialogs.Word
         public void Unload()
         {
             if ( undoRecord != null )
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
 
             ClearData();
         }
@@ -542,10 +542,10 @@ namespace BriraLin.Dialogs.Word
                     EndUndo();
 
                     if ( selection != null )
-                        Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(selection);
 
                     if ( doc != null )
-                        Marshal.ReleaseComObject(doc);
+                        BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -626,7 +626,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if ( document != null )
-                        Marshal.ReleaseComObject(document);
+                        BriraLin.Common.ComObjects.Release(document);
                 }
             }
         }
@@ -746,10 +746,10 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if ( listLevel != null )
-                                                Marshal.ReleaseComObject(listLevel);
+                                                BriraLin.Common.ComObjects.Release(listLevel);
 
                                             if ( listLevels != null )
-                                                Marshal.ReleaseComObject(listLevels);
+                                                BriraLin.Common.ComObjects.Release(listLevels);
                                         }
                                     }
                                 }
@@ -757,16 +757,16 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if ( listTemplate != null )
-                                    Marshal.ReleaseComObject(listTemplate);
+                                    BriraLin.Common.ComObjects.Release(listTemplate);
 
                                 if ( listFormat != null )
-                                    Marshal.ReleaseComObject(listFormat);
+                                    BriraLin.Common.ComObjects.Release(listFormat);
 
                                 if ( range != null )
-                                    Marshal.ReleaseComObject(range);
+                                    BriraLin.Common.ComObjects.Release(range);
 
                                 if ( currentPara != null )
-                                    Marshal.ReleaseComObject(currentPara);
+                                    BriraLin.Common.ComObjects.Release(currentPara);
                             }
                         }
                         break;
@@ -776,7 +776,7 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if ( paragraphs != null )
-                    Marshal.ReleaseComObject(paragraphs);
+                    BriraLin.Common.ComObjects.Release(paragraphs);
             }
         }
 
@@ -822,23 +822,23 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if ( footnoteOptions != null )
-                            Marshal.ReleaseComObject(footnoteOptions);
+                            BriraLin.Common.ComObjects.Release(footnoteOptions);
 
                         if ( note != null )
-                            Marshal.ReleaseComObject(note);
+                            BriraLin.Common.ComObjects.Release(note);
 
                         if ( fntRef != null )
-                            Marshal.ReleaseComObject(fntRef);
+                            BriraLin.Common.ComObjects.Release(fntRef);
 
                         if ( footnote != null )
-                            Marshal.ReleaseComObject(footnote);
+                            BriraLin.Common.ComObjects.Release(footnote);
                     }
                 }
             }
             finally
             {
                 if ( footnoteColls != null )
-                    Marshal.ReleaseComObject(footnoteColls);
+                    BriraLin.Common.ComObjects.Release(footnoteColls);
             }
         }
 
@@ -882,23 +882,23 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if ( endnoteOptions != null )
-                            Marshal.ReleaseComObject(endnoteOptions);
+                            BriraLin.Common.ComObjects.Release(endnoteOptions);
 
                         if ( note != null )
-                            Marshal.ReleaseComObject(note);
+                            BriraLin.Common.ComObjects.Release(note);
 
                         if ( endRef != null )
-                            Marshal.ReleaseComObject(endRef);
+                            BriraLin.Common.ComObjects.Release(endRef);
 
                         if ( endnote != null )
-                            Marshal.ReleaseComObject(endnote);
+                            BriraLin.Common.ComObjects.Release(endnote);
                     }
                 }
             }
             finally
             {
                 if ( endnoteColls != null )
-                    Marshal.ReleaseComObject(endnoteColls);
+                    BriraLin.Common.ComObjects.Release(endnoteColls);
             }
         }
 
@@ -945,12 +945,12 @@ namespace BriraLin.Dialogs.Word
                             if ( storyRange.StoryType != WdStoryType.wdMainTextStory )
                             {
                                 Microsoft.Office.Interop.Word.Range tempRange = storyRange.NextStoryRange;
-                                Marshal.ReleaseComObject(storyRange);
+                                BriraLin.Common.ComObjects.Release(storyRange);
                                 storyRange = tempRange;
                             }
                             else
                             {
-                                Marshal.ReleaseComObject(storyRange);
+                                BriraLin.Common.ComObjects.Release(storyRange);
                                 storyRange = null;
                             }
                         }
@@ -958,14 +958,14 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if ( storyRange != null )
-                            Marshal.ReleaseComObject(storyRange);
+                            BriraLin.Common.ComObjects.Release(storyRange);
                     }
                 }
             }
             finally
             {
                 if ( storyRanges != null )
-                    Marshal.ReleaseComObject(storyRanges);
+                    BriraLin.Common.ComObjects.Release(storyRanges);
             }
         }
 
@@ -1068,14 +1068,14 @@ namespace BriraLin.Dialogs.Word
                                                                     finally
                                                                     {
                                                                         if ( codeRange != null )
-                                                                            Marshal.ReleaseComObject(codeRange);
+                                                                            BriraLin.Common.ComObjects.Release(codeRange);
                                                                     }
                                                                 }
                                                             }
                                                             finally
                                                             {
                                                                 if ( field != null )
-                                                                    Marshal.ReleaseComObject(field);
+                                                                    BriraLin.Common.ComObjects.Release(field);
                                                             }
                                                         }
                                                     }
@@ -1083,11 +1083,11 @@ namespace BriraLin.Dialogs.Word
                                                 finally
                                                 {
                                                     if ( fields != null )
-                                                        Marshal.ReleaseComObject(fields);
+                                                        BriraLin.Common.ComObjects.Release(fields);
                                                     if ( cellRange != null )
-                                                        Marshal.ReleaseComObject(cellRange);
+                                                        BriraLin.Common.ComObjects.Release(cellRange);
                                                     if ( cell != null )
-                                                        Marshal.ReleaseComObject(cell);
+                                                        BriraLin.Common.ComObjects.Release(cell);
                                                 }
                                                 // The loop stops at the first cell whose field gave
                                                 // a label, so any later cells are not read.
@@ -1100,20 +1100,20 @@ namespace BriraLin.Dialogs.Word
                                         finally
                                         {
                                             if ( row != null )
-                                                Marshal.ReleaseComObject(row);
+                                                BriraLin.Common.ComObjects.Release(row);
 
                                             if ( cells != null )
-                                                Marshal.ReleaseComObject(cells);
+                                                BriraLin.Common.ComObjects.Release(cells);
                                         }
                                     }
                                 }
                                 finally
                                 {
                                     if ( rows != null )
-                                        Marshal.ReleaseComObject(rows);
+                                        BriraLin.Common.ComObjects.Release(rows);
 
                                     if ( table != null )
-                                        Marshal.ReleaseComObject(table);
+                                        BriraLin.Common.ComObjects.Release(table);
                                 }
                             }
 
@@ -1153,14 +1153,14 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if ( math != null )
-                            Marshal.ReleaseComObject(math);
+                            BriraLin.Common.ComObjects.Release(math);
                     }
                 }
             }
             finally
             {
                 if ( maths != null )
-                    Marshal.ReleaseComObject(maths);
+                    BriraLin.Common.ComObjects.Release(maths);
             }
         }
 
@@ -1259,23 +1259,23 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if ( para != null )
-                                Marshal.ReleaseComObject(para);
+                                BriraLin.Common.ComObjects.Release(para);
 
                             if ( paraRange != null )
-                                Marshal.ReleaseComObject(paraRange);
+                                BriraLin.Common.ComObjects.Release(paraRange);
 
                             if ( paragraphs != null )
-                                Marshal.ReleaseComObject(paragraphs);
+                                BriraLin.Common.ComObjects.Release(paragraphs);
                         }
                     }
                 }
                 finally
                 {
                     if ( range != null )
-                        Marshal.ReleaseComObject(range);
+                        BriraLin.Common.ComObjects.Release(range);
 
                     if ( find != null )
-                        Marshal.ReleaseComObject(find);
+                        BriraLin.Common.ComObjects.Release(find);
                 }
             }
             finally
@@ -1287,10 +1287,10 @@ namespace BriraLin.Dialogs.Word
                 wordApp.ScreenUpdating = true;
 
                 if ( wordView != null )
-                    Marshal.ReleaseComObject(wordView);
+                    BriraLin.Common.ComObjects.Release(wordView);
 
                 if ( wordWindow != null )
-                    Marshal.ReleaseComObject(wordWindow);
+                    BriraLin.Common.ComObjects.Release(wordWindow);
             }
         }
 
@@ -1333,17 +1333,17 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if ( codeRange != null )
-                                    Marshal.ReleaseComObject(codeRange);
+                                    BriraLin.Common.ComObjects.Release(codeRange);
                             }
                         }
                     }
                     finally
                     {
                         if ( field != null )
-                            Marshal.ReleaseComObject(field);
+                            BriraLin.Common.ComObjects.Release(field);
                     }
                 }
-                Marshal.ReleaseComObject(fields);
+                BriraLin.Common.ComObjects.Release(fields);
             }
             return text;
         }
@@ -1435,23 +1435,23 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if ( para != null )
-                                Marshal.ReleaseComObject(para);
+                                BriraLin.Common.ComObjects.Release(para);
 
                             if ( paraRange != null )
-                                Marshal.ReleaseComObject(paraRange);
+                                BriraLin.Common.ComObjects.Release(paraRange);
 
                             if ( paragraphs != null )
-                                Marshal.ReleaseComObject(paragraphs);
+                                BriraLin.Common.ComObjects.Release(paragraphs);
                         }
                     }
                 }
                 finally
                 {
                     if ( range != null )
-                        Marshal.ReleaseComObject(range);
+                        BriraLin.Common.ComObjects.Release(range);
 
                     if ( find != null )
-                        Marshal.ReleaseComObject(find);
+                        BriraLin.Common.ComObjects.Release(find);
                 }
             }
             finally
@@ -1463,10 +1463,10 @@ namespace BriraLin.Dialogs.Word
                 wordApp.ScreenUpdating = true;
 
                 if ( wordView != null )
-                    Marshal.ReleaseComObject(wordView);
+                    BriraLin.Common.ComObjects.Release(wordView);
 
                 if ( wordWindow != null )
-                    Marshal.ReleaseComObject(wordWindow);
+                    BriraLin.Common.ComObjects.Release(wordWindow);
             }
         }
 
@@ -1535,10 +1535,10 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if ( currSentenceRange != null )
-                    Marshal.ReleaseComObject(currSentenceRange);
+                    BriraLin.Common.ComObjects.Release(currSentenceRange);
 
                 if ( sentences != null )
-                    Marshal.ReleaseComObject(sentences);
+                    BriraLin.Common.ComObjects.Release(sentences);
             }
 
             return retVal;
@@ -1634,7 +1634,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     // The record is released and set to null, so a later EndUndo or Unload will
                     // not release it a second time.
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -209,11 +209,11 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (links != null)
-                    Marshal.ReleaseComObject(links);
+                    BriraLin.Common.ComObjects.Release(links);
                 if (selection != null)
-                    Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selection);
                 if (document != null)
-                    Marshal.ReleaseComObject(document);
+                    BriraLin.Common.ComObjects.Release(document);
             }
 
             OnInitialize?.Invoke(this, EventArgs.Empty);
@@ -222,7 +222,7 @@ namespace BriraLin.Dialogs.Word
         public void Unload(Form form)
         {
             if (undoRecord != null)
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
         }
         #endregion
 
@@ -283,8 +283,8 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if (range != null)
-                            Marshal.ReleaseComObject(range);
-                        Marshal.ReleaseComObject(paragraph);
+                            BriraLin.Common.ComObjects.Release(range);
+                        BriraLin.Common.ComObjects.Release(paragraph);
                     }
                 }
             }
@@ -295,8 +295,8 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (paragraphs != null)
-                    Marshal.ReleaseComObject(paragraphs);
-                Marshal.ReleaseComObject(document);
+                    BriraLin.Common.ComObjects.Release(paragraphs);
+                BriraLin.Common.ComObjects.Release(document);
             }
             return headings.Count > 0;
         }
@@ -325,7 +325,7 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        Marshal.ReleaseComObject(bookmark);
+                        BriraLin.Common.ComObjects.Release(bookmark);
                     }
                 }
             }
@@ -336,8 +336,8 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (documentBookmarks != null)
-                    Marshal.ReleaseComObject(documentBookmarks);
-                Marshal.ReleaseComObject(document);
+                    BriraLin.Common.ComObjects.Release(documentBookmarks);
+                BriraLin.Common.ComObjects.Release(document);
             }
             return bookmarks.Count > 0;
         }
@@ -389,7 +389,7 @@ namespace BriraLin.Dialogs.Word
                     Word.Hyperlink old = links[1];
                     range = old.Range;
                     old.Delete();
-                    Marshal.ReleaseComObject(old);
+                    BriraLin.Common.ComObjects.Release(old);
                 }
                 else
                     range = selection.Range;
@@ -408,12 +408,12 @@ namespace BriraLin.Dialogs.Word
             {
                 EndUndo();
                 if (range != null)
-                    Marshal.ReleaseComObject(range);
+                    BriraLin.Common.ComObjects.Release(range);
                 if (links != null)
-                    Marshal.ReleaseComObject(links);
+                    BriraLin.Common.ComObjects.Release(links);
                 if (selection != null)
-                    Marshal.ReleaseComObject(selection);
-                Marshal.ReleaseComObject(document);
+                    BriraLin.Common.ComObjects.Release(selection);
+                BriraLin.Common.ComObjects.Release(document);
             }
         }
 
@@ -434,15 +434,15 @@ namespace BriraLin.Dialogs.Word
                 {
                     Word.Hyperlink link = links[1];
                     link.Delete();
-                    Marshal.ReleaseComObject(link);
+                    BriraLin.Common.ComObjects.Release(link);
                 }
             }
             finally
             {
                 EndUndo();
                 if (links != null)
-                    Marshal.ReleaseComObject(links);
-                Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(links);
+                BriraLin.Common.ComObjects.Release(selection);
             }
         }
         #endregion
@@ -499,10 +499,10 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (newDocument != null)
-                    Marshal.ReleaseComObject(newDocument);
+                    BriraLin.Common.ComObjects.Release(newDocument);
                 if (activeDocument != null)
-                    Marshal.ReleaseComObject(activeDocument);
-                Marshal.ReleaseComObject(documents);
+                    BriraLin.Common.ComObjects.Release(activeDocument);
+                BriraLin.Common.ComObjects.Release(documents);
             }
             return path;
         }
@@ -534,7 +534,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -118,6 +118,14 @@ namespace BriraLin.Dialogs.Word
                 text.ForeColor = fore;
                 text.TextForeColor = fore;
             }
+            foreach (Control control in mainPanel.Controls)
+            {
+                if (control is Label)
+                {
+                    control.Font = textFont;
+                    control.ForeColor = fore;
+                }
+            }
             F3FixedCheck.ForeColor = fore;
             F4ContentsCheck.ForeColor = fore;
             F5WindowCheck.ForeColor = fore;
@@ -265,15 +273,15 @@ namespace BriraLin.Dialogs.Word
                     {
                         AppLogger.Warn("Suppressed exception", exception);
                     }
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                 }
                 if (table != null)
-                    Marshal.ReleaseComObject(table);
+                    BriraLin.Common.ComObjects.Release(table);
                 if (tables != null)
-                    Marshal.ReleaseComObject(tables);
+                    BriraLin.Common.ComObjects.Release(tables);
                 if (range != null)
-                    Marshal.ReleaseComObject(range);
-                Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(range);
+                BriraLin.Common.ComObjects.Release(selection);
             }
 
             if (Model.RememberDimensionsActive)
@@ -441,9 +449,30 @@ namespace BriraLin.Dialogs.Word
             TextBoxEx text = new TextBoxEx();
             text.LabelText = label;
             text.Location = new Point(62, top);
-            text.Size = new Size(220, 26);
+            text.Size = new Size(264, 26);
             mainPanel.Controls.Add(text);
             return text;
+        }
+
+        /// <summary>
+        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
+        /// </summary>
+        private RadioButtonEx NewRadio(string text, int left, int top, int width)
+        {
+            RadioButtonEx radio = new RadioButtonEx();
+            radio.Location = new Point(left, top);
+            radio.Size = new Size(22, 26);
+            radio.CheckedChanged += new EventHandler(AutoFitCheck_CheckedChanged);
+            mainPanel.Controls.Add(radio);
+            Label label = new Label();
+            label.Text = text;
+            label.TextAlign = ContentAlignment.MiddleLeft;
+            label.BackColor = Color.Transparent;
+            label.Location = new Point(left + 24, top);
+            label.Size = new Size(Math.Max(0, width - 24), 26);
+            label.Click += delegate { radio.Checked = true; };
+            mainPanel.Controls.Add(label);
+            return radio;
         }
 
         private SimpleLabel NewHeader(string text, int top)
@@ -451,7 +480,7 @@ namespace BriraLin.Dialogs.Word
             SimpleLabel label = new SimpleLabel();
             label.Text = text;
             label.Location = new Point(10, top);
-            label.Size = new Size(272, 24);
+            label.Size = new Size(316, 24);
             mainPanel.Controls.Add(label);
             return label;
         }
@@ -476,48 +505,33 @@ namespace BriraLin.Dialogs.Word
 
             this.autoFitHeader = NewHeader("AutoFit behavior", 104);
             this.F3FixedButton = NewKeyButton("F3", 132);
-            this.F3FixedCheck = new RadioButtonEx();
-            this.F3FixedCheck.Text = "Fixed column width:";
-            this.F3FixedCheck.Location = new Point(62, 132);
-            this.F3FixedCheck.Size = new Size(130, 26);
-            this.F3FixedCheck.CheckedChanged += new EventHandler(AutoFitCheck_CheckedChanged);
-            this.mainPanel.Controls.Add(this.F3FixedCheck);
+            this.F3FixedCheck = NewRadio("Fixed column width:", 62, 132, 160);
             this.F3FixedText = new TextBoxEx();
-            this.F3FixedText.Location = new Point(196, 132);
-            this.F3FixedText.Size = new Size(86, 26);
+            this.F3FixedText.Location = new Point(226, 132);
+            this.F3FixedText.Size = new Size(100, 26);
             this.mainPanel.Controls.Add(this.F3FixedText);
             this.F4ContentsButton = NewKeyButton("F4", 164);
-            this.F4ContentsCheck = new RadioButtonEx();
-            this.F4ContentsCheck.Text = "AutoFit to contents";
-            this.F4ContentsCheck.Location = new Point(62, 164);
-            this.F4ContentsCheck.Size = new Size(220, 26);
-            this.F4ContentsCheck.CheckedChanged += new EventHandler(AutoFitCheck_CheckedChanged);
-            this.mainPanel.Controls.Add(this.F4ContentsCheck);
+            this.F4ContentsCheck = NewRadio("AutoFit to contents", 62, 164, 264);
             this.F5WindowButton = NewKeyButton("F5", 196);
-            this.F5WindowCheck = new RadioButtonEx();
-            this.F5WindowCheck.Text = "AutoFit to window";
-            this.F5WindowCheck.Location = new Point(62, 196);
-            this.F5WindowCheck.Size = new Size(220, 26);
-            this.F5WindowCheck.CheckedChanged += new EventHandler(AutoFitCheck_CheckedChanged);
-            this.mainPanel.Controls.Add(this.F5WindowCheck);
+            this.F5WindowCheck = NewRadio("AutoFit to window", 62, 196, 264);
 
             this.F6RememberButton = NewKeyButton("F6", 236);
             this.F6RememberCheck = new CheckBoxEx();
             this.F6RememberCheck.Text = "Remember dimensions for new tables";
             this.F6RememberCheck.Location = new Point(62, 236);
-            this.F6RememberCheck.Size = new Size(220, 26);
+            this.F6RememberCheck.Size = new Size(264, 26);
             this.mainPanel.Controls.Add(this.F6RememberCheck);
 
             this.EnterButton = new SharpButton();
             this.EnterButton.Text = "Enter  OK";
-            this.EnterButton.Location = new Point(182, 276);
+            this.EnterButton.Location = new Point(226, 276);
             this.EnterButton.Size = new Size(100, 28);
             this.EnterButton.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
             this.mainPanel.Controls.Add(this.EnterButton);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.ClientSize = new Size(296, 360);
+            this.ClientSize = new Size(340, 360);
             this.Name = "InsertTableDialog";
             this.Text = "Insert Table";
             this.ResumeLayout(false);

@@ -89,7 +89,7 @@ namespace BriraLin.Dialogs.Word
         public void Unload()
         {
             if (undoRecord != null)
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
         }
         #endregion
 
@@ -132,7 +132,7 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     // The record is released and cleared even if ending it fails.
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -334,16 +334,29 @@ namespace BriraLin.Dialogs.Word
             return text;
         }
 
+        /// <summary>
+        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
+        /// </summary>
         private RadioButtonEx NewRadio(string text, int left, int top, int width)
         {
             RadioButtonEx radio = new RadioButtonEx();
-            radio.Text = text;
             radio.Location = new Point(left, top);
-            radio.Size = new Size(width, 26);
+            radio.Size = new Size(22, 26);
             // Each dialog keeps its own groups, so a click only reports itself.
             radio.AutoCheck = false;
             radio.Click += new EventHandler(CommonControlClick);
             mainPanel.Controls.Add(radio);
+            if (!string.IsNullOrEmpty(text))
+            {
+                Label label = new Label();
+                label.Text = text;
+                label.TextAlign = ContentAlignment.MiddleLeft;
+                label.BackColor = Color.Transparent;
+                label.Location = new Point(left + 24, top);
+                label.Size = new Size(Math.Max(0, width - 24), 26);
+                label.Click += delegate { CommonControlClick(radio, EventArgs.Empty); };
+                mainPanel.Controls.Add(label);
+            }
             return radio;
         }
 

@@ -110,12 +110,12 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (colorFormat != null)
-                        Marshal.ReleaseComObject(colorFormat);
+                        BriraLin.Common.ComObjects.Release(colorFormat);
                     if (fillFormat != null)
-                        Marshal.ReleaseComObject(fillFormat);
+                        BriraLin.Common.ComObjects.Release(fillFormat);
                     if (pageColor != null)
-                        Marshal.ReleaseComObject(pageColor);
-                    Marshal.ReleaseComObject(activeDocument);
+                        BriraLin.Common.ComObjects.Release(pageColor);
+                    BriraLin.Common.ComObjects.Release(activeDocument);
                 }
             }
 
@@ -160,12 +160,12 @@ namespace BriraLin.Dialogs.Word
                 {
                     module.InvalidateRibbon();
                     if (colorFormat != null)
-                        Marshal.ReleaseComObject(colorFormat);
+                        BriraLin.Common.ComObjects.Release(colorFormat);
                     if (fillFormat != null)
-                        Marshal.ReleaseComObject(fillFormat);
+                        BriraLin.Common.ComObjects.Release(fillFormat);
                     if (pageColor != null)
-                        Marshal.ReleaseComObject(pageColor);
-                    Marshal.ReleaseComObject(activeDocument);
+                        BriraLin.Common.ComObjects.Release(pageColor);
+                    BriraLin.Common.ComObjects.Release(activeDocument);
                 }
             }
         }
@@ -197,8 +197,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (view != null)
-                        Marshal.ReleaseComObject(view);
-                    Marshal.ReleaseComObject(activeWindow);
+                        BriraLin.Common.ComObjects.Release(view);
+                    BriraLin.Common.ComObjects.Release(activeWindow);
 
                 }
             }
@@ -226,8 +226,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (view != null)
-                        Marshal.ReleaseComObject(view);
-                    Marshal.ReleaseComObject(activeWindow);
+                        BriraLin.Common.ComObjects.Release(view);
+                    BriraLin.Common.ComObjects.Release(activeWindow);
                 }
             }
         }
@@ -256,8 +256,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (view != null)
-                        Marshal.ReleaseComObject(view);
-                    Marshal.ReleaseComObject(activeWindow);
+                        BriraLin.Common.ComObjects.Release(view);
+                    BriraLin.Common.ComObjects.Release(activeWindow);
                 }
             }
 

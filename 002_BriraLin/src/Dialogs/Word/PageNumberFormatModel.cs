@@ -213,14 +213,14 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (selectedSection != null)
-                        Marshal.ReleaseComObject(selectedSection);
+                        BriraLin.Common.ComObjects.Release(selectedSection);
                     if (docSections != null)
-                        Marshal.ReleaseComObject(docSections);
+                        BriraLin.Common.ComObjects.Release(docSections);
                     if (docHeader != null)
-                        Marshal.ReleaseComObject(docHeader);
+                        BriraLin.Common.ComObjects.Release(docHeader);
                     if (docHeaders != null)
-                        Marshal.ReleaseComObject(docHeaders);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(docHeaders);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
             OnInitialize?.Invoke(this, EventArgs.Empty);
@@ -229,7 +229,7 @@ namespace BriraLin.Dialogs.Word
         public void Unload()
         {
             if (undoRecord != null)
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
         }
 
         /// <summary>
@@ -337,16 +337,16 @@ namespace BriraLin.Dialogs.Word
                     // the grouped step around every write.
                     EndUndo();
                     if (selectedSection != null)
-                        Marshal.ReleaseComObject(selectedSection);
+                        BriraLin.Common.ComObjects.Release(selectedSection);
                     if (docSections != null)
-                        Marshal.ReleaseComObject(docSections);
+                        BriraLin.Common.ComObjects.Release(docSections);
                     if (docHeader != null)
-                        Marshal.ReleaseComObject(docHeader);
+                        BriraLin.Common.ComObjects.Release(docHeader);
                     if (docHeaders != null)
-                        Marshal.ReleaseComObject(docHeaders);
+                        BriraLin.Common.ComObjects.Release(docHeaders);
                     if (docPageNumbers != null)
-                        Marshal.ReleaseComObject(docPageNumbers);
-                    Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(docPageNumbers);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -387,7 +387,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -201,8 +201,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (_selectionRange != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selectionRange);
-                if (_selection != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selection);
+                if (_selectionRange != null) BriraLin.Common.ComObjects.Release(_selectionRange);
+                if (_selection != null) BriraLin.Common.ComObjects.Release(_selection);
                 ClearResources();
             }
         }
@@ -244,8 +244,8 @@ namespace BriraLin.Dialogs.Word
             catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
             finally
             {
-                if (_selectionRange != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selectionRange);
-                if (_selection != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selection);
+                if (_selectionRange != null) BriraLin.Common.ComObjects.Release(_selectionRange);
+                if (_selection != null) BriraLin.Common.ComObjects.Release(_selection);
             }
             return 0;
         }

@@ -379,8 +379,8 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 // The COM wrappers are released here on the same thread that obtained them.
-                if (_selectionRange != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selectionRange);
-                if (_selection != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selection);
+                if (_selectionRange != null) BriraLin.Common.ComObjects.Release(_selectionRange);
+                if (_selection != null) BriraLin.Common.ComObjects.Release(_selection);
                 ClearResources();
             }
         }
@@ -424,8 +424,8 @@ namespace BriraLin.Dialogs.Word
             catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
             finally
             {
-                if (_selectionRange != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selectionRange);
-                if (_selection != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selection);
+                if (_selectionRange != null) BriraLin.Common.ComObjects.Release(_selectionRange);
+                if (_selection != null) BriraLin.Common.ComObjects.Release(_selection);
             }
             return 0;
         }
@@ -494,9 +494,9 @@ namespace BriraLin.Dialogs.Word
                                 catch (Exception ) { }
                                 finally
                                 {
-                                    if (rng != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(rng);
-                                    if (section != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(section);
-                                    if (_selectionRange != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selectionRange);
+                                    if (rng != null) BriraLin.Common.ComObjects.Release(rng);
+                                    if (section != null) BriraLin.Common.ComObjects.Release(section);
+                                    if (_selectionRange != null) BriraLin.Common.ComObjects.Release(_selectionRange);
                                 }
                             }
                         }
@@ -506,10 +506,10 @@ namespace BriraLin.Dialogs.Word
             catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
             finally
             {
-                if (_selectionRange != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selectionRange);
-                if (_selection != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_selection);
-                if (_sections != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_sections);
-                if (_document != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(_document);
+                if (_selectionRange != null) BriraLin.Common.ComObjects.Release(_selectionRange);
+                if (_selection != null) BriraLin.Common.ComObjects.Release(_selection);
+                if (_sections != null) BriraLin.Common.ComObjects.Release(_sections);
+                if (_document != null) BriraLin.Common.ComObjects.Release(_document);
             }
             return null;
         }

@@ -65,8 +65,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (template != null) Marshal.ReleaseComObject(template);
-                if (listFormat != null) Marshal.ReleaseComObject(listFormat);
+                if (template != null) BriraLin.Common.ComObjects.Release(template);
+                if (listFormat != null) BriraLin.Common.ComObjects.Release(listFormat);
             }
 
             initialBulletIndex = currentBulletIndex = index;
@@ -131,8 +131,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (template != null) Marshal.ReleaseComObject(template);
-                if (listFormat != null) Marshal.ReleaseComObject(listFormat);
+                if (template != null) BriraLin.Common.ComObjects.Release(template);
+                if (listFormat != null) BriraLin.Common.ComObjects.Release(listFormat);
             }
 
             initialNumberingIndex = currentNumberingIndex = index;
@@ -166,8 +166,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (template != null) Marshal.ReleaseComObject(template);
-                if (listFormat != null) Marshal.ReleaseComObject(listFormat);
+                if (template != null) BriraLin.Common.ComObjects.Release(template);
+                if (listFormat != null) BriraLin.Common.ComObjects.Release(listFormat);
             }
             numberingAdvancedValue = false;
             numberingValuesChanged = false;
@@ -213,7 +213,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (template == null)
                 return;
-            try { Marshal.ReleaseComObject(template); }
+            try { BriraLin.Common.ComObjects.Release(template); }
             catch (Exception ex) { AppLogger.Warn("Suppressed exception", ex); }
         }
     }

@@ -517,7 +517,7 @@ namespace BriraLin.Dialogs.Word
                     finally
                     {
                         if (dlgParagraph != null)
-                            Marshal.ReleaseComObject(dlgParagraph);
+                            BriraLin.Common.ComObjects.Release(dlgParagraph);
                     }
 
                     // Outline level editing is disabled as soon as any selected paragraph uses a
@@ -569,18 +569,18 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (dummyStyle != null)
-                                    Marshal.ReleaseComObject(dummyStyle);
+                                    BriraLin.Common.ComObjects.Release(dummyStyle);
                                 if (dummyParagraphFormat != null)
-                                    Marshal.ReleaseComObject(dummyParagraphFormat);
+                                    BriraLin.Common.ComObjects.Release(dummyParagraphFormat);
                                 if (dummyParagraph != null)
-                                    Marshal.ReleaseComObject(dummyParagraph);
+                                    BriraLin.Common.ComObjects.Release(dummyParagraph);
                             }
                         }
                     }
                     finally
                     {
                         if (paragraphs != null)
-                            Marshal.ReleaseComObject(paragraphs);
+                            BriraLin.Common.ComObjects.Release(paragraphs);
                     }
 
                     // Index 0 is Body Text and 1 to 9 are the outline levels; -1 with empty text
@@ -750,12 +750,12 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (style != null)
-                        Marshal.ReleaseComObject(style);
+                        BriraLin.Common.ComObjects.Release(style);
                     if (paragraphFormat != null)
-                        Marshal.ReleaseComObject(paragraphFormat);
+                        BriraLin.Common.ComObjects.Release(paragraphFormat);
                     // The Selection obtained from wordApp is released here, so each call must
                     // fetch it again.
-                    Marshal.ReleaseComObject(sel);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
 
@@ -794,8 +794,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     if (range != null)
-                        Marshal.ReleaseComObject(range);
-                    Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(range);
+                    BriraLin.Common.ComObjects.Release(sel);
                 }
             }
         }
@@ -812,7 +812,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     try
                     {
-                        Marshal.ReleaseComObject(bulletInfo.template);
+                        BriraLin.Common.ComObjects.Release(bulletInfo.template);
                     }
                     catch (Exception ex)
                     {
@@ -829,7 +829,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     try
                     {
-                        Marshal.ReleaseComObject(numberingInfo.template);
+                        BriraLin.Common.ComObjects.Release(numberingInfo.template);
                     }
                     catch (Exception ex)
                     {
@@ -842,7 +842,7 @@ namespace BriraLin.Dialogs.Word
 
             if (undoRecord != null)
             {
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
             }
         }
 
@@ -1031,7 +1031,7 @@ namespace BriraLin.Dialogs.Word
                         finally
                         {
                             if (dlgParagraph != null)
-                                Marshal.ReleaseComObject(dlgParagraph);
+                                BriraLin.Common.ComObjects.Release(dlgParagraph);
                         }
 
                         // apply the line and page breaks tab.
@@ -1155,7 +1155,7 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (listFormat != null)
-                                    Marshal.ReleaseComObject(listFormat);
+                                    BriraLin.Common.ComObjects.Release(listFormat);
                             }
                         }
 
@@ -1205,7 +1205,7 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (listFormat != null)
-                                    Marshal.ReleaseComObject(listFormat);
+                                    BriraLin.Common.ComObjects.Release(listFormat);
                             }
                         }
 
@@ -1281,16 +1281,16 @@ namespace BriraLin.Dialogs.Word
                                                     finally
                                                     {
                                                         if (listLevel != null)
-                                                            Marshal.ReleaseComObject(listLevel);
+                                                            BriraLin.Common.ComObjects.Release(listLevel);
                                                         if (listLevels != null)
-                                                            Marshal.ReleaseComObject(listLevels);
+                                                            BriraLin.Common.ComObjects.Release(listLevels);
                                                     }
                                                 }
                                             }
                                             finally
                                             {
                                                 if (listFormat != null)
-                                                    Marshal.ReleaseComObject(listFormat);
+                                                    BriraLin.Common.ComObjects.Release(listFormat);
                                             }
                                         }
                                     }
@@ -1299,9 +1299,9 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (paragraph != null)
-                                    Marshal.ReleaseComObject(paragraph);
+                                    BriraLin.Common.ComObjects.Release(paragraph);
                                 if (paragraphs != null)
-                                    Marshal.ReleaseComObject(paragraphs);
+                                    BriraLin.Common.ComObjects.Release(paragraphs);
                             }
                         }
                     }
@@ -1310,8 +1310,8 @@ namespace BriraLin.Dialogs.Word
                         EndUndo();
 
                         if (pf != null)
-                            Marshal.ReleaseComObject(pf);
-                        Marshal.ReleaseComObject(sel);
+                            BriraLin.Common.ComObjects.Release(pf);
+                        BriraLin.Common.ComObjects.Release(sel);
                     }
                 }
             }
@@ -1376,7 +1376,7 @@ namespace BriraLin.Dialogs.Word
             finally
             {
                 if (listFormat != null)
-                    Marshal.ReleaseComObject(listFormat);
+                    BriraLin.Common.ComObjects.Release(listFormat);
             }
         }
 
@@ -1452,23 +1452,23 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (template != null)
-                                    Marshal.ReleaseComObject(template);
+                                    BriraLin.Common.ComObjects.Release(template);
                             }
                         }
                     }
                     finally
                     {
                         if (listFormat != null)
-                            Marshal.ReleaseComObject(listFormat);
+                            BriraLin.Common.ComObjects.Release(listFormat);
                     }
                 }
             }
             finally
             {
                 if (paragraphs != null)
-                    Marshal.ReleaseComObject(paragraphs);
+                    BriraLin.Common.ComObjects.Release(paragraphs);
                 if (doc != null)
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
             }
         }
 
@@ -1548,25 +1548,25 @@ namespace BriraLin.Dialogs.Word
                             finally
                             {
                                 if (template != null)
-                                    Marshal.ReleaseComObject(template);
+                                    BriraLin.Common.ComObjects.Release(template);
                             }
                         }
                     }
                     finally
                     {
                         if (listFormat != null)
-                            Marshal.ReleaseComObject(listFormat);
+                            BriraLin.Common.ComObjects.Release(listFormat);
                     }
                 }
             }
             finally
             {
                 if (listTemplates != null)
-                    Marshal.ReleaseComObject(listTemplates);
+                    BriraLin.Common.ComObjects.Release(listTemplates);
                 if (paragraphs != null)
-                    Marshal.ReleaseComObject(paragraphs);
+                    BriraLin.Common.ComObjects.Release(paragraphs);
                 if (doc != null)
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
             }
         }
 
@@ -1889,7 +1889,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

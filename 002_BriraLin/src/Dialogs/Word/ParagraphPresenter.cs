@@ -1002,7 +1002,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     // The COM reference is released even when ending the record fails. Setting it
                     // to null makes repeat calls do nothing.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.undoRecord);
+                    BriraLin.Common.ComObjects.Release(this.undoRecord);
 
                     this.undoRecord = null;
                 }
@@ -1033,7 +1033,7 @@ namespace BriraLin.Dialogs.Word
                 if (doc != null)
                 {
                     // The ActiveDocument COM wrapper is released on every path.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }

@@ -466,7 +466,7 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(sel);
+					BriraLin.Common.ComObjects.Release(sel);
 				}
 			}
 
@@ -499,7 +499,7 @@ namespace BriraLin.Dialogs.Word
 				}
 
 				if (!(currentSelection is null))
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(currentSelection);
+					BriraLin.Common.ComObjects.Release(currentSelection);
 			}
 			catch(Exception ex) { Common.AppLogger.Warn("Suppressed exception", ex); }
 		}
@@ -608,7 +608,7 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(sel);
+					BriraLin.Common.ComObjects.Release(sel);
 				}
 			}
 		}
@@ -726,11 +726,11 @@ namespace BriraLin.Dialogs.Word
 							finally
 							{
 								if (!(tables is null))
-									System.Runtime.InteropServices.Marshal.ReleaseComObject(tables);
+									BriraLin.Common.ComObjects.Release(tables);
 								if (!(rng is null))
-									System.Runtime.InteropServices.Marshal.ReleaseComObject(rng);
+									BriraLin.Common.ComObjects.Release(rng);
 								if (!(pa is null))
-									System.Runtime.InteropServices.Marshal.ReleaseComObject(pa);
+									BriraLin.Common.ComObjects.Release(pa);
 							}
 						}
 					}
@@ -738,10 +738,10 @@ namespace BriraLin.Dialogs.Word
 				finally
 				{
 					if (!(paragraphs is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(paragraphs);
+						BriraLin.Common.ComObjects.Release(paragraphs);
 
 					if (!(range is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
+						BriraLin.Common.ComObjects.Release(range);
 				}
 			}
 
@@ -805,9 +805,9 @@ namespace BriraLin.Dialogs.Word
 								finally
 								{
 									if (!(crng is null))
-										System.Runtime.InteropServices.Marshal.ReleaseComObject(crng);
+										BriraLin.Common.ComObjects.Release(crng);
 									if (!(cls is null))
-										System.Runtime.InteropServices.Marshal.ReleaseComObject(cls);
+										BriraLin.Common.ComObjects.Release(cls);
 								}
 								// Each column is keyed "Column n" by its table position, and the
 								// value is the text of its first cell. A duplicate key would
@@ -818,7 +818,7 @@ namespace BriraLin.Dialogs.Word
 						finally
 						{
 							if (!(cols is null))
-								System.Runtime.InteropServices.Marshal.ReleaseComObject(cols);
+								BriraLin.Common.ComObjects.Release(cols);
 						}
 
 						// A bare caret inside a table widens the selection to the whole table, so
@@ -833,11 +833,11 @@ namespace BriraLin.Dialogs.Word
 				finally
 				{
 					if (!(tab is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(tab);
+						BriraLin.Common.ComObjects.Release(tab);
 					if (!(tables is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(tables);
+						BriraLin.Common.ComObjects.Release(tables);
 					if (!(range is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
+						BriraLin.Common.ComObjects.Release(range);
 				}
 			}
 		}
@@ -868,11 +868,11 @@ namespace BriraLin.Dialogs.Word
 				finally
 				{
 					if (!(word is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(word);
+						BriraLin.Common.ComObjects.Release(word);
 					if (!(words is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
+						BriraLin.Common.ComObjects.Release(words);
 					if (!(range is null))
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
+						BriraLin.Common.ComObjects.Release(range);
 				}
 			}
 		}
@@ -951,7 +951,7 @@ namespace BriraLin.Dialogs.Word
 				finally
 				{
 					wordApp.ScreenUpdating = true;
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(temprange);
+					BriraLin.Common.ComObjects.Release(temprange);
 				}
 			}
 		}
@@ -984,7 +984,7 @@ namespace BriraLin.Dialogs.Word
 				finally
 				{
 					wordApp.ScreenUpdating = true;
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(temprange);
+					BriraLin.Common.ComObjects.Release(temprange);
 				}
 			}
 		}

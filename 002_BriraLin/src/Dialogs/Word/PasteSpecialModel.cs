@@ -324,13 +324,13 @@ namespace BriraLin.Dialogs.Word
                 {
                     // Releases the COM objects this method obtained, even when the paste throws.
                     if (range != null)
-                        Marshal.ReleaseComObject(range);
+                        BriraLin.Common.ComObjects.Release(range);
 
                     if (selection != null)
-                        Marshal.ReleaseComObject(selection);
+                        BriraLin.Common.ComObjects.Release(selection);
 
                     if (activeDocument != null)
-                        Marshal.ReleaseComObject(activeDocument);
+                        BriraLin.Common.ComObjects.Release(activeDocument);
                 }
             }
         }

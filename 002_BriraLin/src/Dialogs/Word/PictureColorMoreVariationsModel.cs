@@ -74,22 +74,22 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 finally
                                 {
-                                    if (range2 != null) Marshal.ReleaseComObject(range2);
-                                    if (ils != null) Marshal.ReleaseComObject(ils);
+                                    if (range2 != null) BriraLin.Common.ComObjects.Release(range2);
+                                    if (ils != null) BriraLin.Common.ComObjects.Release(ils);
                                 }
                             }
                         }
                         finally
                         {
-                            if (inlineShapes != null) Marshal.ReleaseComObject(inlineShapes);
+                            if (inlineShapes != null) BriraLin.Common.ComObjects.Release(inlineShapes);
                         }
                     }
                 }
             }
             finally
             {
-                if (range != null) Marshal.ReleaseComObject(range);
-                if (selection != null) Marshal.ReleaseComObject(selection);
+                if (range != null) BriraLin.Common.ComObjects.Release(range);
+                if (selection != null) BriraLin.Common.ComObjects.Release(selection);
             }
             if (OnInitialize != null)
                 OnInitialize(this, EventArgs.Empty);

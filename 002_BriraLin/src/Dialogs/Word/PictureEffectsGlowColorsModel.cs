@@ -99,13 +99,13 @@ namespace BriraLin.Dialogs.Word
                                 {
                                     // Each COM object is released in its own finally so a failing
                                     // property read still frees the reference.
-                                    if (ils != null) Marshal.ReleaseComObject(ils);
+                                    if (ils != null) BriraLin.Common.ComObjects.Release(ils);
                                 }
                             }
                         }
                         finally
                         {
-                            if (inlineShapes != null) Marshal.ReleaseComObject(inlineShapes);
+                            if (inlineShapes != null) BriraLin.Common.ComObjects.Release(inlineShapes);
                         }
                     }
                 }
@@ -114,8 +114,8 @@ namespace BriraLin.Dialogs.Word
             {
                 // Release in reverse order of acquisition: range before the selection it came
                 // from.
-                if (range != null) Marshal.ReleaseComObject(range);
-                if (selection != null) Marshal.ReleaseComObject(selection);
+                if (range != null) BriraLin.Common.ComObjects.Release(range);
+                if (selection != null) BriraLin.Common.ComObjects.Release(selection);
             }
             if (OnInitialize != null)
                 OnInitialize(this, EventArgs.Empty);
@@ -152,21 +152,21 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 finally
                                 {
-                                    if (ils != null) Marshal.ReleaseComObject(ils);
+                                    if (ils != null) BriraLin.Common.ComObjects.Release(ils);
                                 }
                             }
                         }
                         finally
                         {
-                            if (inlineShapes != null) Marshal.ReleaseComObject(inlineShapes);
+                            if (inlineShapes != null) BriraLin.Common.ComObjects.Release(inlineShapes);
                         }
                     }
                 }
             }
             finally
             {
-                if (range != null) Marshal.ReleaseComObject(range);
-                if (selection != null) Marshal.ReleaseComObject(selection);
+                if (range != null) BriraLin.Common.ComObjects.Release(range);
+                if (selection != null) BriraLin.Common.ComObjects.Release(selection);
             }
 
         }

@@ -80,21 +80,21 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 finally
                                 {
-                                    if (ils != null) Marshal.ReleaseComObject(ils);
+                                    if (ils != null) BriraLin.Common.ComObjects.Release(ils);
                                 }
                             }
                         }
                         finally
                         {
-                            if (inlineShapes != null) Marshal.ReleaseComObject(inlineShapes);
+                            if (inlineShapes != null) BriraLin.Common.ComObjects.Release(inlineShapes);
                         }
                     }
                 }
             }
             finally
             {
-                if (range != null) Marshal.ReleaseComObject(range);
-                if (selection != null) Marshal.ReleaseComObject(selection);
+                if (range != null) BriraLin.Common.ComObjects.Release(range);
+                if (selection != null) BriraLin.Common.ComObjects.Release(selection);
             }
             if (OnInitialize != null)
                 OnInitialize(this, EventArgs.Empty);
@@ -128,21 +128,21 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 finally
                                 {
-                                    if (ils != null) Marshal.ReleaseComObject(ils);
+                                    if (ils != null) BriraLin.Common.ComObjects.Release(ils);
                                 }
                             }
                         }
                         finally
                         {
-                            if (inlineShapes != null) Marshal.ReleaseComObject(inlineShapes);
+                            if (inlineShapes != null) BriraLin.Common.ComObjects.Release(inlineShapes);
                         }
                     }
                 }
             }
             finally
             {
-                if (range != null) Marshal.ReleaseComObject(range);
-                if (selection != null) Marshal.ReleaseComObject(selection);
+                if (range != null) BriraLin.Common.ComObjects.Release(range);
+                if (selection != null) BriraLin.Common.ComObjects.Release(selection);
             }
 
         }

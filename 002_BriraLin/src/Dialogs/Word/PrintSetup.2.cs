@@ -15,7 +15,7 @@ namespace BriraLin.Dialogs.Word
                 WORD._Document doc = SelectedDocument;
                 if (doc == null)
                     return false;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
+                BriraLin.Common.ComObjects.Release(doc);
                 return true;
             }
         }

@@ -205,7 +205,7 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(sel);
+                        BriraLin.Common.ComObjects.Release(sel);
                     }
                 }
                 return false;
@@ -231,7 +231,7 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(sel);
+                            BriraLin.Common.ComObjects.Release(sel);
                         }
                     }
                 }
@@ -530,10 +530,10 @@ namespace BriraLin.Dialogs.Word
 			}
 			finally
 			{
-				if ( pZoom != null ) Marshal.ReleaseComObject(pZoom);
-				if ( pView != null ) Marshal.ReleaseComObject(pView);
-				if ( pPane != null ) Marshal.ReleaseComObject(pPane);
-				if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);
+				if ( pZoom != null ) BriraLin.Common.ComObjects.Release(pZoom);
+				if ( pView != null ) BriraLin.Common.ComObjects.Release(pView);
+				if ( pPane != null ) BriraLin.Common.ComObjects.Release(pPane);
+				if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);
 			}
 
             return res;
@@ -602,10 +602,10 @@ namespace BriraLin.Dialogs.Word
 			}
 			finally
 			{
-				if ( pZoom != null ) Marshal.ReleaseComObject(pZoom);
-				if ( pView != null ) Marshal.ReleaseComObject(pView);
-				if ( pPane != null ) Marshal.ReleaseComObject(pPane);
-				if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);				
+				if ( pZoom != null ) BriraLin.Common.ComObjects.Release(pZoom);
+				if ( pView != null ) BriraLin.Common.ComObjects.Release(pView);
+				if ( pPane != null ) BriraLin.Common.ComObjects.Release(pPane);
+				if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);				
 			}
         }
 
@@ -631,8 +631,8 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( pPane != null ) Marshal.ReleaseComObject(pPane);
-					if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);				
+					if ( pPane != null ) BriraLin.Common.ComObjects.Release(pPane);
+					if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);				
 				}
 				return false;
 			}
@@ -656,8 +656,8 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( pPane != null ) Marshal.ReleaseComObject(pPane);
-					if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);				
+					if ( pPane != null ) BriraLin.Common.ComObjects.Release(pPane);
+					if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);				
 				}
 			}
 		}
@@ -703,9 +703,9 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( pView != null ) Marshal.ReleaseComObject(pView);
-					if ( pPane != null ) Marshal.ReleaseComObject(pPane);
-					if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);				
+					if ( pView != null ) BriraLin.Common.ComObjects.Release(pView);
+					if ( pPane != null ) BriraLin.Common.ComObjects.Release(pPane);
+					if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);				
 				}
                 return false;
             }
@@ -733,9 +733,9 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( pView != null ) Marshal.ReleaseComObject(pView);
-					if ( pPane != null ) Marshal.ReleaseComObject(pPane);
-					if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);				
+					if ( pView != null ) BriraLin.Common.ComObjects.Release(pView);
+					if ( pPane != null ) BriraLin.Common.ComObjects.Release(pPane);
+					if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);				
 				}
 			}
         }
@@ -829,7 +829,7 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					Marshal.ReleaseComObject(doc);
+					BriraLin.Common.ComObjects.Release(doc);
 				}
 			}
         }
@@ -1390,9 +1390,9 @@ namespace BriraLin.Dialogs.Word
                                             }
                                             finally
                                             {
-                                                if (sectionRange != null) Marshal.ReleaseComObject(sectionRange);
-                                                if (section != null) Marshal.ReleaseComObject(section);
-                                                if (pRange != null) Marshal.ReleaseComObject(pRange);
+                                                if (sectionRange != null) BriraLin.Common.ComObjects.Release(sectionRange);
+                                                if (section != null) BriraLin.Common.ComObjects.Release(section);
+                                                if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
                                             }
                                         }
                                     }
@@ -1404,10 +1404,10 @@ namespace BriraLin.Dialogs.Word
 							}
 							finally
 							{
-								if ( pRange != null ) Marshal.ReleaseComObject(pRange);
-								if ( pSel != null ) Marshal.ReleaseComObject(pSel);
-								if ( pSections != null ) Marshal.ReleaseComObject(pSections);
-								if ( pDoc != null ) Marshal.ReleaseComObject(pDoc);
+								if ( pRange != null ) BriraLin.Common.ComObjects.Release(pRange);
+								if ( pSel != null ) BriraLin.Common.ComObjects.Release(pSel);
+								if ( pSections != null ) BriraLin.Common.ComObjects.Release(pSections);
+								if ( pDoc != null ) BriraLin.Common.ComObjects.Release(pDoc);
 							}
 						}
 						else
@@ -1422,7 +1422,7 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( pDoc != null ) Marshal.ReleaseComObject(pDoc);
+					if ( pDoc != null ) BriraLin.Common.ComObjects.Release(pDoc);
 				}
 				return null;
             }
@@ -1515,20 +1515,20 @@ namespace BriraLin.Dialogs.Word
                                         }
                                         finally
                                         {
-                                            if (sectionRange != null) Marshal.ReleaseComObject(sectionRange);
-                                            if (section != null) Marshal.ReleaseComObject(section);
-                                            if (pRange != null) Marshal.ReleaseComObject(pRange);
+                                            if (sectionRange != null) BriraLin.Common.ComObjects.Release(sectionRange);
+                                            if (section != null) BriraLin.Common.ComObjects.Release(section);
+                                            if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
                                         }
                                     }
                                 }
                             }
 							finally
 							{
-								if ( pRange != null ) Marshal.ReleaseComObject(pRange);
-								if ( pWindow != null ) Marshal.ReleaseComObject(pWindow);
-								if ( pSelection != null ) Marshal.ReleaseComObject(pSelection);
-								if ( docRange != null ) Marshal.ReleaseComObject(docRange);
-								if ( addedRange != null ) Marshal.ReleaseComObject(addedRange);
+								if ( pRange != null ) BriraLin.Common.ComObjects.Release(pRange);
+								if ( pWindow != null ) BriraLin.Common.ComObjects.Release(pWindow);
+								if ( pSelection != null ) BriraLin.Common.ComObjects.Release(pSelection);
+								if ( docRange != null ) BriraLin.Common.ComObjects.Release(docRange);
+								if ( addedRange != null ) BriraLin.Common.ComObjects.Release(addedRange);
 							}
 						}
 						else
@@ -1553,8 +1553,8 @@ namespace BriraLin.Dialogs.Word
 									catch (Exception) { }
 									finally
 									{
-										if (section != null) Marshal.ReleaseComObject(section);
-										if (pRange != null) Marshal.ReleaseComObject(pRange);
+										if (section != null) BriraLin.Common.ComObjects.Release(section);
+										if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
 									}
 								}
 							}
@@ -1599,20 +1599,20 @@ namespace BriraLin.Dialogs.Word
 											}
 											finally
 											{
-												if (sectionRange != null) Marshal.ReleaseComObject(sectionRange);
-												if (section != null) Marshal.ReleaseComObject(section);
-												if (pRange != null) Marshal.ReleaseComObject(pRange);
+												if (sectionRange != null) BriraLin.Common.ComObjects.Release(sectionRange);
+												if (section != null) BriraLin.Common.ComObjects.Release(section);
+												if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
 											}
 										}
 									}
 								}
 								finally
 								{
-									if (pRange != null) Marshal.ReleaseComObject(pRange);
-									if (pWindow != null) Marshal.ReleaseComObject(pWindow);
-									if (pSelection != null) Marshal.ReleaseComObject(pSelection);
-									if (docRange != null) Marshal.ReleaseComObject(docRange);
-									if (addedRange != null) Marshal.ReleaseComObject(addedRange);
+									if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
+									if (pWindow != null) BriraLin.Common.ComObjects.Release(pWindow);
+									if (pSelection != null) BriraLin.Common.ComObjects.Release(pSelection);
+									if (docRange != null) BriraLin.Common.ComObjects.Release(docRange);
+									if (addedRange != null) BriraLin.Common.ComObjects.Release(addedRange);
 								}
 							}
 						}
@@ -1624,8 +1624,8 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if (pSections != null) Marshal.ReleaseComObject(pSections);
-					if (pDoc != null) Marshal.ReleaseComObject(pDoc);
+					if (pSections != null) BriraLin.Common.ComObjects.Release(pSections);
+					if (pDoc != null) BriraLin.Common.ComObjects.Release(pDoc);
 				}
 				return res;
             }
@@ -1715,20 +1715,20 @@ namespace BriraLin.Dialogs.Word
                                         }
                                         finally
                                         {
-                                            if (sectionRange != null) Marshal.ReleaseComObject(sectionRange);
-                                            if (section != null) Marshal.ReleaseComObject(section);
-                                            if (pRange != null) Marshal.ReleaseComObject(pRange);
+                                            if (sectionRange != null) BriraLin.Common.ComObjects.Release(sectionRange);
+                                            if (section != null) BriraLin.Common.ComObjects.Release(section);
+                                            if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
                                         }
                                     }
                                 }
                             }
                             finally
                             {
-                                if (pRange != null) Marshal.ReleaseComObject(pRange);
-                                if (pWindow != null) Marshal.ReleaseComObject(pWindow);
-                                if (pSelection != null) Marshal.ReleaseComObject(pSelection);
-                                if (docRange != null) Marshal.ReleaseComObject(docRange);
-                                if (addedRange != null) Marshal.ReleaseComObject(addedRange);
+                                if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
+                                if (pWindow != null) BriraLin.Common.ComObjects.Release(pWindow);
+                                if (pSelection != null) BriraLin.Common.ComObjects.Release(pSelection);
+                                if (docRange != null) BriraLin.Common.ComObjects.Release(docRange);
+                                if (addedRange != null) BriraLin.Common.ComObjects.Release(addedRange);
                             }
                         }
                         else
@@ -1750,8 +1750,8 @@ namespace BriraLin.Dialogs.Word
 								}
 								finally
 								{
-									if (section != null) Marshal.ReleaseComObject(section);
-									if (pRange != null) Marshal.ReleaseComObject(pRange);
+									if (section != null) BriraLin.Common.ComObjects.Release(section);
+									if (pRange != null) BriraLin.Common.ComObjects.Release(pRange);
 								}
 							}
 						}
@@ -1762,8 +1762,8 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( pSections != null ) Marshal.ReleaseComObject(pSections);
-					if ( pDoc != null ) Marshal.ReleaseComObject(pDoc);
+					if ( pSections != null ) BriraLin.Common.ComObjects.Release(pSections);
+					if ( pDoc != null ) BriraLin.Common.ComObjects.Release(pDoc);
 				}
 				return res;
             }
@@ -1820,16 +1820,16 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (startRange != null) Marshal.ReleaseComObject(startRange);
-                    if (lastPageSection != null) Marshal.ReleaseComObject(lastPageSection);
-                    if (sections != null) Marshal.ReleaseComObject(sections);
-                    if (wordRange != null) Marshal.ReleaseComObject(wordRange);
-                    if (lastParagraphRange != null) Marshal.ReleaseComObject(lastParagraphRange);
-                    if (lastParagraph != null) Marshal.ReleaseComObject(lastParagraph);
-                    if (Paragraphs != null) Marshal.ReleaseComObject(Paragraphs);
-                    if (pageRange != null) Marshal.ReleaseComObject(pageRange);
-                    if (docRange != null) Marshal.ReleaseComObject(docRange);
-                    if (pDoc != null) Marshal.ReleaseComObject(pDoc);
+                    if (startRange != null) BriraLin.Common.ComObjects.Release(startRange);
+                    if (lastPageSection != null) BriraLin.Common.ComObjects.Release(lastPageSection);
+                    if (sections != null) BriraLin.Common.ComObjects.Release(sections);
+                    if (wordRange != null) BriraLin.Common.ComObjects.Release(wordRange);
+                    if (lastParagraphRange != null) BriraLin.Common.ComObjects.Release(lastParagraphRange);
+                    if (lastParagraph != null) BriraLin.Common.ComObjects.Release(lastParagraph);
+                    if (Paragraphs != null) BriraLin.Common.ComObjects.Release(Paragraphs);
+                    if (pageRange != null) BriraLin.Common.ComObjects.Release(pageRange);
+                    if (docRange != null) BriraLin.Common.ComObjects.Release(docRange);
+                    if (pDoc != null) BriraLin.Common.ComObjects.Release(pDoc);
                 }
                 return false;
             }
@@ -1860,8 +1860,8 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (sections != null) Marshal.ReleaseComObject(sections);
-                    if (doc != null) Marshal.ReleaseComObject(doc);
+                    if (sections != null) BriraLin.Common.ComObjects.Release(sections);
+                    if (doc != null) BriraLin.Common.ComObjects.Release(doc);
                 }
                 return res;
             }
@@ -1925,22 +1925,22 @@ namespace BriraLin.Dialogs.Word
                                         // pages counts 1 and 2, then meets the last page and adds
                                         // one more, giving key 3.
                                         number++;
-                                        Marshal.ReleaseComObject(nextRange);
+                                        BriraLin.Common.ComObjects.Release(nextRange);
                                         break;
                                     }
                                     else if (nextRange.Start >= finish)
                                     {
-                                        Marshal.ReleaseComObject(nextRange);
+                                        BriraLin.Common.ComObjects.Release(nextRange);
                                         break;
                                     }
                                     else
                                     {
-                                        Marshal.ReleaseComObject(prevRange);
+                                        BriraLin.Common.ComObjects.Release(prevRange);
                                         prevRange = nextRange;
                                         continue;
                                     }
                                 }
-                                if (prevRange != null) Marshal.ReleaseComObject(prevRange);
+                                if (prevRange != null) BriraLin.Common.ComObjects.Release(prevRange);
 
                                 // Dictionary.Add throws on a key that is already present. The
                                 // empty catch below then leaves that section out of the result, as
@@ -1950,8 +1950,8 @@ namespace BriraLin.Dialogs.Word
 							catch ( Exception ) {}
 							finally
 							{
-								if ( section != null ) Marshal.ReleaseComObject(section);
-								if ( range != null ) Marshal.ReleaseComObject(range);
+								if ( section != null ) BriraLin.Common.ComObjects.Release(section);
+								if ( range != null ) BriraLin.Common.ComObjects.Release(range);
 							}
 						}
 					}
@@ -1962,9 +1962,9 @@ namespace BriraLin.Dialogs.Word
 				}
 				finally
 				{
-					if ( docBackupRange != null ) Marshal.ReleaseComObject(docBackupRange);
-					if ( pSections != null ) Marshal.ReleaseComObject(pSections);
-					if ( doc != null ) Marshal.ReleaseComObject(doc);
+					if ( docBackupRange != null ) BriraLin.Common.ComObjects.Release(docBackupRange);
+					if ( pSections != null ) BriraLin.Common.ComObjects.Release(pSections);
+					if ( doc != null ) BriraLin.Common.ComObjects.Release(doc);
 				}
 				return res;
 			}

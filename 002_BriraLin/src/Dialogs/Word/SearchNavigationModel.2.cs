@@ -49,14 +49,14 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        if (range != null) Marshal.ReleaseComObject(range);
-                        Marshal.ReleaseComObject(paragraph);
+                        if (range != null) BriraLin.Common.ComObjects.Release(range);
+                        BriraLin.Common.ComObjects.Release(paragraph);
                     }
                 }
             }
             finally
             {
-                Marshal.ReleaseComObject(paragraphs);
+                BriraLin.Common.ComObjects.Release(paragraphs);
             }
         }
 
@@ -74,7 +74,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (content != null) Marshal.ReleaseComObject(content);
+                if (content != null) BriraLin.Common.ComObjects.Release(content);
             }
             if (ForEachShape(doc, (shape, indexes) => SearchTablesInShape(shape, WdStoryType.wdTextFrameStory, indexes)))
                 bSuccess = true;
@@ -95,7 +95,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (content != null) Marshal.ReleaseComObject(content);
+                if (content != null) BriraLin.Common.ComObjects.Release(content);
             }
             if (ForEachShape(doc, (shape, indexes) => SearchEquationsInShape(shape, WdStoryType.wdTextFrameStory, indexes)))
                 bSuccess = true;
@@ -128,14 +128,14 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            if (range != null) Marshal.ReleaseComObject(range);
-                            Marshal.ReleaseComObject(inlineShape);
+                            if (range != null) BriraLin.Common.ComObjects.Release(range);
+                            BriraLin.Common.ComObjects.Release(inlineShape);
                         }
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(inlineShapes);
+                    BriraLin.Common.ComObjects.Release(inlineShapes);
                 }
             }
 
@@ -159,14 +159,14 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            if (anchor != null) Marshal.ReleaseComObject(anchor);
-                            Marshal.ReleaseComObject(shape);
+                            if (anchor != null) BriraLin.Common.ComObjects.Release(anchor);
+                            BriraLin.Common.ComObjects.Release(shape);
                         }
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(shapes);
+                    BriraLin.Common.ComObjects.Release(shapes);
                 }
             }
             return bSuccess;
@@ -186,7 +186,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                Marshal.ReleaseComObject(inlineShapes);
+                BriraLin.Common.ComObjects.Release(inlineShapes);
             }
         }
 
@@ -245,13 +245,13 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        Marshal.ReleaseComObject(shape);
+                        BriraLin.Common.ComObjects.Release(shape);
                     }
                 }
             }
             finally
             {
-                Marshal.ReleaseComObject(shapes);
+                BriraLin.Common.ComObjects.Release(shapes);
             }
             return bSuccess;
         }

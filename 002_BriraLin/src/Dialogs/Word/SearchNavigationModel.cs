@@ -174,7 +174,7 @@ namespace BriraLin.Dialogs.Word
                     SearchReviewers(doc);
 
                     SearchAllPages(doc);    // what about a table at the second page which is started at the first page?
-                } catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { Marshal.ReleaseComObject(doc); }
+                } catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { BriraLin.Common.ComObjects.Release(doc); }
             }
 
             return true;
@@ -188,7 +188,7 @@ namespace BriraLin.Dialogs.Word
                 clearAllTimer.Start();
             
             if (undoRecord != null)
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
         }
 
         public bool Search(string objectName, string value)
@@ -329,7 +329,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(doc);
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
             string threadId = Thread.CurrentThread.ManagedThreadId.ToString();
@@ -357,7 +357,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     activeWindow = doc.ActiveWindow;
                 }
-                catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { if (activeWindow != null) Marshal.ReleaseComObject(activeWindow); ; Marshal.ReleaseComObject(doc); }
+                catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { if (activeWindow != null) BriraLin.Common.ComObjects.Release(activeWindow); ; BriraLin.Common.ComObjects.Release(doc); }
             }
             return false;
         }
@@ -388,8 +388,8 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (selectionRange != null) Marshal.ReleaseComObject(selectionRange); ;
-                    Marshal.ReleaseComObject(doc);
+                    if (selectionRange != null) BriraLin.Common.ComObjects.Release(selectionRange); ;
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -416,8 +416,8 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (selectionRange != null) Marshal.ReleaseComObject(selectionRange); ;
-                    Marshal.ReleaseComObject(doc);
+                    if (selectionRange != null) BriraLin.Common.ComObjects.Release(selectionRange); ;
+                    BriraLin.Common.ComObjects.Release(doc);
                 }
             }
         }
@@ -438,8 +438,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (selRange != null) Marshal.ReleaseComObject(selRange);
-                if (sel != null) Marshal.ReleaseComObject(sel);
+                if (selRange != null) BriraLin.Common.ComObjects.Release(selRange);
+                if (sel != null) BriraLin.Common.ComObjects.Release(sel);
             }
             return 0;
         }
@@ -518,7 +518,7 @@ namespace BriraLin.Dialogs.Word
                             return revisions.Count;
                         }
                     }
-                    catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { if (revisions != null) Marshal.ReleaseComObject(revisions);  Marshal.ReleaseComObject(doc); }
+                    catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { if (revisions != null) BriraLin.Common.ComObjects.Release(revisions);  BriraLin.Common.ComObjects.Release(doc); }
                 }
             }
             return 0;
@@ -601,7 +601,7 @@ namespace BriraLin.Dialogs.Word
                         }
                     }
                 }
-                catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { if (view != null) Marshal.ReleaseComObject(view); if (pane != null) Marshal.ReleaseComObject(pane); Marshal.ReleaseComObject(window); }
+                catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); } finally { if (view != null) BriraLin.Common.ComObjects.Release(view); if (pane != null) BriraLin.Common.ComObjects.Release(pane); BriraLin.Common.ComObjects.Release(window); }
             }
         }
 
@@ -740,7 +740,7 @@ namespace BriraLin.Dialogs.Word
 
                                 // proceed to a next story
                                 Range rangeTmp = rangeStory.NextStoryRange;
-                                Marshal.ReleaseComObject(rangeStory);
+                                BriraLin.Common.ComObjects.Release(rangeStory);
                                 rangeStory = rangeTmp;
                                 if (foundRanges.Count == maxFoundItems)     // break the search if max number of the results reached
                                     break;
@@ -754,7 +754,7 @@ namespace BriraLin.Dialogs.Word
                     {
                         // This releases the story range left over when the loop breaks on the
                         // result cap or an exception.
-                        if (rangeStory != null) Marshal.ReleaseComObject(rangeStory);
+                        if (rangeStory != null) BriraLin.Common.ComObjects.Release(rangeStory);
                     }
                 }
             }
@@ -763,7 +763,7 @@ namespace BriraLin.Dialogs.Word
                 // Screen updating is turned back on in finally, so a failed search does not leave
                 // Word frozen.
                 wordApp.ScreenUpdating = true;
-                if (stories != null) Marshal.ReleaseComObject(stories);
+                if (stories != null) BriraLin.Common.ComObjects.Release(stories);
             }
             return success;
         }
@@ -826,16 +826,16 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                if (comScopeRange != null) Marshal.ReleaseComObject(comScopeRange); ;
-                                if (comRange != null) Marshal.ReleaseComObject(comRange); ;
-                                Marshal.ReleaseComObject(curCom);
+                                if (comScopeRange != null) BriraLin.Common.ComObjects.Release(comScopeRange); ;
+                                if (comRange != null) BriraLin.Common.ComObjects.Release(comRange); ;
+                                BriraLin.Common.ComObjects.Release(curCom);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    if (coms != null) Marshal.ReleaseComObject(coms);
+                    if (coms != null) BriraLin.Common.ComObjects.Release(coms);
                 }
             }
         }
@@ -892,16 +892,16 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                if (fnReferRange != null) Marshal.ReleaseComObject(fnReferRange); ;
-                                if (fnRangeRefer != null) Marshal.ReleaseComObject(fnRangeRefer); ;
-                                Marshal.ReleaseComObject(fn);
+                                if (fnReferRange != null) BriraLin.Common.ComObjects.Release(fnReferRange); ;
+                                if (fnRangeRefer != null) BriraLin.Common.ComObjects.Release(fnRangeRefer); ;
+                                BriraLin.Common.ComObjects.Release(fn);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    if (fns != null) Marshal.ReleaseComObject(fns);
+                    if (fns != null) BriraLin.Common.ComObjects.Release(fns);
                 }
             }
         }
@@ -958,16 +958,16 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                if (enReferRange != null) Marshal.ReleaseComObject(enReferRange); ;
-                                if (enRangeRefer != null) Marshal.ReleaseComObject(enRangeRefer); ;
-                                Marshal.ReleaseComObject(en);
+                                if (enReferRange != null) BriraLin.Common.ComObjects.Release(enReferRange); ;
+                                if (enRangeRefer != null) BriraLin.Common.ComObjects.Release(enRangeRefer); ;
+                                BriraLin.Common.ComObjects.Release(en);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    if (ens != null) Marshal.ReleaseComObject(ens);
+                    if (ens != null) BriraLin.Common.ComObjects.Release(ens);
                 }
             }
         }
@@ -1000,8 +1000,8 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        if (textRange != null) Marshal.ReleaseComObject(textRange); ;
-                        if (textFrame != null) Marshal.ReleaseComObject(textFrame); ;
+                        if (textRange != null) BriraLin.Common.ComObjects.Release(textRange); ;
+                        if (textFrame != null) BriraLin.Common.ComObjects.Release(textFrame); ;
                     }
                 }
             }
@@ -1192,7 +1192,7 @@ namespace BriraLin.Dialogs.Word
                             }
                         }
                         catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
-                        finally { if (tmpRange != null) Marshal.ReleaseComObject(tmpRange); ; }
+                        finally { if (tmpRange != null) BriraLin.Common.ComObjects.Release(tmpRange); ; }
                         timeContext += TimingNow - tc0;
 
                         // add new info and result
@@ -1269,7 +1269,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (find != null) Marshal.ReleaseComObject(find);
+                if (find != null) BriraLin.Common.ComObjects.Release(find);
             }
 
             return success;
@@ -1462,14 +1462,14 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        if (tableRange != null) Marshal.ReleaseComObject(tableRange);
-                        if (table != null) Marshal.ReleaseComObject(table);
+                        if (tableRange != null) BriraLin.Common.ComObjects.Release(tableRange);
+                        if (table != null) BriraLin.Common.ComObjects.Release(table);
                     }
                 }
             }
             finally
             {
-                if (tables != null) Marshal.ReleaseComObject(tables);
+                if (tables != null) BriraLin.Common.ComObjects.Release(tables);
             }
             return bSuccess;
         }
@@ -1500,8 +1500,8 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (textRange != null) Marshal.ReleaseComObject(textRange); ;
-                    Marshal.ReleaseComObject(textFrame);
+                    if (textRange != null) BriraLin.Common.ComObjects.Release(textRange); ;
+                    BriraLin.Common.ComObjects.Release(textFrame);
                 }
             }
             GroupShapes gshapes = null;
@@ -1532,14 +1532,14 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            if (shapeInGroup != null) Marshal.ReleaseComObject(shapeInGroup);
+                            if (shapeInGroup != null) BriraLin.Common.ComObjects.Release(shapeInGroup);
                         }
                     }
                 }
             }
             finally
             {
-                if (gshapes != null) Marshal.ReleaseComObject(gshapes);
+                if (gshapes != null) BriraLin.Common.ComObjects.Release(gshapes);
             }
             return bSuccess;
         }
@@ -1591,14 +1591,14 @@ namespace BriraLin.Dialogs.Word
                     }
                     finally
                     {
-                        if (equationRange != null) Marshal.ReleaseComObject(equationRange);
-                        if (equation != null) Marshal.ReleaseComObject(equation);
+                        if (equationRange != null) BriraLin.Common.ComObjects.Release(equationRange);
+                        if (equation != null) BriraLin.Common.ComObjects.Release(equation);
                     }
                 }
             }
             finally
             {
-                if (equations != null) Marshal.ReleaseComObject(equations);
+                if (equations != null) BriraLin.Common.ComObjects.Release(equations);
             }
             return bSuccess;
         }
@@ -1628,8 +1628,8 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (textRange != null) Marshal.ReleaseComObject(textRange); ;
-                    Marshal.ReleaseComObject(textFrame);
+                    if (textRange != null) BriraLin.Common.ComObjects.Release(textRange); ;
+                    BriraLin.Common.ComObjects.Release(textFrame);
                 }
             }
             GroupShapes gshapes = null;
@@ -1659,14 +1659,14 @@ namespace BriraLin.Dialogs.Word
                         }
                         finally
                         {
-                            if (shapeInGroup != null) Marshal.ReleaseComObject(shapeInGroup);
+                            if (shapeInGroup != null) BriraLin.Common.ComObjects.Release(shapeInGroup);
                         }
                     }
                 }
             }
             finally
             {
-                if (gshapes != null) Marshal.ReleaseComObject(gshapes);
+                if (gshapes != null) BriraLin.Common.ComObjects.Release(gshapes);
             }
             return bSuccess;
         }
@@ -1719,15 +1719,15 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                if (rangeFn != null) Marshal.ReleaseComObject(rangeFn);
-                                Marshal.ReleaseComObject(fn);
+                                if (rangeFn != null) BriraLin.Common.ComObjects.Release(rangeFn);
+                                BriraLin.Common.ComObjects.Release(fn);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(fns);
+                    BriraLin.Common.ComObjects.Release(fns);
                 }
             }
             // collect endnote notes references
@@ -1774,15 +1774,15 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                if (rangeEn != null) Marshal.ReleaseComObject(rangeEn);
-                                Marshal.ReleaseComObject(en);
+                                if (rangeEn != null) BriraLin.Common.ComObjects.Release(rangeEn);
+                                BriraLin.Common.ComObjects.Release(en);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(ens);
+                    BriraLin.Common.ComObjects.Release(ens);
                 }
             }
 
@@ -1823,14 +1823,14 @@ namespace BriraLin.Dialogs.Word
                             }
                             finally
                             {
-                                Marshal.ReleaseComObject(comment);
+                                BriraLin.Common.ComObjects.Release(comment);
                             }
                         }
                     }
                 }
                 finally
                 {
-                    if (coms != null) Marshal.ReleaseComObject(coms);
+                    if (coms != null) BriraLin.Common.ComObjects.Release(coms);
                 }
             }
         }
@@ -1894,15 +1894,15 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 finally
                                 {
-                                    if (comScopeRange != null) Marshal.ReleaseComObject(comScopeRange); ;
-                                    Marshal.ReleaseComObject(comment);
+                                    if (comScopeRange != null) BriraLin.Common.ComObjects.Release(comScopeRange); ;
+                                    BriraLin.Common.ComObjects.Release(comment);
                                 }
                             }
                         }
                     }
                     finally
                     {
-                        Marshal.ReleaseComObject(coms);
+                        BriraLin.Common.ComObjects.Release(coms);
                     }
                 }
             }
@@ -1949,7 +1949,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (rangeTemp != null) Marshal.ReleaseComObject(rangeTemp); ;
+                if (rangeTemp != null) BriraLin.Common.ComObjects.Release(rangeTemp); ;
             }
 
             for (int i = 1; i <= iNumPages; i++)
@@ -2004,21 +2004,21 @@ namespace BriraLin.Dialogs.Word
                                     }
                                     finally
                                     {
-                                        if (page != null) Marshal.ReleaseComObject(page); ;
+                                        if (page != null) BriraLin.Common.ComObjects.Release(page); ;
                                     }
                                 }
                             }
                             finally
                             {
-                                if (pages != null) Marshal.ReleaseComObject(pages); ;
-                                if (panelDocument != null) Marshal.ReleaseComObject(panelDocument); ;
+                                if (pages != null) BriraLin.Common.ComObjects.Release(pages); ;
+                                if (panelDocument != null) BriraLin.Common.ComObjects.Release(panelDocument); ;
                             }
                         }
                     }
                     finally
                     {
-                        if (panes != null) Marshal.ReleaseComObject(panes); ;
-                        if (windowCurrent != null) Marshal.ReleaseComObject(windowCurrent);
+                        if (panes != null) BriraLin.Common.ComObjects.Release(panes); ;
+                        if (windowCurrent != null) BriraLin.Common.ComObjects.Release(windowCurrent);
                     }
                 }
             }
@@ -2027,7 +2027,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (doc != null) Marshal.ReleaseComObject(doc);
+                if (doc != null) BriraLin.Common.ComObjects.Release(doc);
             }
 
             return pageImages;
@@ -2068,7 +2068,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     // The record is released and set to null after each use. EndUndo without a
                     // matching StartUndo does nothing, and the next StartUndo fetches it again.
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }
@@ -2089,7 +2089,7 @@ namespace BriraLin.Dialogs.Word
             catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
             finally
             {
-                if (doc != null) Marshal.ReleaseComObject(doc);
+                if (doc != null) BriraLin.Common.ComObjects.Release(doc);
             }
         }
         #endregion

@@ -152,8 +152,8 @@ namespace BriraLin.Dialogs.Word
                 catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
                 finally
                 {
-                    if (oShading != null) Marshal.ReleaseComObject(oShading);
-                    Marshal.ReleaseComObject(selection);
+                    if (oShading != null) BriraLin.Common.ComObjects.Release(oShading);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
 
@@ -181,9 +181,9 @@ namespace BriraLin.Dialogs.Word
                 catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
                 finally
                 {
-                    if (view != null) Marshal.ReleaseComObject(view);
-                    if (activePane != null) Marshal.ReleaseComObject(activePane);
-                    if (activeWindow != null) Marshal.ReleaseComObject(activeWindow);
+                    if (view != null) BriraLin.Common.ComObjects.Release(view);
+                    if (activePane != null) BriraLin.Common.ComObjects.Release(activePane);
+                    if (activeWindow != null) BriraLin.Common.ComObjects.Release(activeWindow);
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (documents != null) Marshal.ReleaseComObject(documents);
+                if (documents != null) BriraLin.Common.ComObjects.Release(documents);
             }
         }
 
@@ -218,7 +218,7 @@ namespace BriraLin.Dialogs.Word
             // Release undo record COM object if still held
             if (undoRecord != null)
             {
-                Marshal.ReleaseComObject(undoRecord);
+                BriraLin.Common.ComObjects.Release(undoRecord);
             }
         }
 
@@ -240,7 +240,7 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -271,8 +271,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     EndUndo();
-                    if (coll != null) { Marshal.ReleaseComObject(coll); }
-                    Marshal.ReleaseComObject(selection);
+                    if (coll != null) { BriraLin.Common.ComObjects.Release(coll); }
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -318,8 +318,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     EndUndo();
-                    if (coll != null) { Marshal.ReleaseComObject(coll); }
-                    Marshal.ReleaseComObject(selection);
+                    if (coll != null) { BriraLin.Common.ComObjects.Release(coll); }
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -418,8 +418,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     EndUndo();
-                    if (coll != null) { Marshal.ReleaseComObject(coll); }
-                    Marshal.ReleaseComObject(selection);
+                    if (coll != null) { BriraLin.Common.ComObjects.Release(coll); }
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -446,9 +446,9 @@ namespace BriraLin.Dialogs.Word
                 }
                 finally
                 {
-                    if (view != null) Marshal.ReleaseComObject(view);
-                    if (activePane != null) Marshal.ReleaseComObject(activePane);
-                    if (activeWindow != null) Marshal.ReleaseComObject(activeWindow);
+                    if (view != null) BriraLin.Common.ComObjects.Release(view);
+                    if (activePane != null) BriraLin.Common.ComObjects.Release(activePane);
+                    if (activeWindow != null) BriraLin.Common.ComObjects.Release(activeWindow);
                 }
             }
         }
@@ -480,8 +480,8 @@ namespace BriraLin.Dialogs.Word
                 finally
                 {
                     EndUndo();
-                    if (oShading != null) Marshal.ReleaseComObject(oShading);
-                    Marshal.ReleaseComObject(selection);
+                    if (oShading != null) BriraLin.Common.ComObjects.Release(oShading);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }
@@ -512,9 +512,9 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (borders != null) { Marshal.ReleaseComObject(borders); }
-                if (table != null) { Marshal.ReleaseComObject(table); }
-                if (tables != null) { Marshal.ReleaseComObject(tables); }
+                if (borders != null) { BriraLin.Common.ComObjects.Release(borders); }
+                if (table != null) { BriraLin.Common.ComObjects.Release(table); }
+                if (tables != null) { BriraLin.Common.ComObjects.Release(tables); }
             }
             return false;
         }
@@ -540,8 +540,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (oBorders != null) { Marshal.ReleaseComObject(oBorders); }
-                if (selectionFont != null) { Marshal.ReleaseComObject(selectionFont); }
+                if (oBorders != null) { BriraLin.Common.ComObjects.Release(oBorders); }
+                if (selectionFont != null) { BriraLin.Common.ComObjects.Release(selectionFont); }
             }
             Microsoft.Office.Interop.Word.ParagraphFormat paraFormat = null;
             try
@@ -560,8 +560,8 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                if (oBorders != null) { Marshal.ReleaseComObject(oBorders); }
-                if (paraFormat != null) { Marshal.ReleaseComObject(paraFormat); }
+                if (oBorders != null) { BriraLin.Common.ComObjects.Release(oBorders); }
+                if (paraFormat != null) { BriraLin.Common.ComObjects.Release(paraFormat); }
             }
             return false;
         }
@@ -607,7 +607,7 @@ namespace BriraLin.Dialogs.Word
                 catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
                 finally
                 {
-                    Marshal.ReleaseComObject(undoRecord);
+                    BriraLin.Common.ComObjects.Release(undoRecord);
                     undoRecord = null;
                 }
             }

@@ -49,10 +49,10 @@ namespace BriraLin.Dialogs.Word
                 catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
                 finally
                 {
-                    if (shading != null) Marshal.ReleaseComObject(shading);
+                    if (shading != null) BriraLin.Common.ComObjects.Release(shading);
                     // The selection is released here because it was acquired outside the try
                     // block.
-                    Marshal.ReleaseComObject(selection);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
             if (OnInitialize != null)
@@ -79,8 +79,8 @@ namespace BriraLin.Dialogs.Word
                     // The ribbon is refreshed even when the assignment failed, so its controls
                     // re-query the state.
                     module.InvalidateRibbon();
-                    if (shading != null) Marshal.ReleaseComObject(shading);
-                    Marshal.ReleaseComObject(selection);
+                    if (shading != null) BriraLin.Common.ComObjects.Release(shading);
+                    BriraLin.Common.ComObjects.Release(selection);
                 }
             }
         }

@@ -16,6 +16,7 @@ namespace ObroVik.WD
     {
         private ADXWordTaskPanesCollectionItem item;
         private IntPtr hostHandle = IntPtr.Zero;
+        private object windowObj;
         private IntPtr windowHandle = IntPtr.Zero;
         private bool hiddenByDeveloper = false;
         private bool wasShown = false;
@@ -104,6 +105,24 @@ namespace ObroVik.WD
             get { return Manager != null && Manager.WordApplication != null ? Manager.WordApplication.Object : null; }
         }
 
+        /// <summary>Word's Window object of the Word window this pane belongs to.</summary>
+        [Browsable(false)]
+        public object WindowObj
+        {
+            get
+            {
+                if (windowObj == null && WordAppObj != null)
+                {
+                    var windows = LateBinding.Get(WordAppObj, "Windows") as System.Collections.IEnumerable;
+                    if (windows != null)
+                        foreach (object window in windows)
+                            if (WordContextArgs.HostHandleOf(window) == hostHandle)
+                                return windowObj = window;
+                }
+                return windowObj;
+            }
+        }
+
         /// <summary>The main window of the Word window this pane belongs to.</summary>
         [Browsable(false)]
         public IntPtr CurrentWordWindowHandle
@@ -146,6 +165,8 @@ namespace ObroVik.WD
 
         internal void SetContext(WordContextArgs context, AppWindowProperty data)
         {
+            if (context.Window != null || context.HostHandle != hostHandle)
+                windowObj = context.Window;
             hostHandle = context.HostHandle;
             windowHandle = data.WindowHandle != IntPtr.Zero ? data.WindowHandle : context.HostHandle;
         }

@@ -1,0 +1,279 @@
+// The dialogs that the add-in's commands open: each test runs the command's DialogImpl (its Execute shows the
+// dialog modally, as the licensed add-in does), drives the dialog with its function keys and Enter through
+// IDialogBase (the way the host's keyboard hook hands keys to the open dialog), and reads back from the Word
+// stand-in what its OK changed in the document.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BriraLin.AppContainer;
+using BriraLin.Common;
+using BriraLin.WordAddIn;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace BriraLin.Tests
+{
+    public class DialogFormsTests
+    {
+        #region helpers
+
+        /// <summary>
+        /// A Word stand-in with one document, the add-in connected to it and the menu pane built; runs the test
+        /// and takes the pane away.
+        /// </summary>
+        private static void WithPane(string text, Action<Word.ApplicationClass, Word.Document, HostUIContainer> test)
+        {
+            Word.ApplicationClass word = new Word.ApplicationClass();
+            Word.Document document = word.CreateDocument("Document1", text);
+            using (AddinModule addin = new AddinModule())
+            {
+                addin.ConnectHost(word);
+                object[] args = { null, null };
+                typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(addin, args);
+                HostUIContainer pane = args[1] as HostUIContainer;
+                Assert.NotNull(pane);
+                try
+                {
+                    test(word, document, pane);
+                }
+                finally
+                {
+                    pane.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the command by id; once its dialog is shown, user(dialog) plays the user. Fails when no dialog of
+        /// that type came up.
+        /// </summary>
+        private static void RunDialog(HostUIContainer pane, string commandId, string dialogType, Action<Form> user)
+        {
+            HostUICommand command = pane.Commands[commandId] as HostUICommand;
+            Assert.NotNull(command);
+
+            Form shown = null;
+            Exception failure = null;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialogType && f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                shown = form;
+                try
+                {
+                    user(form);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                // A dialog the user left open is closed so the test goes on.
+                if (!form.IsDisposed && form.Visible)
+                    form.Close();
+            };
+            timer.Start();
+            try
+            {
+                command.Execute(null);
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Assert.True(shown != null, dialogType + " was not shown by " + commandId);
+            if (failure != null)
+                throw new Exception("while using " + dialogType, failure);
+        }
+
+        /// <summary>
+        /// Presses and releases a key as the host's keyboard hook hands it to the open dialog.
+        /// </summary>
+        private static void Press(Form dialog, Keys key)
+        {
+            IDialogBase dialogBase = (IDialogBase)dialog;
+            dialogBase.ProcessKeyDown(key, false);
+            if (!dialog.IsDisposed)
+                dialogBase.ProcessKeyUp(key);
+        }
+
+        /// <summary>
+        /// Types text into one of the dialog's text boxes (a private field of the form).
+        /// </summary>
+        private static void Type(Form dialog, string field, string text)
+        {
+            FieldInfo info = dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.NotNull(info);
+            ((Control)info.GetValue(dialog)).Text = text;
+        }
+
+        #endregion
+
+        [Fact]
+        public void InsertTableInsertsATableOfTheSizeTyped()
+        {
+            WithPane("First\rSecond", (word, document, pane) =>
+            {
+                RunDialog(pane, "BriraLin.Word.InsertTableDialog", "InsertTableDialog", dialog =>
+                {
+                    Type(dialog, "F1ColumnsText", "3");
+                    Type(dialog, "F2RowsText", "4");
+                    Press(dialog, Keys.Return);
+                });
+
+                Assert.Equal(1, document.Content.Tables.Count);
+                Assert.Equal(4, document.Content.Tables[1].Rows.Count);
+                Assert.Equal(3, document.Content.Tables[1].Columns.Count);
+            });
+        }
+
+        [Fact]
+        public void ConvertTextToTableSplitsTheSelectionAtCommas()
+        {
+            WithPane("a,b,c\rd,e,f\rafter", (word, document, pane) =>
+            {
+                word.Selection.SetRange(0, "a,b,c\rd,e,f\r".Length);
+                RunDialog(pane, "BriraLin.Word.ConvertTextTableDialog", "ConvertToTableDialog", dialog =>
+                {
+                    Press(dialog, Keys.F7);         // commas
+                    Type(dialog, "F1ColumnsText", "3");
+                    Press(dialog, Keys.Return);
+                });
+
+                Assert.Equal(1, document.Content.Tables.Count);
+                Assert.Equal(3, document.Content.Tables[1].Columns.Count);
+            });
+        }
+
+        [Fact]
+        public void BookmarkAddsTheNamedBookmarkAtTheSelection()
+        {
+            WithPane("Chapter one\rChapter two", (word, document, pane) =>
+            {
+                word.Selection.SetRange(0, 7);
+                RunDialog(pane, "BriraLin.Word.BookmarkDialog", "InsertBookmarkDialog", dialog =>
+                {
+                    Type(dialog, "F1NameText", "Start");
+                    Press(dialog, Keys.F6);         // Add
+                });
+
+                Assert.True(document.Bookmarks.Exists("Start"));
+                object name = "Start";
+                Assert.Equal(0, document.Bookmarks[name].Range.Start);
+            });
+        }
+
+        [Fact]
+        public void PageNumberFormatWritesTheChosenNumberStyle()
+        {
+            WithPane("Page text", (word, document, pane) =>
+            {
+                RunDialog(pane, "BriraLin.Word.FormatPageNumbersDialog", "PageNumberFormatDialog", dialog =>
+                {
+                    Press(dialog, Keys.F1);         // - 1 -
+                    Press(dialog, Keys.F1);         // a, b, c
+                    Press(dialog, Keys.F6);         // start at
+                    Type(dialog, "F6StartAtText", "5");
+                    Press(dialog, Keys.Return);
+                });
+
+                Word.PageNumbers numbers = word.Selection.Sections[1].Headers[Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].PageNumbers;
+                Assert.Equal(Word.WdPageNumberStyle.wdPageNumberStyleLowercaseLetter, numbers.NumberStyle);
+                Assert.True(numbers.RestartNumberingAtSection);
+                Assert.Equal(5, numbers.StartingNumber);
+            });
+        }
+
+        [Fact]
+        public void PageColorSetsTheDocumentBackground()
+        {
+            WithPane("Coloured page", (word, document, pane) =>
+            {
+                RunDialog(pane, "BriraLin.Word.ThemesPageColorDialog", "PageColorDialog", dialog =>
+                {
+                    Press(dialog, Keys.F8);         // the standard colours
+                    Press(dialog, Keys.F2);         // the second of them
+                });
+
+                System.Drawing.Color expected = BriraLin.Common.GraphicLib.Controls.ColorSelector.StandardColors[1];
+                int rgb = document.Background.Fill.ForeColor.RGB;
+                Assert.Equal(expected.R | (expected.G << 8) | (expected.B << 16), rgb);
+                Assert.True(word.ActiveWindow.View.DisplayBackgrounds);
+            });
+        }
+
+        [Fact]
+        public void PasteSpecialPastesTheClipboardText()
+        {
+            WithPane("Before", (word, document, pane) =>
+            {
+                word.ClipboardTextStandIn = "Pasted words";
+                Clipboard.SetText("Pasted words");
+                word.Selection.SetRange(document.Content.End - 1, document.Content.End - 1);
+                RunDialog(pane, "BriraLin.Word.PasteSpecialDialog", "PasteSpecialDialog", dialog =>
+                {
+                    Press(dialog, Keys.Return);
+                });
+
+                Assert.Contains("Pasted words", document.Content.Text);
+            });
+        }
+
+        [Fact]
+        public void TablePenColorSetsTheDefaultBorderColor()
+        {
+            WithPane("Table text", (word, document, pane) =>
+            {
+                RunDialog(pane, "BriraLin.Word.TablePenColorsDialog", "TablePenColorsDialog", dialog =>
+                {
+                    Press(dialog, Keys.F8);
+                    Press(dialog, Keys.F3);
+                });
+
+                int expected = BriraLin.Common.GraphicLib.Controls.ColorSelector.WordStandardColors[2];
+                Assert.Equal(expected, (int)word.Options.DefaultBorderColor);
+            });
+        }
+
+        [Fact]
+        public void TableShadingColorShadesTheSelection()
+        {
+            WithPane("Shaded text", (word, document, pane) =>
+            {
+                word.Selection.SetRange(0, 6);
+                RunDialog(pane, "BriraLin.Word.TableShadingColorsDialog", "TableShadingColorsDialog", dialog =>
+                {
+                    Press(dialog, Keys.F8);
+                    Press(dialog, Keys.F4);
+                });
+
+                int expected = BriraLin.Common.GraphicLib.Controls.ColorSelector.WordStandardColors[3];
+                Assert.Equal(expected, (int)word.Selection.Shading.BackgroundPatternColor);
+            });
+        }
+
+        [Fact]
+        public void HyperlinkLinksTheSelectionToTheAddressTyped()
+        {
+            WithPane("Visit the site", (word, document, pane) =>
+            {
+                word.Selection.SetRange(10, 14);
+                RunDialog(pane, "BriraLin.Word.HyperlinkDialog", "InsertHyperlinkDialog", dialog =>
+                {
+                    Type(dialog, "F4AddressText", "http://example.org/");
+                    Press(dialog, Keys.Return);
+                });
+
+                Assert.Equal(1, document.Hyperlinks.Count);
+                Assert.Equal("http://example.org/", document.Hyperlinks[1].Address);
+                Assert.Equal("site", document.Hyperlinks[1].TextToDisplay);
+            });
+        }
+    }
+}
