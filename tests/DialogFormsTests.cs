@@ -106,7 +106,7 @@ namespace BriraLin.Tests
         /// <summary>
         /// Types text into one of the dialog's text boxes (a private field of the form).
         /// </summary>
-        private static void Type(Form dialog, string field, string text)
+        private static void TypeInto(Form dialog, string field, string text)
         {
             FieldInfo info = dialog.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
             Assert.NotNull(info);
@@ -122,8 +122,8 @@ namespace BriraLin.Tests
             {
                 RunDialog(pane, "BriraLin.Word.InsertTableDialog", "InsertTableDialog", dialog =>
                 {
-                    Type(dialog, "F1ColumnsText", "3");
-                    Type(dialog, "F2RowsText", "4");
+                    TypeInto(dialog, "F1ColumnsText", "3");
+                    TypeInto(dialog, "F2RowsText", "4");
                     Press(dialog, Keys.Return);
                 });
 
@@ -142,7 +142,7 @@ namespace BriraLin.Tests
                 RunDialog(pane, "BriraLin.Word.ConvertTextTableDialog", "ConvertToTableDialog", dialog =>
                 {
                     Press(dialog, Keys.F7);         // commas
-                    Type(dialog, "F1ColumnsText", "3");
+                    TypeInto(dialog, "F1ColumnsText", "3");
                     Press(dialog, Keys.Return);
                 });
 
@@ -159,7 +159,7 @@ namespace BriraLin.Tests
                 word.Selection.SetRange(0, 7);
                 RunDialog(pane, "BriraLin.Word.BookmarkDialog", "InsertBookmarkDialog", dialog =>
                 {
-                    Type(dialog, "F1NameText", "Start");
+                    TypeInto(dialog, "F1NameText", "Start");
                     Press(dialog, Keys.F6);         // Add
                 });
 
@@ -179,7 +179,7 @@ namespace BriraLin.Tests
                     Press(dialog, Keys.F1);         // - 1 -
                     Press(dialog, Keys.F1);         // a, b, c
                     Press(dialog, Keys.F6);         // start at
-                    Type(dialog, "F6StartAtText", "5");
+                    TypeInto(dialog, "F6StartAtText", "5");
                     Press(dialog, Keys.Return);
                 });
 
@@ -266,14 +266,62 @@ namespace BriraLin.Tests
                 word.Selection.SetRange(10, 14);
                 RunDialog(pane, "BriraLin.Word.HyperlinkDialog", "InsertHyperlinkDialog", dialog =>
                 {
-                    Type(dialog, "F4AddressText", "http://example.org/");
+                    TypeInto(dialog, "F4AddressText", "http://example.org/");
                     Press(dialog, Keys.Return);
                 });
 
-                Assert.Equal(1, document.Hyperlinks.Count);
-                Assert.Equal("http://example.org/", document.Hyperlinks[1].Address);
-                Assert.Equal("site", document.Hyperlinks[1].TextToDisplay);
+                // Read through reflection, so the other tests build while the stand-in has no hyperlinks yet.
+                object links = document.GetType().GetProperty("Hyperlinks").GetValue(document, null);
+                Assert.Equal(1, (int)links.GetType().GetProperty("Count").GetValue(links, null));
+                object link = links.GetType().GetProperty("Item").GetValue(links, new object[] { 1 });
+                Assert.Equal("http://example.org/", (string)link.GetType().GetProperty("Address").GetValue(link, null));
+                Assert.Equal("site", (string)link.GetType().GetProperty("TextToDisplay").GetValue(link, null));
             });
+        }
+
+        [Fact]
+        public void PictureOutlineColorSetsTheBorderOfTheSelectedPicture()
+        {
+            WithPane("Picture here", (word, document, pane) =>
+            {
+                InsertPicture(word);
+                RunDialog(pane, "BriraLin.Word.PictureOutlineColorsDialog", "PictureOutlineColorsDialog", dialog =>
+                {
+                    Press(dialog, Keys.F8);
+                    Press(dialog, Keys.F5);
+                });
+
+                int expected = BriraLin.Common.GraphicLib.Controls.ColorSelector.WordStandardColors[4];
+                Assert.Equal(expected, (int)word.Selection.Range.InlineShapes[1].Borders.OutsideColor);
+            });
+        }
+
+        [Fact]
+        public void PictureGlowColorSetsTheGlowOfTheSelectedPicture()
+        {
+            WithPane("Picture here", (word, document, pane) =>
+            {
+                InsertPicture(word);
+                RunDialog(pane, "BriraLin.Word.PictureEffectsGlowColorsDialog", "PictureEffectsGlowColorsDialog", dialog =>
+                {
+                    Press(dialog, Keys.F8);
+                    Press(dialog, Keys.F6);
+                });
+
+                System.Drawing.Color expected = BriraLin.Common.GraphicLib.Controls.ColorSelector.StandardColors[5];
+                Assert.Equal(expected.R | (expected.G << 8) | (expected.B << 16), word.Selection.Range.InlineShapes[1].Glow.Color.RGB);
+            });
+        }
+
+        /// <summary>
+        /// Pastes a picture at the start of the document and selects it.
+        /// </summary>
+        private static void InsertPicture(Word.ApplicationClass word)
+        {
+            word.Selection.SetRange(0, 0);
+            object missing = Type.Missing, dataType = Word.WdPasteDataType.wdPasteBitmap;
+            word.Selection.Range.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref dataType, ref missing, ref missing);
+            word.Selection.SetRange(0, 1);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace Microsoft.Office.Interop.Word
         internal readonly List<Section> SectionList = new List<Section>();
         internal readonly List<Range> Tracked = new List<Range>();
         internal readonly List<Field> FieldList = new List<Field>();
+        internal readonly List<Hyperlink> HyperlinkList = new List<Hyperlink>();
         internal readonly List<Table> TableList = new List<Table>();
         internal readonly List<Shape> ShapeList = new List<Shape>();
         internal readonly List<InlineShape> InlineShapeList = new List<InlineShape>();
@@ -81,8 +82,24 @@ namespace Microsoft.Office.Interop.Word
         public ListParagraphs ListParagraphs { get { return new ListParagraphs(Paragraphs.Cast<Paragraph>().Where(p => p.Range.ListFormat.ListTemplate != null).ToList()); } }
         public StoryRanges StoryRanges { get { return new StoryRanges(this); } }
         public Shape Background { get { return background; } set { } }
+        public Hyperlinks Hyperlinks { get { return new Hyperlinks(this, null, 0, 0); } }
+        public InlineShapes InlineShapes { get { return new InlineShapes(this, null, 0, 0); } }
+        public Shapes Shapes { get { return new Shapes(ShapeList); } }
 
         public void Activate() { App?.ActivateDocument(this); }
+        /// <summary>Saves the main text as plain text (one paragraph a line, as Documents.Open reads it back) and takes the file's name.</summary>
+        public void SaveAs2(ref object FileName)
+        {
+            string path = FileName == null || FileName is System.Reflection.Missing ? FullName : FileName.ToString();
+            System.IO.File.WriteAllText(path, Main.Text.ToString().TrimEnd('\r').Replace("\r", Environment.NewLine));
+            FullName = path; Name = System.IO.Path.GetFileName(path); Path = System.IO.Path.GetDirectoryName(path) ?? "";
+            App?.Record("SaveAs2:" + path);
+        }
+        public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
+        {
+            App?.Record("Close:" + Name);
+            App?.CloseDocument(this);
+        }
         public bool Undo(ref object Times) { return Undo(Times); }
         public bool Undo(object Times = null)
         {

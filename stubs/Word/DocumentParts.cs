@@ -1,5 +1,5 @@
 // Stands in for Word's object model (the host program): the parts of a document (sections, page setup, headers and
-// footers, page numbers, story ranges, styles, bookmarks, fields, comments, footnotes and endnotes, revisions).
+// footers, page numbers, story ranges, styles, bookmarks, fields, hyperlinks, comments, footnotes and endnotes, revisions).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -264,6 +264,49 @@ namespace Microsoft.Office.Interop.Word
         public Range Code { get; }
         public Range Result { get; }
         public WdFieldType Type { get; }
+    }
+
+    public class Hyperlinks : IEnumerable
+    {
+        readonly DocumentClass doc; readonly List<Hyperlink> items;
+        internal Hyperlinks(DocumentClass doc, Story story, int start, int end)
+        {
+            this.doc = doc;
+            items = doc.HyperlinkList.Where(h => story == null || h.Span.story == story && h.Span.start < Math.Max(end, start + 1) && h.Span.end > start)
+                .OrderBy(h => h.Span.start).ToList();
+        }
+        public int Count { get { return items.Count; } }
+        public Hyperlink this[object Index] { get { return items[Convert.ToInt32(Index) - 1]; } }
+        /// <summary>Makes Anchor (a range) a link: TextToDisplay, when given, replaces its text; an empty anchor
+        /// shows the address.</summary>
+        public Hyperlink Add(object Anchor, object Address = null, object SubAddress = null, object ScreenTip = null, object TextToDisplay = null, object Target = null)
+        {
+            Func<object, string> s = o => o == null || o is System.Reflection.Missing ? null : o.ToString();
+            var a = Anchor as Range ?? doc.App?.SelectionOf(doc)?.Range ?? doc.Content;
+            var r = new Range(a.story, a.start, a.end);
+            string text = s(TextToDisplay);
+            if (text == null && r.start == r.end) text = string.IsNullOrEmpty(s(Address)) ? s(SubAddress) ?? "" : s(Address);
+            if (text != null) r.Text = text;
+            var h = new Hyperlink(doc, doc.Track(r)) { Address = s(Address) ?? "", SubAddress = s(SubAddress) ?? "", ScreenTip = s(ScreenTip) ?? "", Target = s(Target) ?? "" };
+            doc.HyperlinkList.Add(h);
+            return h;
+        }
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+    }
+
+    public class Hyperlink
+    {
+        readonly DocumentClass doc;
+        internal readonly Range Span;
+        internal Hyperlink(DocumentClass doc, Range span) { this.doc = doc; Span = span; }
+        public string Address { get; set; }
+        public string SubAddress { get; set; }
+        public string ScreenTip { get; set; }
+        public string Target { get; set; }
+        public string TextToDisplay { get { return Span.Text; } set { Span.Text = value; } }
+        public Range Range { get { return new Range(Span.story, Span.start, Span.end); } }
+        /// <summary>Removes the link; its text stays.</summary>
+        public void Delete() { doc.HyperlinkList.Remove(this); doc.Tracked.Remove(Span); }
     }
 
     public class Comments : IEnumerable

@@ -12,6 +12,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdColorIndex { wdAuto = 0, wdBlack = 1, wdBlue = 2, wdBrightGreen = 3, wdDarkBlue = 4, wdDarkRed = 5, wdDarkYellow = 6, wdGray25 = 7, wdGray50 = 8, wdGreen = 9, wdNoHighlight = 10, wdPink = 11, wdRed = 12, wdTeal = 13, wdTurquoise = 14, wdViolet = 15, wdYellow = 16 }
     public enum WdConstants { wdUndefined = 9999999 }
     public enum WdDefaultListBehavior { wdWord10ListBehavior = 0 }
+    public enum WdDefaultTableBehavior { wdWord8TableBehavior = 0, wdWord9TableBehavior = 1 }
     public enum WdFieldType { wdFieldSequence = 1 }
     public enum WdFindWrap { wdFindAsk = 0, wdFindContinue = 1, wdFindStop = 2 }
     public enum WdGoToDirection { wdGoToAbsolute = 1, wdGoToFirst = 2, wdGoToNext = 3, wdGoToPrevious = 4 }
@@ -56,6 +57,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdStoryType { wdCommentsStory = 4, wdEndnoteContinuationNoticeStory = 17, wdEndnoteContinuationSeparatorStory = 16, wdEndnoteSeparatorStory = 15, wdEndnotesStory = 3, wdEvenPagesFooterStory = 8, wdEvenPagesHeaderStory = 6, wdFirstPageFooterStory = 11, wdFirstPageHeaderStory = 10, wdFootnoteContinuationNoticeStory = 14, wdFootnoteContinuationSeparatorStory = 13, wdFootnoteSeparatorStory = 12, wdFootnotesStory = 2, wdMainTextStory = 1, wdPrimaryFooterStory = 9, wdPrimaryHeaderStory = 7, wdTextFrameStory = 5 }
     public enum WdStyleType { wdStyleTypeCharacter = 0, wdStyleTypeParagraph = 1, wdStyleTypeParagraphOnly = 2 }
     public enum WdStylisticSet { wdStylisticSet01 = 0, wdStylisticSet02 = 1, wdStylisticSet03 = 2, wdStylisticSet04 = 3, wdStylisticSetDefault = 4 }
+    public enum WdTableFieldSeparator { wdSeparateByParagraphs = 0, wdSeparateByTabs = 1, wdSeparateByCommas = 2 }
     public enum WdTextboxTightWrap { wdTightAllLines = 0, wdTightFirstAndLastLine = 1, wdTightFirstLineOnly = 2, wdTightLastLineOnly = 3, wdTightNone = 4 }
     public enum WdTextureIndex { wdTexture10Percent = 100, wdTexture12Pt5Percent = 125, wdTexture15Percent = 150, wdTexture20Percent = 200, wdTexture25Percent = 250, wdTexture30Percent = 300, wdTexture35Percent = 350, wdTexture37Pt5Percent = 375, wdTexture40Percent = 400, wdTexture45Percent = 450, wdTexture50Percent = 500, wdTexture55Percent = 550, wdTexture5Percent = 50, wdTexture60Percent = 600, wdTexture62Pt5Percent = 625, wdTexture65Percent = 650, wdTexture70Percent = 700, wdTexture75Percent = 750, wdTexture80Percent = 800, wdTexture85Percent = 850, wdTexture87Pt5Percent = 875, wdTexture90Percent = 900, wdTexture95Percent = 950, wdTextureCross = -11, wdTextureDarkCross = -5, wdTextureDarkDiagonalCross = -6, wdTextureDarkDiagonalDown = -3, wdTextureDarkDiagonalUp = -4, wdTextureDarkHorizontal = -1, wdTextureDarkVertical = -2, wdTextureDiagonalCross = -12, wdTextureDiagonalDown = -9, wdTextureDiagonalUp = -10, wdTextureHorizontal = -7, wdTextureNone = 0, wdTextureSolid = 1000, wdTextureVertical = -8 }
     public enum WdTriState { wdFalse = 0, wdTrue = -1 }

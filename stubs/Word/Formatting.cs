@@ -170,8 +170,8 @@ namespace Microsoft.Office.Interop.Word
         public bool JoinBorders { get { return Get(false); } set { Set(value); } }
         public bool SurroundHeader { get { return Get(true); } set { Set(value); } }
         public bool SurroundFooter { get { return Get(true); } set { Set(value); } }
-        public int EnableFirstPageInSection { get { return Get(-1); } set { Set(value); } }
-        public int EnableOtherPagesInSection { get { return Get(-1); } set { Set(value); } }
+        public bool EnableFirstPageInSection { get { return Get(true); } set { Set(value); } }
+        public bool EnableOtherPagesInSection { get { return Get(true); } set { Set(value); } }
         public WdColorIndex OutsideColorIndex { get { return Get(WdColorIndex.wdAuto); } set { Set(value); } }
         public WdColor OutsideColor { get { return Get(WdColor.wdColorAutomatic); } set { Set(value); foreach (WdBorderType t in Sides) this[t].Color = value; } }
         internal Action ApplyToAllSections;

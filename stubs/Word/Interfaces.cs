@@ -48,7 +48,12 @@ namespace Microsoft.Office.Interop.Word
         ListParagraphs ListParagraphs { get; }
         StoryRanges StoryRanges { get; }
         Shape Background { get; set; }
+        Hyperlinks Hyperlinks { get; }
+        InlineShapes InlineShapes { get; }
+        Shapes Shapes { get; }
         void Activate();
+        void SaveAs2(ref object FileName);
+        void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null);
         bool Undo(ref object Times);
         bool Undo(object Times = null);
         int ComputeStatistics(WdStatistic Statistic, ref object IncludeFootnotesAndEndnotes);

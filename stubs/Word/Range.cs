@@ -158,6 +158,7 @@ namespace Microsoft.Office.Interop.Word
         public Columns Columns { get { var t = Tables; return t.Count > 0 ? t[1].Columns : new Columns(null); } }
         public Fields Fields { get { return new Fields(story.Doc.FieldList.Where(f => f.Code.story == story && f.Code.start < end && f.Code.end > start || f.Code.start == start && start == end).ToList()); } }
         public InlineShapes InlineShapes { get { return new InlineShapes(story.Doc, story, start, end); } }
+        public Hyperlinks Hyperlinks { get { return new Hyperlinks(story.Doc, story, start, end); } }
         public ShapeRange ShapeRange { get { return new ShapeRange(story.Doc.ShapeList.Where(s => s.Anchor != null && s.Anchor.story == story && s.Anchor.start >= start && s.Anchor.start <= end).ToList()); } }
         public OMaths OMaths { get { return new OMaths(story.Doc.MathList.Where(m => m.Range.story == story && m.Range.start < end && m.Range.end > start).ToList()); } }
         public FootnoteOptions FootnoteOptions { get { return story.Doc.FootnoteOpts; } }
@@ -224,14 +225,34 @@ namespace Microsoft.Office.Interop.Word
             object ApplyHeadingRows = null, object ApplyLastRow = null, object ApplyFirstColumn = null, object ApplyLastColumn = null,
             object AutoFit = null, object AutoFitBehavior = null, object DefaultTableBehavior = null)
         {
-            ConvertToTableImpl(Separator, NumColumns, AutoFitBehavior);
+            var t = ConvertToTableImpl(Separator, NumColumns, AutoFitBehavior);
+            Func<object, bool> given = o => o != null && !(o is System.Reflection.Missing);
+            if (given(InitialColumnWidth)) for (int i = 0; i < t.ColWidths.Count; i++) t.ColWidths[i] = Convert.ToSingle(InitialColumnWidth);
+            if (given(DefaultTableBehavior)) t.Behavior = (WdDefaultTableBehavior)Convert.ToInt32(DefaultTableBehavior);
         }
         internal Table ConvertToTableImpl(object Separator, object NumColumns, object AutoFitBehavior)
         {
-            string sep = Separator == null || Separator is System.Reflection.Missing ? "\t" : Separator is string s ? s : Convert.ToInt32(Separator) == 2 ? "," : Convert.ToInt32(Separator) == 0 ? "\r" : "\t";
-            var rows = Text.TrimEnd('\r').Split('\r').Select(l => l.Split(new[] { sep }, StringSplitOptions.None)).ToList();
-            int cols = NumColumns == null || NumColumns is System.Reflection.Missing ? rows.Max(r => r.Length) : Convert.ToInt32(NumColumns);
-            return story.Doc.InsertTable(this, rows.Count, cols, rows);
+            string sep = Separator == null || Separator is System.Reflection.Missing ? "\t" : Separator is string s ? s
+                : Convert.ToInt32(Separator) == (int)WdTableFieldSeparator.wdSeparateByCommas ? ","
+                : Convert.ToInt32(Separator) == (int)WdTableFieldSeparator.wdSeparateByParagraphs ? "\r" : "\t";
+            bool given = NumColumns != null && !(NumColumns is System.Reflection.Missing);
+            var lines = Text.TrimEnd('\r').Split('\r');
+            List<string[]> rows;
+            int cols;
+            if (sep == "\r")
+            {
+                // One paragraph a cell, NumColumns cells a row.
+                cols = given ? Math.Max(1, Convert.ToInt32(NumColumns)) : 1;
+                rows = Enumerable.Range(0, (lines.Length + cols - 1) / cols).Select(r => lines.Skip(r * cols).Take(cols).ToArray()).ToList();
+            }
+            else
+            {
+                rows = lines.Select(l => l.Split(new[] { sep }, StringSplitOptions.None)).ToList();
+                cols = given ? Convert.ToInt32(NumColumns) : rows.Max(r => r.Length);
+            }
+            var t = story.Doc.InsertTable(this, rows.Count, cols, rows);
+            if (AutoFitBehavior != null && !(AutoFitBehavior is System.Reflection.Missing)) t.AutoFitBehavior((WdAutoFitBehavior)Convert.ToInt32(AutoFitBehavior));
+            return t;
         }
 
         public void Sort(ref object ExcludeHeader, ref object FieldNumber, ref object SortFieldType, ref object SortOrder, ref object FieldNumber2,

@@ -20,6 +20,7 @@ namespace Microsoft.Office.Interop.Word
         public Table Add(Range Range, int NumRows, int NumColumns, object DefaultTableBehavior = null, object AutoFitBehavior = null)
         {
             var t = story.Doc.InsertTable(Range, NumRows, NumColumns, null);
+            if (DefaultTableBehavior != null && !(DefaultTableBehavior is System.Reflection.Missing)) t.Behavior = (WdDefaultTableBehavior)Convert.ToInt32(DefaultTableBehavior);
             if (AutoFitBehavior != null && !(AutoFitBehavior is System.Reflection.Missing)) t.AutoFitBehavior((WdAutoFitBehavior)Convert.ToInt32(AutoFitBehavior));
             return t;
         }
@@ -38,7 +39,12 @@ namespace Microsoft.Office.Interop.Word
         {
             Story = story; Span = span; RowCount = rows; ColCount = cols;
             for (int i = 0; i < rows * cols; i++) cellBags.Add(new Bag());
+            var ps = story.Doc == null ? null : story.Doc.SectionsIn(story, span.start, span.start)[1].PageSetup;
+            float textWidth = ps == null ? 468f : ps.PageWidth - ps.LeftMargin - ps.RightMargin;
+            for (int i = 0; i < cols; i++) ColWidths.Add(textWidth / Math.Max(1, cols));
         }
+        internal readonly List<float> ColWidths = new List<float>();
+        internal WdDefaultTableBehavior Behavior = WdDefaultTableBehavior.wdWord8TableBehavior;
         public Range Range { get { return new Range(Story, Span.start, Span.end); } }
         public Borders Borders { get { return borders; } set { borders.CopyFrom(value); } }
         public Shading Shading { get { return shading; } }
@@ -103,6 +109,12 @@ namespace Microsoft.Office.Interop.Word
         internal Columns(Table table) { this.table = table; }
         public int Count { get { return table == null ? 0 : table.ColCount; } }
         public Column this[int index] { get { return new Column(table, index); } }
+        /// <summary>The width of every column in points; wdUndefined when they differ.</summary>
+        public float Width
+        {
+            get { return table == null || table.ColWidths.Distinct().Count() != 1 ? (float)WdConstants.wdUndefined : table.ColWidths[0]; }
+            set { if (table != null) for (int i = 0; i < table.ColWidths.Count; i++) table.ColWidths[i] = value; }
+        }
         public IEnumerator GetEnumerator() { for (int i = 1; i <= Count; i++) yield return this[i]; }
     }
 
@@ -223,7 +235,7 @@ namespace Microsoft.Office.Interop.Word
     public class Shape
     {
         internal readonly Story Frame;
-        internal Range Anchor;
+        public Range Anchor { get; internal set; }
         internal readonly List<Shape> Items = new List<Shape>();
         internal Shape(DocumentClass doc, string name, string text, Range anchor = null)
         {

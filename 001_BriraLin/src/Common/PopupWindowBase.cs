@@ -321,7 +321,7 @@ namespace BriraLin.Common
         /// Ends a BeginLayout: records the owner control and the overlap used to place the popup.
         /// itemHeight, when not -1, is the row height subclasses lay out with.
         /// </summary>
-        public virtual void EndLayout(Control ownerControl, int overlapping, int itemHeight = -1)
+        public virtual void EndLayout(Control ownerControl, int overlapping = 0, int itemHeight = -1)
         {
             this.ownerControl = ownerControl;
             this.overlapping = overlapping;
@@ -350,7 +350,7 @@ namespace BriraLin.Common
         /// <summary>
         /// Removes every row; release also disposes them.
         /// </summary>
-        public virtual void RemoveAll(bool release)
+        public virtual void RemoveAll(bool release = true)
         {
             foreach (IPopupItemBase item in itemList)
             {

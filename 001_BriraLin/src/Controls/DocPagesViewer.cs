@@ -9,11 +9,9 @@ namespace BriraLin.Controls
 {
     public class DocPagesViewer : UserControlBase
     {
-        public delegate void DocPagesViewer_OnPageChanged(object Sender, int NewPageNumber);
         public event DocPagesViewer_OnPageChanged OnBeforePageChanged;
         public event DocPagesViewer_OnPageChanged OnPageChanged;
         public event EventHandler OnScaleChanged;
-        public delegate void DocPagesViewer_OnBeforePageShow(object Sender, PictureBox PageBox, int PageNumber);
         public event DocPagesViewer_OnBeforePageShow OnBeforePageShow;
         private const int pictureBoxMargins = 5;
 

@@ -228,7 +228,7 @@ namespace BriraLin.Dialogs
             }
             base.ShowPopup(ownerDialog);
         }
-        public override void RemoveAll(bool release)
+        public override void RemoveAll(bool release = true)
         {
             scrollableList.DeAttachList();
             if (scrollableList != null)
@@ -243,7 +243,7 @@ namespace BriraLin.Dialogs
             base.BeginLayout();
         }
 
-        public override void EndLayout(Control ownerControl, int overlapping, int itemHeight = -1)
+        public override void EndLayout(Control ownerControl, int overlapping = 0, int itemHeight = -1)
         {
             // Runs only after BeginLayout. Stray calls are ignored so the list is not rebuilt from
             // a half-built item set.

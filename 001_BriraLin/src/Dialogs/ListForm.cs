@@ -614,7 +614,7 @@ namespace BriraLin.Dialogs
         }
 
         //-----------------------------------------------------------------------c
-        public override void RemoveAll( Boolean release )
+        public override void RemoveAll( Boolean release = true )
         {
             // dispose items if neccessary
             foreach( object item in scrollPanel.Items )
@@ -656,7 +656,7 @@ namespace BriraLin.Dialogs
             }
         }
 
-        public override void EndLayout(Control ownerControl, Int32 overlapping, Int32 itemHeight = -1)
+        public override void EndLayout(Control ownerControl, Int32 overlapping = 0, Int32 itemHeight = -1)
         {
             // EndLayout does nothing unless BeginLayout ran first. The flag is cleared in finally,
             // so each BeginLayout allows one EndLayout.

@@ -411,7 +411,7 @@ namespace BriraLin.Dialogs
 			base.ShowPopup (ownerDialog);
 		}
 
-		public override void RemoveAll(bool release)
+		public override void RemoveAll(bool release = true)
 		{	
 			// For detach the scorllable area control
 			scrollableList.DeAttachList();
@@ -442,7 +442,7 @@ namespace BriraLin.Dialogs
 				scrollableList.TakeView();
         }
 
-		public override void EndLayout(Control ownerControl, int overlapping, int itemHeight = -1)
+		public override void EndLayout(Control ownerControl, int overlapping = 0, int itemHeight = -1)
 		{
 			// Without a matching BeginLayout the call does nothing.
 			if(!layoutStarted)

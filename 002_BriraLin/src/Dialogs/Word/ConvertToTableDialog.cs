@@ -122,7 +122,6 @@ namespace BriraLin.Dialogs.Word
                 text.Font = textFont;
                 text.TextFont = textFont;
                 text.ForeColor = fore;
-                text.TextForeColor = fore;
             }
             foreach (Control control in mainPanel.Controls)
             {

@@ -13,7 +13,7 @@ namespace BriraLin.Dialogs.Word
     /// Model behind the convert-to-table dialog: reads the current selection to suggest a separator
     /// and a table size, and holds the chosen settings.
     /// </summary>
-    internal class ConvertToTableModel
+    internal partial class ConvertToTableModel
     {
         #region Private Variables
         /// <summary>

@@ -178,7 +178,7 @@ namespace BriraLin.Dialogs.Word
             {
                 // Only a definite "not available" answer disables the command. If the check
                 // throws, the exception is logged and the command is reported as enabled.
-                if (!AddinModule.CurrentInstance.IsWordRibbonCommandAvailable(UIContainer, id))
+                if (!AddinModule.CurrentInstance.IsWordRibbonCommandAvailable(UIContainer, id, null))
                     return false;
             }
             catch (Exception err)

@@ -527,7 +527,6 @@ namespace BriraLin.Dialogs.Word
                     text.Font = textFont;
                     text.TextFont = textFont;
                     text.ForeColor = fore;
-                    text.TextForeColor = fore;
                 }
                 else
                 {
@@ -691,7 +690,6 @@ namespace BriraLin.Dialogs.Word
                     TextBoxEx text = (TextBoxEx)control;
                     text.Font = textFont;
                     text.TextFont = textFont;
-                    text.TextForeColor = fore;
                 }
                 else if (!(control is BriraLin.Controls.ListBox))
                 {

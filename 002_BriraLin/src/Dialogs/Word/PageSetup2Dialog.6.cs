@@ -6,6 +6,7 @@ namespace BriraLin.Dialogs.Word
     using BriraLin.Common;
     using BriraLin.Controls;
     using BriraLin.MVP;
+    using ButtonBase = BriraLin.Controls.ButtonBase;
     using static BriraLin.AppContainer.Commands.Word.WordCommands;
 
     internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View

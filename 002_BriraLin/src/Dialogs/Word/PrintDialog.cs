@@ -170,7 +170,7 @@ namespace BriraLin.Dialogs.Word
                                 // Passing true here asks the model to refresh the settings status
                                 // before building. The later calls pass false and reuse that state
                                 // to update the rows that already exist.
-                                foreach (var item in Model.GetPrintSettingsImageItems(updateSettingsStatus: true))
+                                foreach (var item in Model.GetPrintSettingsImageItems(true))
                                 {
                                     var f = new PopupFunctionButton();
                                     f.ItemText.Text = item.ItemText;
@@ -183,7 +183,7 @@ namespace BriraLin.Dialogs.Word
                                     dropdownFormSettings.AddItem(f);
                                 }
 
-                                foreach (var item in Model.GetPrintSettingsCheckItems(updateSettingsStatus: true))
+                                foreach (var item in Model.GetPrintSettingsCheckItems(true))
                                 {
                                     var f = new PopupCheckButton();
                                     f.ItemText.Text = item.ItemText;
@@ -210,14 +210,14 @@ namespace BriraLin.Dialogs.Word
                         // after them, in the same order and count as when the rows were built. A
                         // longer list would index past ItemList, and a reordered one would cast a
                         // row to the wrong popup type.
-                        var settingsImageItems = Model.GetPrintSettingsImageItems(updateSettingsStatus: false);
+                        var settingsImageItems = Model.GetPrintSettingsImageItems(false);
                         for (int i = 0; i < settingsImageItems.Count; i++)
                         {
                             ((PopupFunctionButton)dropdownFormSettings.ItemList[i]).StatusText.Text = settingsImageItems[i].StatusText;
                             ((PopupItemBase)dropdownFormSettings.ItemList[i]).Enabled = settingsImageItems[i].Enabled;
                         }
 
-                        var settingsCheckItems = Model.GetPrintSettingsCheckItems(updateSettingsStatus: false);
+                        var settingsCheckItems = Model.GetPrintSettingsCheckItems(false);
                         // Check rows sit after all image rows in ItemList, so their position is
                         // offset by the image item count. For example, with 3 image items, check
                         // item 0 is ItemList[3].
@@ -244,7 +244,7 @@ namespace BriraLin.Dialogs.Word
                             dropdownFormPrintSided.BeginLayout();
                             try
                             {
-                                foreach (var item in Model.GetPrintBothSidesImageItems(updateSettingsStatus: true))
+                                foreach (var item in Model.GetPrintBothSidesImageItems(true))
                                 {
                                     var printBothSides = new PopupFunctionButton();
                                     printBothSides.ItemText.Text = item.Text;
@@ -268,7 +268,7 @@ namespace BriraLin.Dialogs.Word
                         // selection are re-read from the model on every open. The same positional
                         // match between model items and rows applies here.
                         dropdownFormPrintSided.SelectedItemIndex = Model.PrintBothSidesIndex;
-                        var bothSidesList = Model.GetPrintBothSidesImageItems(updateSettingsStatus: false);
+                        var bothSidesList = Model.GetPrintBothSidesImageItems(false);
                         for (int i = 0; i < bothSidesList.Count; i++)
                             ((PopupItemBase)dropdownFormPrintSided.ItemList[i]).Enabled = bothSidesList[i].Enabled;
 
@@ -290,7 +290,7 @@ namespace BriraLin.Dialogs.Word
                             dropdownFormCollated.BeginLayout();
                             try
                             {
-                                foreach (var item in Model.GetPrintCollatedItems(updateSettingsStatus: true))
+                                foreach (var item in Model.GetPrintCollatedItems(true))
                                 {
                                     var printCollated = new PopupFunctionButton();
                                     printCollated.ItemText.Text = item.Text;
@@ -390,7 +390,7 @@ namespace BriraLin.Dialogs.Word
                                 // the UI cost. For example, "read in 40 ms, rows created at 65 ms"
                                 // means 25 ms went to the rows.
                                 var sw = Stopwatch.StartNew();
-                                var availablePaperSizes = Model.GetPaperSizesItems(loadDetails: true, out int activePaperSize);
+                                var availablePaperSizes = Model.GetPaperSizesItems(true, out int activePaperSize);
                                 long readItemsMs = sw.ElapsedMilliseconds;
                                 foreach (var item in availablePaperSizes)
                                 {
@@ -493,7 +493,7 @@ namespace BriraLin.Dialogs.Word
                             {
                                 // The active index returned here is discarded. The selection is
                                 // instead set from Model.PagesPerSheetIndex on every open, below.
-                                var availablePagesPerSheet = Model.GetPagesPerSheetItems(loadDetails: true, out _);
+                                var availablePagesPerSheet = Model.GetPagesPerSheetItems(true, out _);
                                 foreach (var item in availablePagesPerSheet)
                                 {
                                     var pagesPerSheet = new PopupFunctionButton();

@@ -262,7 +262,6 @@ namespace BriraLin.Dialogs.Word
                     text.Font = textFont;
                     text.TextFont = textFont;
                     text.ForeColor = fore;
-                    text.TextForeColor = fore;
                 }
                 else
                 {
