@@ -504,13 +504,16 @@ namespace BriraLin.AppContainer
         Popup,
         Dialog,
         Menu,
-        Button
+        Button,
+        MenuCommand
     }
 
     public enum UserActivityType
     {
         Unknown,
         Mouse,
-        Keyboard
+        Keyboard,
+        FKey,
+        MouseDown
     }
 }

@@ -259,5 +259,446 @@ namespace BriraLin.WordAddIn.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static byte[] Magnifier {
+            get {
+                object obj = ResourceManager.GetObject("Magnifier", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap border_bottom {
+            get {
+                object obj = ResourceManager.GetObject("border_bottom", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap border_hor {
+            get {
+                object obj = ResourceManager.GetObject("border_hor", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap border_left {
+            get {
+                object obj = ResourceManager.GetObject("border_left", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap border_right {
+            get {
+                object obj = ResourceManager.GetObject("border_right", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap border_top {
+            get {
+                object obj = ResourceManager.GetObject("border_top", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap border_vert {
+            get {
+                object obj = ResourceManager.GetObject("border_vert", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap color_placeholder {
+            get {
+                object obj = ResourceManager.GetObject("color_placeholder", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap fax {
+            get {
+                object obj = ResourceManager.GetObject("fax", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap item_placeholder {
+            get {
+                object obj = ResourceManager.GetObject("item_placeholder", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap print16PagesPerSheet {
+            get {
+                object obj = ResourceManager.GetObject("print16PagesPerSheet", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap print1PagesPerSheet {
+            get {
+                object obj = ResourceManager.GetObject("print1PagesPerSheet", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap print2PagesPerSheet {
+            get {
+                object obj = ResourceManager.GetObject("print2PagesPerSheet", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap print4PagesPerSheet {
+            get {
+                object obj = ResourceManager.GetObject("print4PagesPerSheet", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap print6PagesPerSheet {
+            get {
+                object obj = ResourceManager.GetObject("print6PagesPerSheet", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap print8PagesPerSheet {
+            get {
+                object obj = ResourceManager.GetObject("print8PagesPerSheet", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printAllPages {
+            get {
+                object obj = ResourceManager.GetObject("printAllPages", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printBothSides {
+            get {
+                object obj = ResourceManager.GetObject("printBothSides", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printCollated {
+            get {
+                object obj = ResourceManager.GetObject("printCollated", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printCurrentPage {
+            get {
+                object obj = ResourceManager.GetObject("printCurrentPage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printCustomRange {
+            get {
+                object obj = ResourceManager.GetObject("printCustomRange", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_11_17 {
+            get {
+                object obj = ResourceManager.GetObject("printF_11_17", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_A3 {
+            get {
+                object obj = ResourceManager.GetObject("printF_A3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_A4 {
+            get {
+                object obj = ResourceManager.GetObject("printF_A4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_A5 {
+            get {
+                object obj = ResourceManager.GetObject("printF_A5", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_Custom {
+            get {
+                object obj = ResourceManager.GetObject("printF_Custom", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_Empty {
+            get {
+                object obj = ResourceManager.GetObject("printF_Empty", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_Executive {
+            get {
+                object obj = ResourceManager.GetObject("printF_Executive", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_Legal {
+            get {
+                object obj = ResourceManager.GetObject("printF_Legal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_Letter {
+            get {
+                object obj = ResourceManager.GetObject("printF_Letter", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printF_Tabloid {
+            get {
+                object obj = ResourceManager.GetObject("printF_Tabloid", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printLandscape {
+            get {
+                object obj = ResourceManager.GetObject("printLandscape", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printM_Custom {
+            get {
+                object obj = ResourceManager.GetObject("printM_Custom", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printM_Mirrored {
+            get {
+                object obj = ResourceManager.GetObject("printM_Mirrored", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printM_Moderate {
+            get {
+                object obj = ResourceManager.GetObject("printM_Moderate", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printM_Narrow {
+            get {
+                object obj = ResourceManager.GetObject("printM_Narrow", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printM_Normal {
+            get {
+                object obj = ResourceManager.GetObject("printM_Normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printM_Wide {
+            get {
+                object obj = ResourceManager.GetObject("printM_Wide", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printOneSide {
+            get {
+                object obj = ResourceManager.GetObject("printOneSide", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printPortait {
+            get {
+                object obj = ResourceManager.GetObject("printPortait", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printSelection {
+            get {
+                object obj = ResourceManager.GetObject("printSelection", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printUncollated {
+            get {
+                object obj = ResourceManager.GetObject("printUncollated", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap printer {
+            get {
+                object obj = ResourceManager.GetObject("printer", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap rem_space_after {
+            get {
+                object obj = ResourceManager.GetObject("rem_space_after", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap rem_space_before {
+            get {
+                object obj = ResourceManager.GetObject("rem_space_before", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap shading_style_1 {
+            get {
+                object obj = ResourceManager.GetObject("shading_style_1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap shading_style_2 {
+            get {
+                object obj = ResourceManager.GetObject("shading_style_2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_10 {
+            get {
+                object obj = ResourceManager.GetObject("underline_10", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_11 {
+            get {
+                object obj = ResourceManager.GetObject("underline_11", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_12 {
+            get {
+                object obj = ResourceManager.GetObject("underline_12", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_13 {
+            get {
+                object obj = ResourceManager.GetObject("underline_13", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_14 {
+            get {
+                object obj = ResourceManager.GetObject("underline_14", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_15 {
+            get {
+                object obj = ResourceManager.GetObject("underline_15", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_16 {
+            get {
+                object obj = ResourceManager.GetObject("underline_16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_17 {
+            get {
+                object obj = ResourceManager.GetObject("underline_17", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_18 {
+            get {
+                object obj = ResourceManager.GetObject("underline_18", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_3 {
+            get {
+                object obj = ResourceManager.GetObject("underline_3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_4 {
+            get {
+                object obj = ResourceManager.GetObject("underline_4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_5 {
+            get {
+                object obj = ResourceManager.GetObject("underline_5", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_6 {
+            get {
+                object obj = ResourceManager.GetObject("underline_6", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_7 {
+            get {
+                object obj = ResourceManager.GetObject("underline_7", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_8 {
+            get {
+                object obj = ResourceManager.GetObject("underline_8", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap underline_9 {
+            get {
+                object obj = ResourceManager.GetObject("underline_9", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -436,7 +436,7 @@ namespace BriraLin.WordAddIn
         /// Runs a Word command for a panel control. By default it posts the command as a message so
         /// it runs later, inside AddinModule_OnSendMessage. With sync it runs a few ids directly.
         /// </summary>
-        internal void WordExecuteRibbonCommand(HostUIContainer sender, string id, string alias, bool sync = false, string executeCommand = null)
+        internal void WordExecuteRibbonCommand(HostUIContainer sender, string id, string alias = null, bool sync = false, string executeCommand = null)
         {
             AppLogger.Debug(string.Format("WordExecuteRibbonCommand: id='{0}', alias='{1}', sync={2}, executeCommand='{3}'", id, alias, sync, executeCommand));
             try
@@ -492,7 +492,7 @@ namespace BriraLin.WordAddIn
         /// <summary>
         /// Whether a panel command is enabled. Any failure, and any id not listed, gives false.
         /// </summary>
-        internal bool IsWordRibbonCommandAvailable(HostUIContainer hcontainer, string id, string alias)
+        internal bool IsWordRibbonCommandAvailable(HostUIContainer hcontainer, string id, string alias = null)
         {
             try
             {

@@ -114,11 +114,11 @@ namespace BriraLin.Dialogs.Word
 					// show an image; the rest hide the image panel and pad the text instead.
 					if (i == 7)
 					{
-						item.ImagePictureBox.Image = Images.rem_space_before;
+						item.ImagePictureBox.Image = BriraLin.WordAddIn.Properties.Resources.rem_space_before;
 					}
 					else if (i == 8)
 					{
-						item.ImagePictureBox.Image = Images.rem_space_after;
+						item.ImagePictureBox.Image = BriraLin.WordAddIn.Properties.Resources.rem_space_after;
 					}
 					else
 					{
