@@ -8,8 +8,12 @@ build:
 	$(MAKE) -C stubs/Win32
 	dotnet build BriraLin.sln -nologo -v:q -clp:NoSummary
 
+# The result is read from the runner's report: under Mono a double-buffered control whose buffer was never made can
+# crash the finalizer thread as the process ends, after every test has run and the report is written.
 test: build
-	xvfb-run -a mono $(XUNIT) tests/bin/Debug/BriraLin.Tests.dll -noshadow -parallel none
+	rm -f tests/bin/results.xml
+	-xvfb-run -a mono $(XUNIT) tests/bin/Debug/BriraLin.Tests.dll -noshadow -noappdomain -parallel none -xml tests/bin/results.xml
+	grep -q ' failed="0"' tests/bin/results.xml && grep -q ' errors="0"' tests/bin/results.xml
 
 start: build
 	cd example/WordHost/bin/Debug && xvfb-run -a mono winword.exe

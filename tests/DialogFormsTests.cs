@@ -26,6 +26,8 @@ namespace BriraLin.Tests
         {
             Word.ApplicationClass word = new Word.ApplicationClass();
             Word.Document document = word.CreateDocument("Document1", text);
+            // Inside Word the module makes the rebar manager itself (this process is not called winword).
+            using (AppRebarManager rebars = new AppRebarManager())
             using (AddinModule addin = new AddinModule())
             {
                 addin.ConnectHost(word);
@@ -113,7 +115,59 @@ namespace BriraLin.Tests
             ((Control)info.GetValue(dialog)).Text = text;
         }
 
+        /// <summary>
+        /// Enter is pressed through the Enter button, whose release posts ENTER to the dialog window; the
+        /// messages are run until the dialog has handled it and closed.
+        /// </summary>
+        private static void PressEnter(Form dialog)
+        {
+            Press(dialog, Keys.Return);
+            for (int i = 0; i < 100 && !dialog.IsDisposed && dialog.Visible; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
         #endregion
+
+        [Fact]
+        public void FontStyleMakesTheSelectionBoldAndOnePointLarger()
+        {
+            WithPane("Hello world\rSecond paragraph", (word, document, pane) =>
+            {
+                word.Selection.SetRange(0, 5);
+                float size = word.Selection.Font.Size;
+                RunDialog(pane, "BriraLin.Word.FontStyleDialog", "FontDialog", dialog =>
+                {
+                    Press(dialog, Keys.F7);         // Bold
+                    Press(dialog, Keys.F4);         // size up
+                    PressEnter(dialog);
+                });
+
+                Assert.Equal(-1, document.Range(0, 5).Font.Bold);
+                Assert.Equal(size + 1, document.Range(0, 5).Font.Size);
+            });
+        }
+
+        [Fact]
+        public void BordersBoxPutsASingleBorderAroundTheParagraph()
+        {
+            WithPane("Boxed paragraph\rPlain paragraph", (word, document, pane) =>
+            {
+                word.Selection.SetRange(0, 5);
+                RunDialog(pane, "BriraLin.Word.BordersAndShading1Dialog", "BordersAndShadingDialog", dialog =>
+                {
+                    Press(dialog, Keys.F1);         // None -> Box
+                    PressEnter(dialog);
+                });
+
+                Word.Borders borders = document.Range(0, 5).Borders;
+                Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderTop].LineStyle);
+                Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderLeft].LineStyle);
+                Assert.Equal(Word.WdLineStyle.wdLineStyleNone, document.Range(17, 20).Borders[Word.WdBorderType.wdBorderTop].LineStyle);
+            });
+        }
 
         [Fact]
         public void InsertTableInsertsATableOfTheSizeTyped()

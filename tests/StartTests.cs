@@ -78,11 +78,17 @@ namespace BriraLin.Tests
                         .Where(e => e.Parent == null || e.Parent.Name != Ns + "commands")
                         .Select(e => (string)e.Attribute("commandId")).Where(id => id != null));
 
-                    // Every command the menu names is registered, and the menu built an item for it.
+                    // Every command the menu names is registered, and the menu built an item for it. The manager
+                    // keys AllCommands by the id the command object gives itself, which for two commands differs
+                    // from the id they are registered under (BriraLin.Word.MorePageSizes gives MorePaperSizes,
+                    // BriraLin.Word.TranslatorPreferences gives TranslationLanguage); their items are found by the
+                    // command id the menu gave them.
+                    HashSet<string> built = new HashSet<string>(manager.AllInfos.Values.OfType<UIItemInfo>()
+                        .Where(info => info.UICommand != null).Select(info => info.CommandId).Where(id => id != null));
                     foreach (string id in named)
                     {
                         Assert.True(pane.Commands.ContainsKey(id), "not registered: " + id);
-                        Assert.True(manager.AllCommands.ContainsKey(id), "no item built for: " + id);
+                        Assert.True(manager.AllCommands.ContainsKey(id) || built.Contains(id), "no item built for: " + id);
                     }
 
                     // Every registered command is reachable: named by the menu, or one of the menu engine's own

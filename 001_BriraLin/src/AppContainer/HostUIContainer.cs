@@ -993,7 +993,9 @@ namespace BriraLin.AppContainer
             }
 
             // The panel is shown and sized first, so the strip lays its items out on the whole
-            // width and none of them go to the overflow.
+            // width. The pane is built before it has the width of the host window, so items may
+            // still not fit for a while: they are hidden until the strip is wide enough.
+            KeepItemsOffOverflow(strip);
             panel.Visible = true;
             panel.Height = strip.Height + panel.Padding.Vertical;
             if (strip.Parent != panel)
@@ -1002,6 +1004,23 @@ namespace BriraLin.AppContainer
                 panel.Controls.Add(strip);
                 strip.Dock = DockStyle.Fill;
             }
+        }
+
+        /// <summary>
+        /// The menu strips are made with CanOverflow off: an item that does not fit is hidden,
+        /// not moved to the overflow drop-down. Mono's layout moves items that may overflow to the
+        /// drop-down all the same, where they have no owner item, so the items of such a strip
+        /// are marked as never overflowing; Mono then hides them as .NET does.
+        /// </summary>
+        private static void KeepItemsOffOverflow(ToolStrip strip)
+        {
+            if (strip.CanOverflow)
+                return;
+            // Each change would lay the strip out again, with the items not yet marked.
+            strip.SuspendLayout();
+            foreach (ToolStripItem item in strip.Items)
+                item.Overflow = ToolStripItemOverflow.Never;
+            strip.ResumeLayout(false);
         }
 
         /// <summary>

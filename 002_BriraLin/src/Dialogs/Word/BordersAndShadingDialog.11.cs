@@ -191,7 +191,7 @@ namespace BriraLin.Dialogs.Word
             this.flowPanel.FlowDirection = FlowDirection.TopDown;
             this.flowPanel.Location = new Point(6, 14);
             this.flowPanel.Name = "flowPanel";
-            this.flowPanel.Size = new Size(1128, 600);
+            this.flowPanel.Size = new Size(1128, 700);
             this.flowPanel.WrapContents = false;
             this.flowPanel.LayoutCreate += new EventHandler<LayoutCreateEventArgs>(this.flowPanel_LayoutCreate);
             //
@@ -211,7 +211,12 @@ namespace BriraLin.Dialogs.Word
             //
             InitializeFunctionKey(this.F1BorderSettingsBox, this.F1BordersSettingsButton, "F1BordersSettings", "F1 Setting", new Point(20, 15), 150);
             this.F1BorderSettingsBox.OnBeforePaint += new BeforePaint_EventHandler(this.F1BorderSettingsBox_OnBeforePaint);
-            InitializeOptionPanel(this.bordersSettingsPanel, "bordersSettingsPanel", new Point(20, 80), new Size(200, 228));
+            // The box is larger than the button so the bracket drawn before the button
+            // (OnBeforePaint) fits around it.
+            this.F1BorderSettingsBox.Location = new Point(0, 0);
+            this.F1BorderSettingsBox.Size = new Size(187, 95);
+            this.F1BordersSettingsButton.Location = new Point(23, 33);
+            InitializeOptionPanel(this.bordersSettingsPanel, "bordersSettingsPanel", new Point(20, 100), new Size(200, 228));
             InitializeOption(this.bordersSettingsPanel, this.bordersSettingsPanel1, this.bordersSettingsLabel1, "bordersSettings", 0, "None", new EventHandler(this.BordersSettingsClick));
             InitializeOption(this.bordersSettingsPanel, this.bordersSettingsPanel2, this.bordersSettingsLabel2, "bordersSettings", 1, "Box", new EventHandler(this.BordersSettingsClick));
             InitializeOption(this.bordersSettingsPanel, this.bordersSettingsPanel3, this.bordersSettingsLabel3, "bordersSettings", 2, "Shadow", new EventHandler(this.BordersSettingsClick));
@@ -224,7 +229,7 @@ namespace BriraLin.Dialogs.Word
             InitializeFunctionKey(this.F4BordersWidthBox, this.F4BordersWidthButton, "F4BordersWidth", "F4 Width...", new Point(250, 205), 150);
             InitializeSelectedItemPanel(this.bordersWidthBasePanel, this.bordersWidthPanel, this.bordersWidthPanel1, this.bordersWidthLabel1, "bordersWidth", new Point(250, 265));
 
-            InitializePreview(this.bordersPreviewBox, this.marginsPreviewPanel, this.bordersPreview, this.bordersPreviewLabel, "bordersPreview", "marginsPreviewPanel", new Point(520, 15), new Size(300, 300));
+            InitializePreview(this.bordersPreviewBox, this.marginsPreviewPanel, this.bordersPreview, this.bordersPreviewLabel, "bordersPreview", "marginsPreviewPanel", new Point(520, 15), new Size(300, 280));
 
             InitializeFunctionKey(this.F5BordersTopBox, this.F5BordersTopButton, "F5BordersTop", "F5", new Point(850, 15), 110);
             InitializeFunctionKey(this.F6BordersBottomBox, this.F6BordersBottomButton, "F6BordersBottom", "F6", new Point(850, 70), 110);
@@ -237,10 +242,10 @@ namespace BriraLin.Dialogs.Word
             InitializeFunctionKey(this.F9BordersOptionsBox, this.F9BordersOptionsButton, "F9BordersOptions", "F9 Options...", new Point(850, 235), 160);
             this.F9BordersOptionsBox.Visible = false;
 
-            InitializeApplyTo(this.F11BordersApplyToOptions, "F11BordersApplyToOptions", new Point(520, 325));
+            InitializeApplyTo(this.F11BordersApplyToOptions, "F11BordersApplyToOptions", new Point(520, 305));
             this.F11BordersApplyToOptions.OnSelectedItemChanged += new OptionSelectorTopControl.SelectedItem_Changed(this.F11BordersApplyToOptions_OnSelectedItemChanged);
 
-            InitializeFunctionKey(this.BordersF12Box, this.BordersF12Button, "BordersF12", "F12", new Point(1000, 360), 80);
+            InitializeFunctionKey(this.BordersF12Box, this.BordersF12Button, "BordersF12", "F12", new Point(1000, 450), 80);
 
             this.bordersBackPanel.Controls.AddRange(new Control[] {
                 this.F1BorderSettingsBox, this.bordersSettingsPanel, this.F2BordersStyleBox, this.bordersStyleBasePanel,
@@ -253,7 +258,12 @@ namespace BriraLin.Dialogs.Word
             //
             InitializeFunctionKey(this.F1PageBorderBox, this.F1PageBorderSettingsButton, "F1PageBorderSettings", "F1 Setting", new Point(20, 15), 150);
             this.F1PageBorderBox.OnBeforePaint += new BeforePaint_EventHandler(this.F1PageBorderBox_OnBeforePaint);
-            InitializeOptionPanel(this.pageBorderSettingsPanel, "pageBorderSettingsPanel", new Point(20, 80), new Size(200, 228));
+            // The box is larger than the button so the bracket drawn before the button
+            // (OnBeforePaint) fits around it.
+            this.F1PageBorderBox.Location = new Point(0, 0);
+            this.F1PageBorderBox.Size = new Size(187, 95);
+            this.F1PageBorderSettingsButton.Location = new Point(23, 33);
+            InitializeOptionPanel(this.pageBorderSettingsPanel, "pageBorderSettingsPanel", new Point(20, 100), new Size(200, 228));
             InitializeOption(this.pageBorderSettingsPanel, this.pageBorderSettingsPanel1, this.pageBorderSettingsLabel1, "pageBorderSettings", 0, "None", new EventHandler(this.PageBorderSettingsClick));
             InitializeOption(this.pageBorderSettingsPanel, this.pageBorderSettingsPanel2, this.pageBorderSettingsLabel2, "pageBorderSettings", 1, "Box", new EventHandler(this.PageBorderSettingsClick));
             InitializeOption(this.pageBorderSettingsPanel, this.pageBorderSettingsPanel3, this.pageBorderSettingsLabel3, "pageBorderSettings", 2, "Shadow", new EventHandler(this.PageBorderSettingsClick));
@@ -266,7 +276,7 @@ namespace BriraLin.Dialogs.Word
             InitializeFunctionKey(this.F4PageBorderWidthBox, this.F4PageBorderWidthButton, "F4PageBorderWidth", "F4 Width...", new Point(250, 205), 150);
             InitializeSelectedItemPanel(this.pageBorderWidthBasePanel, this.pageBorderWidthPanel, this.pageBorderWidthPanel1, this.pageBordersWidthLabel1, "pageBorderWidth", new Point(250, 265));
 
-            InitializePreview(this.pageBorderPreviewBox, this.dialogPanel1, this.pageBorderPreview, this.pageBorderPreviewLabel, "pageBorderPreview", "dialogPanel1", new Point(520, 15), new Size(300, 300));
+            InitializePreview(this.pageBorderPreviewBox, this.dialogPanel1, this.pageBorderPreview, this.pageBorderPreviewLabel, "pageBorderPreview", "dialogPanel1", new Point(520, 15), new Size(300, 280));
 
             InitializeFunctionKey(this.F5PageBorderTopBox, this.F5PageBorderTopButton, "F5PageBorderTop", "F5", new Point(850, 15), 110);
             InitializeFunctionKey(this.F6PageBorderBottomBox, this.F6PageBorderBottomButton, "F6PageBorderBottom", "F6", new Point(850, 70), 110);
@@ -274,11 +284,11 @@ namespace BriraLin.Dialogs.Word
             InitializeFunctionKey(this.F8PageBorderRightBox, this.F8PageBorderRightButton, "F8PageBorderRight", "F8", new Point(850, 180), 110);
             InitializeFunctionKey(this.F10PageBorderOptionsBox, this.F10PageBorderOptionsButton, "F10PageBorderOptions", "F10 Options...", new Point(850, 235), 160);
 
-            InitializeApplyTo(this.F9PageBorderApplyToOptions, "F9PageBorderApplyToOptions", new Point(520, 325));
+            InitializeApplyTo(this.F9PageBorderApplyToOptions, "F9PageBorderApplyToOptions", new Point(520, 305));
             this.F9PageBorderApplyToOptions.OnSelectedItemChanged += new OptionSelectorTopControl.SelectedItem_Changed(this.F9PageBorderApplyToOptions_OnSelectedItemChanged);
 
-            InitializeFunctionKey(this.PageBorderESCBox, this.PageBorderESCButton, "PageBorderESC", "ESC", new Point(910, 360), 80);
-            InitializeFunctionKey(this.PageBorderF12Box, this.PageBorderF12Button, "PageBorderF12", "F12", new Point(1000, 360), 80);
+            InitializeFunctionKey(this.PageBorderESCBox, this.PageBorderESCButton, "PageBorderESC", "ESC", new Point(910, 450), 80);
+            InitializeFunctionKey(this.PageBorderF12Box, this.PageBorderF12Button, "PageBorderF12", "F12", new Point(1000, 450), 80);
 
             this.pageBorderBackPanel.Controls.AddRange(new Control[] {
                 this.F1PageBorderBox, this.pageBorderSettingsPanel, this.F2PageBorderStyleBox, this.pageBorderStyleBasePanel,
@@ -307,7 +317,7 @@ namespace BriraLin.Dialogs.Word
             this.shadingPreviewBox.ShadowColor = Color.FromArgb(32, 32, 32);
             this.shadingPreviewBox.ShadowHeight = 10;
             this.shadingPreviewBox.ShadowOn = true;
-            this.shadingPreviewBox.Size = new Size(300, 270);
+            this.shadingPreviewBox.Size = new Size(300, 250);
             this.shadingPreviewPanel.Controls.Add(this.shadingPreview);
             this.shadingPreviewPanel.Dock = DockStyle.Fill;
             this.shadingPreviewPanel.Name = "shadingPreviewPanel";
@@ -315,10 +325,10 @@ namespace BriraLin.Dialogs.Word
             this.shadingPreview.Dock = DockStyle.Fill;
             this.shadingPreview.Name = "shadingPreview";
 
-            InitializeApplyTo(this.F4ShadingApplyToOptions, "F4ShadingApplyToOptions", new Point(520, 325));
+            InitializeApplyTo(this.F4ShadingApplyToOptions, "F4ShadingApplyToOptions", new Point(520, 305));
             this.F4ShadingApplyToOptions.OnSelectedItemChanged += new OptionSelectorTopControl.SelectedItem_Changed(this.F4ShadingApplyToOptions_OnSelectedItemChanged);
 
-            InitializeFunctionKey(this.ShadingESCBox, this.ShadingESCButton, "ShadingESC", "ESC", new Point(910, 360), 80);
+            InitializeFunctionKey(this.ShadingESCBox, this.ShadingESCButton, "ShadingESC", "ESC", new Point(910, 450), 80);
 
             this.shadingBackPanel.Controls.AddRange(new Control[] {
                 this.F1ShadingFillColorBox, this.F2ShadingStyleBox, this.shadingPattersHeader, this.shadingStyleBasePanel,
@@ -328,7 +338,7 @@ namespace BriraLin.Dialogs.Word
             // shadowBox3 / EnterButton
             //
             this.shadowBox3.Controls.Add(this.EnterButton);
-            this.shadowBox3.Location = new Point(1010, 625);
+            this.shadowBox3.Location = new Point(1010, 720);
             this.shadowBox3.Name = "shadowBox3";
             this.shadowBox3.ShadowColor = Color.FromArgb(32, 32, 32);
             this.shadowBox3.ShadowHeight = 10;
@@ -350,14 +360,14 @@ namespace BriraLin.Dialogs.Word
             this.panel1.Dock = DockStyle.Right;
             this.panel1.Name = "panel1";
             this.panel1.Padding = new Padding(0, 0, 0, 40);
-            this.panel1.Size = new Size(0, 690);
+            this.panel1.Size = new Size(0, 785);
             //
             // BordersAndShadingDialog
             //
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.CaptionText = "Borders and Shading";
-            this.ClientSize = new Size(1140, 740);
+            this.ClientSize = new Size(1140, 835);
             this.Name = "BordersAndShadingDialog";
             this.Text = "Borders and Shading";
             this.Load += new EventHandler(this.BordersAndShadingDialog_Load);
@@ -384,7 +394,7 @@ namespace BriraLin.Dialogs.Word
             tab.BorderAppearance = BorderAppearance.Rectangle;
             tab.BorderSize = BorderSize.Thick;
             tab.Controls.Add(backPanel);
-            tab.ExpandedHeight = 470;
+            tab.ExpandedHeight = 560;
             tab.LayoutLocked = false;
             tab.Margin = new Padding(6);
             tab.Name = name;
@@ -404,7 +414,7 @@ namespace BriraLin.Dialogs.Word
             backPanel.ForeColor = Color.Black;
             backPanel.Location = new Point(2, 41);
             backPanel.Name = tag.Substring(0, 1).ToLower() + tag.Substring(1) + "BackPanel";
-            backPanel.Size = new Size(1106, 425);
+            backPanel.Size = new Size(1106, 515);
         }
 
         /// <summary>
@@ -518,7 +528,7 @@ namespace BriraLin.Dialogs.Word
         {
             options.Location = location;
             options.Name = name;
-            options.Size = new Size(300, 95);
+            options.Size = new Size(300, 180);
         }
 
         #endregion Windows Form Designer generated code

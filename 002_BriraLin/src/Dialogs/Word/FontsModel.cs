@@ -625,8 +625,8 @@ namespace BriraLin.Dialogs.Word
                 xmlLastFontsDoc.Load(uiFontsPath);
                 xmlLastFontsDoc.Schemas.Add(null, Path.Combine(currentDirPath, "schema\\BriraLin.xsd"));
                 var xmlLastFontsNS = new XmlNamespaceManager(xmlLastFontsDoc.NameTable);
-                xmlLastFontsNS.AddNamespace("bondns", "http://zalrira.org/customui");
-                xmlLastFontsNS.AddNamespace("bondwdns", "http://zalrira.org/customui/wordui");
+                xmlLastFontsNS.AddNamespace("bondns", "http://bondinterface.org/customui");
+                xmlLastFontsNS.AddNamespace("bondwdns", "http://bondinterface.org/customui/wordui");
                 bool isValid = false;
                 try
                 {
@@ -672,18 +672,18 @@ namespace BriraLin.Dialogs.Word
 
             xmlFontsDoc.Schemas.Add(null, Path.Combine(currentDirPath, "schema\\BriraLin.xsd"));
             xmlFontsNS = new XmlNamespaceManager(xmlFontsDoc.NameTable);
-            xmlFontsNS.AddNamespace("bondns", "http://zalrira.org/customui");
-            xmlFontsNS.AddNamespace("bondwdns", "http://zalrira.org/customui/wordui");
+            xmlFontsNS.AddNamespace("bondns", "http://bondinterface.org/customui");
+            xmlFontsNS.AddNamespace("bondwdns", "http://bondinterface.org/customui/wordui");
 
             // An XmlDocument accepts only one document element. This method therefore builds the
             // menu document once per instance, and a second call would fail here.
-            XmlElement root = xmlFontsDoc.CreateElement("customUI", "http://zalrira.org/customui");
+            XmlElement root = xmlFontsDoc.CreateElement("customUI", "http://bondinterface.org/customui");
             xmlFontsDoc.AppendChild(root);
-            XmlElement ribbon = xmlFontsDoc.CreateElement("topUI", "http://zalrira.org/customui");
+            XmlElement ribbon = xmlFontsDoc.CreateElement("topUI", "http://bondinterface.org/customui");
             root.AppendChild(ribbon);
 
             //Create tab menu
-            XmlElement menus = xmlFontsDoc.CreateElement("menus", "http://zalrira.org/customui");
+            XmlElement menus = xmlFontsDoc.CreateElement("menus", "http://bondinterface.org/customui");
             ribbon.AppendChild(menus);
 
             // With no installed families, the file gets an empty menus element and no popups or
@@ -694,14 +694,14 @@ namespace BriraLin.Dialogs.Word
                 List<XmlElement> popups = CreatePopups(installedFonts.Families);
                 if (popups.Count > 0)
                 {
-                    XmlElement xmlPopups = xmlFontsDoc.CreateElement("popups", "http://zalrira.org/customui");
+                    XmlElement xmlPopups = xmlFontsDoc.CreateElement("popups", "http://bondinterface.org/customui");
                     ribbon.AppendChild(xmlPopups);
                     foreach (XmlElement popup in popups) xmlPopups.AppendChild(popup);
                     menus.AppendChild(CreateTopMenu("F1", "Select Font"));
                 }
 
                 //Create dropdowns
-                XmlElement xmlDropdowns = xmlFontsDoc.CreateElement("dropdowns", "http://zalrira.org/customui");
+                XmlElement xmlDropdowns = xmlFontsDoc.CreateElement("dropdowns", "http://bondinterface.org/customui");
                 ribbon.AppendChild(xmlDropdowns);
             }
             // The generated document is checked against the schema before it overwrites the file.
@@ -1495,9 +1495,12 @@ namespace BriraLin.Dialogs.Word
             // families the first popup gets 11 fonts and the overflow gets 19, keyed F1..F11 and
             // then F1..F8.
             int fkey = 1, counter = 1;
+            // A family name can be listed more than once (fontconfig lists a family under each of
+            // its style groups); menu item ids are made from the name, so each name goes in once.
+            HashSet<string> addedNames = new HashSet<string>();
             foreach (FontFamily font in fonts)
             {
-                if (string.IsNullOrEmpty(font.Name))
+                if (string.IsNullOrEmpty(font.Name) || !addedNames.Add(font.Name))
                     continue;
 
                 if (!isMoreItem)
@@ -1554,7 +1557,7 @@ namespace BriraLin.Dialogs.Word
 
         private XmlElement CreateTopMenu(string functionKey, string name)
         {
-            XmlElement idButton = xmlFontsDoc.CreateElement("menu", "http://zalrira.org/customui");
+            XmlElement idButton = xmlFontsDoc.CreateElement("menu", "http://bondinterface.org/customui");
             XmlAttribute attr = xmlFontsDoc.CreateAttribute("id");
             attr.Value = "fontsMenu";
             idButton.Attributes.Append(attr);
@@ -1571,7 +1574,7 @@ namespace BriraLin.Dialogs.Word
 
         private XmlElement CreatePopupMenu(string functionKey, string name, bool autoWrap)
         {
-            XmlElement idButton = xmlFontsDoc.CreateElement("popupMenu", "http://zalrira.org/customui");
+            XmlElement idButton = xmlFontsDoc.CreateElement("popupMenu", "http://bondinterface.org/customui");
             XmlAttribute attr = xmlFontsDoc.CreateAttribute("id");
             attr.Value = "popup_" + functionKey + "_" + name;
             idButton.Attributes.Append(attr);
@@ -1592,7 +1595,7 @@ namespace BriraLin.Dialogs.Word
 
         private XmlElement CreateMenuItem(string functionKey, string name, bool createPopup)
         {
-            XmlElement idButton = xmlFontsDoc.CreateElement("menuItem", "http://zalrira.org/customui");
+            XmlElement idButton = xmlFontsDoc.CreateElement("menuItem", "http://bondinterface.org/customui");
             XmlAttribute attr = xmlFontsDoc.CreateAttribute("id");
             // The id drops spaces and the label keeps them. For example, "Times New Roman" gets id
             // _TimesNewRoman and label "Times New Roman".
@@ -1625,7 +1628,7 @@ namespace BriraLin.Dialogs.Word
 
         private XmlElement CreateMoreItem(string name)
         {
-            XmlElement idButton = xmlFontsDoc.CreateElement("menuItem", "http://zalrira.org/customui");
+            XmlElement idButton = xmlFontsDoc.CreateElement("menuItem", "http://bondinterface.org/customui");
             XmlAttribute attr = xmlFontsDoc.CreateAttribute("id");
             attr.Value = "_itemMore";
             idButton.Attributes.Append(attr);
@@ -1646,7 +1649,7 @@ namespace BriraLin.Dialogs.Word
 
         private XmlElement CreateMenuSeparator(int id)
         {
-            XmlElement idButton = xmlFontsDoc.CreateElement("menuSeparator", "http://zalrira.org/customui");
+            XmlElement idButton = xmlFontsDoc.CreateElement("menuSeparator", "http://bondinterface.org/customui");
             XmlAttribute attr = xmlFontsDoc.CreateAttribute("id");
             attr.Value = "_ms" + id.ToString();
             idButton.Attributes.Append(attr);

@@ -15,7 +15,7 @@ namespace BriraLin.Dialogs.Word
     /// OK. Up and Down move the selection, Page Up and Page Down turn the page, Enter takes the
     /// selected item and Escape cancels.
     /// </summary>
-    internal class FunctionKeysPageDialog : MyFormBase<EmptyModel>
+    internal class FunctionKeysPageDialog : MyFormBase<EmptyModel>, IEmptyView
     {
         private const int MaxItemsOnPage = 11;
 
