@@ -1630,7 +1630,7 @@ namespace BriraLin.AppContainer
             UIItemInfo info = (registered != null && registered.ItemInfo != null) ? registered.ItemInfo : FindCommandInfo(commandId);
             if (info != null)
             {
-                manager.OnInfoExecuted(info, args);
+                RunInfo(info, args);
                 return;
             }
             if (command != null)
@@ -1645,13 +1645,31 @@ namespace BriraLin.AppContainer
                 if (hostCommand != null)
                 {
                     manager.AddCommand(hostCommand);
-                    info = hostCommand.ItemInfo;
+                    info = hostCommand.ItemInfo ?? FindCommandInfo(hostCommand.Id);
                     if (info != null)
-                        manager.OnInfoExecuted(info, args);
+                        RunInfo(info, args);
                 }
             }
             else
                 AppLogger.Warn("HostUIContainer: unknown command '" + commandId + "'");
+        }
+
+        /// <summary>
+        /// A command that has no item in the menu gets a bare UIItemInfo from AddCommand, whose Execute does
+        /// nothing: it runs as a menu item runs its command (BeforeExecute may cancel). Items of the menu run
+        /// through the manager.
+        /// </summary>
+        private void RunInfo(UIItemInfo info, string args)
+        {
+            if (info.GetType() == typeof(UIItemInfo) && info.UICommand != null)
+            {
+                bool cancel = false;
+                info.UICommand.BeforeExecute(ref cancel);
+                if (!cancel)
+                    info.UICommand.Execute(args);
+            }
+            else
+                manager.OnInfoExecuted(info, args);
         }
 
         private UIItemInfo FindCommandInfo(string commandId)

@@ -270,7 +270,7 @@ namespace BriraLin.Dialogs.Word
             bool onRight = customColorsSidePanel.Contains(button) || button.Parent == customColorsSidePanel;
             if ((activeSide == ActiveSides.Left && !onLeft) || (activeSide == ActiveSides.Right && !onRight))
                 return false;
-            PressEnterButton(button, () => button.PerformClick());
+            button.PerformClick();
             return true;
         }
 

@@ -1,0 +1,324 @@
+// The menu's own jobs on the pane the add-in builds for a Word window (wdUI.xml, every command WordCommands.Init
+// registers): keys handed to the container as the host's keyboard hook hands them, the quick command bar (QCB) rows,
+// the keyboard drop-down menu (KDDM) mode, exporting and deleting the QCBs, and the themed message box in confirm
+// mode. The pane keeps the user's customisation beside wdUI.xml; each test puts those files back as they were.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BriraLin.AppContainer;
+using BriraLin.AppContainer.Commands;
+using BriraLin.Common;
+using BriraLin.Dialogs;
+using BriraLin.WordAddIn;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace BriraLin.Tests
+{
+    public class MenuJobsTests
+    {
+        #region helpers
+
+        /// <summary>
+        /// A Word stand-in with one document, the add-in connected to it and the menu pane built on a Word-wide
+        /// window; runs the test, takes the pane away and puts the customisation files back.
+        /// </summary>
+        private static void WithPane(Action<HostUIContainer> test, string customUI = null)
+        {
+            // The customisation files. The container names them with a backslash ("Xml\\wdCustomUI.xml"): under Mono the
+            // file checks and writes take that as one file name beside the UI folder, while XmlDocument.Load reads it
+            // as a URI, from the Xml folder. A user's file is put in both places, and all are put back afterwards.
+            string dir = Path.GetDirectoryName(new Uri(typeof(AddinModule).Assembly.CodeBase).LocalPath);
+            string customFile = Path.Combine(dir, "Xml\\wdCustomUI.xml");
+            string[] customFiles = { customFile, Path.Combine(dir, "Xml", "wdCustomUI.xml") };
+            string[] kept = customFiles.Concat(customFiles.Select(f => Path.ChangeExtension(f, ".qcb.xml"))).Distinct().ToArray();
+            Dictionary<string, byte[]> saved = kept.Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
+            if (customUI != null)
+            {
+                foreach (string file in customFiles)
+                    File.WriteAllText(file, customUI, System.Text.Encoding.UTF8);
+            }
+
+            Word.ApplicationClass word = new Word.ApplicationClass();
+            word.CreateDocument("Document1", "Hello world\rSecond paragraph");
+            // Inside Word the module makes the rebar manager itself (this process is not called winword).
+            using (AppRebarManager rebars = new AppRebarManager())
+            using (AddinModule addin = new AddinModule())
+            using (Form window = new Form { Size = new System.Drawing.Size(1400, 400) })
+            {
+                try
+                {
+                    addin.ConnectHost(word);
+                    object[] args = { null, null };
+                    typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(addin, args);
+                    HostUIContainer pane = args[1] as HostUIContainer;
+                    Assert.NotNull(pane);
+                    Assert.Equal(customFile, pane.XmlCustomUIFilePath);
+                    window.Controls.Add(pane);
+                    // The pane is on screen, as in Word: only items on screen run from their keys.
+                    window.Show();
+                    ToolStrip top = (ToolStrip)pane.Manager.TopMenuInfo.UICommand.Control;
+                    RunUntil(() => top.Items.Cast<ToolStripItem>().Any(item => item.Visible));
+                    try
+                    {
+                        test(pane);
+                    }
+                    finally
+                    {
+                        pane.Dispose();
+                    }
+                }
+                finally
+                {
+                    foreach (string file in kept)
+                    {
+                        if (saved.ContainsKey(file))
+                            File.WriteAllBytes(file, saved[file]);
+                        else if (File.Exists(file))
+                            File.Delete(file);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Presses and releases a key as the host's keyboard hook hands it to the container.</summary>
+        private static void Press(HostUIContainer pane, Keys key)
+        {
+            bool handled = false;
+            pane.OnKeyDown((int)key, Keys.None, false, ref handled);
+            handled = false;
+            pane.OnKeyUp((int)key, Keys.None, ref handled);
+        }
+
+        /// <summary>Runs the messages until done() or about two seconds have gone.</summary>
+        private static void RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>The item of a menu whose command is of the given type (Esc, Next QCB ...).</summary>
+        private static UIItemInfo ItemOf<T>(UIItemInfo menu)
+        {
+            return menu.Items.Cast<UIItemInfo>().First(item => item.UICommand is T);
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        #endregion
+
+        [Fact]
+        public void EscapeOnAQcbRowGoesBackUpToTheTopMenu()
+        {
+            WithPane(pane =>
+            {
+                XmlUIManager manager = pane.Manager;
+                MenuInfo row1 = manager.QCBRow1MenuInfo;
+                Assert.NotNull(row1);
+
+                // The top menu and the row label their items with the function key that runs them.
+                ToolStrip top = (ToolStrip)manager.TopMenuInfo.UICommand.Control;
+                Assert.Contains(top.Items.Cast<ToolStripItem>(), item => item.Text.StartsWith("F1 "));
+
+                row1.Execute(null);
+                Assert.True(manager.IsInfoActive(row1));
+                Assert.True(manager.IsQCBRowsActive);
+
+                // Escape runs the row's Esc item, found by its function key.
+                UIItemInfo esc = ItemOf<ESCImpl>(row1);
+                Press(pane, esc.FunctionKeyInfo.Key);
+
+                Assert.False(manager.IsQCBRowsActive);
+                Assert.True(manager.IsMainMenuActive);
+            });
+        }
+
+        [Fact]
+        public void ShowQcbOpensRowOneAndNextQcbTheRowAfterIt()
+        {
+            WithPane(pane =>
+            {
+                List<string> firstTwo = pane.QCBOrder.Take(2).ToList();
+                pane.ArrangeVisibleQCBs(firstTwo, new List<string>(pane.QCBOrder), null, null, false, false);
+                pane.SetQCBRowVisibleCount(2, true);
+                XmlUIManager manager = pane.Manager;
+                MenuInfo row1 = manager.QCBRow1MenuInfo, row2 = manager.QCBRow2MenuInfo;
+                Assert.NotNull(row2);
+                List<string> notified = new List<string>();
+                pane.OnNotifyModule += (sender, name) => notified.Add(name);
+
+                UIItemInfo showItem = manager.AllCommands["BriraLin.QCBShow"] as UIItemInfo;
+                Assert.NotNull(showItem);
+                showItem.Execute(null);
+
+                Assert.True(manager.IsInfoActive(row1));
+                Assert.False(manager.IsInfoActive(row2));
+
+                UIItemInfo next = ItemOf<NextQCBImpl>(row1);
+                Press(pane, next.FunctionKeyInfo.Key);
+
+                Assert.True(manager.IsInfoActive(row2));
+                Assert.False(manager.IsInfoActive(row1));
+                Assert.Equal(new[] { "top-esc-command", "top-esc-command" }, notified.ToArray());
+            });
+        }
+
+        [Fact]
+        public void KddmCommandSwitchesTheMenuModeBackAndForth()
+        {
+            WithPane(pane =>
+            {
+                Assert.Equal(HostUIContainer.MenuModes.Default, pane.MenuMode);
+                Assert.True(pane.KDDMBounds.IsEmpty);
+
+                pane.Manager.ExecuteCommandAsync("BriraLin.ShowKDDM");
+                RunUntil(() => pane.MenuMode != HostUIContainer.MenuModes.Default);
+                Assert.Equal(HostUIContainer.MenuModes.KDDM, pane.MenuMode);
+                Assert.False(pane.KDDMBounds.IsEmpty);
+
+                pane.Manager.ExecuteCommandAsync("BriraLin.ShowKDDM");
+                RunUntil(() => pane.MenuMode != HostUIContainer.MenuModes.KDDM);
+                Assert.Equal(HostUIContainer.MenuModes.Default, pane.MenuMode);
+                Assert.True(pane.KDDMBounds.IsEmpty);
+            });
+        }
+
+        /// <summary>The customisation file of a user who made one QCB of their own ("Mine").</summary>
+        private static string CustomUIWithOwnQcb()
+        {
+            System.Text.StringBuilder xml = new System.Text.StringBuilder();
+            xml.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<customUI xmlns=\"http://bondinterface.org/customui\"><topUI><menus>");
+            xml.Append("<qcb id=\"qcb_mine\" title=\"Mine\" itemsInSection=\"4\" showEsc=\"true\" escItemLabel=\"Esc\" nextItemLabel=\"Next QCB\" visibleInUI=\"true\">");
+            xml.Append("<menuItem id=\"qcb_mine_1\" label=\"Cut\" commandId=\"BriraLin.Word.Cut\" fkey=\"F1\" />");
+            xml.Append("<menuItem id=\"qcb_mine_2\" label=\"Copy\" commandId=\"BriraLin.Word.Copy\" fkey=\"F2\" />");
+            xml.Append("</qcb></menus><dropdowns /></topUI></customUI>\n");
+            return xml.ToString();
+        }
+
+        [Fact]
+        public void ExportWritesTheQcbsAndDeleteQcbsClearsThemOnceConfirmed()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "BriraLinQCBs-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                WithPane(pane =>
+                {
+                    Assert.Contains("qcb_mine", pane.QCBList.Keys);
+                    string[] qcbs = pane.QCBList.Keys.ToArray();
+
+                    // Export in the default menu mode writes the QCBs (ExportCustomUIImpl after its save dialog).
+                    Assert.True(pane.SaveToXML(file, CustomXMLFileType.QCBsXML));
+                    string written = File.ReadAllText(file);
+                    foreach (string id in qcbs)
+                        Assert.Contains("id=\"" + id + "\"", written);
+
+                    // "Delete QCBs" asks for the confirm phrase, clears the QCBs half a second later and says so.
+                    List<string> boxes = new List<string>();
+                    Timer user = new Timer { Interval = 100 };
+                    user.Tick += delegate
+                    {
+                        MessageBoxForm box = MessageBoxForm.Instance;
+                        if (box == null || !box.Visible || boxes.Count > 2)
+                            return;
+                        Control confirm = (Control)Field(box, "confirmText");
+                        boxes.Add(box.TextLabel.Text);
+                        if (confirm.Visible)
+                            confirm.Text = "OKAY";
+                        ((IDialogBase)box).ProcessKeyDown(Keys.Return, false);
+                        ((IDialogBase)box).ProcessKeyUp(Keys.Return);
+                    };
+                    user.Start();
+                    try
+                    {
+                        UIItemInfo reset = pane.Manager.AllCommands["BriraLin.ResetCustomUI"] as UIItemInfo;
+                        Assert.NotNull(reset);
+                        reset.Execute(null);
+                        RunUntil(() => boxes.Count == 2 && MessageBoxForm.Instance == null);
+                    }
+                    finally
+                    {
+                        user.Stop();
+                        user.Dispose();
+                    }
+
+                    Assert.Equal(2, boxes.Count);
+                    Assert.StartsWith("Are you sure you want to delete all QCBs?", boxes[0]);
+                    Assert.Equal("QCBs were successfully cleared.", boxes[1]);
+                    Assert.Empty(pane.QCBList);
+                    Assert.Null(pane.Manager.QCBRow1MenuInfo);
+                    Assert.DoesNotContain("qcb_mine", File.ReadAllText(pane.XmlCustomUIFilePath));
+                }, CustomUIWithOwnQcb());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ConfirmMessageBoxEntersOnlyOnceThePhraseIsTyped()
+        {
+            WithPane(pane =>
+            {
+                List<bool> enterEnabled = new List<bool>();
+                Exception failure = null;
+                Timer user = new Timer { Interval = 100 };
+                user.Tick += delegate
+                {
+                    MessageBoxForm box = MessageBoxForm.Instance;
+                    if (box == null || !box.Visible)
+                        return;
+                    user.Stop();
+                    try
+                    {
+                        IDialogBase dialog = box;
+                        Control enter = (Control)Field(box, "EnterButton");
+                        Control confirm = (Control)Field(box, "confirmText");
+                        enterEnabled.Add(enter.Enabled);
+                        dialog.ProcessKeyDown(Keys.Return, false);
+                        dialog.ProcessKeyUp(Keys.Return);
+                        Application.DoEvents();
+                        Assert.True(box.Visible, "Enter closed the box before the phrase was typed");
+
+                        confirm.Text = "okay";
+                        enterEnabled.Add(enter.Enabled);
+                        confirm.Text = "OKAY";
+                        enterEnabled.Add(enter.Enabled);
+                        dialog.ProcessKeyDown(Keys.Return, false);
+                        dialog.ProcessKeyUp(Keys.Return);
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                        box.Close();
+                    }
+                };
+                user.Start();
+                DialogResult result;
+                try
+                {
+                    result = MessageBoxForm.ShowMessageBox(pane.Manager, "Delete all QCBs?", string.Empty, System.Drawing.ContentAlignment.MiddleLeft, true);
+                }
+                finally
+                {
+                    user.Stop();
+                    user.Dispose();
+                }
+                if (failure != null)
+                    throw new Exception("while using the message box", failure);
+                Assert.Equal(new[] { false, false, true }, enterEnabled.ToArray());
+                Assert.Equal(DialogResult.OK, result);
+            });
+        }
+    }
+}
