@@ -13,7 +13,7 @@ build:
 test: build
 	rm -f tests/bin/results.xml
 	-xvfb-run -a mono $(XUNIT) tests/bin/Debug/BriraLin.Tests.dll -noshadow -noappdomain -parallel none -xml tests/bin/results.xml
-	grep -q ' failed="0"' tests/bin/results.xml && grep -q ' errors="0"' tests/bin/results.xml
+	grep -o '<assembly [^>]*' tests/bin/results.xml | grep ' failed="0"' | grep -q ' errors="0"'
 
 start: build
 	cd example/WordHost/bin/Debug && xvfb-run -a mono winword.exe

@@ -28,12 +28,10 @@ namespace BriraLin.Tests
         /// </summary>
         private static void WithPane(Action<HostUIContainer> test, string customUI = null)
         {
-            // The customisation files. The container names them with a backslash ("Xml\\wdCustomUI.xml"): under Mono the
-            // file checks and writes take that as one file name beside the UI folder, while XmlDocument.Load reads it
-            // as a URI, from the Xml folder. A user's file is put in both places, and all are put back afterwards.
+            // The customisation file (and the QCB layout beside it) is put back afterwards.
             string dir = Path.GetDirectoryName(new Uri(typeof(AddinModule).Assembly.CodeBase).LocalPath);
-            string customFile = Path.Combine(dir, "Xml\\wdCustomUI.xml");
-            string[] customFiles = { customFile, Path.Combine(dir, "Xml", "wdCustomUI.xml") };
+            string customFile = Path.Combine(dir, "Xml", "wdCustomUI.xml");
+            string[] customFiles = { customFile };
             string[] kept = customFiles.Concat(customFiles.Select(f => Path.ChangeExtension(f, ".qcb.xml"))).Distinct().ToArray();
             Dictionary<string, byte[]> saved = kept.Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
             if (customUI != null)

@@ -66,7 +66,7 @@ namespace BriraLin.Tests
 
                 try
                 {
-                    Assert.Equal(Path.Combine(AddinDir, "Xml\\wdUI.xml"), pane.XmlUIFilePath);
+                    Assert.Equal(Path.Combine(AddinDir, "Xml", "wdUI.xml"), pane.XmlUIFilePath);
                     XmlUIManager manager = pane.Manager;
                     Assert.NotNull(manager);
                     Assert.NotNull(manager.TopMenuInfo);

@@ -786,9 +786,9 @@ namespace BriraLin.AppContainer
                 OnCreateHostCommands(this, out xmlUIFileName, out xmlCustomUIFileName);
 
             if (!string.IsNullOrEmpty(xmlUIFileName))
-                xmlUIFilePath = Path.Combine(currentUIDirPath, "Xml\\" + xmlUIFileName);
+                xmlUIFilePath = Path.Combine(currentUIDirPath, "Xml", xmlUIFileName);
             if (!string.IsNullOrEmpty(xmlCustomUIFileName))
-                xmlCustomUIFilePath = Path.Combine(currentUIDirPath, "Xml\\" + xmlCustomUIFileName);
+                xmlCustomUIFilePath = Path.Combine(currentUIDirPath, "Xml", xmlCustomUIFileName);
         }
 
         /// <summary>

@@ -102,11 +102,12 @@ namespace BriraLin.Controls
             get { return value; }
             set
             {
+                // A new value is a move like the user's: it raises BeforeScroll and Scroll, which is how
+                // the lists that own the bar follow it.
                 int v = Clamp(value);
                 if (v == this.value)
                     return;
-                this.value = v;
-                Invalidate();
+                MoveTo(v, ScrollEventType.ThumbPosition);
             }
         }
 
