@@ -296,6 +296,10 @@ namespace Microsoft.Office.Interop.Word
         public WdWordDialog Type { get; }
         public int Show(ref object TimeOut) { return Show(TimeOut); }
         public int Show(object TimeOut = null) { app.Record("Dialog.Show:" + Type); return -1; }
+        // The Format Paragraph dialog's "don't add space between paragraphs of the same style"; Execute applies the
+        // dialog's settings without showing it (recorded).
+        public int NoSpaceBetweenParagraphsOfSameStyle { get; set; }
+        public void Execute() { app.Record("Dialog.Execute:" + Type); }
     }
 
     public class UndoRecord
