@@ -1,7 +1,11 @@
 // The Page Setup dialog against the Word stand-in: the command the Margins and Size galleries run
 // ("BriraLin.Word.PageSetup2Dialog") shows the dialog modally, the user presses its keys through IDialogBase as the
-// host's keyboard hook hands them over, and the stand-in document's PageSetup is read back after OK.
+// host's keyboard hook hands them over, and the stand-in document's PageSetup is read back after OK. The page size
+// picker ("BriraLin.Word.PageSizes") lists the active printer's papers the same way. Both need an installed printer:
+// the Makefile's test target adds a CUPS queue for it.
 using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +13,8 @@ using System.Threading;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.Common;
+using BriraLin.Controls;
+using BriraLin.Dialogs.Word;
 using BriraLin.WordAddIn;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -70,7 +76,15 @@ namespace BriraLin.Tests
         {
             HostUICommand command = pane.Commands[commandId] as HostUICommand;
             Assert.NotNull(command);
+            RunDialog(() => command.Execute(null), commandId, dialogType, user);
+        }
 
+        /// <summary>
+        /// Starts a job (a command run directly or posted to the pane); once the dialog is shown, user(dialog) plays
+        /// the user. Fails when no dialog of that type came up.
+        /// </summary>
+        private static void RunDialog(Action start, string commandId, string dialogType, Action<Form> user)
+        {
             Form shown = null;
             Exception failure = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -97,7 +111,15 @@ namespace BriraLin.Tests
             timer.Start();
             try
             {
-                command.Execute(null);
+                start();
+                // A command that posts its dialog's command (ExecuteCommandAsync) shows it once the pane's messages
+                // are handled.
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                while (shown == null && watch.Elapsed.TotalSeconds < 10)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
             }
             finally
             {
@@ -122,7 +144,7 @@ namespace BriraLin.Tests
 
         #endregion
 
-        [Fact(Skip = "Needs an installed printer: PrintSetup lists printers through System.Printing, which Mono does not have, so the active printer stays null here.")]
+        [Fact]
         public void PageSetupTurnsThePageToLandscape()
         {
             WithPane("Page one\rPage two", (word, document, pane) =>
@@ -142,6 +164,41 @@ namespace BriraLin.Tests
 
                 Assert.Equal(Word.WdOrientation.wdOrientLandscape, document.PageSetup.Orientation);
                 Assert.True(document.PageSetup.PageWidth > document.PageSetup.PageHeight);
+            });
+        }
+
+        [Fact]
+        public void PageSizePickerSetsTheSectionToA4()
+        {
+            // The printer's A4 paper, in hundredths of an inch, as the picker lists it.
+            PaperSize a4 = new PrinterSettings().PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.PaperName == "A4");
+            Assert.True(a4 != null, "the default printer has no A4 paper");
+
+            WithPane("Page one\rPage two", (word, document, pane) =>
+            {
+                Assert.Equal(612f, document.PageSetup.PageWidth);
+                Assert.Equal(792f, document.PageSetup.PageHeight);
+
+                // The Size gallery's button, run as the menu runs it (posted to the pane), posts the picker's own command.
+                RunDialog(() => pane.Manager.ExecuteCommandAsync("BriraLin.Word.PageSizes"), "BriraLin.Word.PageSizes", "PageSizesDialog", dialog =>
+                {
+                    FunctionKeysPageDialog picker = (FunctionKeysPageDialog)dialog;
+                    List<string> names = picker.ItemList.Cast<PopupFunctionButton>().Select(item => item.ItemText.Text).ToList();
+                    // The document's size (8.5" x 11") is the printer's US Letter, selected when the picker opens.
+                    Assert.Equal("US Letter", names[picker.SelectedItemIndex]);
+                    int index = names.IndexOf("A4");
+                    Assert.True(index >= 0, "A4 is not listed: " + string.Join(", ", names));
+                    while (picker.SelectedItemIndex < index)
+                        Press(dialog, Keys.Down);
+                    Press(dialog, Keys.Return);
+                });
+
+                // The model sets the section's page size on a worker thread.
+                for (int i = 0; i < 50 && document.PageSetup.PageWidth == 612f; i++)
+                    Thread.Sleep(100);
+
+                Assert.Equal(a4.Width / 100f * 72f, document.PageSetup.PageWidth, 0.01);
+                Assert.Equal(a4.Height / 100f * 72f, document.PageSetup.PageHeight, 0.01);
             });
         }
     }
