@@ -263,6 +263,167 @@ namespace BriraLin.Tests
             }
         }
 
+        /// <summary>A QCBs file as another user's export writes it: one QCB ("Imported") of three items.</summary>
+        private static string ImportedQcbsFile()
+        {
+            System.Text.StringBuilder xml = new System.Text.StringBuilder();
+            xml.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<customUI xmlns=\"http://bondinterface.org/customui\"><topUI><menus>");
+            xml.Append("<qcb id=\"qcb_theirs\" title=\"Imported\" itemsInSection=\"4\" showEsc=\"true\" escItemLabel=\"Esc\" nextItemLabel=\"Next QCB\" visibleInUI=\"true\">");
+            xml.Append("<menuItem id=\"_item1\" label=\"Cut\" commandId=\"BriraLin.Word.Cut\" fkey=\"F1\" />");
+            xml.Append("<menuItem id=\"_item2\" label=\"Copy\" commandId=\"BriraLin.Word.Copy\" fkey=\"F2\" />");
+            xml.Append("<menuItem id=\"_item3\" label=\"Paste\" commandId=\"BriraLin.Word.Paste\" fkey=\"F3\" />");
+            xml.Append("</qcb></menus><dropdowns /></topUI></customUI>\n");
+            return xml.ToString();
+        }
+
+        [Fact]
+        public void ImportShowsTheImportedQcbsInPlaceOfTheOldAndKeepsThemForTheNextStart()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "BriraLinQCBs-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, ImportedQcbsFile(), System.Text.Encoding.UTF8);
+            string importedId = null, customUI = null;
+            try
+            {
+                WithPane(pane =>
+                {
+                    Assert.Contains("qcb_mine", pane.QCBList.Keys);
+                    Assert.Contains("qcb_clipboard", pane.QCBList.Keys);
+
+                    // Import in the default menu mode (ImportCustomUIImpl after its open dialog and delay).
+                    Assert.True(pane.OpenXML(file, CustomXMLFileType.QCBsXML, true, null));
+
+                    // The imported QCB, under a new id, takes the place of the QCBs shown so far and is checked.
+                    MenuInfo imported = Assert.Single(pane.QCBList.Values);
+                    Assert.Equal("Imported", imported.Title);
+                    Assert.NotEqual("qcb_theirs", imported.Id);
+                    importedId = imported.Id;
+                    Assert.True(imported.VisibleInUI);
+                    Assert.Equal(new[] { importedId }, pane.QCBSelectedIDs.Keys.ToArray());
+                    Assert.Equal(new[] { importedId }, pane.QCBOrder.ToArray());
+                    Assert.True(pane.Manager.HasCustomQCBs);
+
+                    // It is on row 1 with its items on their keys, and its Esc goes back up to the top menu.
+                    XmlUIManager manager = pane.Manager;
+                    Assert.Same(imported, manager.QCBRow1MenuInfo);
+                    string[] labels = imported.Items.Cast<UIItemInfo>().OfType<MenuItemInfo>()
+                        .Where(item => item.UICommand != null && !item.IsSeparator && !item.IsESC && !item.IsNextQCB)
+                        .Select(item => item.Label).ToArray();
+                    Assert.Equal(new[] { "Cut", "Copy", "Paste" }, labels);
+                    Assert.NotNull(ItemOf<NextQCBImpl>(imported));
+                    imported.Execute(null);
+                    Assert.True(manager.IsInfoActive(imported));
+                    Press(pane, ItemOf<ESCImpl>(imported).FunctionKeyInfo.Key);
+                    Assert.True(manager.IsMainMenuActive);
+
+                    // The user's customisation file now holds the imported QCB, visible, instead of their own.
+                    customUI = File.ReadAllText(pane.XmlCustomUIFilePath);
+                    Assert.Contains("id=\"" + importedId + "\"", customUI);
+                    Assert.Contains("visibleInUI=\"true\"", customUI);
+                    Assert.Contains("BriraLin.Word.Paste", customUI);
+                    Assert.DoesNotContain("qcb_mine", customUI);
+                }, CustomUIWithOwnQcb());
+
+                // The next start reads the imported QCB from the customisation file.
+                WithPane(pane =>
+                {
+                    Assert.Contains(importedId, pane.QCBList.Keys);
+                    Assert.Equal("Imported", pane.QCBList[importedId].Title);
+                    Assert.DoesNotContain("qcb_mine", pane.QCBList.Keys);
+                }, customUI);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>Presses and releases a key on a popup as the container hands keys to the open dialog.</summary>
+        private static void PressOn(IDialogBase dialog, Keys key)
+        {
+            dialog.ProcessKeyDown(key, false);
+            dialog.ProcessKeyUp(key);
+        }
+
+        /// <summary>The F-key labels of a popup list's rows, in row order.</summary>
+        private static string[] FKeysOf(DropDownForm list)
+        {
+            return list.ItemList.Cast<BriraLin.Controls.PopupItemBase>().Select(row => row.FKeyControl.Text).ToArray();
+        }
+
+        private static string[] FKeys(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => ((Keys)(Keys.F1 + i)).ToString()).ToArray();
+        }
+
+        [Fact]
+        public void DropDownRowsArePagedOnF1ToF11AndChosenByTheirKey()
+        {
+            WithPane(pane =>
+            {
+                using (Form dialog = new Form { Size = new System.Drawing.Size(400, 300) })
+                using (DropDownForm list = new DropDownForm())
+                {
+                    // A dialog's drop-down button (PrintDialog, PrintPreviewDialog) fills the list and opens it under itself.
+                    Button owner = new Button { Text = "F5 Paper size", Width = 160 };
+                    dialog.Controls.Add(owner);
+                    dialog.Show();
+                    list.Init(pane);
+                    list.ApplyTheme(pane.CurrentTheme);
+                    List<string> chosen = new List<string>();
+                    list.OnItemClick += (row, keyboard) => chosen.Add((string)((Control)row).Tag);
+                    list.BeginLayout();
+                    for (int i = 1; i <= 15; i++)
+                    {
+                        BriraLin.Controls.PopupImageButton row = new BriraLin.Controls.PopupImageButton { Tag = "Row " + i };
+                        row.ItemText.Text = "Row " + i;
+                        row.StatusText.Visible = false;
+                        row.Init(list, null);
+                        row.ApplyTheme(pane.CurrentTheme);
+                        list.AddItem(row);
+                    }
+                    list.EndLayout(owner);
+                    list.ShowPopup((IDialogBase)null);
+                    Assert.True(list.Visible);
+                    BriraLin.Controls.PopupItemBase[] rows = list.ItemList.Cast<BriraLin.Controls.PopupItemBase>().ToArray();
+
+                    // The first page: rows 1..11 on F1..F11; rows 12..15 are off the page and take no mouse.
+                    Assert.Equal(FKeys(11), FKeysOf(list).Take(11).ToArray());
+                    Assert.All(rows.Skip(11), row => Assert.True(row.MouseLocked));
+
+                    // F12 pages down: the last page shows rows 5..15 on F1..F11.
+                    PressOn(list, Keys.F12);
+                    RunUntil(() => FKeysOf(list)[14] == "F11" && !list.IsScrollInProgress);
+                    Assert.Equal(FKeys(11), FKeysOf(list).Skip(4).ToArray());
+                    Assert.All(rows.Take(4), row => Assert.True(row.MouseLocked));
+                    Assert.False(rows[4].MouseLocked);
+
+                    // Escape pages back up to rows 1..11.
+                    PressOn(list, Keys.Escape);
+                    RunUntil(() => FKeysOf(list)[0] == "F1" && !list.IsScrollInProgress);
+                    Assert.Equal(FKeys(11), FKeysOf(list).Take(11).ToArray());
+                    Assert.True(list.Visible);
+
+                    // On the last page F3 chooses its third row, row 7; choosing closes the list.
+                    PressOn(list, Keys.F12);
+                    RunUntil(() => FKeysOf(list)[14] == "F11" && !list.IsScrollInProgress);
+                    PressOn(list, Keys.F3);
+                    RunUntil(() => chosen.Count > 0);
+                    Assert.Equal(new[] { "Row 7" }, chosen.ToArray());
+                    Assert.Equal(6, list.SelectedItemIndex);
+                    Assert.False(list.Visible);
+
+                    // Opened again it shows the page of the chosen row (the first); Escape there closes it.
+                    list.ShowPopup((IDialogBase)null);
+                    Assert.True(list.Visible);
+                    Assert.Equal("F7", rows[6].FKeyControl.Text);
+                    PressOn(list, Keys.Escape);
+                    RunUntil(() => !list.Visible);
+                    Assert.False(list.Visible);
+                    Assert.Single(chosen);
+                }
+            });
+        }
+
         [Fact]
         public void ConfirmMessageBoxEntersOnlyOnceThePhraseIsTyped()
         {

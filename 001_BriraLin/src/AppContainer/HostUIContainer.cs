@@ -1097,8 +1097,9 @@ namespace BriraLin.AppContainer
         }
 
         /// <summary>
-        /// Imports custom QCBs or a KDDM from a file. Imported QCBs (or those named in qcbsIDs)
-        /// are added to the menu; with select they are also checked.
+        /// Imports custom QCBs or a KDDM from a file. The imported QCBs (with new ids, or those
+        /// given in qcbsIDs) replace the QCBs the menu showed and are written to the user's
+        /// customisation file in place of the custom QCBs there; with select they are also checked.
         /// </summary>
         public bool OpenXML(string filePath, CustomXMLFileType type, bool select, List<string> qcbsIDs)
         {
@@ -1116,16 +1117,51 @@ namespace BriraLin.AppContainer
                             AppLogger.Warn("HostUIContainer: importing QCBs from '" + filePath + "' failed", error);
                         return false;
                     }
+                    if (newNodes == null || newNodes.Count == 0)
+                        return false;
 
-                    manager.ReloadCustomUI();
-                    CollectQCBs();
-                    if (select && newNodes != null)
+                    // The QCBs shown so far are replaced: their infos and their nodes go.
+                    foreach (XmlNode node in oldNodes)
                     {
-                        foreach (XmlNode node in newNodes)
+                        XmlAttribute id = node.Attributes["id"];
+                        MenuInfo info;
+                        if (id != null && qcbList.TryGetValue(id.Value, out info))
                         {
-                            XmlAttribute id = node.Attributes != null ? node.Attributes["id"] : null;
-                            if (id != null && qcbList.ContainsKey(id.Value) && !qcbSelectedIDs.Contains(id.Value))
-                                qcbSelectedIDs.Add(id.Value);
+                            qcbList.Remove(id.Value);
+                            info.Remove(true);
+                            manager.RemoveInfo(info);
+                        }
+                        if (node.ParentNode != null)
+                            node.ParentNode.RemoveChild(node);
+                    }
+
+                    // OpenQCBs leaves the imports hidden and without infos: make them visible,
+                    // build their infos and keep them in the customisation file.
+                    foreach (XmlNode node in newNodes)
+                    {
+                        XmlAttribute visible = node.Attributes["visibleInUI"];
+                        if (visible != null)
+                            visible.Value = "true";
+                    }
+                    manager.GenerateQCBsInfos();
+                    List<MenuInfo> imported = new List<MenuInfo>();
+                    foreach (XmlNode node in newNodes)
+                    {
+                        XmlAttribute id = node.Attributes["id"];
+                        MenuInfo info = id != null ? manager[id.Value] as MenuInfo : null;
+                        if (info != null && info.IsQCB && !info.IsTemplate)
+                            imported.Add(info);
+                    }
+                    manager.UpdateCustomQCBsXML(imported, true);
+                    manager.HasCustomQCBs = true;
+
+                    CollectQCBs();
+                    if (select)
+                    {
+                        foreach (MenuInfo info in imported)
+                        {
+                            if (qcbList.ContainsKey(info.Id) && !qcbSelectedIDs.Contains(info.Id))
+                                qcbSelectedIDs.Add(info.Id);
                         }
                     }
                     ResetQCBSelectors();

@@ -5341,11 +5341,11 @@ namespace BriraLin.AppContainer
                                         // -- Remove unwanted junk from the document structure
                                         int realChileNodesCount = 0;
                                         List<XmlNode> badNodes = new List<XmlNode>();
-                                        for (int i = 0; i < menuInfo1.XmlNode.ChildNodes.Count; i++)
+                                        for (int i = 0; i < newMenuNode.ChildNodes.Count; i++)
                                         {
-                                            if (menuInfo1.XmlNode.ChildNodes[i].NodeType != XmlNodeType.Element)
+                                            if (newMenuNode.ChildNodes[i].NodeType != XmlNodeType.Element)
                                             {
-                                                badNodes.Add(menuInfo1.XmlNode.ChildNodes[i]);
+                                                badNodes.Add(newMenuNode.ChildNodes[i]);
                                                 continue;
                                             }
                                             realChileNodesCount++;
@@ -5354,7 +5354,7 @@ namespace BriraLin.AppContainer
                                         // eliminates comments which are left within the {menu} node
                                         // so not to conflict with the counting algorithm as below
                                         foreach (XmlNode badNode in badNodes)
-                                            menuInfo1.XmlNode.RemoveChild(badNode);
+                                            newMenuNode.RemoveChild(badNode);
                                         badNodes.Clear();
 
                                         // nothing to do
@@ -5363,7 +5363,7 @@ namespace BriraLin.AppContainer
 
                                         int lastSection = realChileNodesCount - itemInSections;
                                         // clone the plain QCB node and remove all child nodes (skeleton)
-                                        oldMenuNode = menuInfo1.XmlNode.CloneNode(/*deep*/false);
+                                        oldMenuNode = newMenuNode.CloneNode(/*deep*/false);
                                         removeOldNode = true;
 
                                         // parsing for popup creation
@@ -5371,11 +5371,11 @@ namespace BriraLin.AppContainer
                                         int xPopupSecuence = itemInSections;
                                         int sectionItemCount = 0;
 
-                                        string sId = menuInfo1.XmlNode.Attributes["id"].Value;
+                                        string sId = newMenuNode.Attributes["id"].Value;
                                         oldMenuNode.AppendChild(CreateSeparatorNode("_item_sep" + secuence.ToString(), false, true));
-                                        for (int i = 0; i < menuInfo1.XmlNode.ChildNodes.Count; i++)
+                                        for (int i = 0; i < newMenuNode.ChildNodes.Count; i++)
                                         {
-                                            oldMenuNode.AppendChild(menuInfo1.XmlNode.ChildNodes[i].CloneNode(/*deep*/true));
+                                            oldMenuNode.AppendChild(newMenuNode.ChildNodes[i].CloneNode(/*deep*/true));
                                             sectionItemCount++;
                                             if ((itemsPerSection > 0) && (sectionItemCount == itemsPerSection))
                                             {
@@ -5393,7 +5393,7 @@ namespace BriraLin.AppContainer
                                         // the 'Next item' item
                                         oldMenuNode.AppendChild(CreateNextQCBItemNode(oldMenuNode, "_nextitem", "Next QCB", "F12"));
 
-                                        menuInfo1.XmlNode.ParentNode.AppendChild(oldMenuNode);
+                                        newMenuNode.ParentNode.AppendChild(oldMenuNode);
 
                                         newNodes.Add(oldMenuNode);
                                     }
