@@ -1542,15 +1542,17 @@ namespace BriraLin.AppContainer
 
         public void OnKeyDown(int key, Keys modifiers, bool stillPressed, ref bool handled)
         {
-            if (manager == null || !Enabled)
+            if (manager == null)
                 return;
-            // An open dialog gets the keys first.
+            // An open dialog gets the keys first, also while it runs modally and the pane is disabled under it.
             if (activeDialog != null)
             {
                 handled = activeDialog.ProcessKeyDown((Keys)key | modifiers, stillPressed);
                 if (handled || !activeDialog.Modeless())
                     return;
             }
+            if (!Enabled)
+                return;
             if (!manager.Focused && OnBeforeActivate != null)
                 OnBeforeActivate(this, EventArgs.Empty);
             manager.OnKeyDown((Keys)key | modifiers, stillPressed, ref handled);
@@ -1558,7 +1560,7 @@ namespace BriraLin.AppContainer
 
         public void OnKeyUp(int key, Keys modifiers, ref bool handled)
         {
-            if (manager == null || !Enabled)
+            if (manager == null)
                 return;
             if (activeDialog != null)
             {
@@ -1566,6 +1568,8 @@ namespace BriraLin.AppContainer
                 if (handled || !activeDialog.Modeless())
                     return;
             }
+            if (!Enabled)
+                return;
             manager.OnKeyUp((Keys)key | modifiers, ref handled);
         }
 

@@ -1,0 +1,188 @@
+// The add-in started as the example host starts it in Word (example/WordHost): the Word stand-in with a document in a
+// window that the Windows API stand-in knows as Word's main window, AddinModule created and started, the window
+// activated. The licence stand-in refuses all, so the test's own call sets the licence state to granted; and since
+// this process is not called winword, the rebar manager that the module makes inside Word is made and joined here
+// the way AddinModule's AddinInitialize joins it. Keys go in as the host's keyboard hook hands them
+// (AppRebarManager.ProcessKeyDown/Up).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using BriraLin.AppContainer;
+using BriraLin.WordAddIn;
+using ObroVik.MSO;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace BriraLin.Tests
+{
+    internal sealed class WordSession : IDisposable
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        private static extern IntPtr StandIn_RegisterWindow(IntPtr hWnd, string className, string title, int left, int top, int right, int bottom);
+
+        public Word.ApplicationClass Word { get; }
+        public Word.Document Document { get; }
+        public AddinModule Addin { get; }
+        public AppRebarManager Rebars { get; }
+        public Form Window { get; }
+
+        public WordSession(string text, int width = 1400, int height = 700)
+        {
+            Word = new Word.ApplicationClass();
+            Window = new Form { Text = "Word", StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(width, height) };
+            Window.Show();
+            Document = Word.Documents.Add(text);
+            StandIn_RegisterWindow(Window.Handle, "OpusApp", Window.Text, Window.Left, Window.Top, Window.Right, Window.Bottom);
+
+            Addin = new AddinModule();
+            // The licence stand-in always refuses: the test's own call sets the answer of a granted licence.
+            FieldInfo state = typeof(AddinModule).GetField("licenseState", Private);
+            state.SetValue(Addin, Enum.Parse(state.FieldType, "Licensed"));
+            Rebars = new AppRebarManager();
+            typeof(AddinModule).GetField("rebarManager", Private).SetValue(Addin, Rebars);
+            Join<OnKeyDown_Callback>(h => Rebars.OnKeyDown += h, "rebarManager_OnKeyDown");
+            Join<OnKeyUp_Callback>(h => Rebars.OnKeyUp += h, "rebarManager_OnKeyUp");
+            Join<OnMouseMessage_Callback>(h => Rebars.OnMouseMessage += h, "rebarManager_OnMouseMessage");
+            Join<OnCreateClientPane_Callback>(h => Rebars.OnCreateClientPane += h, "rebarManager_OnCreateClientPane");
+            Join<OnCreateCustomUI_Callback>(h => Rebars.OnCreateCustomUI += h, "rebarManager_OnCreateCustomUI");
+
+            Addin.Start(Word, 16);
+            foreach (ADXWordAppEvents events in Addin.GetComponents<ADXWordAppEvents>())
+                events.RaiseWindowActivate(Document, Document.ActiveWindow);
+            RunUntil(() => Pane != null && Pane.Visible);
+            Assert.NotNull(Pane);
+        }
+
+        private void Join<T>(Action<T> add, string method) where T : class
+        {
+            add(Delegate.CreateDelegate(typeof(T), Addin, typeof(AddinModule).GetMethod(method, Private)) as T);
+        }
+
+        /// <summary>The menu container of the Word window (in the menu pane the task-pane manager made).</summary>
+        public HostUIContainer Pane
+        {
+            get { return Rebars.ActiveRebar == null ? null : Rebars.ActiveRebar.Pane; }
+        }
+
+        /// <summary>Presses and releases a key as the host's keyboard hook hands it over, then runs the messages.</summary>
+        public void Press(Keys key, Keys modifiers = Keys.None)
+        {
+            Rebars.ProcessKeyDown((int)key, modifiers, false);
+            Rebars.ProcessKeyUp((int)key, modifiers);
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs a registered command by its id, as the menu runs it (through the container's queue).</summary>
+        public void Run(string commandId)
+        {
+            Pane.Manager.ExecuteCommandAsync(commandId);
+        }
+
+        /// <summary>What the user does once a form of the given type is up (and, where it has one, its loaded flag set).</summary>
+        public sealed class Step
+        {
+            public string Form;
+            public Action<Form> Act;
+        }
+
+        public static Step When(string form, Action<Form> act)
+        {
+            return new Step { Form = form, Act = act };
+        }
+
+        /// <summary>
+        /// Starts a job (which may show a dialog modally) and plays the steps, each on the form of its type as soon as it
+        /// is shown, also while another form runs modally. Fails when a form did not come up within the bound, or when
+        /// a step threw; forms the steps leave open are closed so the run goes on.
+        /// </summary>
+        public static void Play(Action start, params Step[] steps)
+        {
+            int next = 0;
+            Exception failure = null;
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                if (failure == null && watch.Elapsed.TotalSeconds > 60)
+                    failure = new TimeoutException(next < steps.Length ? steps[next].Form + " did not come up" : "a form stayed open");
+                if (failure != null)
+                {
+                    CloseNewForms(before);
+                    return;
+                }
+                if (next >= steps.Length)
+                    return;
+                Step step = steps[next];
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == step.Form && f.Visible && !f.IsDisposed);
+                if (form == null)
+                    return;
+                FieldInfo loaded = form.GetType().GetField("loaded", Private);
+                if (loaded != null && loaded.FieldType == typeof(bool) && !(bool)loaded.GetValue(form))
+                    return;
+                next++;
+                // The step runs from the form's queue, not inside this tick: a form it opens runs modally, and the
+                // steps go on in that form's message loop.
+                form.BeginInvoke(new MethodInvoker(delegate
+                {
+                    try { step.Act(form); }
+                    catch (Exception e) { failure = new Exception("while using " + step.Form, e); }
+                }));
+            };
+            timer.Start();
+            try
+            {
+                start();
+                RunUntil(() => (next >= steps.Length && !steps.Any(s => IsOpen(s.Form))) || failure != null, 90);
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+                CloseNewForms(before);
+            }
+            if (failure != null)
+                throw failure;
+            Assert.True(next == steps.Length, steps[Math.Min(next, steps.Length - 1)].Form + " was not shown");
+        }
+
+        private static void CloseNewForms(HashSet<Form> before)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).Reverse().ToList())
+            {
+                if (!form.IsDisposed && form.Visible)
+                    form.Close();
+            }
+        }
+
+        private static bool IsOpen(string form)
+        {
+            return Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == form && f.Visible && !f.IsDisposed);
+        }
+
+        /// <summary>Runs the UI thread's messages until the condition holds, bounded far above what a busy machine takes.</summary>
+        public static void RunUntil(Func<bool> done, int seconds = 60)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!done() && DateTime.UtcNow < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public void Dispose()
+        {
+            Addin.Shutdown();
+            Addin.Dispose();
+            Rebars.Dispose();
+            Window.Dispose();
+        }
+    }
+}
