@@ -240,10 +240,10 @@ namespace BriraLin.Tests
 			Assert.Equal(25, PopupLayout.ItemHeightOf(new List<IPopupItemBase>(), 25));
 		}
 
-		// F-key handling (KeyboardPressedButton): the pressed key highlights the button, a different key leaves
-		// it alone, and releasing the same key clicks it; a disabled button does not click.
+		// F-key handling (KeyboardPressedButton): releasing a different key leaves the pressed button alone,
+		// releasing the same key clicks it; a disabled button does not click.
 		[Fact]
-		public void FunctionKeyPressHighlightsAndReleaseClicks()
+		public void FunctionKeyReleaseClicksThePressedButton()
 		{
 			var button = new SharpButton();
 			int clicks = 0;
@@ -251,11 +251,8 @@ namespace BriraLin.Tests
 			var keys = new KeyboardPressedButton();
 
 			keys.Press(button, Keys.F3);
-			Assert.True(button.IsHighlighted);
 			Assert.False(keys.Release(Keys.F4, true));
-			Assert.True(button.IsHighlighted);
 			Assert.True(keys.Release(Keys.F3, true));
-			Assert.False(button.IsHighlighted);
 			Assert.Equal(1, clicks);
 
 			button.Enabled = false;

@@ -859,16 +859,6 @@ namespace ObroVik.Extensions
             return fMainParts != null ? fMainParts.FindPart(pt) : null;
         }
 
-        /// <summary>What lies under a point of the control.</summary>
-        internal HitTestInfo HitTestAt(Point pt)
-        {
-            HitTestInfo ht = new HitTestInfo();
-            ObdelixPanePart part = PartAt(pt);
-            if (part != null)
-                part.UpdateHitTest(ht, pt);
-            return ht;
-        }
-
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);

@@ -24,7 +24,6 @@ namespace ObroVik.Extensions
         private OBDELIXContainerControl container;
         private bool injected = false;
         private int hostVersion = 0;
-        private IntPtr hostHandle = IntPtr.Zero;
         private string captionText = null;
         private Size designSize = Size.Empty;
 
@@ -64,11 +63,6 @@ namespace ObroVik.Extensions
         internal int HostVersion
         {
             get { return hostVersion; }
-        }
-
-        internal IntPtr HostHandleInternal
-        {
-            get { return hostHandle; }
         }
 
         internal OBDELIXContainerControl Container
@@ -241,7 +235,6 @@ namespace ObroVik.Extensions
                 return;
             if (designSize.IsEmpty)
                 designSize = ClientSize;
-            hostHandle = host;
             hostVersion = version;
             itemType = type;
             fObdelixLayout = layout;

@@ -79,11 +79,6 @@ namespace ObroVik.Extensions
             get { return hitTest; }
         }
 
-        internal bool EnableDrag
-        {
-            get { return fEnableDrag; }
-        }
-
         internal int Width
         {
             get { return fBounds.Width; }
@@ -108,11 +103,6 @@ namespace ObroVik.Extensions
         public virtual int DefaultWidth
         {
             get { return fDefaultWidth; }
-        }
-
-        public virtual int DefaultHeight
-        {
-            get { return fDefaultHeight; }
         }
 
         /// <summary>The width that shows the part whole: its children side by side, else its default width.</summary>
@@ -186,13 +176,6 @@ namespace ObroVik.Extensions
             foreach (ObdelixPanePart part in fParts.ToArray())
                 part.Dispose();
             fParts.Clear();
-        }
-
-        /// <summary>Builds the children again and lays them out in the current bounds.</summary>
-        internal void RecreateParts()
-        {
-            CreateParts();
-            UpdateBounds();
         }
 
         protected ObdelixPanePart AddPart(ObdelixPanePart part)
@@ -403,11 +386,6 @@ namespace ObroVik.Extensions
             Owner.GetButtonSize(fPaneButton, ref w, ref h);
             fDefaultWidth = w;
             fDefaultHeight = h;
-        }
-
-        internal OBDELIXDrawControlType PaneButton
-        {
-            get { return fPaneButton; }
         }
 
         public override int DefaultWidth

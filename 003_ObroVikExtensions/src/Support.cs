@@ -113,18 +113,12 @@ namespace ObroVik.Extensions
             return (WindowsAPI.WINDOWPOS)Marshal.PtrToStructure(ptr, typeof(WindowsAPI.WINDOWPOS));
         }
 
-        /// <summary>Copies a structure to newly allocated unmanaged memory (freed with FreePtr).</summary>
+        /// <summary>Copies a structure to newly allocated unmanaged memory.</summary>
         internal static IntPtr NewPtr(object structure)
         {
             IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(structure));
             Marshal.StructureToPtr(structure, ptr, false);
             return ptr;
-        }
-
-        internal static void FreePtr(IntPtr ptr)
-        {
-            if (ptr != IntPtr.Zero)
-                Marshal.FreeHGlobal(ptr);
         }
     }
 
@@ -147,11 +141,6 @@ namespace ObroVik.Extensions
     internal static class Utils
     {
         private static int appBuild = 0;
-
-        internal static int AppBuild
-        {
-            get { return appBuild; }
-        }
 
         /// <summary>Nothing to adjust at run time; design-time attributes are not used here.</summary>
         internal static void UpdateTypeAttributes(Type type)
@@ -267,9 +256,7 @@ namespace ObroVik.Extensions
                 }
                 return 1;
             };
-            try { WindowsAPI.EnumChildWindows(parent, proc, 0); }
-            catch (EntryPointNotFoundException) { }
-            catch (DllNotFoundException) { }
+            WindowsAPI.EnumChildWindows(parent, proc, 0);
             GC.KeepAlive(proc);
             return found;
         }

@@ -191,25 +191,25 @@ namespace ObroVik.Extensions
         #region user32 / kernel32
 
         [DllImport("user32.dll", EntryPoint = "SetWindowsHookExW")]
-        private static extern IntPtr NativeSetWindowsHookEx(HookType code, HookProc func, IntPtr hInstance, int threadID);
+        internal static extern IntPtr SetWindowsHookEx(HookType code, HookProc func, IntPtr hInstance, int threadID);
 
         [DllImport("user32.dll", EntryPoint = "UnhookWindowsHookEx")]
-        private static extern int NativeUnhookWindowsHookEx(IntPtr hhook);
+        internal static extern int UnhookWindowsHookEx(IntPtr hhook);
 
         [DllImport("user32.dll", EntryPoint = "CallNextHookEx")]
-        private static extern int NativeCallNextHookEx(IntPtr hhook, int code, IntPtr wParam, IntPtr lParam);
+        internal static extern int CallNextHookEx(IntPtr hhook, int code, IntPtr wParam, IntPtr lParam);
 
         [DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId")]
-        private static extern uint NativeGetCurrentThreadId();
+        internal static extern uint GetCurrentThreadId();
 
         [DllImport("kernel32.dll", EntryPoint = "GetCurrentProcessId")]
-        private static extern uint NativeGetCurrentProcessId();
+        internal static extern uint GetCurrentProcessId();
 
         [DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId")]
-        private static extern uint NativeGetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
+        internal static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
 
         [DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
-        private static extern bool NativeLockWindowUpdate(IntPtr hWndLock);
+        internal static extern bool APILockWindowUpdate(IntPtr hWndLock);
 
         [DllImport("user32.dll", EntryPoint = "SendMessageW")]
         private static extern IntPtr NativeSendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
@@ -263,76 +263,30 @@ namespace ObroVik.Extensions
         private static extern bool NativeSetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
 
         [DllImport("user32.dll", EntryPoint = "SetParent")]
-        private static extern IntPtr NativeSetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+        internal static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 
         [DllImport("user32.dll", EntryPoint = "FindWindowExW", CharSet = CharSet.Unicode)]
-        private static extern IntPtr NativeFindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
+        internal static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
 
         [DllImport("user32.dll", EntryPoint = "GetDpiForWindow")]
         private static extern uint NativeGetDpiForWindow(IntPtr hwnd);
 
         [DllImport("user32.dll", EntryPoint = "SetThreadDpiAwarenessContext")]
-        private static extern IntPtr NativeSetThreadDpiAwarenessContext(IntPtr dpiContext);
+        internal static extern IntPtr SetThreadDpiAwarenessContext(IntPtr dpiContext);
 
         [DllImport("user32.dll", EntryPoint = "GetWindowDpiAwarenessContext")]
-        private static extern IntPtr NativeGetWindowDpiAwarenessContext(IntPtr hwnd);
+        internal static extern IntPtr GetWindowDpiAwarenessContext(IntPtr hwnd);
 
         #endregion
 
         #region helpers
-
-        /// <summary>Calls a native function; a missing entry point counts as a plain "no".</summary>
-        private static T Try<T>(Func<T> call, T fallback)
-        {
-            try { return call(); }
-            catch (EntryPointNotFoundException) { return fallback; }
-            catch (DllNotFoundException) { return fallback; }
-        }
-
-        internal static IntPtr SetWindowsHookEx(HookType code, HookProc func, IntPtr hInstance, int threadID)
-        {
-            return Try(() => NativeSetWindowsHookEx(code, func, hInstance, threadID), IntPtr.Zero);
-        }
-
-        internal static int UnhookWindowsHookEx(IntPtr hhook)
-        {
-            return Try(() => NativeUnhookWindowsHookEx(hhook), 0);
-        }
-
-        internal static int CallNextHookEx(IntPtr hhook, int code, IntPtr wParam, IntPtr lParam)
-        {
-            return Try(() => NativeCallNextHookEx(hhook, code, wParam, lParam), 0);
-        }
-
-        internal static uint GetCurrentThreadId()
-        {
-            return Try(() => NativeGetCurrentThreadId(), (uint)System.Threading.Thread.CurrentThread.ManagedThreadId);
-        }
-
-        internal static uint GetCurrentProcessId()
-        {
-            return Try(() => NativeGetCurrentProcessId(), (uint)System.Diagnostics.Process.GetCurrentProcess().Id);
-        }
-
-        internal static uint GetWindowThreadProcessId(IntPtr hWnd, out uint processId)
-        {
-            uint pid = 0;
-            uint thread = Try(() => NativeGetWindowThreadProcessId(hWnd, out pid), 0u);
-            processId = pid;
-            return thread;
-        }
-
-        internal static bool APILockWindowUpdate(IntPtr hWndLock)
-        {
-            return Try(() => NativeLockWindowUpdate(hWndLock), false);
-        }
 
         internal static IntPtr GetActiveWindow()
         {
             Form active = Form.ActiveForm;
             if (active != null && !active.IsDisposed)
                 return active.Handle;
-            return Try(() => NativeGetActiveWindow(), IntPtr.Zero);
+            return NativeGetActiveWindow();
         }
 
         internal static bool EnumChildWindows(IntPtr hWndParent, EnumWindowsProc lpEnumFunc, int lParam)
@@ -345,7 +299,7 @@ namespace ObroVik.Extensions
                         return true;
                 return true;
             }
-            return Try(() => NativeEnumChildWindows(hWndParent, lpEnumFunc, lParam), false);
+            return NativeEnumChildWindows(hWndParent, lpEnumFunc, lParam);
         }
 
         private static IEnumerable<Control> AllChildren(Control c)
@@ -362,7 +316,7 @@ namespace ObroVik.Extensions
         {
             if (lpPrevWndFunc == IntPtr.Zero)
                 return SendMessage(hWnd, Msg, wParam, lParam);
-            return Try(() => NativeCallWindowProc(lpPrevWndFunc, hWnd, Msg, wParam, lParam), IntPtr.Zero);
+            return NativeCallWindowProc(lpPrevWndFunc, hWnd, Msg, wParam, lParam);
         }
 
         internal static bool GetCursorPos(out POINT point)
@@ -388,7 +342,7 @@ namespace ObroVik.Extensions
                 info = wi;
                 return true;
             }
-            bool ok = Try(() => NativeGetWindowInfo(hwnd, out wi), false);
+            bool ok = NativeGetWindowInfo(hwnd, out wi);
             info = wi;
             return ok;
         }
@@ -410,7 +364,7 @@ namespace ObroVik.Extensions
                 ManagedWindows.Dispatch(c, ref m);
                 return m.Result;
             }
-            return Try(() => NativeSendMessage(hWnd, msg, wParam, lParam), IntPtr.Zero);
+            return NativeSendMessage(hWnd, msg, wParam, lParam);
         }
 
         internal static bool PostMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam)
@@ -432,7 +386,7 @@ namespace ObroVik.Extensions
                 }
                 catch (InvalidOperationException) { }
             }
-            return Try(() => NativePostMessage(hWnd, msg, wParam, lParam), false);
+            return NativePostMessage(hWnd, msg, wParam, lParam);
         }
 
         internal static bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
@@ -445,7 +399,7 @@ namespace ObroVik.Extensions
             Control c = ManagedControl(hWnd);
             if (c != null)
                 return !c.IsDisposed && c.Visible;
-            return Try(() => NativeIsWindowVisible(hWnd), false);
+            return NativeIsWindowVisible(hWnd);
         }
 
         internal static bool IsWindow(IntPtr hWnd)
@@ -455,7 +409,7 @@ namespace ObroVik.Extensions
             Control c = ManagedControl(hWnd);
             if (c != null)
                 return !c.IsDisposed;
-            return Try(() => NativeIsWindow(hWnd), false);
+            return NativeIsWindow(hWnd);
         }
 
         internal static bool GetWindowRect(IntPtr hWnd, out RECT rect)
@@ -467,10 +421,7 @@ namespace ObroVik.Extensions
                 rect = new RECT(r.Left, r.Top, r.Right, r.Bottom);
                 return true;
             }
-            RECT res = new RECT();
-            bool ok = Try(() => NativeGetWindowRect(hWnd, out res), false);
-            rect = res;
-            return ok;
+            return NativeGetWindowRect(hWnd, out rect);
         }
 
         internal static Rectangle GetWindowRect(IntPtr hWnd)
@@ -485,7 +436,7 @@ namespace ObroVik.Extensions
             Control c = ManagedControl(hWnd);
             if (c != null)
                 return c.Parent != null ? c.Parent.Handle : IntPtr.Zero;
-            return Try(() => NativeGetParent(hWnd), IntPtr.Zero);
+            return NativeGetParent(hWnd);
         }
 
         internal static IntPtr GetWindow(IntPtr hWnd, int uCmd)
@@ -502,14 +453,14 @@ namespace ObroVik.Extensions
                 }
                 return IntPtr.Zero;
             }
-            return Try(() => NativeGetWindow(hWnd, uCmd), IntPtr.Zero);
+            return NativeGetWindow(hWnd, uCmd);
         }
 
         /// <summary>The class a window was registered with; a WinForms control unknown to the API gives its type name.</summary>
         internal static string GetClassName(IntPtr hWnd)
         {
             StringBuilder sb = new StringBuilder(256);
-            int n = Try(() => NativeGetClassName(hWnd, sb, sb.Capacity), 0);
+            int n = NativeGetClassName(hWnd, sb, sb.Capacity);
             if (n > 0)
                 return sb.ToString(0, n);
             Control c = ManagedControl(hWnd);
@@ -522,14 +473,13 @@ namespace ObroVik.Extensions
             if (c != null)
                 return c.Text;
             StringBuilder sb = new StringBuilder(512);
-            int n = Try(() => NativeGetWindowText(hWnd, sb, sb.Capacity), 0);
+            int n = NativeGetWindowText(hWnd, sb, sb.Capacity);
             return n > 0 ? sb.ToString(0, n) : String.Empty;
         }
 
         internal static IntPtr GetWindowLongCheckUnicode(IntPtr hWnd, int nIndex)
         {
-            bool unicode = Try(() => IsWindowUnicode(hWnd), true);
-            return unicode ? Try(() => GetWindowLongW(hWnd, nIndex), IntPtr.Zero) : Try(() => GetWindowLongA(hWnd, nIndex), IntPtr.Zero);
+            return IsWindowUnicode(hWnd) ? GetWindowLongW(hWnd, nIndex) : GetWindowLongA(hWnd, nIndex);
         }
 
         internal static bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int cx, int cy, uint flags)
@@ -547,23 +497,13 @@ namespace ObroVik.Extensions
                     c.Visible = false;
                 return true;
             }
-            return Try(() => NativeSetWindowPos(hWnd, hWndInsertAfter, x, y, cx, cy, flags), false);
+            return NativeSetWindowPos(hWnd, hWndInsertAfter, x, y, cx, cy, flags);
         }
 
         /// <summary>SetWindowPos that leaves the window's style as it was.</summary>
         internal static bool SetWindowPosAndRestoreStyle(IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int cx, int cy, uint flags)
         {
             return SetWindowPos(hWnd, hWndInsertAfter, x, y, cx, cy, flags);
-        }
-
-        internal static IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent)
-        {
-            return Try(() => NativeSetParent(hWndChild, hWndNewParent), IntPtr.Zero);
-        }
-
-        internal static IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow)
-        {
-            return Try(() => NativeFindWindowEx(hwndParent, hwndChildAfter, lpszClass, lpszWindow), IntPtr.Zero);
         }
 
         /// <summary>A window handle belongs to this process.</summary>
@@ -611,18 +551,8 @@ namespace ObroVik.Extensions
                 try { using (Graphics g = c.CreateGraphics()) return (uint)g.DpiX; }
                 catch { return 96; }
             }
-            uint dpi = Try(() => NativeGetDpiForWindow(hWnd), 0u);
+            uint dpi = NativeGetDpiForWindow(hWnd);
             return dpi == 0 ? 96u : dpi;
-        }
-
-        internal static IntPtr SetThreadDpiAwarenessContext(IntPtr context)
-        {
-            return Try(() => NativeSetThreadDpiAwarenessContext(context), IntPtr.Zero);
-        }
-
-        internal static IntPtr GetWindowDpiAwarenessContext(IntPtr hWnd)
-        {
-            return Try(() => NativeGetWindowDpiAwarenessContext(hWnd), IntPtr.Zero);
         }
 
         #endregion

@@ -84,14 +84,6 @@ namespace ObroVik.MSO
             OnRibbonLoaded?.Invoke(this, Ribbon);
         }
 
-        /// <summary>Raises OnKeyDown; true when a handler marked the key handled.</summary>
-        public bool RaiseKeyDown(int virtualKey)
-        {
-            ADXKeyDownEventArgs e = new ADXKeyDownEventArgs(virtualKey);
-            OnKeyDown?.Invoke(this, e);
-            return e.Handled;
-        }
-
         public void RaiseOfficeColorSchemeChanged(OfficeColorScheme scheme) { OfficeColorSchemeChanged?.Invoke(this, scheme); }
 
         /// <summary>The module's components of a kind (its ADXWordAppEvents, ADXRibbonCommands, ADXBackstageView …).</summary>

@@ -11,7 +11,6 @@ namespace ObroVik.MSO
         private ADXRegistry(RegistryKey root, RegistryKey current) { this.root = root; CurrentKey = current; }
 
         public static ADXRegistry CurrentUser { get { return new ADXRegistry(Registry.CurrentUser, Registry.CurrentUser); } }
-        public static ADXRegistry LocalMachine { get { return new ADXRegistry(Registry.LocalMachine, Registry.LocalMachine); } }
 
         /// <summary>The opened key; null when OpenKey found no such key.</summary>
         public RegistryKey CurrentKey { get; private set; }

@@ -30,13 +30,11 @@ namespace ObroVik.MSO
     /// <summary>The kind of built-in control an <see cref="ADXRibbonCommand"/> intercepts.</summary>
     public enum ADXRibbonCommandTarget { NonToggleButton, ToggleButton, CheckBox }
 
-    /// <summary>A ribbon as the host shows it: counts the invalidations asked of it.</summary>
+    /// <summary>A ribbon as the host shows it: no ribbon is drawn here, so an invalidation has nothing to redraw.</summary>
     public class ADXRibbonUI : IRibbonUI
     {
-        public int InvalidateCount { get; private set; }
-        public List<string> InvalidatedControls { get; } = new List<string>();
-        public void Invalidate() { InvalidateCount++; }
-        public void InvalidateControl(string controlId) { InvalidatedControls.Add(controlId); }
+        public void Invalidate() { }
+        public void InvalidateControl(string controlId) { }
     }
 
     /// <summary>Common part of the ribbon components: identity, caption, children.</summary>
@@ -74,8 +72,6 @@ namespace ObroVik.MSO
         public ADXRibbonButton(IContainer container) : base(container) { }
         public bool Pressed { get; set; }
         public event ADXRibbonOnAction_EventHandler OnClick;
-        /// <summary>Fires OnClick as a click on the button would.</summary>
-        public void RaiseClick(bool pressed = false) { OnClick?.Invoke(this, this, pressed); }
     }
 
     /// <summary>Intercepts a built-in control of the host's ribbon (by IdMso).</summary>
@@ -85,13 +81,6 @@ namespace ObroVik.MSO
         public ADXRibbonCommand(IContainer container) : base(container) { }
         public ADXRibbonCommandTarget ActionTarget { get; set; }
         public event ADXRibbonCommand_EventHandler OnAction;
-        /// <summary>Fires OnAction as a use of the built-in control would; true when a handler cancelled the built-in action.</summary>
-        public bool RaiseAction(bool pressed = false)
-        {
-            ADXCancelEventArgs e = new ADXCancelEventArgs();
-            OnAction?.Invoke(this, this, pressed, e);
-            return e.Cancel;
-        }
     }
 
     public class ADXBackstageView : ADXRibbonComponent

@@ -23,20 +23,11 @@ namespace ObroVik.MSO
         public void RaiseDocumentOpen(object document) { DocumentOpen?.Invoke(this, document); }
         public void RaiseNewDocument(object document) { NewDocument?.Invoke(this, document); }
 
-        /// <summary>Each Before… method returns true when a handler cancelled the action.</summary>
-        public bool RaiseDocumentBeforeSave(object document, bool saveAsUI = false)
-        {
-            ADXHostBeforeSaveEventArgs e = new ADXHostBeforeSaveEventArgs(document, saveAsUI);
-            DocumentBeforeSave?.Invoke(this, e);
-            return e.Cancel;
-        }
-        public bool RaiseDocumentBeforePrint(object document) { return Before(DocumentBeforePrint, document); }
-        public bool RaiseDocumentBeforeClose(object document) { return Before(DocumentBeforeClose, document); }
-
-        private bool Before(ADXHostBeforeAction_EventHandler handler, object document)
+        /// <summary>Returns true when a handler cancelled the close.</summary>
+        public bool RaiseDocumentBeforeClose(object document)
         {
             ADXHostBeforeActionEventArgs e = new ADXHostBeforeActionEventArgs(document);
-            handler?.Invoke(this, e);
+            DocumentBeforeClose?.Invoke(this, e);
             return e.Cancel;
         }
     }

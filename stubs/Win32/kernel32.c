@@ -1,6 +1,5 @@
 /* Stand-in for kernel32.dll: process/thread ids from Linux; global memory from calloc, the handle being the block
-   itself (GlobalLock gives it back), and only blocks made here are sized or freed; libraries are never loaded (NULL);
-   memory copies are done. */
+   itself (GlobalLock gives it back), and only blocks made here are sized or freed; libraries are never loaded (NULL). */
 #include "win32.h"
 typedef struct blk { struct blk *next; SIZE_T n; } blk;
 static blk *blocks;
@@ -9,13 +8,8 @@ DWORD GetCurrentThreadId(void) { return (DWORD)syscall(SYS_gettid); }
 DWORD GetCurrentProcessId(void) { return (DWORD)getpid(); }
 HMODULE LoadLibraryA(const char *name) { return NULL; }
 HMODULE LoadLibraryW(const WCHAR *name) { return NULL; }
-BOOL FreeLibrary(HMODULE m) { return FALSE; }
 HGLOBAL GlobalAlloc(UINT flags, SIZE_T n) { blk *b = calloc(1, sizeof(blk) + n); if (!b) return NULL; b->n = n; b->next = blocks; blocks = b; return b + 1; }
 HGLOBAL GlobalFree(HGLOBAL h) { blk **p = find(h), *b = *p; if (!b) return h; *p = b->next; free(b); return NULL; }
 LPVOID GlobalLock(HGLOBAL h) { return h; }
 BOOL GlobalUnlock(HGLOBAL h) { return FALSE; }
 SIZE_T GlobalSize(HGLOBAL h) { blk *b = *find(h); return b ? b->n : 0; }
-void RtlMoveMemory(void *d, const void *s, SIZE_T n) { memmove(d, s, n); }
-void CopyMemory(void *d, const void *s, SIZE_T n) { memmove(d, s, n); }
-void MoveMemory(void *d, const void *s, SIZE_T n) { memmove(d, s, n); }
-void ZeroMemory(void *d, SIZE_T n) { memset(d, 0, n); }

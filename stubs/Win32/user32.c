@@ -2,7 +2,7 @@
    The stand-in knows only the windows a host makes known to it with StandIn_RegisterWindow (not a Windows
    function: the example host uses it to give its Word window the class "OpusApp", the title and the place Word's
    main window has on Windows); FindWindow, GetClassName, GetWindowText, IsWindow(Visible), GetWindowRect,
-   Enum(Thread)Windows, Get/SetForegroundWindow, ShowWindow, SetWindowPos, DestroyWindow answer from that list.
+   EnumThreadWindows, Get/SetForegroundWindow, ShowWindow, SetWindowPos answer from that list.
    Everything else answers plainly: 0, FALSE or NULL where Windows would report nothing done, the rectangle as given. */
 #include "win32.h"
 
@@ -28,7 +28,6 @@ HWND StandIn_RegisterWindow(HWND h, const WCHAR *cls, const WCHAR *title, int le
     w->visible = TRUE; w->tid = tid(); foreground = h;
     return h;
 }
-BOOL DestroyWindow(HWND h) { win *w = find(h); if (!w) return FALSE; *w = wins[--nwins]; if (foreground == h) foreground = NULL; if (focus == h) focus = NULL; return TRUE; }
 
 static HWND findw(HWND after, const WCHAR *cls, const WCHAR *title)
 {
@@ -40,11 +39,9 @@ static HWND findw(HWND after, const WCHAR *cls, const WCHAR *title)
 HWND FindWindowW(const WCHAR *cls, const WCHAR *title) { return findw(NULL, cls, title); }
 HWND FindWindowA(const char *cls, const char *title) { WCHAR c[64], t[256]; acopy(c, cls, 64); acopy(t, title, 256); return findw(NULL, cls ? c : NULL, title ? t : NULL); }
 HWND FindWindowExW(HWND parent, HWND after, const WCHAR *cls, const WCHAR *title) { return parent ? NULL : findw(after, cls, title); }
-HWND FindWindowExA(HWND parent, HWND after, const char *cls, const char *title) { WCHAR c[64], t[256]; acopy(c, cls, 64); acopy(t, title, 256); return parent ? NULL : findw(after, cls ? c : NULL, title ? t : NULL); }
 int GetClassNameW(HWND h, WCHAR *buf, int n) { win *w = find(h); return wout(w ? w->cls : NULL, buf, n); }
 int GetClassNameA(HWND h, char *buf, int n) { win *w = find(h); return aout(w ? w->cls : NULL, buf, n); }
 int GetWindowTextW(HWND h, WCHAR *buf, int n) { win *w = find(h); return wout(w ? w->title : NULL, buf, n); }
-int GetWindowTextA(HWND h, char *buf, int n) { win *w = find(h); return aout(w ? w->title : NULL, buf, n); }
 BOOL IsWindow(HWND h) { return find(h) != NULL; }
 BOOL IsWindowVisible(HWND h) { win *w = find(h); return w && w->visible; }
 BOOL ShowWindow(HWND h, int cmd) { win *w = find(h); if (!w) return FALSE; BOOL was = w->visible; w->visible = cmd != 0; return was; }
@@ -69,22 +66,10 @@ DWORD GetWindowThreadProcessId(HWND h, DWORD *pid) { win *w = find(h); if (pid) 
 
 typedef BOOL (*enumproc)(HWND, LPARAM);
 static int snapshot(HWND *hs, DWORD t) { int n = 0; for (int i = 0; i < nwins; i++) if (!t || wins[i].tid == t) hs[n++] = wins[i].h; return n; }
-BOOL EnumWindows(enumproc f, LPARAM lp) { HWND hs[64]; int n = snapshot(hs, 0); for (int i = 0; i < n; i++) if (!f(hs[i], lp)) return FALSE; return TRUE; }
 BOOL EnumThreadWindows(DWORD t, enumproc f, LPARAM lp) { HWND hs[64]; int n = snapshot(hs, t ? t : (DWORD)-1); for (int i = 0; i < n; i++) if (!f(hs[i], lp)) return FALSE; return n > 0; }
 BOOL EnumChildWindows(HWND parent, enumproc f, LPARAM lp) { return FALSE; }
 
-/* ---- window messages: registered names get their own ids; nothing is sent or posted ---- */
-static WCHAR msgnames[128][64];
-static int nmsgs;
-UINT RegisterWindowMessageW(const WCHAR *name)
-{
-    WCHAR n[64]; wcopy(n, name, 64);
-    if (!n[0]) return 0;
-    for (int i = 0; i < nmsgs; i++) if (weq(n, msgnames[i])) return 0xC000 + i;
-    if (nmsgs == 128) return 0;
-    wcopy(msgnames[nmsgs], n, 64); return 0xC000 + nmsgs++;
-}
-UINT RegisterWindowMessageA(const char *name) { WCHAR n[64]; acopy(n, name, 64); return RegisterWindowMessageW(n); }
+/* ---- window messages: nothing is sent or posted ---- */
 LRESULT SendMessage(HWND h, UINT m, WPARAM w, LPARAM l) { return 0; }
 LRESULT SendMessageW(HWND h, UINT m, WPARAM w, LPARAM l) { return 0; }
 LRESULT SendMessageA(HWND h, UINT m, WPARAM w, LPARAM l) { return 0; }
@@ -92,7 +77,6 @@ BOOL PostMessage(HWND h, UINT m, WPARAM w, LPARAM l) { return FALSE; }
 BOOL PostMessageW(HWND h, UINT m, WPARAM w, LPARAM l) { return FALSE; }
 BOOL PostMessageA(HWND h, UINT m, WPARAM w, LPARAM l) { return FALSE; }
 LRESULT CallWindowProcW(void *proc, HWND h, UINT m, WPARAM w, LPARAM l) { return 0; }
-LRESULT CallWindowProcA(void *proc, HWND h, UINT m, WPARAM w, LPARAM l) { return 0; }
 
 /* ---- hooks: none can be set ---- */
 HHOOK SetWindowsHookExW(int id, void *proc, HMODULE mod, DWORD t) { return NULL; }
@@ -111,7 +95,6 @@ intptr_t GetWindowLongW(HWND h, int i) { return 0; }
 intptr_t GetWindowLongA(HWND h, int i) { return 0; }
 BOOL IsWindowUnicode(HWND h) { return FALSE; }
 BOOL GetWindowInfo(HWND h, void *info) { return FALSE; }
-BOOL GetScrollBarInfo(HWND h, int id, void *info) { return FALSE; }
 int GetScrollPos(HWND h, int bar) { return 0; }
 int SetScrollPos(HWND h, int bar, int pos, BOOL redraw) { return 0; }
 BOOL AdjustWindowRectEx(RECT *rc, DWORD style, BOOL menu, DWORD exstyle) { return TRUE; }

@@ -90,13 +90,10 @@ namespace Microsoft.Office.Interop.Word
         public void RaiseDocumentOpen(Document doc) { DocumentOpen?.Invoke(doc); }
         public void RaiseNewDocument(Document doc) { NewDocument?.Invoke(doc); }
         public bool RaiseDocumentBeforeClose(Document doc) { bool c = false; DocumentBeforeClose?.Invoke(doc, ref c); return c; }
-        public bool RaiseDocumentBeforeSave(Document doc) { bool ui = false, c = false; DocumentBeforeSave?.Invoke(doc, ref ui, ref c); return c; }
-        public bool RaiseDocumentBeforePrint(Document doc) { bool c = false; DocumentBeforePrint?.Invoke(doc, ref c); return c; }
         public void RaiseDocumentChange() { DocumentChange?.Invoke(); }
         public void RaiseWindowActivate(Window wn) { WindowActivate?.Invoke(wn?.Document, wn); }
         public void RaiseWindowDeactivate(Window wn) { WindowDeactivate?.Invoke(wn?.Document, wn); }
         public void RaiseWindowSelectionChange() { if (Selection != null) WindowSelectionChange?.Invoke(Selection); }
-        public void RaiseQuit() { Quit?.Invoke(); }
 
         /// <summary>Text that PasteSpecial pastes when the system clipboard has none.</summary>
         public string ClipboardTextStandIn { get { return clipboard; } set { clipboard = value ?? ""; } }

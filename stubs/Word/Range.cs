@@ -181,7 +181,6 @@ namespace Microsoft.Office.Interop.Word
             int n = Count == null || Count is System.Reflection.Missing ? 1 : Convert.ToInt32(Count);
             int old = end; End = end + n; return end - old;
         }
-        internal void InsertBefore(string Text) { int s0 = start, e0 = end; story.Replace(s0, s0, Text); start = s0; end = e0 + Text.Length; }
         internal void InsertAfter(string Text) { int s0 = start, e0 = end; story.Replace(e0, e0, Text); start = s0; end = e0 + Text.Length; }
         public void Delete(object Unit = null, object Count = null) { Text = ""; }
         public void InsertBreak(ref object Type) { InsertBreak(Type); }

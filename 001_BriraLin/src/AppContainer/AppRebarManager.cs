@@ -242,15 +242,6 @@ namespace BriraLin.AppContainer
         }
 
         /// <summary>
-        /// A window went in or out of protected view.
-        /// </summary>
-        internal void DoProtectedViewStateChanged(IntPtr hwndMainWnd, bool enabled)
-        {
-            if (OnProtectedViewStateChanged != null)
-                OnProtectedViewStateChanged(this, hwndMainWnd, enabled);
-        }
-
-        /// <summary>
         /// The image at the size of a small (16 px at 96 dpi) or large (32 px) icon.
         /// </summary>
         public Bitmap GetNormalizedImage(Bitmap image, bool large)

@@ -41,7 +41,6 @@ namespace BriraLin.AppContainer
         private const int MsgSelectCommand = 0x4001;
         private const int MsgKeyDown = 0x4002;
         private const int MsgInvoke = 0x4003;
-        private const int MsgUpdateQCBStates = 0x4004;
         private const int MsgCommandInfo = 0x4009;
 
         private const string SettingsKey = @"Software\BriraLinWordAddIn";
@@ -1469,12 +1468,6 @@ namespace BriraLin.AppContainer
             if (WindowSelectionChange != null)
                 WindowSelectionChange(sender, selectionObject);
             UpdateQCBItemsStatesAsync();
-        }
-
-        internal void OnWindowFocused(object sender, EventArgs e)
-        {
-            if (WindowFocused != null)
-                WindowFocused(sender, e);
         }
 
         public void OnDocumentUpdated(object sender, EventArgs e)

@@ -497,15 +497,6 @@ namespace BriraLin.Controls
             get { return pressed && !pressedOnSideImage; }
         }
 
-        /// <summary>
-        /// True while the button is highlighted by the mouse or the keyboard.
-        /// </summary>
-        [Browsable(false)]
-        public bool IsHighlighted
-        {
-            get { return highlighted || mouseOver; }
-        }
-
         #endregion
 
         #region Public methods

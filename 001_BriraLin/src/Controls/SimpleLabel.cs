@@ -207,15 +207,6 @@ namespace BriraLin.Controls
             set { textVertOffset = value; Invalidate(); }
         }
 
-        /// <summary>
-        /// True while the pointer is over a hot-tracking label.
-        /// </summary>
-        [Browsable(false)]
-        public bool IsHot
-        {
-            get { return hot; }
-        }
-
         #endregion
 
         #region ISupportInitialize

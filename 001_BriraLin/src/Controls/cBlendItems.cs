@@ -59,26 +59,6 @@ namespace BriraLin.Controls
             return blend;
         }
 
-        /// <summary>
-        /// A copy with every colour made lighter (factor &gt; 0) or darker (factor &lt; 0) by
-        /// adding factor to each RGB channel.
-        /// </summary>
-        public cBlendItems Dimmed(int factor)
-        {
-            Color[] c = new Color[colors.Length];
-            for (int i = 0; i < c.Length; i++)
-            {
-                Color o = colors[i];
-                c[i] = Color.FromArgb(o.A, Clamp(o.R + factor), Clamp(o.G + factor), Clamp(o.B + factor));
-            }
-            return new cBlendItems(c, (float[])points.Clone());
-        }
-
-        private static int Clamp(int v)
-        {
-            return v < 0 ? 0 : (v > 255 ? 255 : v);
-        }
-
         public override string ToString()
         {
             return colors.Length + " colours";

@@ -19,7 +19,6 @@ namespace ObroVik.WD
         private object windowObj;
         private IntPtr windowHandle = IntPtr.Zero;
         private bool hiddenByDeveloper = false;
-        private bool wasShown = false;
         private bool hostWasDisplayed = false;
         private bool hiddenWhileShowing = false;
         private bool showing = false;
@@ -146,12 +145,6 @@ namespace ObroVik.WD
             get { return hiddenByDeveloper; }
         }
 
-        /// <summary>The pane has been shown in its Word window.</summary>
-        internal bool WasShown
-        {
-            get { return wasShown; }
-        }
-
         /// <summary>The pane's Word window was on screen when the pane was docked into it.</summary>
         internal bool HostWasDisplayed
         {
@@ -210,7 +203,6 @@ namespace ObroVik.WD
                 AppWindow.ObdelixRefresh();
             if (activate && Visible)
                 Activate();
-            wasShown = true;
             OnADXAfterTaskPaneShow(new ADXAfterTaskPaneShowEventArgs(hostHandle));
         }
 
@@ -255,7 +247,6 @@ namespace ObroVik.WD
                 base.SetVisibleCore(Container.IsNormalState());
                 if (AppWindow != null)
                     AppWindow.ObdelixRefresh();
-                wasShown = true;
                 OnADXAfterTaskPaneShow(new ADXAfterTaskPaneShowEventArgs(hostHandle));
             }
             else

@@ -165,35 +165,20 @@ namespace ObroVik.WD
     }
 
     /// <summary>
-    /// Brackets the raising of a public event: the name is logged, and with LockRegionState the
-    /// panes' region states are not stored while the handlers run.
+    /// Brackets the raising of a public event: the name is logged.
     /// </summary>
     internal sealed class ADXEventRaising : IDisposable
     {
-        [ThreadStatic]
-        private static int lockRegionState;
-
         private readonly string name;
-        private readonly EventOptions options;
 
         internal ADXEventRaising(string name, EventOptions options)
         {
             this.name = name;
-            this.options = options;
-            if ((options & EventOptions.LockRegionState) != 0)
-                lockRegionState++;
             Log.AddMessage("Before " + name);
-        }
-
-        internal static bool RegionStateLocked
-        {
-            get { return lockRegionState > 0; }
         }
 
         public void Dispose()
         {
-            if ((options & EventOptions.LockRegionState) != 0 && lockRegionState > 0)
-                lockRegionState--;
             Log.AddMessage("After " + name);
         }
     }

@@ -79,14 +79,6 @@ namespace ObroVik.WD
             try { return new IntPtr(Convert.ToInt64(v)); }
             catch { return IntPtr.Zero; }
         }
-
-        internal static bool IsOfType(object target, string typeName)
-        {
-            for (Type t = target != null ? target.GetType() : null; t != null; t = t.BaseType)
-                if (t.Name == typeName)
-                    return true;
-            return false;
-        }
     }
 
     /// <summary>
@@ -124,16 +116,6 @@ namespace ObroVik.WD
                 Delegate d = CreateHandler(ei.EventHandlerType, handler.Value);
                 ei.AddEventHandler(source, d);
                 bound.Add(new KeyValuePair<EventInfo, Delegate>(ei, d));
-            }
-        }
-
-        /// <summary>The names of the source's events that are connected.</summary>
-        internal IEnumerable<string> ConnectedEvents
-        {
-            get
-            {
-                foreach (KeyValuePair<EventInfo, Delegate> b in bound)
-                    yield return b.Key.Name;
             }
         }
 
