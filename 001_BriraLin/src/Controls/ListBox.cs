@@ -197,8 +197,6 @@ namespace BriraLin.Controls
         public override void ApplyTheme(ThemeInfo theme)
         {
             base.ApplyTheme(theme);
-            if (theme == null)
-                return;
             mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogBackgroundColor);
             vScrollBar.BorderColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
         }

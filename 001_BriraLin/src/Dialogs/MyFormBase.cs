@@ -419,6 +419,20 @@ namespace BriraLin.Dialogs
             Location = new Point(left, top);
         }
 
+        /// <summary>
+        /// Centres the dialog over the dialog or pane that opened it, kept on that screen.
+        /// </summary>
+        protected void CentreOver(Control owner)
+        {
+            Rectangle area = Screen.FromControl(owner).WorkingArea;
+            Rectangle bounds = owner.RectangleToScreen(owner.ClientRectangle);
+            int left = bounds.Left + (bounds.Width - Width) / 2;
+            int top = bounds.Top + (bounds.Height - Height) / 2;
+            left = Math.Max(area.Left, Math.Min(left, area.Right - Width));
+            top = Math.Max(area.Top, Math.Min(top, area.Bottom - Height));
+            SetDesktopLocation(left, top);
+        }
+
         public IUIHighlightedElement GetHighlightedControl()
         {
             return highlightedControl;

@@ -16,7 +16,7 @@ namespace BriraLin.Dialogs.Word
     /// the table again; OK (Enter or F12) applies it through the presenter.
     /// </summary>
     [PresenterBinding(typeof(ConvertToTablePresenter))]
-    internal partial class ConvertToTableDialog : MyFormBase<ConvertToTableModel>, IConvertToTableView
+    internal partial class ConvertToTableDialog : KeyButtonsDialog<ConvertToTableModel>, IConvertToTableView
     {
         #region Fields
 
@@ -25,17 +25,8 @@ namespace BriraLin.Dialogs.Word
         public event EventHandler OnApply;
         public event EventHandler OnUpdateTableSize;
 
-        private ThemeInfo theme = null;
-        private volatile IntPtr dialogHandle = IntPtr.Zero;
-        private Form parentDialog = null;
         private bool lockControlsUpdate = false;
 
-        private Color controlBackColorStart, controlBackColorEnd, controlForeColor;
-        private Color controlHighlightedBackColorStart, controlHighlightedBackColorEnd;
-        private Color controlBorderInnerColor;
-        private Color line3DStartColor, line3DEndColor;
-
-        private DialogPanel mainPanel;
         private SimpleLabel tableSizeHeader;
         private SimpleLabel autoFitHeader;
         private SimpleLabel separateTextHeader;
@@ -60,7 +51,6 @@ namespace BriraLin.Dialogs.Word
         private RadioButtonEx F9OtherCheck;
         private TextBoxEx F9OtherText;
         private SharpButton EnterButton;
-        private System.ComponentModel.IContainer components = null;
 
         #endregion
 
@@ -69,12 +59,6 @@ namespace BriraLin.Dialogs.Word
         public ConvertToTableDialog()
         {
             InitializeComponent();
-        }
-
-        public ConvertToTableDialog(Form parentDialog)
-        {
-            InitializeComponent();
-            this.parentDialog = parentDialog;
         }
 
         #endregion
@@ -87,70 +71,11 @@ namespace BriraLin.Dialogs.Word
             Model.OnInitialize += new EventHandler(Model_OnInitialize);
         }
 
-        public override void ApplyTheme(ThemeInfo theme)
-        {
-            base.ApplyTheme(theme);
-            if (theme == null)
-                return;
-            this.theme = theme;
-
-            controlBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
-            controlBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
-            controlForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
-            controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
-            controlHighlightedBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
-            controlBorderInnerColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
-            line3DStartColor = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
-            line3DEndColor = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
-
-            mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogPanelActiveBackgroundColor);
-            Color fore = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
-            Font headerFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
-            Font buttonFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold);
-            Font textFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
-
-            foreach (SimpleLabel label in new SimpleLabel[] { tableSizeHeader, autoFitHeader, separateTextHeader })
-            {
-                label.Font = headerFont;
-                label.ForeColor = fore;
-            }
-            foreach (SharpButton button in new SharpButton[] { F1ColumnsButton, F2RowsButton, F3FixedButton, F4ContentsButton,
-                F5WindowButton, F6ParagraphsButton, F7CommasButton, F8TabsButton, F9OtherButton, EnterButton })
-                InitializeButton(button, buttonFont);
-            foreach (TextBoxEx text in new TextBoxEx[] { F1ColumnsText, F2RowsText, F3FixedText, F9OtherText })
-            {
-                text.Font = textFont;
-                text.TextFont = textFont;
-                text.ForeColor = fore;
-            }
-            foreach (Control control in mainPanel.Controls)
-            {
-                if (control is Label)
-                {
-                    control.Font = textFont;
-                    control.ForeColor = fore;
-                }
-            }
-            foreach (RadioButtonEx check in new RadioButtonEx[] { F3FixedCheck, F4ContentsCheck, F5WindowCheck,
-                F6ParagraphsCheck, F7CommasCheck, F8TabsCheck, F9OtherCheck })
-            {
-                check.ForeColor = fore;
-                check.Font = textFont;
-            }
-            Invalidate(true);
-        }
-
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             OnLoaded?.Invoke(this, EventArgs.Empty);
             ActiveControl = F1ColumnsText;
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            dialogHandle = Handle;
         }
 
         protected override void OnDialogClosed()
@@ -212,7 +137,7 @@ namespace BriraLin.Dialogs.Word
                 Model.OtherValue = F9OtherText.Text[0];
         }
 
-        private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
+        protected override void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
         {
             ReadControls();
             OnApply?.Invoke(this, EventArgs.Empty);
@@ -289,25 +214,7 @@ namespace BriraLin.Dialogs.Word
             return false;
         }
 
-        public override bool ProcessKeyUp(Keys keyData)
-        {
-            return base.ProcessKeyUp(keyData);
-        }
-
-        public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
-        {
-            return base.ProcessMouseMessage(message, wParam, lParam);
-        }
-
-        private void FocusText(TextBoxEx text)
-        {
-            if (!text.Enabled)
-                return;
-            text.SetFocus();
-            text.SelectAll();
-        }
-
-        private void CommonButtonClick(object sender, MouseEventArgs e)
+        protected override void CommonButtonClick(object sender, MouseEventArgs e)
         {
             if (sender == F1ColumnsButton)
                 FocusText(F1ColumnsText);
@@ -333,9 +240,9 @@ namespace BriraLin.Dialogs.Word
             }
         }
 
-        private void Check_CheckedChanged(object sender, EventArgs e)
+        protected override void CommonControlClick(object sender, EventArgs e)
         {
-            if (lockControlsUpdate || !((RadioButtonEx)sender).Checked)
+            if (lockControlsUpdate || ((RadioButtonEx)sender).Checked)
                 return;
             if (sender == F3FixedCheck) SelectAutoFit(0);
             else if (sender == F4ContentsCheck) SelectAutoFit(1);
@@ -346,101 +253,14 @@ namespace BriraLin.Dialogs.Word
             else if (sender == F9OtherCheck) SelectSeparator(3);
         }
 
-        private void InitializeButton(SharpButton button, Font font)
-        {
-            button.Font = font;
-            button.ForeColor = controlForeColor;
-            button.BorderColor = controlBorderInnerColor;
-            button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
-            button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorClickFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorFillBlend.iColor[0] = controlBackColorStart;
-            button.ColorFillBlend.iColor[1] = controlBackColorEnd;
-            button.Left3DBorderColor1 = line3DStartColor;
-            button.Left3DBorderColor2 = line3DEndColor;
-            button.UseDisabledText = false;
-            button.UpdateDimBlends();
-        }
-
         #endregion
 
         #region Designer
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-                components.Dispose();
-            base.Dispose(disposing);
-        }
-
-        private SharpButton NewKeyButton(string text, int left, int top)
-        {
-            SharpButton button = new SharpButton();
-            button.Text = text;
-            button.Location = new Point(left, top);
-            button.Size = new Size(44, 26);
-            button.ClickButtonArea += new ClickButtonArea_EventHandler(CommonButtonClick);
-            mainPanel.Controls.Add(button);
-            return button;
-        }
-
-        private TextBoxEx NewText(string label, int left, int top, int width)
-        {
-            TextBoxEx text = new TextBoxEx();
-            text.LabelText = label;
-            text.Location = new Point(left, top);
-            text.Size = new Size(width, 26);
-            mainPanel.Controls.Add(text);
-            return text;
-        }
-
-        /// <summary>
-        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
-        /// </summary>
-        private RadioButtonEx NewRadio(string text, int left, int top, int width)
-        {
-            RadioButtonEx radio = new RadioButtonEx();
-            radio.Location = new Point(left, top);
-            radio.Size = new Size(22, 26);
-            radio.AutoCheck = false;
-            EventHandler click = delegate { if (!radio.Checked) { radio.Checked = true; Check_CheckedChanged(radio, EventArgs.Empty); } };
-            radio.Click += click;
-            mainPanel.Controls.Add(radio);
-            if (!string.IsNullOrEmpty(text))
-            {
-                Label label = new Label();
-                label.Text = text;
-                label.TextAlign = ContentAlignment.MiddleLeft;
-                label.BackColor = Color.Transparent;
-                label.Location = new Point(left + 24, top);
-                label.Size = new Size(Math.Max(0, width - 24), 26);
-                label.Click += click;
-                mainPanel.Controls.Add(label);
-            }
-            return radio;
-        }
-
-        private SimpleLabel NewHeader(string text, int left, int top)
-        {
-            SimpleLabel label = new SimpleLabel();
-            label.Text = text;
-            label.Location = new Point(left, top);
-            label.Size = new Size(316, 24);
-            mainPanel.Controls.Add(label);
-            return label;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.mainPanel = new DialogPanel();
-            this.mainPanel.Dock = DockStyle.Fill;
-            this.mainPanel.Name = "mainPanel";
-            this.BackPanel.Controls.Add(this.mainPanel);
-
-            this.tableSizeHeader = NewHeader("Table size", 10, 8);
+            this.tableSizeHeader = NewHeader("Table size", 10, 8, 316);
             this.F1ColumnsButton = NewKeyButton("F1", 10, 36);
             this.F1ColumnsText = NewText("Number of columns:", 62, 36, 264);
             this.F1ColumnsText.NumbersOnly = true;
@@ -450,7 +270,7 @@ namespace BriraLin.Dialogs.Word
             this.F2RowsText = NewText("Number of rows:", 62, 68, 264);
             this.F2RowsText.Enabled = false;
 
-            this.autoFitHeader = NewHeader("AutoFit behavior", 10, 104);
+            this.autoFitHeader = NewHeader("AutoFit behavior", 10, 104, 316);
             this.F3FixedButton = NewKeyButton("F3", 10, 132);
             this.F3FixedCheck = NewRadio("Fixed column width:", 62, 132, 160);
             this.F3FixedText = NewText(string.Empty, 226, 132, 100);
@@ -459,7 +279,7 @@ namespace BriraLin.Dialogs.Word
             this.F5WindowButton = NewKeyButton("F5", 10, 196);
             this.F5WindowCheck = NewRadio("AutoFit to window", 62, 196, 264);
 
-            this.separateTextHeader = NewHeader("Separate text at", 10, 232);
+            this.separateTextHeader = NewHeader("Separate text at", 10, 232, 316);
             this.F6ParagraphsButton = NewKeyButton("F6", 10, 260);
             this.F6ParagraphsCheck = NewRadio("Paragraphs", 62, 260, 110);
             this.F7CommasButton = NewKeyButton("F7", 178, 260);
@@ -471,12 +291,7 @@ namespace BriraLin.Dialogs.Word
             this.F9OtherText = NewText(string.Empty, 298, 292, 28);
             this.F9OtherText.TextMaxLength = 1;
 
-            this.EnterButton = new SharpButton();
-            this.EnterButton.Text = "Enter  OK";
-            this.EnterButton.Location = new Point(226, 332);
-            this.EnterButton.Size = new Size(100, 28);
-            this.EnterButton.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
-            this.mainPanel.Controls.Add(this.EnterButton);
+            this.EnterButton = NewEnterButton("Enter  OK", 226, 332);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;

@@ -219,8 +219,9 @@ namespace BriraLin.Dialogs.Word
 
         #region Public Methods
         /// <summary>
-        /// Recomputes the size for the separator now chosen. The row count changes only with
-        /// paragraphs; tabs and commas change only the column count and leave rows at 1.
+        /// Recomputes the size for the separator now chosen. Paragraphs give one row per
+        /// paragraph; tabs, commas and the other character give one row per paragraph and one
+        /// column more than the most separators in a paragraph.
         /// </summary>
         public void UpdateTableSize()
         {
@@ -242,8 +243,10 @@ namespace BriraLin.Dialogs.Word
                                 numberRows = paragraphs.Count;
                             }
                         }
-                        else if (!otherActive) // If you use tabs or commas; could have variable number of columns
+                        else // Tabs, commas or the other character; could have variable number of columns
                         {
+                            char separator = tabsActive ? '\t' : commasActive ? ',' : (char)otherValue;
+                            numberRows = paragraphs.Count;
                             // Paragraphs is a one-based COM collection, so the loop runs from 1 to
                             // Count inclusive.
                             for (int i = 1; i <= paragraphs.Count; i++)
@@ -255,27 +258,9 @@ namespace BriraLin.Dialogs.Word
                                     para   = paragraphs[i];
                                     range  = para.Range;
 
-                                    if (tabsActive)
-                                    {
-                                        // If there are more columns
-
-                                        int numTabs = range.Text.Count(f => f == '\t');
-                                        // Columns become the largest separator count on any single
-                                        // line, not that count plus one; for example, lines with 2
-                                        // and 3 tabs give 3.
-                                        if (numTabs > 0)
-                                        {
-                                            numberColumns = Math.Max(numberColumns, numTabs);    
-                                        }
-                                    }
-                                    else if (commasActive)
-                                    {
-                                        int numCommas = range.Text.Count(f => f == ',');
-                                        if (numCommas > 0)
-                                        {
-                                            numberColumns = Math.Max(numberColumns, numCommas);
-                                        }
-                                    }
+                                    // Columns are the most separators in one paragraph plus one; for
+                                    // example, lines with 2 and 3 tabs give 4.
+                                    numberColumns = Math.Max(numberColumns, range.Text.Count(f => f == separator) + 1);
                                 }
                                 finally
                                 {

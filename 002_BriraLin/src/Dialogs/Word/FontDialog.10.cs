@@ -20,9 +20,6 @@ namespace BriraLin.Dialogs.Word
         public override void ApplyTheme(ThemeInfo theme)
         {
             base.ApplyTheme(theme);
-            if (theme == null)
-                return;
-
             this.theme = theme;
 
             Color forePanelActiveColor = theme.GetColorOf(ThemePartNames.Label3DForeColor);

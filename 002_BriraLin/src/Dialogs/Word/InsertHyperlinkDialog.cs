@@ -20,7 +20,7 @@ namespace BriraLin.Dialogs.Word
     /// through the presenter.
     /// </summary>
     [PresenterBinding(typeof(InsertHyperlinkPresenter))]
-    internal partial class InsertHyperlinkDialog : MyFormBase<InsertHyperlinkModel>, IInsertHyperlinkView
+    internal partial class InsertHyperlinkDialog : KeyButtonsDialog<InsertHyperlinkModel>, IInsertHyperlinkView
     {
         #region Fields
 
@@ -40,19 +40,9 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private static string[] recentEmails = new string[0];
 
-        private ThemeInfo theme = null;
-        private volatile IntPtr dialogHandle = IntPtr.Zero;
-        private Form parentDialog = null;
         private bool lockControlsUpdate = false;
 
-        private Color controlBackColorStart, controlBackColorEnd, controlForeColor;
-        private Color controlHighlightedBackColorStart, controlHighlightedBackColorEnd;
-        private Color controlBorderInnerColor;
-        private Color line3DStartColor, line3DEndColor;
-
-        private DialogPanel mainPanel;
         private SharpButton EnterButton;
-        private System.ComponentModel.IContainer components = null;
         private int activeTab = ExistingFileTab;
         private bool textToDisplayEdited = false;
         private bool placesLoaded = false;
@@ -101,12 +91,6 @@ namespace BriraLin.Dialogs.Word
             InitializeComponent();
         }
 
-        public InsertHyperlinkDialog(Form parentDialog)
-        {
-            InitializeComponent();
-            this.parentDialog = parentDialog;
-        }
-
         #endregion
 
         #region MVP
@@ -127,10 +111,6 @@ namespace BriraLin.Dialogs.Word
         public override void ApplyTheme(ThemeInfo theme)
         {
             base.ApplyTheme(theme);
-            if (theme == null)
-                return;
-            this.theme = theme;
-            ApplyThemeToControls(theme);
             foreach (DialogPanel page in new DialogPanel[] { filePage, placePage, newDocumentPage })
                 ApplyThemeToPage(page);
             pagePanel.BackColor = mainPanel.BackColor;
@@ -143,12 +123,6 @@ namespace BriraLin.Dialogs.Word
         {
             base.OnLoad(e);
             OnLoaded?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            dialogHandle = Handle;
         }
 
         protected override void OnDialogClosed()
@@ -329,7 +303,7 @@ namespace BriraLin.Dialogs.Word
             Model.NewDocumentName = F4NewNameText.Text.Trim();
         }
 
-        private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
+        protected override void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
         {
             ReadControls();
             if (activeTab == EmailAddressTab)
@@ -445,7 +419,7 @@ namespace BriraLin.Dialogs.Word
             return base.ProcessMouseMessage(message, wParam, lParam);
         }
 
-        private void CommonButtonClick(object sender, MouseEventArgs e)
+        protected override void CommonButtonClick(object sender, MouseEventArgs e)
         {
             if (sender == F1TextButton)
                 FocusText(F1TextText);
@@ -473,7 +447,7 @@ namespace BriraLin.Dialogs.Word
                 RemoveLink();
         }
 
-        private void CommonControlClick(object sender, EventArgs e)
+        protected override void CommonControlClick(object sender, EventArgs e)
         {
             if (lockControlsUpdate)
                 return;
@@ -481,191 +455,6 @@ namespace BriraLin.Dialogs.Word
                 SetEditNow(true);
             else if (sender == F5EditLaterCheck)
                 SetEditNow(false);
-        }
-
-        #endregion
-
-        #region Theme and layout helpers
-
-        private void ReadThemeColors(ThemeInfo theme)
-        {
-            controlBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
-            controlBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
-            controlForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
-            controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
-            controlHighlightedBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
-            controlBorderInnerColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
-            line3DStartColor = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
-            line3DEndColor = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
-        }
-
-        /// <summary>
-        /// Gives the panel and every control on it the theme's colours and fonts: headers bold and
-        /// two points larger, buttons bold and one point larger, the rest one point larger.
-        /// </summary>
-        private void ApplyThemeToControls(ThemeInfo theme)
-        {
-            ReadThemeColors(theme);
-            mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogPanelActiveBackgroundColor);
-            Color fore = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
-            Font headerFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
-            Font buttonFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold);
-            Font textFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
-
-            foreach (Control control in mainPanel.Controls)
-            {
-                if (control is SharpButton)
-                    InitializeButton((SharpButton)control, buttonFont);
-                else if (control is SimpleLabel)
-                {
-                    control.Font = "value".Equals(control.Tag) ? textFont : headerFont;
-                    control.ForeColor = fore;
-                }
-                else if (control is TextBoxEx)
-                {
-                    TextBoxEx text = (TextBoxEx)control;
-                    text.Font = textFont;
-                    text.TextFont = textFont;
-                    text.ForeColor = fore;
-                }
-                else
-                {
-                    control.Font = textFont;
-                    control.ForeColor = fore;
-                }
-            }
-            Invalidate(true);
-        }
-
-        private void InitializeButton(SharpButton button, Font font)
-        {
-            button.Font = font;
-            button.ForeColor = controlForeColor;
-            button.BorderColor = controlBorderInnerColor;
-            button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
-            button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorClickFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorFillBlend.iColor[0] = controlBackColorStart;
-            button.ColorFillBlend.iColor[1] = controlBackColorEnd;
-            button.Left3DBorderColor1 = line3DStartColor;
-            button.Left3DBorderColor2 = line3DEndColor;
-            button.UseDisabledText = false;
-            button.UpdateDimBlends();
-        }
-
-        private void FocusText(TextBoxEx text)
-        {
-            if (!text.Enabled)
-                return;
-            text.SetFocus();
-            text.SelectAll();
-        }
-
-        private SharpButton NewKeyButton(string text, int left, int top, int width = 44)
-        {
-            SharpButton button = new SharpButton();
-            button.Text = text;
-            button.Location = new Point(left, top);
-            button.Size = new Size(width, 26);
-            button.ClickButtonArea += new ClickButtonArea_EventHandler(CommonButtonClick);
-            mainPanel.Controls.Add(button);
-            return button;
-        }
-
-        private TextBoxEx NewText(string label, int left, int top, int width)
-        {
-            TextBoxEx text = new TextBoxEx();
-            text.LabelText = label;
-            text.Location = new Point(left, top);
-            text.Size = new Size(width, 26);
-            mainPanel.Controls.Add(text);
-            return text;
-        }
-
-        /// <summary>
-        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
-        /// </summary>
-        private RadioButtonEx NewRadio(string text, int left, int top, int width)
-        {
-            RadioButtonEx radio = new RadioButtonEx();
-            radio.Location = new Point(left, top);
-            radio.Size = new Size(22, 26);
-            // Each dialog keeps its own groups, so a click only reports itself.
-            radio.AutoCheck = false;
-            radio.Click += new EventHandler(CommonControlClick);
-            mainPanel.Controls.Add(radio);
-            if (!string.IsNullOrEmpty(text))
-            {
-                Label label = new Label();
-                label.Text = text;
-                label.TextAlign = ContentAlignment.MiddleLeft;
-                label.BackColor = Color.Transparent;
-                label.Location = new Point(left + 24, top);
-                label.Size = new Size(Math.Max(0, width - 24), 26);
-                label.Click += delegate { CommonControlClick(radio, EventArgs.Empty); };
-                mainPanel.Controls.Add(label);
-            }
-            return radio;
-        }
-
-        private CheckBoxEx NewCheck(string text, int left, int top, int width)
-        {
-            CheckBoxEx check = new CheckBoxEx();
-            check.Text = text;
-            check.Location = new Point(left, top);
-            check.Size = new Size(width, 26);
-            check.AutoCheck = false;
-            check.Click += new EventHandler(CommonControlClick);
-            mainPanel.Controls.Add(check);
-            return check;
-        }
-
-        /// <summary>
-        /// A label that shows a value chosen with its function key.
-        /// </summary>
-        private SimpleLabel NewValue(string text, int left, int top, int width)
-        {
-            SimpleLabel label = NewHeader(text, left, top + 2, width);
-            label.Tag = "value";
-            return label;
-        }
-
-        private SimpleLabel NewHeader(string text, int left, int top, int width)
-        {
-            SimpleLabel label = new SimpleLabel();
-            label.Text = text;
-            label.Location = new Point(left, top);
-            label.Size = new Size(width, 24);
-            mainPanel.Controls.Add(label);
-            return label;
-        }
-
-        private void NewMainPanel()
-        {
-            mainPanel = new DialogPanel();
-            mainPanel.Dock = DockStyle.Fill;
-            mainPanel.Name = "mainPanel";
-            BackPanel.Controls.Add(mainPanel);
-        }
-
-        private SharpButton NewEnterButton(string text, int left, int top)
-        {
-            SharpButton button = new SharpButton();
-            button.Text = text;
-            button.Location = new Point(left, top);
-            button.Size = new Size(100, 28);
-            button.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
-            mainPanel.Controls.Add(button);
-            return button;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-                components.Dispose();
-            base.Dispose(disposing);
         }
 
         #endregion
@@ -684,7 +473,7 @@ namespace BriraLin.Dialogs.Word
             foreach (Control control in page.Controls)
             {
                 if (control is SharpButton)
-                    InitializeButton((SharpButton)control, buttonFont);
+                    InitializeKeyButton((SharpButton)control, buttonFont);
                 else if (control is TextBoxEx)
                 {
                     TextBoxEx text = (TextBoxEx)control;
@@ -731,7 +520,6 @@ namespace BriraLin.Dialogs.Word
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            NewMainPanel();
 
             this.F1TextButton = NewKeyButton("F1", 10, 8);
             this.F1TextText = NewText("Text to display:", 62, 8, 480);

@@ -18,7 +18,7 @@ namespace BriraLin.Dialogs.Word
     /// F3 fixed column width (empty text is Auto), F4 AutoFit to contents, F5 AutoFit to window,
     /// F6 remember dimensions for new tables.
     /// </summary>
-    internal partial class InsertTableDialog : MyFormBase<InsertTableModel>
+    internal partial class InsertTableDialog : KeyButtonsDialog<InsertTableModel>
     {
         #region Fields
 
@@ -28,17 +28,8 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private static InsertTableModel rememberedDimensions = null;
 
-        private ThemeInfo theme = null;
-        private volatile IntPtr dialogHandle = IntPtr.Zero;
-        private Form parentDialog = null;
         private bool lockControlsUpdate = false;
 
-        private Color controlBackColorStart, controlBackColorEnd, controlForeColor;
-        private Color controlHighlightedBackColorStart, controlHighlightedBackColorEnd;
-        private Color controlBorderInnerColor;
-        private Color line3DStartColor, line3DEndColor;
-
-        private DialogPanel mainPanel;
         private SimpleLabel tableSizeHeader;
         private SimpleLabel autoFitHeader;
         private SharpButton F1ColumnsButton;
@@ -55,7 +46,6 @@ namespace BriraLin.Dialogs.Word
         private SharpButton F6RememberButton;
         private CheckBoxEx F6RememberCheck;
         private SharpButton EnterButton;
-        private System.ComponentModel.IContainer components = null;
 
         #endregion
 
@@ -64,12 +54,6 @@ namespace BriraLin.Dialogs.Word
         public InsertTableDialog()
         {
             InitializeComponent();
-        }
-
-        public InsertTableDialog(Form parentDialog)
-        {
-            InitializeComponent();
-            this.parentDialog = parentDialog;
         }
 
         #endregion
@@ -82,72 +66,12 @@ namespace BriraLin.Dialogs.Word
             Model.OnInitialize += new EventHandler(Model_OnInitialize);
         }
 
-        public override void ApplyTheme(ThemeInfo theme)
-        {
-            base.ApplyTheme(theme);
-            if (theme == null)
-                return;
-            this.theme = theme;
-
-            controlBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
-            controlBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
-            controlForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
-            controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
-            controlHighlightedBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
-            controlBorderInnerColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
-            line3DStartColor = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
-            line3DEndColor = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
-
-            mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogPanelActiveBackgroundColor);
-            Color fore = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
-            Font headerFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
-            Font buttonFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold);
-            Font textFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
-
-            foreach (SimpleLabel label in new SimpleLabel[] { tableSizeHeader, autoFitHeader })
-            {
-                label.Font = headerFont;
-                label.ForeColor = fore;
-            }
-            foreach (SharpButton button in new SharpButton[] { F1ColumnsButton, F2RowsButton, F3FixedButton, F4ContentsButton, F5WindowButton, F6RememberButton, EnterButton })
-                InitializeButton(button, buttonFont);
-            foreach (TextBoxEx text in new TextBoxEx[] { F1ColumnsText, F2RowsText, F3FixedText })
-            {
-                text.Font = textFont;
-                text.TextFont = textFont;
-                text.ForeColor = fore;
-            }
-            foreach (Control control in mainPanel.Controls)
-            {
-                if (control is Label)
-                {
-                    control.Font = textFont;
-                    control.ForeColor = fore;
-                }
-            }
-            F3FixedCheck.ForeColor = fore;
-            F4ContentsCheck.ForeColor = fore;
-            F5WindowCheck.ForeColor = fore;
-            F6RememberCheck.ForeColor = fore;
-            F3FixedCheck.Font = textFont;
-            F4ContentsCheck.Font = textFont;
-            F5WindowCheck.Font = textFont;
-            F6RememberCheck.Font = textFont;
-            Invalidate(true);
-        }
-
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             // The model has nothing to read from Word; it only raises OnInitialize.
             Model.InitializeInternalData();
             ActiveControl = F1ColumnsText;
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            dialogHandle = Handle;
         }
 
         protected override void OnDialogClosed()
@@ -298,7 +222,7 @@ namespace BriraLin.Dialogs.Word
                 rememberedDimensions = null;
         }
 
-        private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
+        protected override void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
         {
             try
             {
@@ -352,24 +276,6 @@ namespace BriraLin.Dialogs.Word
             return false;
         }
 
-        public override bool ProcessKeyUp(Keys keyData)
-        {
-            return base.ProcessKeyUp(keyData);
-        }
-
-        public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
-        {
-            return base.ProcessMouseMessage(message, wParam, lParam);
-        }
-
-        private void FocusText(TextBoxEx text)
-        {
-            if (!text.Enabled)
-                return;
-            text.SetFocus();
-            text.SelectAll();
-        }
-
         private void SelectAutoFit(int behavior)
         {
             ReadControls();
@@ -377,7 +283,7 @@ namespace BriraLin.Dialogs.Word
             UpdateControls();
         }
 
-        private void CommonButtonClick(object sender, MouseEventArgs e)
+        protected override void CommonButtonClick(object sender, MouseEventArgs e)
         {
             if (sender == F1ColumnsButton)
                 FocusText(F1ColumnsText);
@@ -396,137 +302,44 @@ namespace BriraLin.Dialogs.Word
                 F6RememberCheck.Checked = !F6RememberCheck.Checked;
         }
 
-        private void AutoFitCheck_CheckedChanged(object sender, EventArgs e)
+        protected override void CommonControlClick(object sender, EventArgs e)
         {
-            if (lockControlsUpdate || !((RadioButtonEx)sender).Checked)
-                return;
-            SelectAutoFit(sender == F3FixedCheck ? 0 : sender == F4ContentsCheck ? 1 : 2);
-        }
-
-        private void InitializeButton(SharpButton button, Font font)
-        {
-            button.Font = font;
-            button.ForeColor = controlForeColor;
-            button.BorderColor = controlBorderInnerColor;
-            button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
-            button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorClickFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorFillBlend.iColor[0] = controlBackColorStart;
-            button.ColorFillBlend.iColor[1] = controlBackColorEnd;
-            button.Left3DBorderColor1 = line3DStartColor;
-            button.Left3DBorderColor2 = line3DEndColor;
-            button.UseDisabledText = false;
-            button.UpdateDimBlends();
+            if (sender == F6RememberCheck)
+                F6RememberCheck.Checked = !F6RememberCheck.Checked;
+            else if (!lockControlsUpdate && !((RadioButtonEx)sender).Checked)
+                SelectAutoFit(sender == F3FixedCheck ? 0 : sender == F4ContentsCheck ? 1 : 2);
         }
 
         #endregion
 
         #region Designer
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-                components.Dispose();
-            base.Dispose(disposing);
-        }
-
-        private SharpButton NewKeyButton(string text, int top)
-        {
-            SharpButton button = new SharpButton();
-            button.Text = text;
-            button.Location = new Point(10, top);
-            button.Size = new Size(44, 26);
-            button.ClickButtonArea += new ClickButtonArea_EventHandler(CommonButtonClick);
-            mainPanel.Controls.Add(button);
-            return button;
-        }
-
-        private TextBoxEx NewText(string label, int top)
-        {
-            TextBoxEx text = new TextBoxEx();
-            text.LabelText = label;
-            text.Location = new Point(62, top);
-            text.Size = new Size(264, 26);
-            mainPanel.Controls.Add(text);
-            return text;
-        }
-
-        /// <summary>
-        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
-        /// </summary>
-        private RadioButtonEx NewRadio(string text, int left, int top, int width)
-        {
-            RadioButtonEx radio = new RadioButtonEx();
-            radio.Location = new Point(left, top);
-            radio.Size = new Size(22, 26);
-            radio.CheckedChanged += new EventHandler(AutoFitCheck_CheckedChanged);
-            mainPanel.Controls.Add(radio);
-            Label label = new Label();
-            label.Text = text;
-            label.TextAlign = ContentAlignment.MiddleLeft;
-            label.BackColor = Color.Transparent;
-            label.Location = new Point(left + 24, top);
-            label.Size = new Size(Math.Max(0, width - 24), 26);
-            label.Click += delegate { radio.Checked = true; };
-            mainPanel.Controls.Add(label);
-            return radio;
-        }
-
-        private SimpleLabel NewHeader(string text, int top)
-        {
-            SimpleLabel label = new SimpleLabel();
-            label.Text = text;
-            label.Location = new Point(10, top);
-            label.Size = new Size(316, 24);
-            mainPanel.Controls.Add(label);
-            return label;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.mainPanel = new DialogPanel();
-            this.mainPanel.Dock = DockStyle.Fill;
-            this.mainPanel.Name = "mainPanel";
-            this.BackPanel.Controls.Add(this.mainPanel);
-
-            this.tableSizeHeader = NewHeader("Table size", 8);
-            this.F1ColumnsButton = NewKeyButton("F1", 36);
-            this.F1ColumnsText = NewText("Number of columns:", 36);
+            this.tableSizeHeader = NewHeader("Table size", 10, 8, 316);
+            this.F1ColumnsButton = NewKeyButton("F1", 10, 36);
+            this.F1ColumnsText = NewText("Number of columns:", 62, 36, 264);
             this.F1ColumnsText.NumbersOnly = true;
             this.F1ColumnsText.MaxNumber = 63;
-            this.F2RowsButton = NewKeyButton("F2", 68);
-            this.F2RowsText = NewText("Number of rows:", 68);
+            this.F2RowsButton = NewKeyButton("F2", 10, 68);
+            this.F2RowsText = NewText("Number of rows:", 62, 68, 264);
             this.F2RowsText.NumbersOnly = true;
             this.F2RowsText.MaxNumber = 32767;
 
-            this.autoFitHeader = NewHeader("AutoFit behavior", 104);
-            this.F3FixedButton = NewKeyButton("F3", 132);
+            this.autoFitHeader = NewHeader("AutoFit behavior", 10, 104, 316);
+            this.F3FixedButton = NewKeyButton("F3", 10, 132);
             this.F3FixedCheck = NewRadio("Fixed column width:", 62, 132, 160);
-            this.F3FixedText = new TextBoxEx();
-            this.F3FixedText.Location = new Point(226, 132);
-            this.F3FixedText.Size = new Size(100, 26);
-            this.mainPanel.Controls.Add(this.F3FixedText);
-            this.F4ContentsButton = NewKeyButton("F4", 164);
+            this.F3FixedText = NewText(string.Empty, 226, 132, 100);
+            this.F4ContentsButton = NewKeyButton("F4", 10, 164);
             this.F4ContentsCheck = NewRadio("AutoFit to contents", 62, 164, 264);
-            this.F5WindowButton = NewKeyButton("F5", 196);
+            this.F5WindowButton = NewKeyButton("F5", 10, 196);
             this.F5WindowCheck = NewRadio("AutoFit to window", 62, 196, 264);
 
-            this.F6RememberButton = NewKeyButton("F6", 236);
-            this.F6RememberCheck = new CheckBoxEx();
-            this.F6RememberCheck.Text = "Remember dimensions for new tables";
-            this.F6RememberCheck.Location = new Point(62, 236);
-            this.F6RememberCheck.Size = new Size(264, 26);
-            this.mainPanel.Controls.Add(this.F6RememberCheck);
+            this.F6RememberButton = NewKeyButton("F6", 10, 236);
+            this.F6RememberCheck = NewCheck("Remember dimensions for new tables", 62, 236, 264);
 
-            this.EnterButton = new SharpButton();
-            this.EnterButton.Text = "Enter  OK";
-            this.EnterButton.Location = new Point(226, 276);
-            this.EnterButton.Size = new Size(100, 28);
-            this.EnterButton.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
-            this.mainPanel.Controls.Add(this.EnterButton);
+            this.EnterButton = NewEnterButton("Enter  OK", 226, 276);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;

@@ -13,7 +13,7 @@ namespace BriraLin.Dialogs.Word
     /// (OnSetDefault hands the options as shown to the pane, which keeps them as its defaults).
     /// OK (Enter or F12) hands them back to the pane.
     /// </summary>
-    internal partial class NavigationOptionsDialog : MyFormBase<EmptyModel>
+    internal partial class NavigationOptionsDialog : KeyButtonsDialog<EmptyModel>
     {
         #region Fields
 
@@ -25,19 +25,9 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         public event SetDefault_EventHandler OnSetDefault;
 
-        private ThemeInfo theme = null;
-        private volatile IntPtr dialogHandle = IntPtr.Zero;
-        private Form parentDialog = null;
         private bool lockControlsUpdate = false;
 
-        private Color controlBackColorStart, controlBackColorEnd, controlForeColor;
-        private Color controlHighlightedBackColorStart, controlHighlightedBackColorEnd;
-        private Color controlBorderInnerColor;
-        private Color line3DStartColor, line3DEndColor;
-
-        private DialogPanel mainPanel;
         private SharpButton EnterButton;
-        private System.ComponentModel.IContainer components = null;
         private SharpButton MatchCaseButton;
         private CheckBoxEx MatchCaseCheck;
         private SharpButton FindWholeWordsButton;
@@ -73,15 +63,9 @@ namespace BriraLin.Dialogs.Word
 
         #region Constructor
 
-        public NavigationOptionsDialog()
+        public NavigationOptionsDialog(Form parentDialog) : base(parentDialog)
         {
             InitializeComponent();
-        }
-
-        public NavigationOptionsDialog(Form parentDialog)
-        {
-            InitializeComponent();
-            this.parentDialog = parentDialog;
         }
 
         #endregion
@@ -154,39 +138,6 @@ namespace BriraLin.Dialogs.Word
             UpdateControls();
         }
 
-        public override void ApplyTheme(ThemeInfo theme)
-        {
-            base.ApplyTheme(theme);
-            if (theme == null)
-                return;
-            this.theme = theme;
-            ApplyThemeToControls(theme);
-        }
-
-        protected override void OnHandleCreated(EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            dialogHandle = Handle;
-        }
-
-        /// <summary>
-        /// Centres the dialog over the one that opened it, kept on the screen.
-        /// </summary>
-        public override void SetWindowPosition()
-        {
-            if (parentDialog == null)
-            {
-                base.SetWindowPosition();
-                return;
-            }
-            Rectangle area = Screen.FromControl(parentDialog).WorkingArea;
-            int left = parentDialog.Left + (parentDialog.Width - this.Width) / 2;
-            int top = parentDialog.Top + (parentDialog.Height - this.Height) / 2;
-            left = Math.Max(area.Left, Math.Min(left, area.Right - this.Width));
-            top = Math.Max(area.Top, Math.Min(top, area.Bottom - this.Height));
-            SetDesktopLocation(left, top);
-        }
-
         private void UpdateControls()
         {
             lockControlsUpdate = true;
@@ -221,7 +172,7 @@ namespace BriraLin.Dialogs.Word
             UpdateControls();
         }
 
-        private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
+        protected override void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
         {
             DialogResult = DialogResult.OK;
             Close();
@@ -281,22 +232,12 @@ namespace BriraLin.Dialogs.Word
             return false;
         }
 
-        public override bool ProcessKeyUp(Keys keyData)
-        {
-            return base.ProcessKeyUp(keyData);
-        }
-
-        public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
-        {
-            return base.ProcessMouseMessage(message, wParam, lParam);
-        }
-
-        private void CommonButtonClick(object sender, MouseEventArgs e)
+        protected override void CommonButtonClick(object sender, MouseEventArgs e)
         {
             CommonControlClick(sender, e);
         }
 
-        private void CommonControlClick(object sender, EventArgs e)
+        protected override void CommonControlClick(object sender, EventArgs e)
         {
             if (lockControlsUpdate)
                 return;
@@ -326,197 +267,11 @@ namespace BriraLin.Dialogs.Word
 
         #endregion
 
-        #region Theme and layout helpers
-
-        private void ReadThemeColors(ThemeInfo theme)
-        {
-            controlBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlBackgroundStartColor);
-            controlBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlBackgroundEndColor);
-            controlForeColor = theme.GetColorOf(ThemePartNames.dialogControlForegroundColor);
-            controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundStartColor);
-            controlHighlightedBackColorEnd = theme.GetColorOf(ThemePartNames.dialogControlHighlightedBackgroundEndColor);
-            controlBorderInnerColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
-            line3DStartColor = theme.GetColorOf(ThemePartNames.menuActiveLineStartColor);
-            line3DEndColor = theme.GetColorOf(ThemePartNames.menuActiveLineEndColor);
-        }
-
-        /// <summary>
-        /// Gives the panel and every control on it the theme's colours and fonts: headers bold and
-        /// two points larger, buttons bold and one point larger, the rest one point larger.
-        /// </summary>
-        private void ApplyThemeToControls(ThemeInfo theme)
-        {
-            ReadThemeColors(theme);
-            mainPanel.BackColor = theme.GetColorOf(ThemePartNames.dialogPanelActiveBackgroundColor);
-            Color fore = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
-            Font headerFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
-            Font buttonFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold);
-            Font textFont = new Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
-
-            foreach (Control control in mainPanel.Controls)
-            {
-                if (control is SharpButton)
-                    InitializeButton((SharpButton)control, buttonFont);
-                else if (control is SimpleLabel)
-                {
-                    control.Font = "value".Equals(control.Tag) ? textFont : headerFont;
-                    control.ForeColor = fore;
-                }
-                else if (control is TextBoxEx)
-                {
-                    TextBoxEx text = (TextBoxEx)control;
-                    text.Font = textFont;
-                    text.TextFont = textFont;
-                    text.ForeColor = fore;
-                }
-                else
-                {
-                    control.Font = textFont;
-                    control.ForeColor = fore;
-                }
-            }
-            Invalidate(true);
-        }
-
-        private void InitializeButton(SharpButton button, Font font)
-        {
-            button.Font = font;
-            button.ForeColor = controlForeColor;
-            button.BorderColor = controlBorderInnerColor;
-            button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
-            button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorHoverFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorClickFillBlend.iColor[0] = controlHighlightedBackColorStart;
-            button.ColorClickFillBlend.iColor[1] = controlHighlightedBackColorEnd;
-            button.ColorFillBlend.iColor[0] = controlBackColorStart;
-            button.ColorFillBlend.iColor[1] = controlBackColorEnd;
-            button.Left3DBorderColor1 = line3DStartColor;
-            button.Left3DBorderColor2 = line3DEndColor;
-            button.UseDisabledText = false;
-            button.UpdateDimBlends();
-        }
-
-        private void FocusText(TextBoxEx text)
-        {
-            if (!text.Enabled)
-                return;
-            text.SetFocus();
-            text.SelectAll();
-        }
-
-        private SharpButton NewKeyButton(string text, int left, int top, int width = 44)
-        {
-            SharpButton button = new SharpButton();
-            button.Text = text;
-            button.Location = new Point(left, top);
-            button.Size = new Size(width, 26);
-            button.ClickButtonArea += new ClickButtonArea_EventHandler(CommonButtonClick);
-            mainPanel.Controls.Add(button);
-            return button;
-        }
-
-        private TextBoxEx NewText(string label, int left, int top, int width)
-        {
-            TextBoxEx text = new TextBoxEx();
-            text.LabelText = label;
-            text.Location = new Point(left, top);
-            text.Size = new Size(width, 26);
-            mainPanel.Controls.Add(text);
-            return text;
-        }
-
-        /// <summary>
-        /// The radio button draws only its ring, so its text is a label beside it that clicks it.
-        /// </summary>
-        private RadioButtonEx NewRadio(string text, int left, int top, int width)
-        {
-            RadioButtonEx radio = new RadioButtonEx();
-            radio.Location = new Point(left, top);
-            radio.Size = new Size(22, 26);
-            // Each dialog keeps its own groups, so a click only reports itself.
-            radio.AutoCheck = false;
-            radio.Click += new EventHandler(CommonControlClick);
-            mainPanel.Controls.Add(radio);
-            if (!string.IsNullOrEmpty(text))
-            {
-                Label label = new Label();
-                label.Text = text;
-                label.TextAlign = ContentAlignment.MiddleLeft;
-                label.BackColor = Color.Transparent;
-                label.Location = new Point(left + 24, top);
-                label.Size = new Size(Math.Max(0, width - 24), 26);
-                label.Click += delegate { CommonControlClick(radio, EventArgs.Empty); };
-                mainPanel.Controls.Add(label);
-            }
-            return radio;
-        }
-
-        private CheckBoxEx NewCheck(string text, int left, int top, int width)
-        {
-            CheckBoxEx check = new CheckBoxEx();
-            check.Text = text;
-            check.Location = new Point(left, top);
-            check.Size = new Size(width, 26);
-            check.AutoCheck = false;
-            check.Click += new EventHandler(CommonControlClick);
-            mainPanel.Controls.Add(check);
-            return check;
-        }
-
-        /// <summary>
-        /// A label that shows a value chosen with its function key.
-        /// </summary>
-        private SimpleLabel NewValue(string text, int left, int top, int width)
-        {
-            SimpleLabel label = NewHeader(text, left, top + 2, width);
-            label.Tag = "value";
-            return label;
-        }
-
-        private SimpleLabel NewHeader(string text, int left, int top, int width)
-        {
-            SimpleLabel label = new SimpleLabel();
-            label.Text = text;
-            label.Location = new Point(left, top);
-            label.Size = new Size(width, 24);
-            mainPanel.Controls.Add(label);
-            return label;
-        }
-
-        private void NewMainPanel()
-        {
-            mainPanel = new DialogPanel();
-            mainPanel.Dock = DockStyle.Fill;
-            mainPanel.Name = "mainPanel";
-            BackPanel.Controls.Add(mainPanel);
-        }
-
-        private SharpButton NewEnterButton(string text, int left, int top)
-        {
-            SharpButton button = new SharpButton();
-            button.Text = text;
-            button.Location = new Point(left, top);
-            button.Size = new Size(100, 28);
-            button.ClickButtonArea += new ClickButtonArea_EventHandler(EnterButton_ClickButtonArea);
-            mainPanel.Controls.Add(button);
-            return button;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-                components.Dispose();
-            base.Dispose(disposing);
-        }
-
-        #endregion
-
         #region Designer
 
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            NewMainPanel();
             this.MatchCaseButton = NewKeyButton("F1", 10, 8);
             this.MatchCaseCheck = NewCheck("Match case", 62, 8, 260);
             this.FindWholeWordsButton = NewKeyButton("F2", 10, 40);

@@ -123,8 +123,8 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// Sets a solid background colour, makes backgrounds visible and refreshes the view. The
-        /// ribbon is invalidated even if this fails.
+        /// Sets a solid background colour, makes backgrounds visible and refreshes the view;
+        /// Color.Empty hides the background fill. The ribbon is invalidated even if this fails.
         /// </summary>
         public void SetPageColor(Color color)
         {
@@ -139,6 +139,12 @@ namespace BriraLin.Dialogs.Word
                 {
                     pageColor = ((_Document)activeDocument).Background;
                     fillFormat = pageColor.Fill;
+                    // Color.Empty (automatic) is no page colour: the fill is hidden.
+                    if (color == Color.Empty)
+                    {
+                        fillFormat.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
+                        return;
+                    }
                     fillFormat.Visible=Microsoft.Office.Core.MsoTriState.msoTrue;
                     colorFormat = fillFormat.ForeColor;
                     // Packs the colour into the RGB integer with red in the low byte; for example,

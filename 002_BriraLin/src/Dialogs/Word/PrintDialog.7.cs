@@ -148,8 +148,6 @@ namespace BriraLin.Dialogs.Word
         public override void ApplyTheme(ThemeInfo theme)
         {
             base.ApplyTheme(theme);
-            if (theme == null)
-                return;
             activePanelColor = theme.GetColorOf(ThemePartNames.PaneActive);
             inactivePanelColor = theme.GetColorOf(ThemePartNames.PaneInActive);
             controlHighlightedBackColorStart = theme.GetColorOf(ThemePartNames.ControlHighlightedBackEnd);

@@ -14,8 +14,6 @@ namespace BriraLin.Dialogs.Word
         public override void ApplyTheme(ThemeInfo theme)
         {
             base.ApplyTheme(theme);
-            if (theme == null)
-                return;
             this.theme = theme;
             useDoubleSeparators = theme.DoubleSizeSeparators;
             activePanelColor = theme.GetColorOf(ThemePartNames.PaneActive);
