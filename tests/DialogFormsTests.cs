@@ -188,21 +188,25 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void ConvertTextToTableSplitsTheSelectionAtCommas()
+        public void ConvertTextToTableMakesAColumnPerTabAndARowPerParagraph()
         {
-            WithPane("a,b,c\rd,e,f\rafter", (word, document, pane) =>
+            using (WordSession s = new WordSession("a\tb\tc\rd\te\tf\rafter"))
             {
-                word.Selection.SetRange(0, "a,b,c\rd,e,f\r".Length);
-                RunDialog(pane, "BriraLin.Word.ConvertTextTableDialog", "ConvertToTableDialog", dialog =>
-                {
-                    Press(dialog, Keys.F7);         // commas
-                    TypeInto(dialog, "F1ColumnsText", "3");
-                    Press(dialog, Keys.Return);
-                });
+                s.Word.Selection.SetRange(0, "a\tb\tc\rd\te\tf\r".Length);
+                string rows = null;
+                WordSession.Play(() => s.Run("BriraLin.Word.ConvertTextTableDialog"),
+                    WordSession.When("ConvertToTableDialog", form =>
+                    {
+                        s.Press(Keys.F8);           // tabs
+                        rows = ((Control)form.GetType().GetField("F2RowsText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
+                        s.Press(Keys.Return);
+                    }));
 
-                Assert.Equal(1, document.Content.Tables.Count);
-                Assert.Equal(3, document.Content.Tables[1].Columns.Count);
-            });
+                Assert.Equal("2", rows);
+                Word.Table table = s.Document.Content.Tables[1];
+                Assert.Equal(3, table.Columns.Count);
+                Assert.Equal("f", table.Cell(2, 3).Range.Text);
+            }
         }
 
         [Fact]
@@ -224,24 +228,30 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void PageNumberFormatWritesTheChosenNumberStyle()
+        public void PageNumberFormatWritesTheChosenStyleAndChapterHeading()
         {
-            WithPane("Page text", (word, document, pane) =>
+            using (WordSession s = new WordSession("Page text"))
             {
-                RunDialog(pane, "BriraLin.Word.FormatPageNumbersDialog", "PageNumberFormatDialog", dialog =>
-                {
-                    Press(dialog, Keys.F1);         // - 1 -
-                    Press(dialog, Keys.F1);         // a, b, c
-                    Press(dialog, Keys.F6);         // start at
-                    TypeInto(dialog, "F6StartAtText", "5");
-                    Press(dialog, Keys.Return);
-                });
+                WordSession.Play(() => s.Run("BriraLin.Word.FormatPageNumbersDialog"),
+                    WordSession.When("PageNumberFormatDialog", form =>
+                    {
+                        s.Press(Keys.F1);           // - 1 -
+                        s.Press(Keys.F1);           // a, b, c
+                        s.Press(Keys.F2);           // include the chapter number, Heading 1
+                        s.Press(Keys.F3);           // Heading 2
+                        s.Press(Keys.F6);           // start at
+                        TypeInto(form, "F6StartAtText", "5");
+                        s.Press(Keys.Return);
+                    }));
 
-                Word.PageNumbers numbers = word.Selection.Sections[1].Headers[Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].PageNumbers;
+                Word.PageNumbers numbers = s.Word.Selection.Sections[1].Headers[Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].PageNumbers;
                 Assert.Equal(Word.WdPageNumberStyle.wdPageNumberStyleLowercaseLetter, numbers.NumberStyle);
+                Assert.True(numbers.IncludeChapterNumber);
+                // Word counts heading levels for chapters from 0 (Heading 1).
+                Assert.Equal(1, numbers.HeadingLevelForChapter);
                 Assert.True(numbers.RestartNumberingAtSection);
                 Assert.Equal(5, numbers.StartingNumber);
-            });
+            }
         }
 
         [Fact]
@@ -260,6 +270,20 @@ namespace BriraLin.Tests
                 Assert.Equal(expected.R | (expected.G << 8) | (expected.B << 16), rgb);
                 Assert.True(word.ActiveWindow.View.DisplayBackgrounds);
             });
+        }
+
+        [Fact]
+        public void PageColorAutomaticTakesThePageColourAway()
+        {
+            using (WordSession s = new WordSession("Coloured page"))
+            {
+                s.Document.Background.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
+                s.Document.Background.Fill.ForeColor.RGB = 0x00FFFF;
+                WordSession.Play(() => s.Run("BriraLin.Word.ThemesPageColorDialog"),
+                    WordSession.When("PageColorDialog", form => s.Press(Keys.F1)));
+
+                Assert.Equal(Microsoft.Office.Core.MsoTriState.msoFalse, s.Document.Background.Fill.Visible);
+            }
         }
 
         [Fact]
