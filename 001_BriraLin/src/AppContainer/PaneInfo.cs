@@ -1,101 +1,20 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-
 namespace BriraLin.AppContainer
 {
     /// <summary>
     /// Item of a pane command: XmlUIManager.AddPane makes one per registered pane command.
-    /// Selecting it shows the pane; input and closing are passed on to the command.
     /// </summary>
-    public class PaneInfo : UIItemInfo
+    public class PaneInfo : CommandItemInfo
     {
         /// <summary>
         /// Instances are only made through CreatePane.
         /// </summary>
-        private PaneInfo(Dictionary<string, string> attributes) : base(attributes)
+        private PaneInfo(HostUICommand uiCommand) : base(uiCommand, "paneId")
         {
-        }
-
-        public override bool Focused
-        {
-            get
-            {
-                if (UICommand != null)
-                    return UICommand.Focused;
-                else
-                    return false;
-            }
-        }
-
-        public override void Execute(string args = null)
-        {
-            base.Execute(args);
-
-            if (UICommand != null)
-            {
-                bool cancel = false;
-                UICommand.BeforeExecute(ref cancel);
-
-                if (!cancel)
-                    UICommand.Execute(args);
-            }
-        }
-
-        public override void Select(bool focus, object options = null)
-        {
-            base.Select(focus, null);
-
-            if (UICommand != null)
-                UICommand.Select(focus, options);
-        }
-
-        public override void Close(DropDownClosedReason reason)
-        {
-            if (UICommand != null)
-                UICommand.Close(reason);
-
-            base.Close(reason);
         }
 
         public static PaneInfo CreatePane(HostUICommand uiCommand)
         {
-            PaneInfo result = null;
-
-            if (uiCommand != null)
-            {
-                Dictionary<string, string> attributes = new Dictionary<string, string>();
-
-                attributes["id"] = uiCommand.Id;
-                attributes["paneId"] = uiCommand.Id;
-                result = new PaneInfo(attributes);
-            }
-
-            return result;
-        }
-
-        public override bool PreviewKeyDown(Keys keyData, bool stillPressed)
-        {
-            if (UICommand != null)
-                return UICommand.PreviewKeyDown(keyData, stillPressed);
-            else
-                return false;
-        }
-
-        public override bool PreviewKeyUp(Keys keyData)
-        {
-            if (UICommand != null)
-                return UICommand.PreviewKeyUp(keyData);
-            else
-                return false;
-        }
-
-        public override bool PreviewMouseMessage(int message, IntPtr wParam, IntPtr lParam)
-        {
-            if (UICommand != null)
-                return UICommand.PreviewMouseMessage(message, wParam, lParam);
-            else
-                return false;
+            return uiCommand == null ? null : new PaneInfo(uiCommand);
         }
     }
 }

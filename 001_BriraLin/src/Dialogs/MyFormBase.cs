@@ -30,7 +30,6 @@ namespace BriraLin.Dialogs
         private IDialogBase previousDialog = null;
         private TModel model = default(TModel);
         private List<object> presenters = null;
-        private bool binding = false;
         /// <summary>
         /// The theme last applied (ApplyTheme).
         /// </summary>
@@ -138,23 +137,8 @@ namespace BriraLin.Dialogs
 
         private void BindPresenters()
         {
-            if (presenters != null || binding || DesignMode)
-                return;
-            binding = true;
-            try
-            {
-                presenters = PresenterBinder.Bind(this);
-                if (presenters.Count == 0 && model == null)
-                {
-                    Type type = typeof(TModel);
-                    if (!type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
-                        model = (TModel)Activator.CreateInstance(type);
-                }
-            }
-            finally
-            {
-                binding = false;
-            }
+            if (!DesignMode)
+                PresenterBinder.BindOnce(this, ref presenters);
         }
 
         protected override void OnLoad(EventArgs e)

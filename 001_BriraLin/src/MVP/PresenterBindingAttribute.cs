@@ -64,6 +64,34 @@ namespace BriraLin.MVP
             return presenters;
         }
 
+        /// <summary>
+        /// Makes the presenters of a view (MyFormBase, WordTaskPaneBase) once: presenters is null
+        /// until then, and again when making them failed. A view without presenters gets a new
+        /// TModel.
+        /// </summary>
+        public static void BindOnce<TModel>(IView<TModel> view, ref List<object> presenters)
+        {
+            if (presenters != null)
+                return;
+            // Set first: the presenters made below read and set the view's model.
+            presenters = new List<object>();
+            try
+            {
+                presenters.AddRange(Bind(view));
+            }
+            catch
+            {
+                presenters = null;
+                throw;
+            }
+            if (presenters.Count == 0 && view.Model == null)
+            {
+                Type type = typeof(TModel);
+                if (!type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
+                    view.Model = (TModel)Activator.CreateInstance(type);
+            }
+        }
+
         private static ConstructorInfo FindConstructor(Type presenterType, Type viewType)
         {
             foreach (ConstructorInfo ctor in presenterType.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))

@@ -41,7 +41,6 @@ namespace BriraLin.Dialogs.Word
         private IDialogBase previousDialog = null;
         private TModel model = default(TModel);
         private List<object> presenters = null;
-        private bool binding = false;
         private object windowTag = null;
         private bool showBorder = true;
         private bool mouseStillPressed = false;
@@ -159,23 +158,8 @@ namespace BriraLin.Dialogs.Word
 
         private void BindPresenters()
         {
-            if (presenters != null || binding || DesignMode)
-                return;
-            binding = true;
-            try
-            {
-                presenters = PresenterBinder.Bind(this);
-                if (presenters.Count == 0 && model == null)
-                {
-                    Type type = typeof(TModel);
-                    if (!type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
-                        model = (TModel)Activator.CreateInstance(type);
-                }
-            }
-            finally
-            {
-                binding = false;
-            }
+            if (!DesignMode)
+                PresenterBinder.BindOnce(this, ref presenters);
         }
 
         protected override void OnLoad(EventArgs e)
