@@ -2,7 +2,7 @@
    The stand-in knows only the windows a host makes known to it with StandIn_RegisterWindow (not a Windows
    function: the example host uses it to give its Word window the class "OpusApp", the title and the place Word's
    main window has on Windows); FindWindow, GetClassName, GetWindowText, IsWindow(Visible), GetWindowRect,
-   EnumThreadWindows, Get/SetForegroundWindow, ShowWindow, SetWindowPos answer from that list.
+   EnumThreadWindows, Get/SetForegroundWindow, ShowWindow, SetWindowPos, DestroyWindow answer from that list.
    Everything else answers plainly: 0, FALSE or NULL where Windows would report nothing done, the rectangle as given. */
 #include "win32.h"
 
@@ -28,6 +28,7 @@ HWND StandIn_RegisterWindow(HWND h, const WCHAR *cls, const WCHAR *title, int le
     w->visible = TRUE; w->tid = tid(); foreground = h;
     return h;
 }
+BOOL DestroyWindow(HWND h) { win *w = find(h); if (!w) return FALSE; *w = wins[--nwins]; if (foreground == h) foreground = NULL; if (focus == h) focus = NULL; return TRUE; }
 
 static HWND findw(HWND after, const WCHAR *cls, const WCHAR *title)
 {
