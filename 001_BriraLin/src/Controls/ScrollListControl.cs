@@ -12,18 +12,18 @@ namespace BriraLin.Controls
     public class ScrollListControl : UserControl
     {
         /// <summary>
-        /// These flags are static and shared by all instances; they are read and written only
-        /// through Interlocked.
+        /// These flags belong to this control and its worker thread; they are read and written
+        /// only through Interlocked.
         /// </summary>
-        private static Int64 cancelPending = 0;
-        private static Int64 forceScroll = 0;
+        private Int64 cancelPending = 0;
+        private Int64 forceScroll = 0;
         /// <summary>
         /// -1 means no retarget is waiting; other values are a target offset in pixels.
         /// </summary>
-        private static Int64 continueScrollValue = -1;
-        private static Int64 scrollPending = 0;
-        private static Int64 threadAlive = 0;
-        public static Int32 PerPageCount = 1;
+        private Int64 continueScrollValue = -1;
+        private Int64 scrollPending = 0;
+        private Int64 threadAlive = 0;
+        public Int32 PerPageCount = 1;
         public ScrollListCanvas Canvas;
 
         private const Int32 scrollStepMin = 1;
@@ -149,11 +149,7 @@ namespace BriraLin.Controls
         public Int32 ItemHeight { get { return itemHeight; } }
         public Int32 CurrentPosition { get { return currentPosition; } }
         public System.Collections.Generic.List<Control> OrderList { get { return orderList; } }
-        /// <summary>
-        /// threadAlive is static, so this reflects scrolling by any instance of the control, not
-        /// just this one.
-        /// </summary>
-        public Boolean IsScrollBusy { get { return (Interlocked.Read(ref ScrollListControl.threadAlive) == 1); } }
+        public Boolean IsScrollBusy { get { return (Interlocked.Read(ref threadAlive) == 1); } }
 
         public void StartThread()
         {
@@ -315,7 +311,7 @@ namespace BriraLin.Controls
 
             // scrollPending is held at 1 while a new target is being written, so the worker waits
             // instead of finishing at the old target; the finally block always clears it.
-            Interlocked.Exchange(ref ScrollListControl.scrollPending, 1);
+            Interlocked.Exchange(ref scrollPending, 1);
             Interlocked.Exchange(ref forceScroll, speedUpScroll ? 1 : 0);
             try
             {
@@ -323,24 +319,24 @@ namespace BriraLin.Controls
                 {
                     // Only the first retarget during a busy scroll is stored; later calls return
                     // false until the worker has consumed it.
-                    if (Interlocked.Read(ref ScrollListControl.continueScrollValue) == -1)
+                    if (Interlocked.Read(ref continueScrollValue) == -1)
                     {
                         Int32 pos = 0;
                         // A row position is the sum of the heights of all rows above it: with rows
                         // of 30, 40 and 50, position 3 maps to 70 pixels.
                         for (Int32 i = 0; i < value - 1; i++)
                             pos += orderList[i].Height;
-                        Interlocked.Exchange(ref ScrollListControl.continueScrollValue, pos);
+                        Interlocked.Exchange(ref continueScrollValue, pos);
                     }
                     return false;
                 }
             }
             finally
             {
-                Interlocked.Exchange(ref ScrollListControl.scrollPending, 0);
+                Interlocked.Exchange(ref scrollPending, 0);
             }
 
-            Interlocked.Exchange(ref ScrollListControl.continueScrollValue, -1);
+            Interlocked.Exchange(ref continueScrollValue, -1);
 
             targetPosition = 0;
             for (Int32 i = 0; i < value - 1; i++)
@@ -378,7 +374,7 @@ namespace BriraLin.Controls
                     scrollData.itemHeight = this.itemHeight;
                 }
                 // Setting threadAlive last hands the new scrollData to the worker loop.
-                Interlocked.Exchange(ref ScrollListControl.threadAlive, 1);
+                Interlocked.Exchange(ref threadAlive, 1);
                 return true;
             }
             return false;
@@ -435,8 +431,8 @@ namespace BriraLin.Controls
 
         private void scrollThread_RunWorkerCompleted(Boolean cancelled, Int32 stopPosition)
         {
-            Interlocked.Exchange(ref ScrollListControl.continueScrollValue, -1);
-            Interlocked.Exchange(ref ScrollListControl.scrollPending, 0);
+            Interlocked.Exchange(ref continueScrollValue, -1);
+            Interlocked.Exchange(ref scrollPending, 0);
 
             // The canvas is moved to the final offset before being shown again, so it reappears
             // where the snapshot stood.
@@ -491,7 +487,7 @@ namespace BriraLin.Controls
                 ScrollListControl owner = (ScrollListControl)sender;
                 do
                 {
-                    if (Interlocked.Read(ref ScrollListControl.threadAlive) == 1)
+                    if (Interlocked.Read(ref threadAlive) == 1)
                     {
                         computedProgress = 0;
 
@@ -502,7 +498,7 @@ namespace BriraLin.Controls
                         }
 
                         // The worker copies scrollData under MTAObject once per scroll, then works
-                        // on its own copy; later changes reach it only through the static flags
+                        // on its own copy; later changes reach it only through the flags
                         // read inside the loop.
                         Int32 stopPosition = 0;
                         Int32 dif = Math.Abs(sd.targetPosition - sd.currentCanvasPosition);
@@ -513,20 +509,20 @@ namespace BriraLin.Controls
                         {
                             initialStep = scrollStepFast;
 
-                            if (Interlocked.Read(ref ScrollListControl.cancelPending) == 1)
+                            if (Interlocked.Read(ref cancelPending) == 1)
                             {
-                                Interlocked.Exchange(ref ScrollListControl.cancelPending, 0);
+                                Interlocked.Exchange(ref cancelPending, 0);
                                 break;
                             }
-                            if (Interlocked.Read(ref ScrollListControl.forceScroll) == 1)
+                            if (Interlocked.Read(ref forceScroll) == 1)
                                 sd.fastScroll = true;
 
                             // A value of 0 or more is a pending new target in canvas pixels; -1
                             // means none. It is read, applied and reset to -1 here, so each
                             // retarget is taken once.
-                            if (Interlocked.Read(ref ScrollListControl.continueScrollValue) >= 0)
+                            if (Interlocked.Read(ref continueScrollValue) >= 0)
                             {
-                                sd.targetPosition = (Int32)Interlocked.Read(ref ScrollListControl.continueScrollValue);
+                                sd.targetPosition = (Int32)Interlocked.Read(ref continueScrollValue);
                                 dif = Math.Abs(sd.targetPosition - sd.currentCanvasPosition);
                                 if (sd.fastScroll)
                                 {
@@ -538,13 +534,13 @@ namespace BriraLin.Controls
                                     if (multiplier > 2)
                                         initialStep = initialStep * multiplier * 2;
                                 }
-                                Interlocked.Exchange(ref ScrollListControl.continueScrollValue, -1);
-                                Interlocked.Exchange(ref ScrollListControl.scrollPending, 0);
+                                Interlocked.Exchange(ref continueScrollValue, -1);
+                                Interlocked.Exchange(ref scrollPending, 0);
                             }
 
                             // While the UI thread is still writing a new target, the worker waits
                             // in 5 ms slices instead of moving.
-                            if (Interlocked.Read(ref ScrollListControl.scrollPending) == 1)
+                            if (Interlocked.Read(ref scrollPending) == 1)
                             {
                                 Thread.Sleep(5);
                                 continue;
@@ -613,15 +609,15 @@ namespace BriraLin.Controls
                         }
                         // Completion is marshalled to the UI thread before threadAlive is cleared,
                         // so IsScrollBusy stays true until the canvas has been restored.
-                        this.Invoke(new RunWorkerCompletedFn(scrollThread_RunWorkerCompleted), new object[] { (Interlocked.Read(ref ScrollListControl.cancelPending) == 1), stopPosition });
-                        Interlocked.Exchange(ref ScrollListControl.threadAlive, 0);
+                        this.Invoke(new RunWorkerCompletedFn(scrollThread_RunWorkerCompleted), new object[] { (Interlocked.Read(ref cancelPending) == 1), stopPosition });
+                        Interlocked.Exchange(ref threadAlive, 0);
                     }
                     else
                     {
                         Thread.Sleep(5);
                     }
                 }
-                while (Interlocked.Read(ref ScrollListControl.cancelPending) == 0);
+                while (Interlocked.Read(ref cancelPending) == 0);
             }
             catch (Exception)
             {
@@ -630,7 +626,7 @@ namespace BriraLin.Controls
             {
                 // threadAlive is cleared on every exit path, including an exception or an Invoke
                 // on a disposed control, so IsScrollBusy cannot stay stuck at 1.
-                Interlocked.Exchange(ref ScrollListControl.threadAlive, 0);
+                Interlocked.Exchange(ref threadAlive, 0);
             }
         }
 

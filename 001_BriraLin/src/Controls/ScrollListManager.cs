@@ -292,9 +292,7 @@ namespace BriraLin.Controls
         }
         public void SetPerPageCount(int count)
         {
-            // PerPageCount is static, so this changes the page size for every list, not just this
-            // manager's.
-            ScrollListControl.PerPageCount = count;
+            listControl.PerPageCount = count;
         }
         public void ProceedTo(int nextPosition)
         {
@@ -340,7 +338,7 @@ namespace BriraLin.Controls
             // A page step is capped so that the last page stays full. For example, with count 20,
             // PerPageCount 5 and position 14, the result is min(19, 16) = 16. A single step may
             // exceed count, and then it is rejected below.
-            if (perPage || speedUpScroll) newPosition = Math.Min(position + ScrollListControl.PerPageCount, count - (ScrollListControl.PerPageCount - 1));
+            if (perPage || speedUpScroll) newPosition = Math.Min(position + listControl.PerPageCount, count - (listControl.PerPageCount - 1));
             else newPosition = position + 1;
             proceedToPosition = 0;
             if (newPosition <= count)
@@ -370,7 +368,7 @@ namespace BriraLin.Controls
 
             // A page step up is clamped to the first item. For example, position 3 with
             // PerPageCount 5 gives 1.
-            if (perPage || speedUpScroll) newPosition = Math.Max(position - ScrollListControl.PerPageCount, 1);
+            if (perPage || speedUpScroll) newPosition = Math.Max(position - listControl.PerPageCount, 1);
             else newPosition = position - 1;
             if (newPosition >= 1)
             {
@@ -544,13 +542,13 @@ namespace BriraLin.Controls
             {
                 takeParentViewTimer.Stop();
                 // The flag is true once the moving item has reached the last visible row.
-                if (transitionStarted) return transitionForm.ContinueMoving(fastMove, transitionForm.TransitionPosition >= position + (ScrollListControl.PerPageCount - 1));
+                if (transitionStarted) return transitionForm.ContinueMoving(fastMove, transitionForm.TransitionPosition >= position + (listControl.PerPageCount - 1));
                 else
                 {
                     transitionStarted = true;
                     // The last flag marks the bottom visible row. For example, with position 6 and
                     // PerPageCount 5, that row is 10.
-                    transitionForm.SetMoveParameters(selectedPosition - 1, selectedPosition, true, selectedPosition == position + (ScrollListControl.PerPageCount - 1));
+                    transitionForm.SetMoveParameters(selectedPosition - 1, selectedPosition, true, selectedPosition == position + (listControl.PerPageCount - 1));
                     return transitionForm.StartTransition();
                 }
             }
@@ -579,7 +577,7 @@ namespace BriraLin.Controls
                                 // bottom row. For example, selectedPosition 11 with PerPageCount 5
                                 // sets the canvas to 7. Going up, the item becomes the top row
                                 // instead.
-                                if (selectedPosition > position + (ScrollListControl.PerPageCount - 1)) position = listControl.SetCanvasPosition(selectedPosition - (ScrollListControl.PerPageCount - 1));
+                                if (selectedPosition > position + (listControl.PerPageCount - 1)) position = listControl.SetCanvasPosition(selectedPosition - (listControl.PerPageCount - 1));
                             }
                             else
                             {

@@ -79,26 +79,26 @@ namespace BriraLin.Controls
         private bool scrollRequired = false;
         private bool transitionStarted = false;
         /// <summary>
-        /// These flags are static, so every instance of this control shares them. They are only
-        /// touched through Interlocked, apart from the plain resets in StartThread.
+        /// These flags belong to this control and its worker thread. They are only touched
+        /// through Interlocked, apart from the plain resets in StartThread.
         /// </summary>
-        private static long cancelPending;
-        private static long threadAlive;
+        private long cancelPending;
+        private long threadAlive;
         /// <summary>
         /// 1 when a move was asked to speed up. From then on the worker uses transitionStepFast for
         /// the rest of that move.
         /// </summary>
-        private static long forceScroll;
+        private long forceScroll;
         /// <summary>
         /// 1 while ContinueMoving is running. It keeps the worker loop alive even after the
         /// remaining offset reaches zero.
         /// </summary>
-        private static long scrollPending;
+        private long scrollPending;
         /// <summary>
         /// -1 means no follow-up move is queued. 1 means ContinueMoving has stored new data for the
         /// worker to pick up once the current move reaches zero.
         /// </summary>
-        private static long continueTransitionOffset;
+        private long continueTransitionOffset;
         private int currentTransitionPosition = 0;
         private List<Control> controlToList = null;
         private Rectangle animationArea = Rectangle.Empty;
@@ -236,7 +236,7 @@ namespace BriraLin.Controls
         #region Public methods
 
         /// <summary>
-        /// Resets every shared flag, then starts the worker, or resumes it if it was suspended.
+        /// Resets every flag, then starts the worker, or resumes it if it was suspended.
         /// </summary>
         public void StartThread()
         {
