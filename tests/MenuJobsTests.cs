@@ -92,14 +92,10 @@ namespace BriraLin.Tests
             pane.OnKeyUp((int)key, Keys.None, ref handled);
         }
 
-        /// <summary>Runs the messages until done() or about two seconds have gone.</summary>
+        /// <summary>Runs the messages until done(), bounded far above what a busy machine takes.</summary>
         private static void RunUntil(Func<bool> done)
         {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
+            WordSession.RunUntil(done);
         }
 
         /// <summary>The item of a menu whose command is of the given type (Esc, Next QCB ...).</summary>
@@ -337,13 +333,6 @@ namespace BriraLin.Tests
             }
         }
 
-        /// <summary>Presses and releases a key on a popup as the container hands keys to the open dialog.</summary>
-        private static void PressOn(IDialogBase dialog, Keys key)
-        {
-            dialog.ProcessKeyDown(key, false);
-            dialog.ProcessKeyUp(key);
-        }
-
         /// <summary>The F-key labels of a popup list's rows, in row order.</summary>
         private static string[] FKeysOf(DropDownForm list)
         {
@@ -358,12 +347,14 @@ namespace BriraLin.Tests
         [Fact]
         public void DropDownRowsArePagedOnF1ToF11AndChosenByTheirKey()
         {
-            WithPane(pane =>
+            using (WordSession s = new WordSession("Hello world"))
             {
+                HostUIContainer pane = s.Pane;
                 using (Form dialog = new Form { Size = new System.Drawing.Size(400, 300) })
                 using (DropDownForm list = new DropDownForm())
                 {
-                    // A dialog's drop-down button (PrintDialog, PrintPreviewDialog) fills the list and opens it under itself.
+                    // A dialog's drop-down button (PrintDialog, PrintPreviewDialog) fills the list and opens it under
+                    // itself; the open list takes the keys the host's hook hands the container.
                     Button owner = new Button { Text = "F5 Paper size", Width = 160 };
                     dialog.Controls.Add(owner);
                     dialog.Show();
@@ -391,22 +382,22 @@ namespace BriraLin.Tests
                     Assert.All(rows.Skip(11), row => Assert.True(row.MouseLocked));
 
                     // F12 pages down: the last page shows rows 5..15 on F1..F11.
-                    PressOn(list, Keys.F12);
+                    s.Press(Keys.F12);
                     RunUntil(() => FKeysOf(list)[14] == "F11" && !list.IsScrollInProgress);
                     Assert.Equal(FKeys(11), FKeysOf(list).Skip(4).ToArray());
                     Assert.All(rows.Take(4), row => Assert.True(row.MouseLocked));
                     Assert.False(rows[4].MouseLocked);
 
                     // Escape pages back up to rows 1..11.
-                    PressOn(list, Keys.Escape);
+                    s.Press(Keys.Escape);
                     RunUntil(() => FKeysOf(list)[0] == "F1" && !list.IsScrollInProgress);
                     Assert.Equal(FKeys(11), FKeysOf(list).Take(11).ToArray());
                     Assert.True(list.Visible);
 
                     // On the last page F3 chooses its third row, row 7; choosing closes the list.
-                    PressOn(list, Keys.F12);
+                    s.Press(Keys.F12);
                     RunUntil(() => FKeysOf(list)[14] == "F11" && !list.IsScrollInProgress);
-                    PressOn(list, Keys.F3);
+                    s.Press(Keys.F3);
                     RunUntil(() => chosen.Count > 0);
                     Assert.Equal(new[] { "Row 7" }, chosen.ToArray());
                     Assert.Equal(6, list.SelectedItemIndex);
@@ -416,12 +407,12 @@ namespace BriraLin.Tests
                     list.ShowPopup((IDialogBase)null);
                     Assert.True(list.Visible);
                     Assert.Equal("F7", rows[6].FKeyControl.Text);
-                    PressOn(list, Keys.Escape);
+                    s.Press(Keys.Escape);
                     RunUntil(() => !list.Visible);
                     Assert.False(list.Visible);
                     Assert.Single(chosen);
                 }
-            });
+            }
         }
 
         [Fact]

@@ -1,7 +1,8 @@
 // Stands in for Word's object model (the host program): the application, its documents and windows, views, options,
 // recent files, built-in dialogs and the undo record. What only Word itself does (its dialogs, print preview,
-// printing, page images) is recorded in ApplicationClass.Recorded, not performed. The application and document events
-// that the add-in's host layer listens to can be raised by an example host through the Raise… methods.
+// printing, page pictures) is recorded in ApplicationClass.Recorded, not performed; a page's picture is a blank page.
+// The application and document events that the add-in's host layer listens to can be raised by an example host
+// through the Raise… methods.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -224,8 +225,21 @@ namespace Microsoft.Office.Interop.Word
         internal Page(DocumentClass doc, PageSetup setup) { this.doc = doc; Width = (int)setup.PageWidth; Height = (int)setup.PageHeight; }
         public int Width { get; }
         public int Height { get; }
-        /// <summary>Word draws page images itself; the stand-in records the request and gives an empty picture.</summary>
-        public object EnhMetaFileBits { get { doc.App?.Record("Page.EnhMetaFileBits"); return new byte[0]; } }
+        /// <summary>Word draws the page's picture; the stand-in records the request and gives a blank page of the page's size.</summary>
+        public object EnhMetaFileBits
+        {
+            get
+            {
+                doc.App?.Record("Page.EnhMetaFileBits");
+                using (var image = new System.Drawing.Bitmap(Width, Height))
+                using (var stream = new MemoryStream())
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(image)) g.Clear(System.Drawing.Color.White);
+                    image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    return stream.ToArray();
+                }
+            }
+        }
     }
 
     public class View

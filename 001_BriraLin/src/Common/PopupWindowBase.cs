@@ -46,6 +46,7 @@ namespace BriraLin.Common
         private HostUIContainer uiContainer = null;
         private ThemeInfo theme = null;
         private IDialogBase ownerDialog = null;
+        private IDialogBase previousDialog = null;
         private Control ownerControl = null;
         private int overlapping = 0;
         private int selectedItemIndex = -1;
@@ -445,6 +446,13 @@ namespace BriraLin.Common
             }
             BringToFront();
 
+            // While open the popup takes the container's keys, as a dialog does (MyFormBase.OnShown).
+            if (uiContainer != null && uiContainer.ActiveDialog != this)
+            {
+                previousDialog = uiContainer.ActiveDialog;
+                uiContainer.ActiveDialog = this;
+            }
+
             if (!popupOpen)
             {
                 popupOpen = true;
@@ -484,6 +492,7 @@ namespace BriraLin.Common
             mouseStillPressed = false;
             if (Visible)
                 Hide();
+            GiveBackKeys();
 
             if (popupOpen)
             {
@@ -492,6 +501,22 @@ namespace BriraLin.Common
                 if (handler != null)
                     handler(this, EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// The container's keys go back to the dialog that had them before the popup opened.
+        /// </summary>
+        private void GiveBackKeys()
+        {
+            if (uiContainer != null && uiContainer.ActiveDialog == this)
+                uiContainer.ActiveDialog = previousDialog;
+            previousDialog = null;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            GiveBackKeys();
+            base.OnFormClosed(e);
         }
 
         /// <summary>

@@ -1827,6 +1827,9 @@ namespace BriraLin.WordAddIn
             {
                 components.Dispose();
             }
+            // A module that is gone opens no activation window.
+            if (disposing && licensePromptTimer != null)
+                licensePromptTimer.Dispose();
             base.Dispose(disposing);
         }
 

@@ -344,8 +344,8 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// Applies an edited value according to the control's Tag. Pages and Scale write the
-        /// clamped value back through text.
+        /// Applies an edited value according to the control's Tag. Copies, Pages and Scale write
+        /// the clamped value back through text.
         /// </summary>
         private void ApplyTextClick(object sender, bool textChanged, ref string text)
         {
@@ -357,6 +357,14 @@ namespace BriraLin.Dialogs.Word
                         ViewPrintPagesRangeChanged?.Invoke(sender, ref text);
                         break;
                     case "Copies":
+                        // As the steppers: the text box and Model.NumberOfCopies are written
+                        // together, 1..32767 copies.
+                        int copies;
+                        if (!int.TryParse(text, out copies) || copies < 1)
+                            copies = 1;
+                        copies = Math.Min(copies, 32767);
+                        text = copies.ToString();
+                        Model.NumberOfCopies = copies;
                         break;
                     case "Pages":
                         text = SetPageView(text);

@@ -73,7 +73,7 @@ namespace BriraLin.Dialogs.Word
             settings.PrintRange = WdPrintOutRange.wdPrintAllDocument;
             settings.PagesType = WdPrintOutPages.wdPrintAllPages;
             settings.ItemToPrint = WdPrintOutItem.wdPrintDocumentContent;
-            settings.PagesList = new List<DocPageImageDescriptor>();
+            settings.PagesList = PrintSetup.DocumentPages();
 
             if (printSetup != null)
                 printSetup.Dispose();
@@ -133,31 +133,41 @@ namespace BriraLin.Dialogs.Word
             model.PrintSettingsIndex = value;
         }
 
+        /// <summary>
+        /// The items' tags: 1 one sided, 2 manually on both sides.
+        /// </summary>
         private void View_ViewPrintSidesChanged(object sender, int value)
         {
-            model.PrintBothSides = value == 1;
-        }
-
-        private void View_ViewPrintCollatedChanged(object sender, int value)
-        {
-            model.PrintCollated = value == 0;
-        }
-
-        private void View_ViewPrintOrientationChanged(object sender, int value)
-        {
-            model.DocumentOrientation = value == 0 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
+            model.PrintBothSides = value == 2;
         }
 
         /// <summary>
-        /// The item's tag is the printer's paper size; the model keeps the size in points.
+        /// The items' tags: 1 collated, 2 uncollated.
+        /// </summary>
+        private void View_ViewPrintCollatedChanged(object sender, int value)
+        {
+            model.PrintCollated = value == 1;
+        }
+
+        /// <summary>
+        /// The items' tags: 1 portrait, 2 landscape.
+        /// </summary>
+        private void View_ViewPrintOrientationChanged(object sender, int value)
+        {
+            model.DocumentOrientation = value == 1 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
+        }
+
+        /// <summary>
+        /// The item's tag is the printer's paper size; the model keeps the size in inches (cm where
+        /// the region is metric).
         /// </summary>
         private void View_ViewPrintPaperSizeChanged(object sender, object paperSize)
         {
             PaperSize size = paperSize as PaperSize;
             if (size != null)
             {
-                // PaperSize is in hundredths of an inch; a point is 1/72 inch.
-                model.DocumentSize = new SizeF(size.Width * 72f / 100f, size.Height * 72f / 100f);
+                // The printer's list keeps its sizes in hundredths of the same unit (PrintSetup).
+                model.DocumentSize = new SizeF(size.Width / 100f, size.Height / 100f);
             }
         }
 
@@ -174,17 +184,18 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// The items are 1, 2, 4, 6, 8 and 16 pages per sheet; Word prints them as columns by
-        /// rows of pages (0 by 0 is one page per sheet).
+        /// The items' tags are 1, 2, 4, 6, 8 and 16 pages per sheet; Word prints them as columns
+        /// by rows of pages (0 by 0 is one page per sheet).
         /// </summary>
         private void View_ViewPrintPagesPerSheetChanged(object sender, int value)
         {
             int[] columns = { 0, 2, 2, 3, 4, 4 };
             int[] rows = { 0, 1, 2, 2, 2, 4 };
-            if (value < 0 || value >= columns.Length)
-                value = 0;
-            model.PrintZoomColumn = columns[value];
-            model.PrintZoomRow = rows[value];
+            int index = Array.IndexOf(new int[] { 1, 2, 4, 6, 8, 16 }, value);
+            if (index < 0)
+                index = 0;
+            model.PrintZoomColumn = columns[index];
+            model.PrintZoomRow = rows[index];
         }
 
         /// <summary>

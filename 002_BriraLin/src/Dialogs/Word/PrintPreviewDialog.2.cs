@@ -290,7 +290,7 @@ namespace BriraLin.Dialogs.Word
         dropdownFormMargins.RemoveAll();
 
         int selectedIndex;
-        foreach (PrintPreviewModel.PaperMarginsItemData data in Model.GetMarginsItems(false, out selectedIndex))
+        foreach (PrintPreviewModel.PaperMarginsItemData data in Model.GetMarginsItems(true, out selectedIndex))
         {
           PopupImageButton popupButton = new PopupImageButton();
           popupButton.ItemText.Text = data.Text;
@@ -345,7 +345,7 @@ namespace BriraLin.Dialogs.Word
 
         try
         {
-          foreach (PrintPreviewModel.OrientationItemData data in Model.GetOrientationItems(false))
+          foreach (PrintPreviewModel.OrientationItemData data in Model.GetOrientationItems(true))
           {
             PopupImageButton popupButton = new PopupImageButton();
             popupButton.ItemText.Text = data.Text;
@@ -404,7 +404,7 @@ namespace BriraLin.Dialogs.Word
           dropdownFormPaperSize.RemoveAll();
           HourGlass.Enabled = true;
           int selectedIndex;
-          foreach(PrintPreviewModel.PaperSizesItemData data in Model.GetPaperSizesItems(false, out selectedIndex))
+          foreach(PrintPreviewModel.PaperSizesItemData data in Model.GetPaperSizesItems(true, out selectedIndex))
           {
             PopupImageButton popupButton = new PopupImageButton();
             popupButton.ItemText.Text = data.Text;

@@ -413,6 +413,7 @@ namespace BriraLin.Dialogs.Word
             if (Model.PagesList == null || imageIndex < 0 || imageIndex >= Model.PagesList.Count)
                 return;
             DocPageImageDescriptor page = Model.PagesList[imageIndex];
+            page.Load();
             if (pictureBox.Image != page.Image)
                 pictureBox.Image = page.Image;
         }
@@ -481,8 +482,12 @@ namespace BriraLin.Dialogs.Word
                     {
                         SharpButton button = keyData == Keys.F1 ? F1ButtonR : keyData == Keys.F2 ? F2ButtonR : keyData == Keys.F3 ? F3ButtonR : F4ButtonR;
                         if (!stillPressed) button.Highlight(true, EventSource.Keyboard);
-                        // The steppers step on every key down, so holding the key keeps going.
-                        CommonButtonClick(button, EventArgs.Empty);
+                        // The steppers step on every key down, so holding the key keeps going (the
+                        // button's click steps only while the mouse holds it).
+                        if (keyData == Keys.F1) DecrementPages();
+                        else if (keyData == Keys.F2) IncrementPages();
+                        else if (keyData == Keys.F3) DecrementScale();
+                        else IncrementScale();
                     }
                     return true;
                 case Keys.PageUp:

@@ -76,9 +76,12 @@ namespace BriraLin.Dialogs.Word
             }
         }
 
+        /// <summary>
+        /// The items' tags: 1 portrait, 2 landscape.
+        /// </summary>
         private void View_ViewPrintOrientationChanged(object sender, int value)
         {
-            model.DocumentOrientation = value == 0 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
+            model.DocumentOrientation = value == 1 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
             Run(delegate
             {
                 if (PageSetup != null)
@@ -87,20 +90,20 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// The item's tag is the printer's paper size (hundredths of an inch); the page takes it in
-        /// points.
+        /// The item's tag is the printer's paper size in hundredths of an inch (of a cm where the
+        /// region is metric); the model and the page setup take it in inches (cm).
         /// </summary>
         private void View_ViewPrintPaperSizeChanged(object sender, object paperSize)
         {
             PaperSize size = paperSize as PaperSize;
             if (size == null)
                 return;
-            SizeF points = new SizeF(size.Width * 72f / 100f, size.Height * 72f / 100f);
-            model.DocumentSize = points;
+            SizeF pageSize = new SizeF(size.Width / 100f, size.Height / 100f);
+            model.DocumentSize = pageSize;
             Run(delegate
             {
                 if (PageSetup != null)
-                    PageSetup.DocumentSize = points;
+                    PageSetup.DocumentSize = pageSize;
             });
         }
 
@@ -170,7 +173,7 @@ namespace BriraLin.Dialogs.Word
 
             PrintSetup.PrintSettings settings = model.PrintSettings;
             settings.Printers = printSetup.InstalledPrinters;
-            settings.PagesList = new List<DocPageImageDescriptor>();
+            settings.PagesList = PrintSetup.DocumentPages();
             PrintSetup.PageSetupItem pageSetup = printSetup.PageSetup;
             if (pageSetup != null)
             {
