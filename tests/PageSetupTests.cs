@@ -1,8 +1,8 @@
 // The Page Setup dialog against the Word stand-in: the command the Margins and Size galleries run
-// ("BriraLin.Word.PageSetup2Dialog") shows the dialog modally, the user presses its keys through IDialogBase as the
+// ("BriraLin.Word.PageSetup2Dialog") shows the dialog modally in a WordSession, the user presses its keys as the
 // host's keyboard hook hands them over, and the stand-in document's PageSetup is read back after OK. The page size
-// picker ("BriraLin.Word.PageSizes") lists the active printer's papers the same way. Both need an installed printer:
-// the Makefile's test target adds a CUPS queue for it.
+// picker ("BriraLin.Word.PageSizes") lists the active printer's papers, its keys pressed through IDialogBase. Both
+// need an installed printer: the Makefile's test target adds a CUPS queue for it.
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
@@ -32,12 +32,7 @@ namespace BriraLin.Tests
         /// </summary>
         private static void WithPane(string text, Action<Word.ApplicationClass, Word.Document, HostUIContainer> test)
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            CultureInfo defaultCulture = CultureInfo.DefaultThreadCurrentCulture;
-            CultureInfo english = new CultureInfo("en-US");
-            Thread.CurrentThread.CurrentCulture = english;
-            CultureInfo.DefaultThreadCurrentCulture = english;
-            try
+            InEnglish(() =>
             {
                 Word.ApplicationClass word = new Word.ApplicationClass();
                 Word.Document document = word.CreateDocument("Document1", text);
@@ -60,23 +55,28 @@ namespace BriraLin.Tests
                         pane.Dispose();
                     }
                 }
+            });
+        }
+
+        /// <summary>
+        /// Runs the test in a culture with a region (en-US: inches), also on the worker thread the dialog applies on.
+        /// </summary>
+        private static void InEnglish(Action test)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo defaultCulture = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo english = new CultureInfo("en-US");
+            Thread.CurrentThread.CurrentCulture = english;
+            CultureInfo.DefaultThreadCurrentCulture = english;
+            try
+            {
+                test();
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
                 CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
             }
-        }
-
-        /// <summary>
-        /// Runs the command by id; once its dialog is shown, user(dialog) plays the user. Fails when no dialog of
-        /// that type came up.
-        /// </summary>
-        private static void RunDialog(HostUIContainer pane, string commandId, string dialogType, Action<Form> user)
-        {
-            HostUICommand command = pane.Commands[commandId] as HostUICommand;
-            Assert.NotNull(command);
-            RunDialog(() => command.Execute(null), commandId, dialogType, user);
         }
 
         /// <summary>
@@ -142,28 +142,44 @@ namespace BriraLin.Tests
                 dialogBase.ProcessKeyUp(key);
         }
 
+        /// <summary>Types over the selection of the edit box that has the focus, as the keyboard would.</summary>
+        private static void Type(Form dialog, string text)
+        {
+            Control focused = dialog;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                focused = ((ContainerControl)focused).ActiveControl;
+            ((TextBoxBase)focused).SelectedText = text;
+        }
+
         #endregion
 
         [Fact]
-        public void PageSetupTurnsThePageToLandscape()
+        public void PageSetupTakesATypedMarginAndTurnsThePageToLandscape()
         {
-            WithPane("Page one\rPage two", (word, document, pane) =>
+            InEnglish(() =>
             {
-                Assert.Equal(Word.WdOrientation.wdOrientPortrait, document.PageSetup.Orientation);
-
-                RunDialog(pane, "BriraLin.Word.PageSetup2Dialog", "PageSetup2Dialog", dialog =>
+                using (WordSession s = new WordSession("Page one\rPage two"))
                 {
-                    Press(dialog, Keys.F12);        // margins: the right side (gutter, orientation, pages)
-                    Press(dialog, Keys.F4);         // orientation: landscape
-                    Press(dialog, Keys.Return);
-                });
+                    Assert.Equal(Word.WdOrientation.wdOrientPortrait, s.Document.PageSetup.Orientation);
 
-                // The dialog's model writes the page setup on a worker thread.
-                for (int i = 0; i < 50 && document.PageSetup.Orientation != Word.WdOrientation.wdOrientLandscape; i++)
-                    Thread.Sleep(100);
+                    WordSession.Play(() => s.Run("BriraLin.Word.PageSetup2Dialog"),
+                        WordSession.When("PageSetup2Dialog", dialog =>
+                        {
+                            s.Press(Keys.F12);          // margins: the right side (gutter, orientation, pages)
+                            s.Press(Keys.F4);           // orientation: landscape
+                            s.Press(Keys.Escape);       // back to the left side
+                            s.Press(Keys.F1);           // the top margin box
+                            Type(dialog, "2");          // inches, over the value it selected
+                            s.Press(Keys.Return);       // ends the edit, the dialog stays open
+                            s.Press(Keys.Return);       // OK
+                        }));
 
-                Assert.Equal(Word.WdOrientation.wdOrientLandscape, document.PageSetup.Orientation);
-                Assert.True(document.PageSetup.PageWidth > document.PageSetup.PageHeight);
+                    // The dialog's model writes the page setup on a worker thread.
+                    WordSession.RunUntil(() => s.Document.PageSetup.Orientation == Word.WdOrientation.wdOrientLandscape && s.Document.PageSetup.TopMargin == 144f);
+                    Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
+                    Assert.True(s.Document.PageSetup.PageWidth > s.Document.PageSetup.PageHeight);
+                    Assert.Equal(144f, s.Document.PageSetup.TopMargin);
+                }
             });
         }
 

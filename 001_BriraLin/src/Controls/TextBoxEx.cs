@@ -8,20 +8,21 @@ using BriraLin.Common;
 namespace BriraLin.Controls
 {
     /// <summary>
-    /// The dialogs' edit field: a bordered text box with an optional caption (LabelText, placed
+    /// The dialogs' edit field: a bordered SimpleTextBox (its Owner is this control, the dialog's
+    /// ActiveControl while it has the focus) with an optional caption (LabelText, placed
     /// beside or above the box by LabelAlignment). Enter or Tab applies the text (OnApplyText,
     /// whose handler may rewrite it); leaving the box with changed text applies it too; Escape restores it (OnResetText). With NumbersOnly set, only
     /// digits are accepted, plus a decimal separator (AllowFloatNumbers) and a leading minus
     /// (AllowNegativeNumbers), and a value above MaxNumber is refused.
     /// </summary>
-    public class TextBoxEx : UserControl
+    public class TextBoxEx : ScrollableControl
     {
         [Category("BriraLin")]
         public event OnApplyText_EventHandler OnApplyText;
         [Category("BriraLin")]
         public event OnResetText_EventHandler OnResetText;
 
-        private readonly TextBox textBox;
+        private readonly SimpleTextBox textBox;
         private string labelText = string.Empty;
         private TabAlignment labelAlignment = TabAlignment.Left;
         private Color borderColor = SystemColors.ControlDark;
@@ -38,11 +39,14 @@ namespace BriraLin.Controls
                    | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = Color.Transparent;
 
-            textBox = new TextBox();
+            textBox = new SimpleTextBox();
+            textBox.Owner = this;
             textBox.BorderStyle = BorderStyle.None;
             textBox.TextChanged += delegate { OnTextChanged(EventArgs.Empty); };
             textBox.KeyPress += textBox_KeyPress;
-            textBox.KeyDown += textBox_KeyDown;
+            // The SimpleTextBox takes Enter (and its own focus loss, which Leave below covers) and Escape itself.
+            textBox.OnApplyText += delegate (object sender, bool changed, ref string text) { if (textBox.Focused) Apply(); text = textBox.Text; };
+            textBox.OnResetText += delegate (object sender, ref string text) { Reset(); text = textBox.Text; };
             textBox.Leave += delegate { if (textBox.Text != appliedText) Apply(); };
             Controls.Add(textBox);
             Size = new Size(100, 25);
@@ -252,20 +256,6 @@ namespace BriraLin.Controls
         #endregion
 
         #region Key handling
-
-        private void textBox_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                Apply();
-                e.Handled = e.SuppressKeyPress = true;
-            }
-            else if (e.KeyCode == Keys.Escape)
-            {
-                Reset();
-                e.Handled = e.SuppressKeyPress = true;
-            }
-        }
 
         private void textBox_KeyPress(object sender, KeyPressEventArgs e)
         {

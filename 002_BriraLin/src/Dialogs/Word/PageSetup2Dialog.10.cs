@@ -8,18 +8,11 @@ using System.Windows.Forms;
 using BriraLin.Common;
 using BriraLin.Controls;
 using Microsoft.Office.Interop.Word;
-using static BriraLin.Dialogs.Word.PageSetupDialog;
 
 namespace BriraLin.Dialogs.Word
 {
     internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {
-        /// <summary>
-        /// Sections of the dialog: the margins tab has a left and a right side, paper and layout
-        /// have one section each. The command that opens the dialog picks one of them.
-        /// </summary>
-        public enum ActiveTabPages { None, MarginsLeft, MarginsRight, Paper, Layout };
-
         /// <summary>
         /// Message the dialog posts to itself; wParam carries a string allocated with
         /// Marshal.StringToCoTaskMemUni, which the window procedure frees.
@@ -29,16 +22,21 @@ namespace BriraLin.Dialogs.Word
         #region Load / initialize
 
         /// <summary>
-        /// The presenter answers OnLoaded by reading the page setup at the cursor; the model then
-        /// raises OnInitialize, which fills the controls (Model_OnInitialize). Only after that is
-        /// the dialog marked loaded, so filling the controls never counts as an edit.
+        /// Opened from the print dialog (parentDialog), the dialog shows the settings it was handed
+        /// (LoadSettings); otherwise the presenter answers OnLoaded by reading the page setup at the
+        /// cursor and the model raises OnInitialize, which fills the controls (Model_OnInitialize).
+        /// Only after that is the dialog marked loaded, so filling the controls never counts as an
+        /// edit.
         /// </summary>
         private void PageSetupDialog_Load(object sender, EventArgs e)
         {
             dialogHandle = Handle;
             screenWorkingHeight = Screen.FromControl(this).WorkingArea.Height;
 
-            OnLoaded?.Invoke(this, EventArgs.Empty);
+            if (parentDialog != null)
+                InitializeControls();
+            else
+                OnLoaded?.Invoke(this, EventArgs.Empty);
 
             loaded = true;
             dirty = false;
@@ -55,6 +53,17 @@ namespace BriraLin.Dialogs.Word
             // so the change goes to that section unless the user picks another scope.
             applyToScope = Model.MultiSetupMode ? PrintSetup.ApplyToScope.ThisSection : PrintSetup.ApplyToScope.WholeDocument;
             InitializeControls();
+        }
+
+        /// <summary>
+        /// Takes the print dialog's settings. In a document with several page setups they are
+        /// those of the section at the cursor, so the change goes to that section unless the user
+        /// picks another scope.
+        /// </summary>
+        public void LoadSettings(PrintSetup.PrintSettings printSettings, bool multiSetupMode)
+        {
+            currentPrintSettings = printSettings;
+            applyToScope = multiSetupMode ? PrintSetup.ApplyToScope.ThisSection : PrintSetup.ApplyToScope.WholeDocument;
         }
 
         /// <summary>
@@ -150,13 +159,14 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// OK: a value still being typed is taken first, then the presenter applies the settings
-        /// (when something changed) and the dialog closes.
+        /// (when something changed) and the dialog closes. The print dialog instead reads Dirty,
+        /// PrintSettings and ApplyTo once the dialog has closed.
         /// </summary>
         private void EnterButton_ClickButtonArea(object sender, MouseEventArgs e)
         {
             ActiveControl = null;
 
-            if (dirty)
+            if (dirty && parentDialog == null)
             {
                 OnApplySettings?.Invoke(this, currentPrintSettings, applyToScope);
             }
@@ -169,6 +179,12 @@ namespace BriraLin.Dialogs.Word
         {
             OnUnloaded?.Invoke(this, EventArgs.Empty);
         }
+
+        public bool Dirty { get { return dirty; } }
+
+        public PrintSetup.PrintSettings PrintSettings { get { return currentPrintSettings; } }
+
+        public PrintSetup.ApplyToScope ApplyTo { get { return applyToScope; } }
 
         private void ApplyToClick(object sender, EventArgs e)
         {
@@ -609,7 +625,9 @@ namespace BriraLin.Dialogs.Word
                     case Keys.Return:
                         if (ActiveControl is SimpleTextBox)
                         {
-                            ActiveControl = null;
+                            // The focus goes back to the box's panel, which applies the value
+                            // (ActiveControl = null moves no focus under Mono).
+                            SetActiveControl(((SimpleTextBox)ActiveControl).Owner.Parent);
                             return true;
                         }
                         PressEnterButton(EnterButton, () => EnterButton_ClickButtonArea(EnterButton, null));

@@ -10,7 +10,6 @@ using Keys = System.Windows.Forms.Keys;
 using System.Resources;
 using System.Runtime.InteropServices;
 using BriraLin.WordAddIn;
-using static BriraLin.Dialogs.Word.PageSetupDialog;
 
 namespace BriraLin.Dialogs.Word
 {

@@ -7,7 +7,6 @@ using BriraLin.Common;
 using BriraLin.Controls;
 using Microsoft.Office.Interop.Word;
 using Point = System.Drawing.Point;
-using static BriraLin.Dialogs.Word.PageSetupDialog;
 
 namespace BriraLin.Dialogs.Word
 {

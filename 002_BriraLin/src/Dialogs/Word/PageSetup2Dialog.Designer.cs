@@ -78,7 +78,7 @@ namespace BriraLin.Dialogs.Word
             this.cmLabel1 = new System.Windows.Forms.Label();
             this.marginsPreviewBox = new ShadowBox();
             this.marginsPreviewPanel = new DialogPanel();
-            this.marginsPagePreview = new PageSetupDialog.PagePreviewPanel();
+            this.marginsPagePreview = new PageSetup2Dialog.PagePreviewPanel();
             this.marginsPreviewLabel = new System.Windows.Forms.Label();
             this.rightMarginsText = new TextBoxEx();
             this.F5MarginsLeftBox = new ShadowBox();

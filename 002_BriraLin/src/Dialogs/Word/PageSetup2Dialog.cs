@@ -8,7 +8,7 @@ using BriraLin.Controls;
 using BriraLin.MVP;
 using Microsoft.Office.Interop.Word;
 using System.Threading;
-using static BriraLin.Dialogs.Word.PageSetupDialog;
+using static BriraLin.Dialogs.Word.PageSetup2Dialog;
 
 
 namespace BriraLin.Dialogs.Word

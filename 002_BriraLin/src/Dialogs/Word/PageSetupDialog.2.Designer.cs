@@ -3,12 +3,12 @@ using System;
 using System.Windows.Forms;
 namespace BriraLin.Dialogs.Word
 {
-    partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+    partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {
         #region Windows Form Designer generated code
         private void InitializeComponentPart3()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSetupDialog));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSetup2Dialog));
             BriraLin.Controls.cBlendItems cBlendItems1 = new BriraLin.Controls.cBlendItems();
             BriraLin.Controls.cBlendItems cBlendItems2 = new BriraLin.Controls.cBlendItems();
             BriraLin.Controls.cBlendItems cBlendItems3 = new BriraLin.Controls.cBlendItems();

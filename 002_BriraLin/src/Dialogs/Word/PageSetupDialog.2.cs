@@ -8,7 +8,7 @@ using BriraLin.Common;
 
 namespace BriraLin.Dialogs.Word
 {
-    internal partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+    internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {
         public override void ApplyTheme(ThemeInfo theme)
         {

@@ -4,11 +4,11 @@ namespace BriraLin.Dialogs.Word
     using System.ComponentModel;
     using System.Drawing;
 
-    internal partial class PageSetupDialog
+    internal partial class PageSetup2Dialog
     {
         private void InitializeComponentPart5()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSetupDialog));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSetup2Dialog));
             BriraLin.Controls.cBlendItems cBlendItems51 = new BriraLin.Controls.cBlendItems();
             BriraLin.Controls.cBlendItems cBlendItems52 = new BriraLin.Controls.cBlendItems();
             BriraLin.Controls.cBlendItems cBlendItems69 = new BriraLin.Controls.cBlendItems();

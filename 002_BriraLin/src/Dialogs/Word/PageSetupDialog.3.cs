@@ -12,7 +12,7 @@ using Application = Microsoft.Office.Interop.Word.Application;
 
 namespace BriraLin.Dialogs.Word
 {
-    internal partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+    internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {
         /// <summary>
         /// Picks the first-page tray and highlights its entry; an index outside paperSources falls

@@ -7,7 +7,7 @@ using Microsoft.Office.Core;
 
 namespace BriraLin.Dialogs.Word
 {
-    internal partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+    internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {
         /// <summary>
         /// Nested parts of each orientation choice share one Tag and click handler; keep them
@@ -15,7 +15,7 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private void InitializeComponentPart2()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSetupDialog));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSetup2Dialog));
             global::BriraLin.Controls.cBlendItems cBlendItems1 = new global::BriraLin.Controls.cBlendItems();
             global::BriraLin.Controls.cBlendItems cBlendItems2 = new global::BriraLin.Controls.cBlendItems();
             global::BriraLin.Controls.cBlendItems cBlendItems3 = new global::BriraLin.Controls.cBlendItems();

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace BriraLin.Dialogs.Word
 {
-    partial class PageSetupDialog : global::BriraLin.Dialogs.MyFormBase<global::BriraLin.Dialogs.Word.StubModel>, global::BriraLin.Dialogs.Word.IStubView
+    partial class PageSetup2Dialog : global::BriraLin.Dialogs.MyFormBase<global::BriraLin.Dialogs.Word.PageSetup2Model>, global::BriraLin.Dialogs.Word.IPageSetup2View
     {
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -12,7 +12,7 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private void InitializeComponentPart4()
         {
-			global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(PageSetupDialog));
+			global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(PageSetup2Dialog));
             global::BriraLin.Controls.cBlendItems cBlendItems11 = new global::BriraLin.Controls.cBlendItems();
             global::BriraLin.Controls.cBlendItems cBlendItems12 = new global::BriraLin.Controls.cBlendItems();
             global::BriraLin.Controls.cBlendItems cBlendItems13 = new global::BriraLin.Controls.cBlendItems();

@@ -8,14 +8,14 @@ using ButtonBase = BriraLin.Controls.ButtonBase;
 
 namespace BriraLin.Dialogs.Word;
 
-internal partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
 {
     /// <summary>
     /// Section start labels share one click handler and differ by Tag 0–4.
     /// </summary>
     private void InitializeComponentPart6()
     {
-        ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(PageSetupDialog));
+        ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(PageSetup2Dialog));
         cBlendItems bordersClickBlend = new cBlendItems();
         cBlendItems bordersHoverBlend = new cBlendItems();
         cBlendItems lineNumbersClickBlend = new cBlendItems();

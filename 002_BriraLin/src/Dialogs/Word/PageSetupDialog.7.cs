@@ -12,7 +12,7 @@ namespace BriraLin.Dialogs.Word
     /// Provides user interface for setting document page setup properties: margins, header/footer margins, paper size, layout.
     /// This is a dialog box that contains several tabs for only different aspects of document page setup.
     /// </summary>
-    partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+    partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
     {
         public enum ActiveTabPages { None, MarginsLeft, MarginsRight, Paper, Layout };
 

@@ -1,11 +1,11 @@
 namespace BriraLin.Dialogs.Word
 {
-    partial class PageSetupDialog
+    partial class PageSetup2Dialog
     {
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(PageSetupDialog));
+            global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(PageSetup2Dialog));
             global::BriraLin.Controls.cBlendItems cBlendItems1 = new global::BriraLin.Controls.cBlendItems();
             global::BriraLin.Controls.cBlendItems cBlendItems2 = new global::BriraLin.Controls.cBlendItems();
             this.mainPanel = new global::BriraLin.Controls.DialogPanel();
@@ -70,7 +70,7 @@ namespace BriraLin.Dialogs.Word
             this.cmLabel1 = new global::System.Windows.Forms.Label();
             this.marginsPreviewBox = new global::BriraLin.Controls.ShadowBox();
             this.marginsPreviewPanel = new global::BriraLin.Controls.DialogPanel();
-            this.marginsPagePreview = new global::BriraLin.Dialogs.Word.PageSetupDialog.PagePreviewPanel();
+            this.marginsPagePreview = new global::BriraLin.Dialogs.Word.PageSetup2Dialog.PagePreviewPanel();
             this.marginsPreviewLabel = new global::System.Windows.Forms.Label();
             this.rightMarginsText = new global::BriraLin.Controls.TextBoxEx();
             this.F5MarginsLeftBox = new global::BriraLin.Controls.ShadowBox();

@@ -12,7 +12,7 @@ using AppResources = BriraLin.WordAddIn.Properties.Resources;
 
 namespace BriraLin.Dialogs.Word
 {
-  internal partial class PageSetupDialog : MyFormBase<StubModel>, IStubView
+  internal partial class PageSetup2Dialog : MyFormBase<PageSetup2Model>, IPageSetup2View
   {
     /// <summary>
     /// The highlighted gradient runs from a lightened Highlight to the full system Highlight color.
@@ -331,7 +331,7 @@ namespace BriraLin.Dialogs.Word
     /// design mode the three back panels are filled and stacked so each can be edited; at run time
     /// all three start hidden, so one must be made visible before any tab content shows.
     /// </summary>
-    public PageSetupDialog() : base()
+    public PageSetup2Dialog() : base()
     {
       InitializeComponent();
       // DesignMode is only reliable once the control is sited, so inside a constructor it is
@@ -360,7 +360,7 @@ namespace BriraLin.Dialogs.Word
     /// visibility is set before the parent is stored, so the stored value plays no part in the
     /// initial layout.
     /// </summary>
-    public PageSetupDialog(Form parentDialog) : base()
+    public PageSetup2Dialog(Form parentDialog) : base()
     {
       InitializeComponent();
       if (this.DesignMode)

@@ -184,13 +184,13 @@ namespace BriraLin.Dialogs.Word
                             EnterButton.PerformClick();
                             break;
                         case "MARGINS":
-                            PageSetupDialog dialog1 = null;
+                            PageSetup2Dialog dialog1 = null;
                             // The dialog is constructed inside the DPI awareness scope, so its
                             // window is created under that context. It is shown after the scope
                             // ends.
                             using (DpiAwarenessContext.Activate())
                             {
-                                dialog1 = new PageSetupDialog(this);
+                                dialog1 = new PageSetup2Dialog(this);
                             }
                             try
                             {
@@ -200,7 +200,7 @@ namespace BriraLin.Dialogs.Word
                                 dialog1.SetWindowPosition();
                                 // Opens Page Setup on the margins tab. MORESIZES below opens the
                                 // same dialog on the paper tab.
-                                dialog1.SetActiveTab(PageSetupDialog.ActiveTabPages.MarginsLeft, false);
+                                dialog1.SetActiveTab(PageSetup2Dialog.ActiveTabPages.MarginsLeft, false);
                                 dialog1.LoadSettings(Model.PrintSettings, Model.MultiSetupMode);
                                 if (dialog1.ShowDialog(UIContainer.Manager) == DialogResult.OK)
                                 {
@@ -220,10 +220,10 @@ namespace BriraLin.Dialogs.Word
                             }
                             break;
                         case "MORESIZES":
-                            PageSetupDialog dialog2 = null;
+                            PageSetup2Dialog dialog2 = null;
                             using (DpiAwarenessContext.Activate())
                             {
-                                dialog2 = new PageSetupDialog(this);
+                                dialog2 = new PageSetup2Dialog(this);
                             }
                             try
                             {
@@ -231,7 +231,7 @@ namespace BriraLin.Dialogs.Word
                                 dialog2.Init(UIContainer);
                                 dialog2.ApplyTheme(theme);
                                 dialog2.SetWindowPosition();
-                                dialog2.SetActiveTab(PageSetupDialog.ActiveTabPages.Paper, false);
+                                dialog2.SetActiveTab(PageSetup2Dialog.ActiveTabPages.Paper, false);
                                 dialog2.LoadSettings(Model.PrintSettings, Model.MultiSetupMode);
                                 if (dialog2.ShowDialog(UIContainer.Manager) == DialogResult.OK)
                                 {
