@@ -11,11 +11,14 @@ namespace BriraLin.Dialogs.Word
     {
         /// <summary>
         /// The dialog is shown busy; after loadTimer's delay the presenter loads the model, which
-        /// raises OnInitialize when the selection has been read.
+        /// raises OnInitialize when the selection has been read. A tab asked for before loading
+        /// was only recorded; it is opened now.
         /// </summary>
         private void ParagraphDialog_Load(object sender, EventArgs e)
         {
             dialogHandle = Handle;
+            loaded = true;
+            SetActiveTab(currentActiveTabPage, false);
             ShowAsyncIndication(true);
             if (loadTimer != null)
                 loadTimer.Start();
@@ -58,7 +61,7 @@ namespace BriraLin.Dialogs.Word
         /// <summary>
         /// Shows the model's paragraph format in the controls. The controls are set with
         /// lockControlsUpdate raised, so that no change is sent back; the option pickers raise
-        /// their change with the value the model already has.
+        /// their change with the value the model already has, and the line spacing is only shown.
         /// </summary>
         private void InitializeControls()
         {
@@ -78,7 +81,7 @@ namespace BriraLin.Dialogs.Word
                 UpdateParagraphSpacing(1);
                 UpdateParagraphSpacing(2);
                 F5ParagraphsSpaceCheck.CheckState = ToCheckState(Model.CurrentParagraphsSpaceState);
-                UpdateLineSpacing(Model.CurrentLineSpacingIndex, true);
+                SelectLineSpacing(-1, false, true);
 
                 F1WidowOrphanCheck.CheckState = ToCheckState(Model.CurrentWidowOrphanState);
                 F2KeepNextCheck.CheckState = ToCheckState(Model.CurrentKeepNextState);

@@ -15,6 +15,96 @@ namespace BriraLin.Dialogs.Word
         #region Process Special Keys & Messages
 
         /// <summary>
+        /// The F-key, F12 or ESC button of the open section for a key, or null.
+        /// </summary>
+        private SharpButton GetFunctionKeyButton(Keys key)
+        {
+            SharpButton[] buttons = null;
+            switch (currentActiveTabPage)
+            {
+                case ActiveTabPages.Indents:
+                    buttons = new SharpButton[] { F1AlignmentButton, F2OutlineLevelButton, F3CollapsedByDefaultButton, F4MirrorIndentsButton,
+                        F5LeftIndentButton, F6LeftIndentButton, F7RightIndentButton, F8RightIndentButton, F9SpecialButton, F10SpecialButton,
+                        F11SpecialButton, IndentsF12Button, null };
+                    break;
+                case ActiveTabPages.Spacing:
+                    buttons = new SharpButton[] { F1SpacingBeforeButton, F2SpacingBeforeButton, F3SpacingAfterButton, F4SpacingAfterButton,
+                        F5ParagraphsSpaceButton, F6LineSpacingButton, F7LineSpacingButton, F8LineSpacingButton, null, null, null,
+                        SpacingF12Button, SpacingESCButton };
+                    break;
+                case ActiveTabPages.LinePageBreaks:
+                    buttons = new SharpButton[] { F1WidowOrphanButton, F2KeepNextButton, F3KeepTogetherButton, F4PageBreakButton,
+                        F5SuppressNumbersButton, F6DontHyphenateButton, F7TightWrapButton, null, null, null, null,
+                        LinePageBreaksF12Button, LinePageBreaksESCButton };
+                    break;
+                case ActiveTabPages.BulletsNumbering:
+                    buttons = new SharpButton[] { F1BulletsButton, F2BulletsLevelButton, F3NumberingButton, F4NumberingLevelButton,
+                        F5NumberingValueButton, F6DefineNewBulletButton, F7DefineNewNumberFormatButton, F8DefineNewMultilevelListButton,
+                        F9DefineNewListStyleButton, F10SortTextButton, null, null, BulletsNumberingESCButton };
+                    break;
+            }
+            if (buttons == null)
+                return null;
+            if (key == Keys.Escape)
+                return buttons[12];
+            if (key >= Keys.F1 && key <= Keys.F12)
+                return buttons[key - Keys.F1];
+            return null;
+        }
+
+        /// <summary>
+        /// Function keys highlight the button of the open section while held; the step buttons
+        /// (indents, special, spacing, line spacing) step on every key-down, so holding the key
+        /// repeats. ESC on the first section closes the dialog (base), elsewhere it goes one
+        /// section back on release. Enter applies through the Enter button.
+        /// </summary>
+        public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
+        {
+            if (keyData == Keys.Escape && currentActiveTabPage == ActiveTabPages.Indents)
+                return base.ProcessKeyDown(keyData, stillPressed);
+
+            if (keyData == Keys.Enter)
+            {
+                if (!fkeyTriggered)
+                {
+                    fkeyTriggered = true;
+                    // Enter inside a text box ends the edit only.
+                    if (ActiveControl is TextBoxEx)
+                    {
+                        ActiveControl = null;
+                        return true;
+                    }
+                    PressEnterButton(EnterButton, () => Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("ENTER"), IntPtr.Zero));
+                }
+                return true;
+            }
+
+            SharpButton button = GetFunctionKeyButton(keyData);
+            if (button == null)
+                return base.ProcessKeyDown(keyData, stillPressed) || (keyData >= Keys.F1 && keyData <= Keys.F12);
+
+            switch ((string)button.Tag)
+            {
+                case "F5LeftIndent": OnDecrementLeftIndent?.Invoke(this, EventArgs.Empty); break;
+                case "F6LeftIndent": OnIncrementLeftIndent?.Invoke(this, EventArgs.Empty); break;
+                case "F7RightIndent": OnDecrementRightIndent?.Invoke(this, EventArgs.Empty); break;
+                case "F8RightIndent": OnIncrementRightIndent?.Invoke(this, EventArgs.Empty); break;
+                case "F10Special": OnDecrementSpecial?.Invoke(this, EventArgs.Empty); break;
+                case "F11Special": OnIncrementSpecial?.Invoke(this, EventArgs.Empty); break;
+                case "F1SpacingBefore": OnDecrementSpacingBefore?.Invoke(this, EventArgs.Empty); break;
+                case "F2SpacingBefore": OnIncrementSpacingBefore?.Invoke(this, EventArgs.Empty); break;
+                case "F3SpacingAfter": OnDecrementSpacingAfter?.Invoke(this, EventArgs.Empty); break;
+                case "F4SpacingAfter": OnIncrementSpacingAfter?.Invoke(this, EventArgs.Empty); break;
+                case "F7LineSpacing": OnDecrementLineSpacing?.Invoke(this, EventArgs.Empty); break;
+                case "F8LineSpacing": OnIncrementLineSpacing?.Invoke(this, EventArgs.Empty); break;
+            }
+
+            if (!stillPressed)
+                button.Highlight(true, EventSource.KeyboardKey);
+            return true;
+        }
+
+        /// <summary>
         /// Handles function keys on release: the base form gets the first chance, and only keys it
         /// leaves unhandled are mapped to buttons on the current tab page.
         /// </summary>
@@ -32,13 +122,24 @@ namespace BriraLin.Dialogs.Word
             {
                 switch (keyData)
                 {
-                    // Return and Escape are marked handled here so they go no further once
-                    // released; their actions are tied to the buttons tagged with "ESC" and to the
-                    // enter button.
+                    // Return is marked handled here so it goes no further once released; its
+                    // action is tied to the enter button. ESC and F12 press the section's buttons
+                    // tagged with "ESC" and "F12", which change the section.
                     case Keys.Return:
-                    case Keys.Escape:
                         {
                             valid = true;
+                            break;
+                        }
+                    case Keys.Escape:
+                    case Keys.F12:
+                        {
+                            valid = true;
+                            SharpButton button = GetFunctionKeyButton(keyData);
+                            if (button != null)
+                            {
+                                button.Highlight(false, EventSource.InternalCall);
+                                button.PerformClick();
+                            }
                             break;
                         }
                     // Each function key means something different on each tab page. A page with no

@@ -1382,8 +1382,7 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// Collects the distinct bullet styles used in the active document, keyed by bullet text
-        /// plus font name, and stops early when ExitPending is set. The loop condition i &lt; Count
-        /// leaves out the document's last paragraph.
+        /// plus font name, and stops early when ExitPending is set.
         /// </summary>
         private void ScanBulletsInDocument()
         {
@@ -1396,7 +1395,7 @@ namespace BriraLin.Dialogs.Word
                 doc = wordApp.ActiveDocument;
 
                 paragraphs = doc.Paragraphs;
-                for (int i = 1; i < paragraphs.Count; i++)
+                for (int i = 1; i <= paragraphs.Count; i++)
                 {
                     if (exitPending)
                     {
@@ -1489,7 +1488,7 @@ namespace BriraLin.Dialogs.Word
                 doc = wordApp.ActiveDocument;
                 paragraphs = doc.Paragraphs;
 
-                for (int i = 1; i < paragraphs.Count; i++)
+                for (int i = 1; i <= paragraphs.Count; i++)
                 {
                     if (exitPending)
                     {

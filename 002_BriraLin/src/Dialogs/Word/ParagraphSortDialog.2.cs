@@ -36,11 +36,17 @@ namespace BriraLin.Dialogs.Word
                      * Escape
                      */
                         flag = true;
+                        // On the Options section ESC goes back to the first section.
+                        if(this.currentActiveTabPage == ActiveTabPages.Options)
+                        {
+                            OptionsESCButton.Highlight(false, EventSource.Dialog);
+                            OptionsESCButton.PerformClick();
+                        }
                         // Escape in a drop-down text box leaves the box and returns focus to the
                         // function-key button that opened it. The key is then reported as
                         // unhandled so the base form does not also act on it, such as by closing
                         // the dialog.
-                        if(this.ActiveControl is SimpleTextBox)
+                        if(this.ActiveControl is TextBoxEx)
                             if(this.currentActiveTabPage == ActiveTabPages.SortBy)
                             {
                                 if(this.ActiveControl.Equals(F1SortByText))
@@ -95,7 +101,7 @@ namespace BriraLin.Dialogs.Word
                         flag = true;
                         // Enter in a drop-down text box also moves focus back to its owning
                         // button, but unlike Escape the key stays reported as handled.
-                        if(this.ActiveControl is SimpleTextBox)
+                        if(this.ActiveControl is TextBoxEx)
                             if(this.currentActiveTabPage == ActiveTabPages.SortBy)
                             {
                                 if(this.ActiveControl.Equals(this.F1SortByText))
@@ -118,6 +124,15 @@ namespace BriraLin.Dialogs.Word
                                 else if(this.ActiveControl.Equals(this.F6SortingLanguageText))
                                     this.ActiveControl = this.F6SortingLanguageButton;
                             }
+                        break;
+                    // F12 presses the section's F12 button, which opens the Options section.
+                    case Keys.F12:
+                        flag = true;
+                        if(this.currentActiveTabPage == ActiveTabPages.SortBy)
+                        {
+                            SortByF12Button.Highlight(false, EventSource.Dialog);
+                            SortByF12Button.PerformClick();
+                        }
                         break;
                     /*
                      * F1

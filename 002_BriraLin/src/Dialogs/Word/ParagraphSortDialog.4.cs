@@ -77,7 +77,7 @@ namespace BriraLin.Dialogs.Word
 				if (rollForm == null)
 				{
 					rollForm = new RollForm();
-					rollForm.Tag = tag;
+					rollForm.WindowTag = tag;
 					rollForm.ItemOnPageCount = ItemOnPageCount;
 					rollForm.EnableSelectionHover = true;
 					rollForm.UpButton.Text = upText;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using BriraLin.Common;
+using BriraLin.Controls;
 
 namespace BriraLin.Dialogs.Word
 {
@@ -10,11 +12,71 @@ namespace BriraLin.Dialogs.Word
         /// <summary>
         /// The dialog is shown: its window takes the posted commands from now on, and the
         /// presenter loads the model, which raises OnInitialize when the selection has been read.
+        /// A tab asked for before loading was only recorded; it is opened now.
         /// </summary>
         private void ParagraphDialog_Load(object sender, EventArgs e)
         {
             dialogHandle = Handle;
+            loaded = true;
+            SetActiveTab(currentActiveTabPage, false);
             OnLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The F-key, F12 or ESC button of the open section for a key, or null.
+        /// </summary>
+        private SharpButton GetFunctionKeyButton(Keys key)
+        {
+            SharpButton[] buttons = null;
+            if (currentActiveTabPage == ActiveTabPages.SortBy)
+                buttons = new SharpButton[] { F1SortByButton, F2TypeButton, F3SortDirectionButton, F4SortByButton, F5TypeButton,
+                    F6SortDirectionButton, F7SortByButton, F8TypeButton, F9SortDirectionButton, F10HeaderRowButton, F11NoHeaderRowButton,
+                    SortByF12Button, null };
+            else if (currentActiveTabPage == ActiveTabPages.Options)
+                buttons = new SharpButton[] { F1TabsButton, F2CommasButton, F3OtherButton, F4SortColumnButton, F5CaseSensitiveButton,
+                    F6SortingLanguageButton, null, null, null, null, null, null, OptionsESCButton };
+            if (buttons == null)
+                return null;
+            if (key == Keys.Escape)
+                return buttons[12];
+            if (key >= Keys.F1 && key <= Keys.F12)
+                return buttons[key - Keys.F1];
+            return null;
+        }
+
+        /// <summary>
+        /// Function keys highlight the button of the open section while held; held past the
+        /// delay, the key of a list (sort by, type, sorting language) opens the list
+        /// (ButtonDelayTimer_OnClick), and the release clicks the button (ProcessKeyUp). ESC on
+        /// the first section closes the dialog (base). Enter applies through the Enter button.
+        /// Inside a text box Enter and ESC only end the edit, on release (ProcessKeyUp).
+        /// </summary>
+        public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
+        {
+            if ((keyData == Keys.Return || keyData == Keys.Escape) && ActiveControl is TextBoxEx)
+                return true;
+
+            if (keyData == Keys.Return)
+            {
+                if (!fkeyTriggered)
+                {
+                    fkeyTriggered = true;
+                    PressEnterButton(EnterButton, () => Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("ENTER"), IntPtr.Zero));
+                }
+                return true;
+            }
+
+            SharpButton button = GetFunctionKeyButton(keyData);
+            if (button == null)
+                return base.ProcessKeyDown(keyData, stillPressed) || (keyData >= Keys.F1 && keyData <= Keys.F12);
+
+            if (!stillPressed)
+            {
+                button.Highlight(true, EventSource.KeyboardKey);
+                buttonDelayTimer.Reset();
+                buttonDelayTimer.StartDelay(button);
+            }
+            return true;
         }
 
         /// <summary>

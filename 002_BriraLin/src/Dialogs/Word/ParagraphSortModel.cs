@@ -574,9 +574,8 @@ namespace BriraLin.Dialogs.Word
 					columnHeaders3.AddRange(thenByList);
 					columnHeaders3.AddRange(columnList.Keys);
 
-					// The header row is excluded from the sort when the "no header" state is set.
-					// The header-row state itself is not passed here.
-					paramExcludeHeader = (currentNoHeaderRowState == 1 ? true : false);
+					// The header row is excluded from the sort when the header-row state is set.
+					paramExcludeHeader = (currentHeaderRowState == 1 ? true : false);
 					// The sort field is looked up by the index chosen in the view. In text mode,
 					// indexes 0 and 1 map to "Paragraphs" and "Headings", and the column keys
 					// follow them. In table mode the index points straight at the column keys

@@ -148,7 +148,7 @@ namespace BriraLin.Dialogs.Word
                     }
                 break;
                 case ParagraphSortComboBoxIndex.DirectionSortBy:
-                    model.CurrentSortDirection1 = model.TypeItems.IndexOf(value);
+                    model.CurrentTypeIndex1 = model.TypeItems.IndexOf(value);
                 break;
                 case ParagraphSortComboBoxIndex.ThenBy1:
                     List<string> thenBy1RefList = new List<string>();
@@ -167,7 +167,7 @@ namespace BriraLin.Dialogs.Word
                     }
                 break;
                 case ParagraphSortComboBoxIndex.DirectionThenBy1:
-                    model.CurrentSortDirection2 = model.TypeItems.IndexOf(value);
+                    model.CurrentTypeIndex2 = model.TypeItems.IndexOf(value);
                 break;
                 case ParagraphSortComboBoxIndex.ThenBy2:
                     List<string> thenBy2RefList = new List<string>();
@@ -180,7 +180,7 @@ namespace BriraLin.Dialogs.Word
                     model.CurrentThenByIndex2 = thenBy2RefList.IndexOf(value);
                 break;
                 case ParagraphSortComboBoxIndex.DirectionThenBy2:
-                    model.CurrentSortDirection3 = model.TypeItems.IndexOf(value);
+                    model.CurrentTypeIndex3 = model.TypeItems.IndexOf(value);
                 break;
                 case ParagraphSortComboBoxIndex.LanguageIndex:
                     List<string> languageRecordList = new List<string>(model.LanguageList.Keys);

@@ -1,0 +1,77 @@
+// The Paragraph and Sort text dialogs, opened by their commands in the add-in started as Word starts it, driven by
+// the keys the host's keyboard hook hands over, and the result read back from the Word stand-in.
+using System;
+using System.Windows.Forms;
+using BriraLin.Common;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace BriraLin.Tests
+{
+    public class ParagraphTests
+    {
+        private static void Select(WordSession s, int first, int last)
+        {
+            s.Word.Selection.SetRange(s.Document.Paragraphs[first].Range.Start, s.Document.Paragraphs[last].Range.End);
+        }
+
+        [Fact]
+        public void ParagraphDialogCentresIndentsAndSpacesTheParagraphAndKeepsItsLineSpacing()
+        {
+            using (WordSession s = new WordSession("First\rSecond\rThird"))
+            {
+                Word.ParagraphFormat second = s.Document.Paragraphs[2].Format;
+                second.LeftIndent = 18f;
+                second.SpaceBefore = 6f;
+                second.LineSpacingRule = Word.WdLineSpacing.wdLineSpaceDouble;
+                Select(s, 2, 2);
+
+                WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
+                    WordSession.When("ParagraphDialog", dialog =>
+                    {
+                        WordSession.RunUntil(() => !dialog.UseWaitCursor);  // the selection has been read
+                        s.Press(Keys.F1);       // alignment: left -> centred
+                        s.Press(Keys.F6);       // left indent one point up, twice
+                        s.Press(Keys.F6);
+                        s.Press(Keys.F12);      // the Spacing section
+                        s.Press(Keys.F2);       // spacing before 0.1 pt up
+                        s.Press(Keys.Enter);
+                    }));
+
+                second = s.Document.Paragraphs[2].Format;
+                Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphCenter, second.Alignment);
+                Assert.Equal(20f, second.LeftIndent);
+                Assert.Equal(6.1, second.SpaceBefore, 3);
+                Assert.Equal(Word.WdLineSpacing.wdLineSpaceDouble, second.LineSpacingRule);
+                Word.ParagraphFormat first = s.Document.Paragraphs[1].Format;
+                Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphLeft, first.Alignment);
+                Assert.Equal(0f, first.LeftIndent);
+            }
+        }
+
+        [Fact]
+        public void SortTextDialogSortsNumbersDescendingBelowTheHeaderLine()
+        {
+            using (WordSession s = new WordSession("Amount\r9\r100\r10\rend"))
+            {
+                Select(s, 1, 4);
+
+                WordSession.Play(() => s.Run("BriraLin.Word.ParagraphSortDialog"),
+                    WordSession.When("ParagraphSortDialog", dialog =>
+                        s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false)),   // F2 held: the type list opens
+                    WordSession.When("RollForm", list =>                             // the user clicks "Number"
+                        Win32.PostMessage(list.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)1, IntPtr.Zero)),
+                    WordSession.When("ParagraphSortDialog", dialog =>
+                    {
+                        s.Rebars.ProcessKeyUp((int)Keys.F2, Keys.None);
+                        s.Press(Keys.Enter);    // leaves the type box
+                        s.Press(Keys.F3);       // descending
+                        s.Press(Keys.F10);      // header row
+                        s.Press(Keys.Enter);
+                    }));
+
+                Assert.Equal("Amount\r100\r10\r9\rend\r", s.Document.Content.Text);
+            }
+        }
+    }
+}
