@@ -200,9 +200,9 @@ namespace BriraLin.AppContainer
             this.managerName = name;
 
             // Main xml file: CurrentFormUI.xml
-            xmlUIDoc.Load(Path.Combine(this.container.CurrentUIDirPath, "Xml\\" + menuFileName));
+            xmlUIDoc.Load(Path.Combine(this.container.CurrentUIDirPath, "Xml", menuFileName));
             foreach (string name1 in container.XsdSchemaFiles)
-                xmlUIDoc.Schemas.Add(null, Path.Combine(container.CurrentUIDirPath, "schema\\" + name1));
+                xmlUIDoc.Schemas.Add(null, Path.Combine(container.CurrentUIDirPath, "schema", name1));
             xmlNSManager = InitializeXmlNameTable(xmlUIDoc);
 
             // validation

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -206,19 +207,33 @@ namespace BriraLin.Menus
             return false;
         }
 
-        private delegate void SetBoundsCoreBase_Fn(Int32 x, Int32 y, Int32 width, Int32 height, BoundsSpecified specified);
+        private delegate void SetBoundsCoreBase_Fn(Control control, Int32 x, Int32 y, Int32 width, Int32 height, BoundsSpecified specified);
 
+        private static SetBoundsCoreBase_Fn setBoundsCoreBase = null;
+
+        /// <summary>
+        /// Calls Control.SetBoundsCore past the overrides of ToolStrip, ToolStripDropDown and this
+        /// class, through a plain (non-virtual) IL call: a delegate made from the method's function
+        /// pointer is dispatched virtually by Mono and would come back here.
+        /// </summary>
         private void SetBoundsCoreBase(Int32 x, Int32 y, Int32 width, Int32 height, BoundsSpecified specified)
         {
             try
             {
-                MethodInfo method = typeof(Control).GetMethod("SetBoundsCore", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (method != null)
+                if (setBoundsCoreBase == null)
                 {
-                    IntPtr ptr = method.MethodHandle.GetFunctionPointer();
-                    SetBoundsCoreBase_Fn del = (SetBoundsCoreBase_Fn)Activator.CreateInstance(typeof(SetBoundsCoreBase_Fn), this, ptr);
-                    del(x, y, width, height, specified);
+                    MethodInfo method = typeof(Control).GetMethod("SetBoundsCore", BindingFlags.Instance | BindingFlags.NonPublic);
+                    DynamicMethod call = new DynamicMethod("SetBoundsCoreBase", null,
+                        new Type[] { typeof(Control), typeof(Int32), typeof(Int32), typeof(Int32), typeof(Int32), typeof(BoundsSpecified) },
+                        typeof(MyToolStripDropDownMenu), true);
+                    ILGenerator il = call.GetILGenerator();
+                    for (short i = 0; i < 6; i++)
+                        il.Emit(OpCodes.Ldarg, i);
+                    il.Emit(OpCodes.Call, method);
+                    il.Emit(OpCodes.Ret);
+                    setBoundsCoreBase = (SetBoundsCoreBase_Fn)call.CreateDelegate(typeof(SetBoundsCoreBase_Fn));
                 }
+                setBoundsCoreBase(this, x, y, width, height, specified);
             }
             catch (Exception) { }
         }

@@ -122,7 +122,7 @@ namespace BriraLin.Dialogs.Word
             this.wordApp = module.WordApp;
             this.currentDirPath = Path.GetDirectoryName(
                 new Uri(this.module.GetType().Assembly.CodeBase).LocalPath);
-            this.uiFontsPath = Path.Combine(currentDirPath, "Xml\\wdFontsUI.xml");
+            this.uiFontsPath = Path.Combine(currentDirPath, "Xml", "wdFontsUI.xml");
         }
 
         #endregion
@@ -623,7 +623,7 @@ namespace BriraLin.Dialogs.Word
             {
 
                 xmlLastFontsDoc.Load(uiFontsPath);
-                xmlLastFontsDoc.Schemas.Add(null, Path.Combine(currentDirPath, "schema\\BriraLin.xsd"));
+                xmlLastFontsDoc.Schemas.Add(null, Path.Combine(currentDirPath, "schema", "BriraLin.xsd"));
                 var xmlLastFontsNS = new XmlNamespaceManager(xmlLastFontsDoc.NameTable);
                 xmlLastFontsNS.AddNamespace("bondns", "http://bondinterface.org/customui");
                 xmlLastFontsNS.AddNamespace("bondwdns", "http://bondinterface.org/customui/wordui");
@@ -670,7 +670,7 @@ namespace BriraLin.Dialogs.Word
                 }
             }
 
-            xmlFontsDoc.Schemas.Add(null, Path.Combine(currentDirPath, "schema\\BriraLin.xsd"));
+            xmlFontsDoc.Schemas.Add(null, Path.Combine(currentDirPath, "schema", "BriraLin.xsd"));
             xmlFontsNS = new XmlNamespaceManager(xmlFontsDoc.NameTable);
             xmlFontsNS.AddNamespace("bondns", "http://bondinterface.org/customui");
             xmlFontsNS.AddNamespace("bondwdns", "http://bondinterface.org/customui/wordui");

@@ -225,14 +225,14 @@ namespace BriraLin.Dialogs.Word
         #endregion
 
         #region Keys and messages
+        /// <summary>
+        /// F1-F11 pick the row of that key on the page shown, on release (ProcessKeyUp), so that
+        /// the release does not go on to the dialog under the list once it has closed.
+        /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             if (keyData >= Keys.F1 && keyData <= Keys.F11)
-            {
-                if (!stillPressed)
-                    DoItemClick(pageStart + (keyData - Keys.F1));
                 return true;
-            }
             switch (keyData)
             {
                 case Keys.Next:
@@ -261,6 +261,12 @@ namespace BriraLin.Dialogs.Word
 
         public override bool ProcessKeyUp(Keys keyData)
         {
+            if (keyData >= Keys.F1 && keyData <= Keys.F11)
+            {
+                if (keyData - Keys.F1 < itemsOnPage)
+                    DoItemClick(pageStart + (keyData - Keys.F1));
+                return true;
+            }
             return base.ProcessKeyUp(keyData);
         }
 

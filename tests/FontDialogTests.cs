@@ -1,0 +1,81 @@
+// The Font dialog's lists, opened by its commands in the add-in started as Word starts it, driven by the keys the
+// host's keyboard hook hands over, and the result read back from the Word stand-in.
+using System.Collections.Generic;
+using System.Drawing.Text;
+using System.Linq;
+using System.Windows.Forms;
+using BriraLin.Common;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace BriraLin.Tests
+{
+    public class FontDialogTests
+    {
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in Controls(child))
+                    yield return grandchild;
+            }
+        }
+
+        // F1 opens the Select Font menu, built from the fonts installed: more than its first row holds, so F1-F11
+        // list the first eleven and F12 leads on to the others.
+        [Fact]
+        public void SelectFontKeyOpensTheMenuOfTheInstalledFonts()
+        {
+            using (WordSession s = new WordSession("Hello world\rSecond paragraph"))
+            {
+                string[] fonts = new InstalledFontCollection().Families.Select(f => f.Name).Where(n => n.Length > 0).Distinct().ToArray();
+                Assert.True(fonts.Length > 11, "fewer than twelve fonts are installed");
+                string[] rows = null;
+
+                WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
+                    WordSession.When("FontDialog", dialog =>
+                    {
+                        s.Press(Keys.F1);
+                        ToolStripMenuItem selectFont = (ToolStripMenuItem)Controls(dialog).OfType<MenuStrip>().Single().Items[0];
+                        if (selectFont.DropDown.Visible)
+                            rows = selectFont.DropDownItems.OfType<ToolStripMenuItem>().Select(item => item.Text).ToArray();
+                        s.Press(Keys.Escape);
+                        s.Press(Keys.Escape);
+                    }));
+
+                Assert.NotNull(rows);
+                Assert.Equal(new[] { "Esc" }.Concat(fonts.Take(11).Select((f, i) => "F" + (i + 1) + " " + f)).Concat(new[] { "F12 More" }), rows);
+            }
+        }
+
+        // The highlight list shows a page of its colours, the first for a yellow selection: an F-key past the page
+        // picks nothing, F2 the page's second colour.
+        [Fact]
+        public void HighlightListTakesOnlyTheFunctionKeysOfItsPage()
+        {
+            using (WordSession s = new WordSession("Marked words\rPlain words"))
+            {
+                s.Document.Range(0, 6).HighlightColorIndex = Word.WdColorIndex.wdYellow;
+                s.Word.Selection.SetRange(0, 6);
+
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
+                    WordSession.When("FontDialog", font => s.Press(Keys.F4)),
+                    WordSession.When("HighlightColorDialog", list =>
+                    {
+                        int onPage = ((IDialogBase)list).ItemList.OfType<Control>().Count(c => c.Visible);
+                        Assert.InRange(onPage, 1, 10);
+                        s.Press(Keys.F1 + onPage);
+                        s.Press(Keys.F2);
+                    }),
+                    WordSession.When("FontDialog", font =>
+                    {
+                        WordSession.RunUntil(() => s.Pane.ActiveDialog == font);
+                        s.Press(Keys.Enter);
+                    }));
+
+                Assert.Equal(Word.WdColorIndex.wdBrightGreen, s.Document.Range(0, 6).HighlightColorIndex);
+            }
+        }
+    }
+}
