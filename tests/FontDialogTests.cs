@@ -77,5 +77,31 @@ namespace BriraLin.Tests
                 Assert.Equal(Word.WdColorIndex.wdBrightGreen, s.Document.Range(0, 6).HighlightColorIndex);
             }
         }
+
+        // F10 on Text Effects opens the underline styles: F12 goes to their lower half, where F5 is the wavy line.
+        [Fact]
+        public void UnderlineStyleKeysPickAStyleOfTheLowerHalf()
+        {
+            using (WordSession s = new WordSession("Underlined words\rPlain words"))
+            {
+                s.Word.Selection.SetRange(0, 10);
+
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
+                    WordSession.When("FontDialog", font => s.Press(Keys.F10)),
+                    WordSession.When("UnderlineStyleDialog", styles =>
+                    {
+                        s.Press(Keys.F12);
+                        s.Press(Keys.F5);
+                    }),
+                    WordSession.When("FontDialog", font =>
+                    {
+                        WordSession.RunUntil(() => s.Pane.ActiveDialog == font);
+                        s.Press(Keys.Enter);
+                    }));
+
+                Assert.Equal(Word.WdUnderline.wdUnderlineWavy, s.Document.Range(0, 10).Font.Underline);
+                Assert.Equal(Word.WdUnderline.wdUnderlineNone, s.Document.Range(17, 22).Font.Underline);
+            }
+        }
     }
 }

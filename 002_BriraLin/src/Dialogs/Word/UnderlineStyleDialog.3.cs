@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
+using BriraLin.Common;
 using BriraLin.Controls;
 
 namespace BriraLin.Dialogs.Word
@@ -67,6 +68,62 @@ namespace BriraLin.Dialogs.Word
             button.UpdateDimBlends();
             if (label != null)
                 label.Enabled = state;
+        }
+
+        /// <summary>
+        /// The key button of the live side for a key: F1-F11 on the top side, F1-F7 on the bottom
+        /// one; F12 on the top side and ESC on the bottom one switch sides. Null for any other key.
+        /// </summary>
+        private SharpButton GetFunctionKeyButton(Keys key)
+        {
+            SharpButton[] buttons = null;
+            if (activeSide == ActiveSides.Top)
+                buttons = new SharpButton[] { F1ButtonT, F2ButtonT, F3ButtonT, F4ButtonT, F5ButtonT, F6ButtonT, F7ButtonT, F8ButtonT,
+                    F9ButtonT, F10ButtonT, F11ButtonT, F12ButtonTop, null };
+            else if (activeSide == ActiveSides.Bottom)
+                buttons = new SharpButton[] { F1ButtonB, F2ButtonB, F3ButtonB, F4ButtonB, F5ButtonB, F6ButtonB, F7ButtonB, null, null,
+                    null, null, null, ESCButtonBottom };
+            if (buttons == null)
+                return null;
+            if (key == Keys.Escape)
+                return buttons[12];
+            if (key >= Keys.F1 && key <= Keys.F12)
+                return buttons[key - Keys.F1];
+            return null;
+        }
+
+        /// <summary>
+        /// A key highlights its button while held; ESC on the top side closes the dialog (base).
+        /// </summary>
+        public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
+        {
+            SharpButton button = GetFunctionKeyButton(keyData);
+            if (button == null)
+                return base.ProcessKeyDown(keyData, stillPressed) || (keyData >= Keys.F1 && keyData <= Keys.F12);
+            if (!stillPressed)
+                button.Highlight(true, EventSource.KeyboardKey);
+            return true;
+        }
+
+        /// <summary>
+        /// Releasing a key acts as releasing its button with the mouse: a style key picks its style
+        /// and closes the dialog with OK; F12 and ESC switch sides.
+        /// </summary>
+        public override bool ProcessKeyUp(Keys keyData)
+        {
+            if (base.ProcessKeyUp(keyData))
+                return true;
+            SharpButton button = GetFunctionKeyButton(keyData);
+            if (button == null)
+                return keyData >= Keys.F1 && keyData <= Keys.F12;
+            button.Highlight(false, EventSource.Keyboard);
+            CommonButtonClick(button, EventArgs.Empty);
+            if (button != F12ButtonTop && button != ESCButtonBottom)
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+            return true;
         }
 
         private void WordPrintDialog_Load(object sender, EventArgs e)
