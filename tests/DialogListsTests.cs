@@ -1,5 +1,6 @@
-// The Font dialog's lists, opened by its commands in the add-in started as Word starts it, driven by the keys the
-// host's keyboard hook hands over, and the result read back from the Word stand-in.
+// The lists and menus that the Font and Borders and Shading dialogs open, from their commands in the add-in started
+// as Word starts it, driven by the keys the host's keyboard hook hands over, and the result read back from the Word
+// stand-in.
 using System.Collections.Generic;
 using System.Drawing.Text;
 using System.Linq;
@@ -10,7 +11,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace BriraLin.Tests
 {
-    public class FontDialogTests
+    public class DialogListsTests
     {
         private static IEnumerable<Control> Controls(Control parent)
         {
@@ -101,6 +102,27 @@ namespace BriraLin.Tests
 
                 Assert.Equal(Word.WdUnderline.wdUnderlineWavy, s.Document.Range(0, 10).Font.Underline);
                 Assert.Equal(Word.WdUnderline.wdUnderlineNone, s.Document.Range(17, 22).Font.Underline);
+            }
+        }
+
+        // F2 opens the border line styles (drawn on their placeholder image); F2 there is the dotted line.
+        [Fact]
+        public void BorderLineStyleListSetsTheStyleOfItsKey()
+        {
+            using (WordSession s = new WordSession("Boxed paragraph\rPlain paragraph"))
+            {
+                s.Word.Selection.SetRange(0, 5);
+
+                WordSession.Play(() => s.Run("BriraLin.Word.BordersAndShading1Dialog"),
+                    WordSession.When("BordersAndShadingDialog", borders => s.Press(Keys.F2)),
+                    WordSession.When("BordersStyleDialog", styles => s.Press(Keys.F2)),
+                    WordSession.When("BordersAndShadingDialog", borders =>
+                    {
+                        WordSession.RunUntil(() => s.Pane.ActiveDialog == borders);
+                        s.Press(Keys.Enter);
+                    }));
+
+                Assert.Equal(2, (int)s.Document.Range(0, 5).Borders[Word.WdBorderType.wdBorderTop].LineStyle);   // dotted
             }
         }
     }
