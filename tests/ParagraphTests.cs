@@ -49,6 +49,36 @@ namespace BriraLin.Tests
             }
         }
 
+        // The Bullets list offers the bullets used in the document, also one used only in its last paragraph.
+        [Fact]
+        public void BulletOfTheLastParagraphIsOfferedAndApplied()
+        {
+            using (WordSession s = new WordSession("First\rSecond\rLast"))
+            {
+                Word.ListTemplate bullet = new Word.ListTemplate();
+                bullet.ListLevels[1].NumberStyle = Word.WdListNumberStyle.wdListNumberStyleBullet;
+                bullet.ListLevels[1].NumberFormat = "o";
+                s.Document.Paragraphs[3].Range.ListFormat.ApplyListTemplateWithLevel(bullet);
+                Select(s, 1, 1);
+
+                WordSession.Play(() => s.Run("BriraLin.Word.ParagraphBulletsNumbering"),
+                    WordSession.When("ParagraphDialog", dialog =>
+                    {
+                        WordSession.RunUntil(() => !dialog.UseWaitCursor);
+                        s.Press(Keys.F1);       // the Bullets list: None, then the document's
+                    }),
+                    WordSession.When("BulletsDialog", list => s.Press(Keys.F2)),
+                    WordSession.When("ParagraphDialog", dialog =>
+                    {
+                        WordSession.RunUntil(() => s.Pane.ActiveDialog == dialog);
+                        s.Press(Keys.Enter);
+                    }));
+
+                Assert.Same(bullet, s.Document.Paragraphs[1].Range.ListFormat.ListTemplate);
+                Assert.Null(s.Document.Paragraphs[2].Range.ListFormat.ListTemplate);
+            }
+        }
+
         [Fact]
         public void SortTextDialogSortsNumbersDescendingBelowTheHeaderLine()
         {
