@@ -1687,13 +1687,14 @@ namespace BriraLin.WordAddIn
         }
 
         /// <summary>
-        /// The timer is created once. A restart reuses it with the same 300 ms interval.
+        /// The timer is created once, among the module's components, so that it ends with the
+        /// module. A restart reuses it with the same 300 ms interval.
         /// </summary>
         private void StartLicensePrompt()
         {
             if (licensePromptTimer == null)
             {
-                licensePromptTimer = new Timer();
+                licensePromptTimer = new Timer(components);
                 licensePromptTimer.Interval = 300;
                 licensePromptTimer.Tick += new EventHandler(LicensePromptTimer_Tick);
             }
