@@ -36,8 +36,9 @@ namespace BriraLin.Dialogs.Word
                      * Escape
                      */
                         flag = true;
-                        // On the Options section ESC goes back to the first section.
-                        if(this.currentActiveTabPage == ActiveTabPages.Options)
+                        // On the Options section ESC goes back to the first section (outside a
+                        // text box).
+                        if(this.currentActiveTabPage == ActiveTabPages.Options && !(this.ActiveControl is TextBoxEx))
                         {
                             OptionsESCButton.Highlight(false, EventSource.Dialog);
                             OptionsESCButton.PerformClick();
