@@ -13,6 +13,22 @@ namespace BriraLin.Tests
 {
     public class DialogListsTests
     {
+        /// <summary>The user waits until the container hands the dialog the keys, then presses them.</summary>
+        internal static WordSession.Step Pressing(WordSession s, string form, params Keys[] keys)
+        {
+            return WordSession.When(form, dialog =>
+            {
+                Ready(s, dialog);
+                foreach (Keys key in keys)
+                    s.Press(key);
+            });
+        }
+
+        internal static void Ready(WordSession s, Form dialog)
+        {
+            WordSession.RunUntil(() => ReferenceEquals(s.Pane.ActiveDialog, dialog));
+        }
+
         private static IEnumerable<Control> Controls(Control parent)
         {
             foreach (Control child in parent.Controls)
@@ -37,6 +53,7 @@ namespace BriraLin.Tests
                 WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
                     WordSession.When("FontDialog", dialog =>
                     {
+                        Ready(s, dialog);
                         s.Press(Keys.F1);
                         ToolStripMenuItem selectFont = (ToolStripMenuItem)Controls(dialog).OfType<MenuStrip>().Single().Items[0];
                         if (selectFont.DropDown.Visible)
@@ -61,19 +78,16 @@ namespace BriraLin.Tests
                 s.Word.Selection.SetRange(0, 6);
 
                 WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
-                    WordSession.When("FontDialog", font => s.Press(Keys.F4)),
+                    Pressing(s, "FontDialog", Keys.F4),
                     WordSession.When("HighlightColorDialog", list =>
                     {
+                        Ready(s, list);
                         int onPage = ((IDialogBase)list).ItemList.OfType<Control>().Count(c => c.Visible);
                         Assert.InRange(onPage, 1, 10);
                         s.Press(Keys.F1 + onPage);
                         s.Press(Keys.F2);
                     }),
-                    WordSession.When("FontDialog", font =>
-                    {
-                        WordSession.RunUntil(() => s.Pane.ActiveDialog == font);
-                        s.Press(Keys.Enter);
-                    }));
+                    Pressing(s, "FontDialog", Keys.Enter));
 
                 Assert.Equal(Word.WdColorIndex.wdBrightGreen, s.Document.Range(0, 6).HighlightColorIndex);
             }
@@ -88,17 +102,9 @@ namespace BriraLin.Tests
                 s.Word.Selection.SetRange(0, 10);
 
                 WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
-                    WordSession.When("FontDialog", font => s.Press(Keys.F10)),
-                    WordSession.When("UnderlineStyleDialog", styles =>
-                    {
-                        s.Press(Keys.F12);
-                        s.Press(Keys.F5);
-                    }),
-                    WordSession.When("FontDialog", font =>
-                    {
-                        WordSession.RunUntil(() => s.Pane.ActiveDialog == font);
-                        s.Press(Keys.Enter);
-                    }));
+                    Pressing(s, "FontDialog", Keys.F10),
+                    Pressing(s, "UnderlineStyleDialog", Keys.F12, Keys.F5),
+                    Pressing(s, "FontDialog", Keys.Enter));
 
                 Assert.Equal(Word.WdUnderline.wdUnderlineWavy, s.Document.Range(0, 10).Font.Underline);
                 Assert.Equal(Word.WdUnderline.wdUnderlineNone, s.Document.Range(17, 22).Font.Underline);
@@ -114,13 +120,9 @@ namespace BriraLin.Tests
                 s.Word.Selection.SetRange(0, 5);
 
                 WordSession.Play(() => s.Run("BriraLin.Word.BordersAndShading1Dialog"),
-                    WordSession.When("BordersAndShadingDialog", borders => s.Press(Keys.F2)),
-                    WordSession.When("BordersStyleDialog", styles => s.Press(Keys.F2)),
-                    WordSession.When("BordersAndShadingDialog", borders =>
-                    {
-                        WordSession.RunUntil(() => s.Pane.ActiveDialog == borders);
-                        s.Press(Keys.Enter);
-                    }));
+                    Pressing(s, "BordersAndShadingDialog", Keys.F2),
+                    Pressing(s, "BordersStyleDialog", Keys.F2),
+                    Pressing(s, "BordersAndShadingDialog", Keys.Enter));
 
                 Assert.Equal(2, (int)s.Document.Range(0, 5).Borders[Word.WdBorderType.wdBorderTop].LineStyle);   // dotted
             }

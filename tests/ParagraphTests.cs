@@ -29,6 +29,7 @@ namespace BriraLin.Tests
                 WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
                     WordSession.When("ParagraphDialog", dialog =>
                     {
+                        DialogListsTests.Ready(s, dialog);
                         WordSession.RunUntil(() => !dialog.UseWaitCursor);  // the selection has been read
                         s.Press(Keys.F1);       // alignment: left -> centred
                         s.Press(Keys.F6);       // left indent one point up, twice
@@ -64,15 +65,12 @@ namespace BriraLin.Tests
                 WordSession.Play(() => s.Run("BriraLin.Word.ParagraphBulletsNumbering"),
                     WordSession.When("ParagraphDialog", dialog =>
                     {
+                        DialogListsTests.Ready(s, dialog);
                         WordSession.RunUntil(() => !dialog.UseWaitCursor);
                         s.Press(Keys.F1);       // the Bullets list: None, then the document's
                     }),
-                    WordSession.When("BulletsDialog", list => s.Press(Keys.F2)),
-                    WordSession.When("ParagraphDialog", dialog =>
-                    {
-                        WordSession.RunUntil(() => s.Pane.ActiveDialog == dialog);
-                        s.Press(Keys.Enter);
-                    }));
+                    DialogListsTests.Pressing(s, "BulletsDialog", Keys.F2),
+                    DialogListsTests.Pressing(s, "ParagraphDialog", Keys.Enter));
 
                 Assert.Same(bullet, s.Document.Paragraphs[1].Range.ListFormat.ListTemplate);
                 Assert.Null(s.Document.Paragraphs[2].Range.ListFormat.ListTemplate);
@@ -88,7 +86,10 @@ namespace BriraLin.Tests
 
                 WordSession.Play(() => s.Run("BriraLin.Word.ParagraphSortDialog"),
                     WordSession.When("ParagraphSortDialog", dialog =>
-                        s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false)),   // F2 held: the type list opens
+                    {
+                        DialogListsTests.Ready(s, dialog);
+                        s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false);    // F2 held: the type list opens
+                    }),
                     WordSession.When("RollForm", list =>                             // the user clicks "Number"
                         Win32.PostMessage(list.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)1, IntPtr.Zero)),
                     WordSession.When("ParagraphSortDialog", dialog =>
