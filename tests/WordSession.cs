@@ -12,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
+using BriraLin.Common;
 using BriraLin.WordAddIn;
 using ObroVik.MSO;
 using Xunit;
@@ -123,8 +124,10 @@ namespace BriraLin.Tests
                 if (next >= steps.Length)
                     return;
                 Step step = steps[next];
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == step.Form && f.Visible && !f.IsDisposed);
-                if (form == null)
+                // The step's form must be the uppermost dialog: a dialog under one it opened waits until that closes
+                // (a step's key may run the messages, and with them this timer, while the dialog it opened is up).
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f is IDialogBase && f.Visible && !f.IsDisposed);
+                if (form == null || form.GetType().Name != step.Form)
                     return;
                 FieldInfo loaded = form.GetType().GetField("loaded", Private);
                 if (loaded != null && loaded.FieldType == typeof(bool) && !(bool)loaded.GetValue(form))

@@ -157,6 +157,7 @@ namespace BriraLin.Controls
             {
                 scrollThread = new Thread(scrollThread_DoWork);
                 scrollThread.Priority = ThreadPriority.Highest;
+                scrollThread.IsBackground = true;
                 scrollThread.Start(this);
             }
             else

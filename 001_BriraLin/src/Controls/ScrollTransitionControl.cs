@@ -250,6 +250,7 @@ namespace BriraLin.Controls
             {
                 transitionThread = new Thread(new ParameterizedThreadStart(transitionThread_DoWork));
                 transitionThread.Priority = ThreadPriority.Highest;
+                transitionThread.IsBackground = true;
 
                 transitionThread.Start(this);
             }

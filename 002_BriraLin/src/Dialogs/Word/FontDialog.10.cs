@@ -802,9 +802,10 @@ namespace BriraLin.Dialogs.Word
                 {
                     fkeyTriggered = true;
                     // Enter inside a text box ends the edit only.
-                    if (ActiveControl is TextBoxEx)
+                    if (ActiveControl is SimpleTextBox)
                     {
-                        ActiveControl = null;
+                        // The focus goes back to the box's panel (ActiveControl = null moves no focus under Mono).
+                        ActiveControl = ((SimpleTextBox)ActiveControl).Owner.Parent;
                         return true;
                     }
                     PressEnterButton(EnterButton, () => Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("ENTER"), IntPtr.Zero));

@@ -26,6 +26,8 @@ namespace BriraLin.Dialogs.Word
         {
             this.fkeyTriggered = false;
             bool flag = base.ProcessKeyUp(keyData);
+            // A box's text is edited in the SimpleTextBox inside it, whose owner is the box.
+            Control activeBox = this.ActiveControl is SimpleTextBox ? ((SimpleTextBox)this.ActiveControl).Owner : this.ActiveControl;
             if(!flag)
             {
                 switch(keyData)
@@ -38,7 +40,7 @@ namespace BriraLin.Dialogs.Word
                         flag = true;
                         // On the Options section ESC goes back to the first section (outside a
                         // text box).
-                        if(this.currentActiveTabPage == ActiveTabPages.Options && !(this.ActiveControl is TextBoxEx))
+                        if(this.currentActiveTabPage == ActiveTabPages.Options && !(this.ActiveControl is SimpleTextBox))
                         {
                             OptionsESCButton.Highlight(false, EventSource.Dialog);
                             OptionsESCButton.PerformClick();
@@ -47,35 +49,35 @@ namespace BriraLin.Dialogs.Word
                         // function-key button that opened it. The key is then reported as
                         // unhandled so the base form does not also act on it, such as by closing
                         // the dialog.
-                        if(this.ActiveControl is TextBoxEx)
+                        if(this.ActiveControl is SimpleTextBox)
                             if(this.currentActiveTabPage == ActiveTabPages.SortBy)
                             {
-                                if(this.ActiveControl.Equals(F1SortByText))
+                                if(activeBox.Equals(F1SortByText))
                                 {
                                     ActiveControl = F1SortByButton;
                                     flag = false;
                                 }
-                                else if(this.ActiveControl.Equals(F2TypeText))
+                                else if(activeBox.Equals(F2TypeText))
                                 {
                                     ActiveControl = F2TypeButton;
                                     flag = false;
                                 }
-                                else if(this.ActiveControl.Equals(F4SortByText))
+                                else if(activeBox.Equals(F4SortByText))
                                 {
                                     ActiveControl = F4SortByButton;
                                     flag = false;
                                 }
-                                else if(this.ActiveControl.Equals(F5TypeText))
+                                else if(activeBox.Equals(F5TypeText))
                                 {
                                     ActiveControl = F5TypeButton;
                                     flag = false;
                                 }
-                                else if(this.ActiveControl.Equals(F7SortByText))
+                                else if(activeBox.Equals(F7SortByText))
                                 {
                                     ActiveControl = F7SortByButton;
                                     flag = false;
                                 }
-                                else if(this.ActiveControl.Equals(F8TypeText))
+                                else if(activeBox.Equals(F8TypeText))
                                 {
                                     ActiveControl = F8TypeButton;
                                     flag = false;
@@ -83,12 +85,12 @@ namespace BriraLin.Dialogs.Word
                             }
                             else if(this.currentActiveTabPage == ActiveTabPages.Options)
                             {
-                                if(this.ActiveControl.Equals(this.textBoxOther))
+                                if(activeBox.Equals(this.textBoxOther))
                                 {
                                     this.ActiveControl = this.F3OtherButton;
                                     flag = false;
                                 }
-                                else if(this.ActiveControl.Equals(this.F6SortingLanguageText))
+                                else if(activeBox.Equals(this.F6SortingLanguageText))
                                 {
                                     this.ActiveControl = this.F6SortingLanguageButton;
                                     flag = false;
@@ -102,27 +104,27 @@ namespace BriraLin.Dialogs.Word
                         flag = true;
                         // Enter in a drop-down text box also moves focus back to its owning
                         // button, but unlike Escape the key stays reported as handled.
-                        if(this.ActiveControl is TextBoxEx)
+                        if(this.ActiveControl is SimpleTextBox)
                             if(this.currentActiveTabPage == ActiveTabPages.SortBy)
                             {
-                                if(this.ActiveControl.Equals(this.F1SortByText))
+                                if(activeBox.Equals(this.F1SortByText))
                                     this.ActiveControl = F1SortByButton;
-                                else if(this.ActiveControl.Equals(this.F2TypeText))
+                                else if(activeBox.Equals(this.F2TypeText))
                                     this.ActiveControl = this.F2TypeButton;
-                                else if(this.ActiveControl.Equals(this.F4SortByText))
+                                else if(activeBox.Equals(this.F4SortByText))
                                     this.ActiveControl = this.F4SortByButton;
-                                else if(this.ActiveControl.Equals(this.F5TypeText))
+                                else if(activeBox.Equals(this.F5TypeText))
                                     this.ActiveControl = this.F5TypeButton;
-                                else if(this.ActiveControl.Equals(this.F7SortByText))
+                                else if(activeBox.Equals(this.F7SortByText))
                                     this.ActiveControl = this.F7SortByButton;
-                                else if(this.ActiveControl.Equals(this.F8TypeText))
+                                else if(activeBox.Equals(this.F8TypeText))
                                     this.ActiveControl = this.F8TypeButton;
                             }
                             else if(this.currentActiveTabPage == ActiveTabPages.Options)
                             {
-                                if(this.ActiveControl.Equals(this.textBoxOther))
+                                if(activeBox.Equals(this.textBoxOther))
                                     this.ActiveControl = this.F3OtherButton;
-                                else if(this.ActiveControl.Equals(this.F6SortingLanguageText))
+                                else if(activeBox.Equals(this.F6SortingLanguageText))
                                     this.ActiveControl = this.F6SortingLanguageButton;
                             }
                         break;

@@ -53,7 +53,7 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
-            if ((keyData == Keys.Return || keyData == Keys.Escape) && ActiveControl is TextBoxEx)
+            if ((keyData == Keys.Return || keyData == Keys.Escape) && ActiveControl is SimpleTextBox)
                 return true;
 
             if (keyData == Keys.Return)
