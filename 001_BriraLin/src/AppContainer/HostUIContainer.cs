@@ -553,7 +553,8 @@ namespace BriraLin.AppContainer
 
             if (qcbModified != null && qcbModified.Count > 0)
             {
-                List<MenuInfo> custom = qcbModified.Where(m => m != null && m.IsCustomMenu).ToList();
+                // The bars the dialog returns are the user's: the ones it made and the custom ones it edited.
+                List<MenuInfo> custom = qcbModified.Where(m => m != null).ToList();
                 if (custom.Count > 0)
                     manager.UpdateCustomQCBsXML(custom);
                 manager.ReloadCustomUI();
@@ -1007,10 +1008,10 @@ namespace BriraLin.AppContainer
         }
 
         /// <summary>
-        /// The menu strips are made with CanOverflow off: an item that does not fit is hidden,
-        /// not moved to the overflow drop-down. Mono's layout moves items that may overflow to the
-        /// drop-down all the same, where they have no owner item, so the items of such a strip
-        /// are marked as never overflowing; Mono then hides them as .NET does.
+        /// The menu strips are made with CanOverflow off: an item that does not fit is hidden.
+        /// The layout takes away the items that may overflow first, from the right, and those that
+        /// never overflow only after them: a row's Esc and Next QCB items are marked as never
+        /// overflowing, so they stay while ordinary items go.
         /// </summary>
         private static void KeepItemsOffOverflow(ToolStrip strip)
         {
@@ -1019,7 +1020,10 @@ namespace BriraLin.AppContainer
             // Each change would lay the strip out again, with the items not yet marked.
             strip.SuspendLayout();
             foreach (ToolStripItem item in strip.Items)
-                item.Overflow = ToolStripItemOverflow.Never;
+            {
+                MenuItemInfo info = item.Tag is TagInfo ? ((TagInfo)item.Tag).ItemInfo as MenuItemInfo : null;
+                item.Overflow = info != null && (info.IsESC || info.IsNextQCB) ? ToolStripItemOverflow.Never : ToolStripItemOverflow.AsNeeded;
+            }
             strip.ResumeLayout(false);
         }
 

@@ -806,7 +806,9 @@ namespace BriraLin.Dialogs
         public override bool ProcessKeyUp(Keys keyData)
         {
             fkeyTriggered = false;
-            if (!base.ProcessKeyUp(keyData))
+            // Releasing Enter runs the Enter button's action in the base: the key is used.
+            bool handled = base.ProcessKeyUp(keyData);
+            if (!handled)
             {
                 Keys fKey = Keys.F1;
                 // This limit uses the full page size, not the bar count as ProcessKeyDown does.
@@ -873,7 +875,7 @@ namespace BriraLin.Dialogs
                     return true;
                 }
             }
-            return false;
+            return handled;
         }
 
         /// <summary>

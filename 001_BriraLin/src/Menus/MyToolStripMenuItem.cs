@@ -380,7 +380,7 @@ namespace BriraLin.Menus {
 					// item height of 24 with a base height of 20 gives an offset of 2.
 					textOffsetY = Math.Max(0, itemHeight - r.Height) / 2;
 					r.Height = Math.Max(r.Height, itemHeight);
-					if (OwnerItem.Tag is TagInfo) {
+					if (OwnerItem?.Tag is TagInfo) {
 						TagInfo parentTag = (TagInfo)OwnerItem.Tag;
 						if (parentTag.ItemInfo != null && parentTag.ItemInfo.InfoType == UIItemInfoTypes.Popup) {
 							if (parentTag.ItemInfo.Manager.LongestLabelLength > 0) {

@@ -467,6 +467,9 @@ namespace BriraLin.AppContainer.Commands
             {
                 menu = new MyMenuStrip();
                 menu.CanOverflow = false;
+                // The overflow drop-down is never shown. Mono moves the items that do not fit onto it all
+                // the same, and laying it out would measure items that have left the strip.
+                menu.OverflowButton.DropDown.SuspendLayout();
                 menu.AutoSize = false;
                 menu.Tag = ItemInfo.Tag;
                 menu.OverflowButton.Tag = ItemInfo.Tag;
