@@ -1703,9 +1703,9 @@ namespace BriraLin.AppContainer
                                 info = focusedInfo[focusedInfo.Count - 1];
                         }
 
-                        // check the set of shortcut functional keys for the main menu
+                        // check the set of shortcut functional keys for the main menu (the KDDM toolbar in KDDM mode)
                         if ((info == null) && (!stillPressed))
-                            info = this.TopMenuInfo;
+                            info = (Container.MenuMode == HostUIContainer.MenuModes.KDDM) ? (UIItemInfo)KDDMInfo : this.TopMenuInfo;
 
                         // processes shortcut keys whenever
                         // the set of shortcut keys is not null/empty

@@ -115,8 +115,21 @@ namespace BriraLin.Common
         [DllImport("user32.dll")]
         public static extern IntPtr GetForegroundWindow();
 
-        [DllImport("user32.dll")]
-        public static extern IntPtr SetFocus(IntPtr hWnd);
+        [DllImport("user32.dll", EntryPoint = "SetFocus")]
+        private static extern IntPtr NativeSetFocus(IntPtr hWnd);
+
+        /// <summary>
+        /// Gives a window the keyboard focus. Under Mono a window of WinForms' own takes it through WinForms (as
+        /// PostMessage goes through its queue); other windows through user32.
+        /// </summary>
+        public static IntPtr SetFocus(IntPtr hWnd)
+        {
+            System.Windows.Forms.Control control = monoPostMessage != null ? System.Windows.Forms.Control.FromHandle(hWnd) : null;
+            if (control == null)
+                return NativeSetFocus(hWnd);
+            control.Focus();
+            return IntPtr.Zero;
+        }
 
         [DllImport("user32.dll")]
         public static extern short GetKeyState(int nVirtKey);

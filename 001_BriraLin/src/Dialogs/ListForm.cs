@@ -704,9 +704,9 @@ namespace BriraLin.Dialogs
                             selected = index;
                         // Each item learns its index and list so that setting Selected on it can
                         // push SelectedIndex back into this list box.
+                        ((InternalListBoxItem)item).Parent = scrollPanel;
                         scrollPanel.Items.Add(item);
                         ((InternalListBoxItem)item).Index = index;
-                        ((InternalListBoxItem)item).Parent = scrollPanel;
 
                         // PreferredSize grows to the width of the item just added, so the maximum
                         // over the loop gives the widest item plus room for the scroll bar.

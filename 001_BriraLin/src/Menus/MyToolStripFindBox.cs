@@ -14,6 +14,9 @@ namespace BriraLin.Menus
             : base(new FindControl())
         {
             InnerControl.Init(owner, this);
+            // The focus goes to the inner text box, not to the hosted control: its focus is the item's.
+            InnerControl.TextBox.GotFocus += (sender, e) => OnGotFocus(e);
+            InnerControl.TextBox.LostFocus += (sender, e) => OnLostFocus(e);
             AutoSize = true;
             Margin = new Padding(0);
             Padding = new Padding(0);
