@@ -979,9 +979,7 @@ namespace BriraLin.WordAddIn
         {
             try
             {
-                // The key is opened for writing but never created. Without an existing key nothing
-                // is saved.
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\BriraLinWordAddIn", true))
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\BriraLinWordAddIn"))
                 {
                     if (key != null)
                     {

@@ -11,7 +11,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignLeftCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignLeft";
-        public override string Alias => "ObjectAlignLeft";
+        public override string Alias => "ObjectsAlignLeftSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override void UpdateState()
@@ -54,7 +54,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignCenterCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignCenter";
-        public override string Alias => "ObjectAlignCenterHorizontal";
+        public override string Alias => "ObjectsAlignCenterHorizontalSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override void UpdateState()
@@ -97,7 +97,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignRightCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignRight";
-        public override string Alias => "ObjectAlignRight";
+        public override string Alias => "ObjectsAlignRightSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override void UpdateState()
@@ -140,7 +140,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignTopCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignTop";
-        public override string Alias => "ObjectAlignTop";
+        public override string Alias => "ObjectsAlignTopSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override void UpdateState()
@@ -183,7 +183,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignMiddleCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignMiddle";
-        public override string Alias => "ObjectAlignMiddleVertical";
+        public override string Alias => "ObjectsAlignMiddleVerticalSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override void UpdateState()
@@ -226,7 +226,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignBottomCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignBottom";
-        public override string Alias => "ObjectAlignBottom";
+        public override string Alias => "ObjectsAlignBottomSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override void UpdateState()
@@ -314,7 +314,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignPageCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignPage";
-        public override string Alias => "ObjectAlignRelativeToPage";
+        public override string Alias => "ObjectsAlignRelativeToContainerSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override bool SupportPressedState => true;
@@ -363,7 +363,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignMarginCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignMargin";
-        public override string Alias => "ObjectAlignRelativeToMargin";
+        public override string Alias => "ObjectsAlignRelativeToMargin";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override bool SupportPressedState => true;
@@ -412,7 +412,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class AlignSelectedObjectsCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.AlignSelectedObjects";
-        public override string Alias => "ObjectAlignRelativeToSelectedObjects";
+        public override string Alias => "ObjectsAlignSelectedSmart";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override bool SupportPressedState => true;
@@ -461,7 +461,7 @@ namespace BriraLin.AppContainer.Commands.Word
     internal class UseAlignmentGuidesCommandImpl : MainMenuItemCommandBase
     {
         public override string Id => "BriraLin.Word.UseAlignmentGuides";
-        public override string Alias => "ObjectAlignmentGuides";
+        public override string Alias => "AlignmentGuides";
         public override HostUICommandTypes Type => HostUICommandTypes.HostRibbonButton;
 
         public override bool SupportPressedState => true;
