@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
+using BriraLin.AppContainer.Commands;
 using BriraLin.WordAddIn;
 using Microsoft.Win32;
 using ObroVik.MSO;
@@ -232,7 +233,7 @@ namespace BriraLin.Tests
         }
     
         [Fact]
-        public void TheRecentFilesMenuListsWordsRecentFilesAndReopensOne()
+        public void TheRecentFilesDropDownListsWordsRecentFilesEachTimeItOpensAndReopensOne()
         {
             string dir = Path.Combine(Path.GetTempPath(), "BriraLinRecent-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -240,36 +241,123 @@ namespace BriraLin.Tests
             File.WriteAllText(path, "Quarterly report");
             try
             {
-                WithCustomUI("Open document", (word, document, addin, paneForm, pane) =>
+                using (WordSession s = new WordSession("Open document"))
                 {
                     // Word's recent files: one on this machine, one in the cloud (left out of the menu).
-                    word.RecentFiles.Add("https://cloud.example/team/Shared.docx");
-                    word.RecentFiles.Add(path);
-
-                    // File > Open Previous: its drop-down fills itself with the recent files as it opens.
-                    UIItemInfo recent = pane.Manager.AllInfos.Values.OfType<UIItemInfo>().First(info => info.UICommand is OpenPreviousMenuImpl);
+                    s.Word.RecentFiles.Add("https://cloud.example/team/Shared.docx");
+                    s.Word.RecentFiles.Add(path);
+                    UIItemInfo recent = s.Pane.Manager.AllInfos.Values.OfType<UIItemInfo>().First(info => info.UICommand is OpenPreviousMenuImpl);
                     ToolStripDropDownItem item = (ToolStripDropDownItem)recent.UICommand.Control;
-                    typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", Private).Invoke(item, new object[] { EventArgs.Empty });
 
-                    UIItemInfo popup = recent[recent.CommandId];
-                    Assert.NotNull(popup);
-                    UIItemInfo[] files = popup.Items.Cast<UIItemInfo>().Where(info => info.CommandId == "BriraLin.Word.OpenPreviousAsync").ToArray();
-                    Assert.Single(files);
-                    Assert.Contains(files[0].UICommand.Control as ToolStripItem, item.DropDownItems.Cast<ToolStripItem>());
+                    // File (F2) > Open Previous (F1), twice: the drop-down fills itself with the recent files as it opens.
+                    for (int opening = 0; opening < 2; opening++)
+                    {
+                        s.Press(Keys.Escape);
+                        s.Press(Keys.Escape);
+                        WordSession.RunUntil(() => !item.DropDown.Visible);
+                        s.Press(Keys.F2);
+                        s.Press(Keys.F1);
+                        WordSession.RunUntil(() => item.DropDown.Visible);
+                        UIItemInfo file = recent[recent.CommandId].Items.Cast<UIItemInfo>().Single(info => info.CommandId == "BriraLin.Word.OpenPreviousAsync");
+                        Assert.Contains(file.UICommand.Control as ToolStripItem, item.DropDownItems.Cast<ToolStripItem>());
+                    }
 
-                    // Choosing it opens the file in Word.
-                    files[0].Execute(null);
-                    RunMessagesUntil(() => word.Documents.Count == 2);
-
-                    Assert.Equal(2, word.Documents.Count);
-                    Assert.Equal(path, word.ActiveDocument.FullName);
-                    Assert.Contains("Quarterly report", word.ActiveDocument.Content.Text);
-                });
+                    // Its key opens the file in Word.
+                    s.Press(Keys.F1);
+                    WordSession.RunUntil(() => s.Word.Documents.Count == 2);
+                    Assert.Equal(path, s.Word.ActiveDocument.FullName);
+                    Assert.Contains("Quarterly report", s.Word.ActiveDocument.Content.Text);
+                }
             }
             finally
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void AlignLeftRunsWordsAlignLeftCommand()
+        {
+            using (WordSession s = new WordSession("Aligned shapes"))
+            {
+                s.Run("BriraLin.Word.AlignLeft");
+                WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
+                Assert.Equal(new[] { "ObjectsAlignLeftSmart" }, s.Addin.ExecutedRibbonControls);
+            }
+        }
+
+        /// <summary>
+        /// Runs the test on a user profile without the add-in's settings key (no theme, no themes folder chosen) and
+        /// puts the key back as it was.
+        /// </summary>
+        private static void OnFreshProfile(Action test)
+        {
+            const string settings = @"Software\BriraLinWordAddIn";
+            FieldInfo themesFolder = typeof(HostUIContainer).GetField("themesFolder", BindingFlags.Static | BindingFlags.NonPublic);
+            RegistryState theme = RegistryState.Save(settings, "Theme"), folder = RegistryState.Save(settings, "ThemesFolder");
+            Registry.CurrentUser.DeleteSubKeyTree(settings, false);
+            themesFolder.SetValue(null, null);
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(settings, false);
+                Registry.CurrentUser.CreateSubKey(settings).Dispose();
+                theme.Restore();
+                folder.Restore();
+                themesFolder.SetValue(null, null);
+            }
+        }
+
+        [Fact]
+        public void TheUiThemeChosenOnAFreshProfileIsKeptForTheNextStart()
+        {
+            OnFreshProfile(() =>
+            {
+                using (WordSession s = new WordSession("Document"))
+                {
+                    // BriraLin (F1) > More (F12) > Color Themes (F4): the themes, each on its key.
+                    s.Press(Keys.F1);
+                    s.Press(Keys.F12);
+                    s.Press(Keys.F4);
+                    UIItemInfo themes = s.Pane.Manager.AllInfos.Values.OfType<UIItemInfo>().First(info => info.UICommand is ColorThemesMenuImpl);
+                    WordSession.RunUntil(() => ((ToolStripDropDownItem)themes.UICommand.Control).DropDown.Visible);
+                    UIItemInfo darkGray = themes[themes.CommandId].Items.Cast<UIItemInfo>().Single(info => ((MenuItemInfo)info).Label == "Dark Gray");
+                    s.Press(darkGray.FunctionKeyInfo.Key);
+                    WordSession.RunUntil(() => s.Pane.CurrentThemeName == "Dark Gray");
+                    Assert.Equal("Dark Gray", s.Pane.CurrentThemeName);
+                }
+                using (WordSession s = new WordSession("Document"))
+                    Assert.Equal("Dark Gray", s.Pane.CurrentThemeName);
+            });
+        }
+
+        [Fact]
+        public void TheThemeEditorSavesFromItsNameBox()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "BriraLinThemes-" + Guid.NewGuid().ToString("N"));
+            OnFreshProfile(() =>
+            {
+                using (WordSession s = new WordSession("Document"))
+                {
+                    s.Pane.SetThemesFolder(folder);
+                    // The editor opens with the focus in the name box: the user types a name, Enter ends it, the
+                    // next Enter saves the theme under it.
+                    WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
+                        WordSession.When("ColorThemeEditorDialog", editor =>
+                        {
+                            s.Type("Mine");
+                            s.Press(Keys.Return);
+                            s.Press(Keys.Return);
+                        }));
+                    Assert.True(File.Exists(Path.Combine(folder, "Mine.xml")), "not saved: " + string.Join(", ", Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0]));
+                    Assert.Equal("Mine", s.Pane.CurrentThemeName);
+                }
+            });
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
     }
 }

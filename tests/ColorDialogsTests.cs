@@ -1,7 +1,6 @@
 // The colour jobs of the add-in on the custom UI it builds for a Word window (licence taken as granted): the colour
 // theme editor that saves an edited theme to the custom themes folder, the More Colors and Underline Style
-// sub-dialogs as the Font dialog opens them, switching the UI's colour theme from the Color Themes menu, and the
-// Print Preview dialog. The tests play the user with the dialogs' function keys (and the mouse where a dialog has
+// sub-dialogs as the Font dialog opens them, and the Print Preview dialog. The tests play the user with the dialogs' function keys (and the mouse where a dialog has
 // no keys), one dialog after the other as each comes up, and read back what the Word stand-in, the framework
 // stand-in, the container, the themes folder or the registry show afterwards.
 using System;
@@ -393,38 +392,6 @@ namespace BriraLin.Tests
 
                 Assert.Equal(Word.WdUnderline.wdUnderlineDouble, document.Range(0, 10).Font.Underline);
                 Assert.Equal(Word.WdUnderline.wdUnderlineNone, document.Range(17, 22).Font.Underline);
-            });
-        }
-
-        [Fact]
-        public void ColorThemesMenuSwitchesTheUiThemeAndKeepsIt()
-        {
-            WithSettingsKey(() =>
-            {
-                WithCustomUI("Document", (word, document, addin, pane) =>
-                {
-                    // Menu > BriraLin > Color Themes fills itself with the themes as it opens.
-                    UIItemInfo themes = pane.Manager.AllInfos.Values.OfType<UIItemInfo>().First(info => info.UICommand is ColorThemesMenuImpl);
-                    ToolStripDropDownItem item = (ToolStripDropDownItem)themes.UICommand.Control;
-                    typeof(ToolStripDropDownItem).GetMethod("OnDropDownShow", Private).Invoke(item, new object[] { EventArgs.Empty });
-
-                    UIItemInfo popup = themes[themes.CommandId];
-                    Assert.NotNull(popup);
-                    UIItemInfo[] items = popup.Items.Cast<UIItemInfo>().Where(info => info.CommandId == "BriraLin.ApplyColorTheme").ToArray();
-                    Assert.Equal(pane.Manager.Themes.Count, items.Length);
-
-                    // The user picks a theme other than the one shown.
-                    UIItemInfo other = items.First(info => ((MenuItemInfo)info).Label != pane.CurrentThemeName);
-                    string name = ((MenuItemInfo)other).Label;
-                    other.Execute(null);
-
-                    Assert.Equal(name, pane.CurrentThemeName);
-                    Assert.Same(pane.Manager.Themes[name], pane.CurrentTheme);
-                    Assert.Equal(pane.Manager.Themes[name].GetColorOf(ThemePartNames.backgroundColor).ToArgb(), pane.BackColor.ToArgb());
-                    Assert.Equal(name, addin.ActiveTheme);
-                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey))
-                        Assert.Equal(name, key.GetValue("Theme"));
-                });
             });
         }
 

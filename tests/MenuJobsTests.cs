@@ -28,18 +28,39 @@ namespace BriraLin.Tests
         /// </summary>
         private static void WithPane(Action<HostUIContainer> test, string customUI = null)
         {
-            // The customisation file (and the QCB layout beside it) is put back afterwards.
+            KeepingCustomUI(customFile => WithPaneOn(customFile, test), customUI);
+        }
+
+        /// <summary>
+        /// Runs the test on the customisation file beside wdUI.xml (written first when one is given) and puts that
+        /// file and the QCB layout beside it back as they were.
+        /// </summary>
+        private static void KeepingCustomUI(Action<string> test, string customUI = null)
+        {
             string dir = Path.GetDirectoryName(new Uri(typeof(AddinModule).Assembly.CodeBase).LocalPath);
             string customFile = Path.Combine(dir, "Xml", "wdCustomUI.xml");
-            string[] customFiles = { customFile };
-            string[] kept = customFiles.Concat(customFiles.Select(f => Path.ChangeExtension(f, ".qcb.xml"))).Distinct().ToArray();
+            string[] kept = { customFile, Path.ChangeExtension(customFile, ".qcb.xml") };
             Dictionary<string, byte[]> saved = kept.Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
             if (customUI != null)
+                File.WriteAllText(customFile, customUI, System.Text.Encoding.UTF8);
+            try
             {
-                foreach (string file in customFiles)
-                    File.WriteAllText(file, customUI, System.Text.Encoding.UTF8);
+                test(customFile);
             }
+            finally
+            {
+                foreach (string file in kept)
+                {
+                    if (saved.ContainsKey(file))
+                        File.WriteAllBytes(file, saved[file]);
+                    else if (File.Exists(file))
+                        File.Delete(file);
+                }
+            }
+        }
 
+        private static void WithPaneOn(string customFile, Action<HostUIContainer> test)
+        {
             Word.ApplicationClass word = new Word.ApplicationClass();
             word.CreateDocument("Document1", "Hello world\rSecond paragraph");
             // Inside Word the module makes the rebar manager itself (this process is not called winword).
@@ -47,38 +68,25 @@ namespace BriraLin.Tests
             using (AddinModule addin = new AddinModule())
             using (Form window = new Form { Size = new System.Drawing.Size(1400, 400) })
             {
+                addin.ConnectHost(word);
+                object[] args = { null, null };
+                typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(addin, args);
+                HostUIContainer pane = args[1] as HostUIContainer;
+                Assert.NotNull(pane);
+                Assert.Equal(customFile, pane.XmlCustomUIFilePath);
+                window.Controls.Add(pane);
+                // The pane is on screen, as in Word: only items on screen run from their keys.
+                window.Show();
+                ToolStrip top = (ToolStrip)pane.Manager.TopMenuInfo.UICommand.Control;
+                RunUntil(() => top.Items.Cast<ToolStripItem>().Any(item => item.Visible));
                 try
                 {
-                    addin.ConnectHost(word);
-                    object[] args = { null, null };
-                    typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(addin, args);
-                    HostUIContainer pane = args[1] as HostUIContainer;
-                    Assert.NotNull(pane);
-                    Assert.Equal(customFile, pane.XmlCustomUIFilePath);
-                    window.Controls.Add(pane);
-                    // The pane is on screen, as in Word: only items on screen run from their keys.
-                    window.Show();
-                    ToolStrip top = (ToolStrip)pane.Manager.TopMenuInfo.UICommand.Control;
-                    RunUntil(() => top.Items.Cast<ToolStripItem>().Any(item => item.Visible));
-                    try
-                    {
-                        test(pane);
-                    }
-                    finally
-                    {
-                        pane.Dispose();
-                    }
+                    test(pane);
                 }
                 finally
                 {
-                    foreach (string file in kept)
-                    {
-                        if (saved.ContainsKey(file))
-                            File.WriteAllBytes(file, saved[file]);
-                        else if (File.Exists(file))
-                            File.Delete(file);
-                    }
+                    pane.Dispose();
                 }
             }
         }
@@ -146,8 +154,9 @@ namespace BriraLin.Tests
         {
             WithPane(pane =>
             {
-                List<string> firstTwo = pane.QCBOrder.Take(2).ToList();
-                pane.ArrangeVisibleQCBs(firstTwo, new List<string>(pane.QCBOrder), null, null, false, false);
+                // The Format QCB is longer than the row: its ordinary items give way, its Next QCB stays.
+                List<string> firstTwo = new List<string> { "qcb_format", "qcb_clipboard" };
+                pane.ArrangeVisibleQCBs(firstTwo, firstTwo.Concat(pane.QCBOrder.Except(firstTwo)).ToList(), null, null, false, false);
                 pane.SetQCBRowVisibleCount(2, true);
                 XmlUIManager manager = pane.Manager;
                 MenuInfo row1 = manager.QCBRow1MenuInfo, row2 = manager.QCBRow2MenuInfo;
@@ -172,23 +181,86 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void KddmCommandSwitchesTheMenuModeBackAndForth()
+        public void InKddmModeAFunctionKeyOpensTheDropDownOfItsToolbarItem()
         {
-            WithPane(pane =>
+            using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
             {
-                Assert.Equal(HostUIContainer.MenuModes.Default, pane.MenuMode);
-                Assert.True(pane.KDDMBounds.IsEmpty);
+                XmlUIManager manager = s.Pane.Manager;
+                s.Run("BriraLin.ShowKDDM");
+                WordSession.RunUntil(() => s.Pane.MenuMode == HostUIContainer.MenuModes.KDDM);
+                Assert.False(s.Pane.KDDMBounds.IsEmpty);
 
-                pane.Manager.ExecuteCommandAsync("BriraLin.ShowKDDM");
-                RunUntil(() => pane.MenuMode != HostUIContainer.MenuModes.Default);
-                Assert.Equal(HostUIContainer.MenuModes.KDDM, pane.MenuMode);
-                Assert.False(pane.KDDMBounds.IsEmpty);
+                // F2 is the toolbar's Clipboard item (on the top menu it would open File).
+                s.Press(Keys.F2);
+                ToolStripDropDown clipboard = (ToolStripDropDown)((HostUICommand)s.Pane.Commands["BriraLin.KDDMDropDownPopup2"]).Control;
+                WordSession.RunUntil(() => clipboard.Visible);
+                Assert.Equal("kddm_item2", manager.KDDMInfo.ActiveDropDown.Id);
+                Assert.Contains("Paste", clipboard.Items.Cast<ToolStripItem>().Select(item => item.Text));
 
-                pane.Manager.ExecuteCommandAsync("BriraLin.ShowKDDM");
-                RunUntil(() => pane.MenuMode != HostUIContainer.MenuModes.KDDM);
-                Assert.Equal(HostUIContainer.MenuModes.Default, pane.MenuMode);
-                Assert.True(pane.KDDMBounds.IsEmpty);
+                s.Run("BriraLin.ShowKDDM");
+                WordSession.RunUntil(() => s.Pane.MenuMode == HostUIContainer.MenuModes.Default);
+                Assert.True(s.Pane.KDDMBounds.IsEmpty);
+            }
+        }
+
+        [Fact]
+        public void QcbSelectAndCreateDialogsMakeANamedBar()
+        {
+            KeepingCustomUI(customFile =>
+            {
+                using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
+                {
+                    // BriraLin (F1) > QCB Select Item (F6); in the select dialog the key after the bars creates one,
+                    // in the create dialog F12 names it. The create dialog runs inside the select dialog's key.
+                    Form create = null;
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
+                        WordSession.When("QCBSelectForm", select =>
+                        {
+                            s.Press(Keys.F1 + s.Pane.QCBList.Count);
+                            WordSession.RunUntil(() => create != null && !create.Visible);
+                            s.Press(Keys.Return);
+                        }),
+                        WordSession.When("QCBCreateForm", form =>
+                        {
+                            s.Press(Keys.F12);
+                            s.Type("Mine");
+                            s.Press(Keys.Return);
+                            s.Press(Keys.Return);
+                            create = form;
+                        }));
+
+                    string id = s.Pane.QCBList.Keys.Single(key => s.Pane.GetQCBNameByID(key) == "Mine");
+                    Assert.Contains(id, s.Pane.QCBSelectedIDs.Keys);
+                    Assert.Contains("qcb_clipboard", s.Pane.QCBSelectedIDs.Keys);
+                    Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
+                }
             });
+        }
+
+        [Fact]
+        public void FindBoxFindsACommandByAWordTypedThroughTheHookAndRunsIt()
+        {
+            using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
+            {
+                XmlUIManager manager = s.Pane.Manager;
+                TextBox box = ((BriraLin.Menus.MyToolStripFindBox)manager.FindBoxInfo.UICommand.Control).InnerControl.TextBox;
+                BriraLin.Common.Win32.PostMessage(box.Handle, BriraLin.Common.Win32.WM_LBUTTONDOWN, (IntPtr)1, IntPtr.Zero);
+                BriraLin.Common.Win32.PostMessage(box.Handle, BriraLin.Common.Win32.WM_LBUTTONUP, IntPtr.Zero, IntPtr.Zero);
+                WordSession.RunUntil(() => manager.IsInfoActive(manager.FindBoxInfo));
+
+                // The results list shows the command; Enter in the box opens its menu on it, Enter runs it.
+                s.Type("word count");
+                BriraLin.Dialogs.ListForm results = null;
+                WordSession.RunUntil(() => (results = Application.OpenForms.OfType<BriraLin.Dialogs.ListForm>().FirstOrDefault(form => form.Visible)) != null);
+                Assert.Contains("Word Count", results.ItemList.Cast<BriraLin.Dialogs.ListForm.InternalListBoxItem>().Select(item => item.Text));
+                WordSession.RunUntil(() => box.Focused);
+                s.Press(Keys.Return);
+                ToolStripMenuItem wordCount = (ToolStripMenuItem)manager.AllInfos.Values.OfType<MenuItemInfo>().First(info => info.Id == "pp_review_WordCount").UICommand.Control;
+                WordSession.RunUntil(() => wordCount.Selected);
+                s.Press(Keys.Return);
+                WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
+                Assert.Equal(new[] { "WordCount" }, s.Addin.ExecutedRibbonControls);
+            }
         }
 
         /// <summary>The customisation file of a user who made one QCB of their own ("Mine").</summary>

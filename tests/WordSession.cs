@@ -51,6 +51,8 @@ namespace BriraLin.Tests
             Join<OnMouseMessage_Callback>(h => Rebars.OnMouseMessage += h, "rebarManager_OnMouseMessage");
             Join<OnCreateClientPane_Callback>(h => Rebars.OnCreateClientPane += h, "rebarManager_OnCreateClientPane");
             Join<OnCreateCustomUI_Callback>(h => Rebars.OnCreateCustomUI += h, "rebarManager_OnCreateCustomUI");
+            // There the module also loads the settings the user kept (the UI theme).
+            typeof(AddinModule).GetMethod("LoadGlobalSettings", Private).Invoke(Addin, null);
 
             Addin.Start(Word, 16);
             foreach (ADXWordAppEvents events in Addin.GetComponents<ADXWordAppEvents>())
@@ -76,6 +78,30 @@ namespace BriraLin.Tests
             Rebars.ProcessKeyDown((int)key, modifiers, false);
             Rebars.ProcessKeyUp((int)key, modifiers);
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types text as the host's keyboard hook hands each key over; a key the add-in leaves goes on to the focused
+        /// window, as Windows sends it there after the hook.
+        /// </summary>
+        public void Type(string text)
+        {
+            foreach (char c in text)
+            {
+                Keys key = (Keys)char.ToUpperInvariant(c);
+                Control focused = FocusedControl();
+                if (!Rebars.ProcessKeyDown((int)key, Keys.None, false) && focused != null)
+                    BriraLin.Common.Win32.PostMessage(focused.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
+                Rebars.ProcessKeyUp((int)key, Keys.None);
+                Application.DoEvents();
+            }
+        }
+
+        private static Control FocusedControl()
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+            return Application.OpenForms.Cast<Form>().SelectMany(all).LastOrDefault(c => c.Focused);
         }
 
         /// <summary>Runs a registered command by its id, as the menu runs it (through the container's queue).</summary>
