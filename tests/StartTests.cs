@@ -148,6 +148,9 @@ namespace BriraLin.Tests
                 user.Start();
                 Call(addin, "ShowLicensePrompt", wordWindow.Handle);
                 user.Stop();
+                // The prompt was shown here, not by the timer the quiet check started: that timer would show it again
+                // over the next Word window that comes up.
+                ((System.Windows.Forms.Timer)Field(addin, "licensePromptTimer")).Stop();
                 Assert.True(shown, "the activation window was not shown");
 
                 Assert.Equal("Declined", Field(addin, "licenseState").ToString());

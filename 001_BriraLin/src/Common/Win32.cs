@@ -119,13 +119,14 @@ namespace BriraLin.Common
         private static extern IntPtr NativeSetFocus(IntPtr hWnd);
 
         /// <summary>
-        /// Gives a window the keyboard focus. Under Mono a window of WinForms' own takes it through WinForms (as
-        /// PostMessage goes through its queue); other windows through user32.
+        /// Gives a window the keyboard focus. Under Mono a control inside one of WinForms' own windows takes it
+        /// through WinForms (as PostMessage goes through its queue); top-level windows, the host's among them,
+        /// through user32.
         /// </summary>
         public static IntPtr SetFocus(IntPtr hWnd)
         {
             System.Windows.Forms.Control control = monoPostMessage != null ? System.Windows.Forms.Control.FromHandle(hWnd) : null;
-            if (control == null)
+            if (control == null || control.Parent == null)
                 return NativeSetFocus(hWnd);
             control.Focus();
             return IntPtr.Zero;
