@@ -26,6 +26,9 @@ namespace BriraLin.Tests
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr StandIn_RegisterWindow(IntPtr hWnd, string className, string title, int left, int top, int right, int bottom);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyWindow(IntPtr hWnd);
+
         public Word.ApplicationClass Word { get; }
         public Word.Document Document { get; }
         public AddinModule Addin { get; }
@@ -208,7 +211,10 @@ namespace BriraLin.Tests
             Addin.Shutdown();
             Addin.Dispose();
             Rebars.Dispose();
+            IntPtr window = Window.Handle;
             Window.Dispose();
+            // Windows forgets a destroyed window; the stand-in forgets it when told.
+            DestroyWindow(window);
         }
     }
 }
