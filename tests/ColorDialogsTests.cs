@@ -1,20 +1,18 @@
-// The colour jobs of the add-in on the custom UI it builds for a Word window (licence taken as granted): the colour
-// theme editor that saves an edited theme to the custom themes folder, the More Colors and Underline Style
-// sub-dialogs as the Font dialog opens them, and the Print Preview dialog. The tests play the user with the dialogs' function keys (and the mouse where a dialog has
-// no keys), one dialog after the other as each comes up, and read back what the Word stand-in, the framework
-// stand-in, the container, the themes folder or the registry show afterwards.
+// The colour jobs of the add-in started as Word starts it: the UI themes chosen from the menu and kept for the next
+// start, the colour theme editor that saves an edited theme to the custom themes folder, More Colors as the Font
+// dialog opens it, and the colour dialogs that colour the page, the table pen and shading and the selected picture.
+// The tests press the dialogs' keys as the host's keyboard hook hands them over (and use the mouse where a dialog
+// has no key), and read back what the Word stand-in, the container, the themes folder or the registry show.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.AppContainer.Commands;
-using BriraLin.Common;
-using BriraLin.WordAddIn;
+using BriraLin.Common.GraphicLib.Controls;
 using Microsoft.Win32;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -23,176 +21,28 @@ namespace BriraLin.Tests
 {
     public class ColorDialogsTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private const string SettingsKey = @"Software\BriraLinWordAddIn";
 
-        #region helpers
-
         /// <summary>
-        /// A Word stand-in with one document; the add-in connected to it with its licence granted and its rebar
-        /// manager made, as inside Word; the custom UI of the Word window built the way the menu pane's Load builds it.
-        /// Runs the test with the menu pane, then takes the custom UI away.
+        /// Runs the test on a user profile without the add-in's settings key (no theme, no themes folder chosen) and
+        /// puts the key's values back as they were.
         /// </summary>
-        private static void WithCustomUI(string text, Action<Word.ApplicationClass, Word.Document, AddinModule, HostUIContainer> test)
+        private static void OnFreshProfile(Action test)
         {
-            Word.ApplicationClass word = new Word.ApplicationClass();
-            Word.Document document = word.CreateDocument("Document1", text);
-            using (AppRebarManager manager = new AppRebarManager())
-            using (AddinModule addin = new AddinModule())
-            using (Form wordWindow = new Form())
-            using (Form paneForm = new Form())
+            FieldInfo themesFolder = typeof(HostUIContainer).GetField("themesFolder", BindingFlags.Static | BindingFlags.NonPublic);
+            TestHost.KeepingRegistry(SettingsKey, new[] { "Theme", "ThemesFolder" }, () =>
             {
-                addin.ConnectHost(word);
-
-                // The licence stand-in always refuses: the answer of a granted licence is set instead.
-                FieldInfo state = typeof(AddinModule).GetField("licenseState", Private);
-                state.SetValue(addin, Enum.Parse(state.FieldType, "Licensed"));
-
-                // Inside Word the module makes its rebar manager and answers its callbacks (this process is not
-                // called winword).
-                typeof(AddinModule).GetField("rebarManager", Private).SetValue(addin, manager);
-                manager.OnCreateCustomUI += (OnCreateCustomUI_Callback)Delegate.CreateDelegate(typeof(OnCreateCustomUI_Callback), addin,
-                    typeof(AddinModule).GetMethod("rebarManager_OnCreateCustomUI", Private));
-                manager.OnCreateClientPane += (OnCreateClientPane_Callback)Delegate.CreateDelegate(typeof(OnCreateClientPane_Callback), addin,
-                    typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", Private));
-
-                paneForm.Size = new Size(1400, 80);
-                IntPtr hwnd = wordWindow.Handle;
-                manager.CreateCustomUI(paneForm, hwnd, false);
-                AppRebar rebar = manager[(long)hwnd];
-                Assert.NotNull(rebar);
-                Assert.NotNull(rebar.Pane);
+                Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
+                themesFolder.SetValue(null, null);
                 try
                 {
-                    test(word, document, addin, rebar.Pane);
-                    Assert.True(addin.ReportedErrors.Count == 0, string.Join(Environment.NewLine, addin.ReportedErrors));
+                    test();
                 }
                 finally
                 {
-                    manager.RemoveCustomUI(hwnd);
+                    themesFolder.SetValue(null, null);
                 }
-            }
-        }
-
-        /// <summary>What the user does once a dialog of the given type is up (and has loaded).</summary>
-        private sealed class Step
-        {
-            public string Dialog;
-            public Action<Form> Act;
-        }
-
-        private static Step When(string dialog, Action<Form> act)
-        {
-            return new Step { Dialog = dialog, Act = act };
-        }
-
-        /// <summary>
-        /// Starts a job (start may show a dialog modally and return only when it closes) and plays the steps, each
-        /// on the dialog of its type as soon as that dialog is shown, also while another dialog runs modally.
-        /// Fails when a dialog did not come up; dialogs the steps leave open are closed so the run goes on.
-        /// </summary>
-        private static void Play(Action start, params Step[] steps)
-        {
-            int next = 0;
-            Exception failure = null;
-            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                // A job still running after twenty seconds is stuck: a dialog that did not come up, or one (or a
-                // message) that stays open.
-                if (failure == null && watch.Elapsed.TotalSeconds > 20)
-                    failure = new TimeoutException(next < steps.Length ? steps[next].Dialog + " did not come up" : "a dialog stayed open");
-                if (failure != null)
-                {
-                    // Whatever the job left open (a dialog, a message) is closed so the test ends.
-                    CloseNewForms(before);
-                    return;
-                }
-                if (next >= steps.Length)
-                    return;
-                Step step = steps[next];
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == step.Dialog && f.Visible && !f.IsDisposed);
-                if (form == null)
-                    return;
-                // Some dialogs fill themselves once they are shown.
-                FieldInfo loaded = form.GetType().GetField("loaded", Private);
-                if (loaded != null && loaded.FieldType == typeof(bool) && !(bool)loaded.GetValue(form))
-                    return;
-                next++;
-                // The user's action runs from the dialog's message queue, not inside this tick: a dialog it opens
-                // runs modally, and the steps go on in that dialog's message loop (under Mono a timer does not
-                // tick again while its own tick handler is still running).
-                form.BeginInvoke(new MethodInvoker(delegate
-                {
-                    try
-                    {
-                        step.Act(form);
-                    }
-                    catch (Exception e)
-                    {
-                        failure = new Exception("while using " + step.Dialog, e);
-                    }
-                }));
-            };
-            timer.Start();
-            try
-            {
-                start();
-                RunMessagesUntil(() => (next >= steps.Length && !steps.Any(s => IsOpen(s.Dialog))) || failure != null, 2500);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-                CloseNewForms(before);
-            }
-            if (failure != null)
-                throw failure;
-            Assert.True(next == steps.Length, steps[Math.Min(next, steps.Length - 1)].Dialog + " was not shown");
-        }
-
-        /// <summary>Closes the forms shown since a job started, the last one first.</summary>
-        private static void CloseNewForms(HashSet<Form> before)
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).Reverse().ToList())
-            {
-                if (!form.IsDisposed && form.Visible)
-                    form.Close();
-            }
-        }
-
-        private static bool IsOpen(string dialog)
-        {
-            return Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == dialog && f.Visible && !f.IsDisposed);
-        }
-
-        /// <summary>Runs the UI thread's messages until the condition holds (or the rounds of about 10 ms each have passed).</summary>
-        private static void RunMessagesUntil(Func<bool> condition, int rounds = 200)
-        {
-            for (int i = 0; i < rounds && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>Presses and releases a key as the host's keyboard hook hands it to the open dialog.</summary>
-        private static void Press(Form dialog, Keys key)
-        {
-            IDialogBase dialogBase = (IDialogBase)dialog;
-            dialogBase.ProcessKeyDown(key, false);
-            if (!dialog.IsDisposed)
-                dialogBase.ProcessKeyUp(key);
-        }
-
-        private static object Field(object owner, string name)
-        {
-            FieldInfo info = owner.GetType().GetField(name, Private);
-            Assert.True(info != null, owner.GetType().Name + " has no " + name);
-            return info.GetValue(owner);
+            });
         }
 
         private static T Property<T>(object owner, string name)
@@ -205,229 +55,185 @@ namespace BriraLin.Tests
         /// press lands on its first colour, the next moves right). Returns the colour then chosen, which differs
         /// from the colour the dialog opened with.
         /// </summary>
-        private static Color PickStandardColor(Form moreColors)
+        private static Color PickStandardColor(WordSession s, Form moreColors)
         {
             Color start = Property<Color>(moreColors, "SelectedColor");
-            Press(moreColors, Keys.Right);
-            Press(moreColors, Keys.Right);
-            Color chosen = Property<Color>(Field(moreColors, "standardColorsHexagon"), "SelectedColor");
+            s.Press(Keys.Right);
+            s.Press(Keys.Right);
+            Color chosen = Property<Color>(TestHost.Field<object>(moreColors, "standardColorsHexagon"), "SelectedColor");
             Assert.False(chosen.IsEmpty);
             Assert.NotEqual(start.ToArgb(), chosen.ToArgb());
             Assert.Equal(chosen.ToArgb(), Property<Color>(moreColors, "SelectedColor").ToArgb());
             return chosen;
         }
 
-        /// <summary>
-        /// A value under HKCU as it was before a test: restored (or removed, with the key the test made) afterwards.
-        /// </summary>
-        private sealed class RegistryState
+        private static int Rgb(Color color)
         {
-            private string path;
-            private bool keyExisted;
-            private readonly Dictionary<string, object> values = new Dictionary<string, object>();
-            private readonly Dictionary<string, RegistryValueKind> kinds = new Dictionary<string, RegistryValueKind>();
+            return color.R | (color.G << 8) | (color.B << 16);
+        }
 
-            public static RegistryState Save(string path, params string[] names)
+        // BriraLin (F1) > More (F12) > Color Themes (F4): the themes, each on its key. The choice goes through the
+        // host, recolours the menu and is kept for the next start; choosing the theme already shown asks nothing.
+        [Fact]
+        public void TheUiThemeChosenOnAFreshProfileRecoloursTheMenuAndIsKeptForTheNextStart()
+        {
+            OnFreshProfile(() =>
             {
-                RegistryState state = new RegistryState { path = path };
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
+                using (WordSession s = new WordSession("Document"))
                 {
-                    state.keyExisted = key != null;
-                    if (key != null)
+                    List<string> asked = new List<string>();
+                    s.Pane.OnThemeSelected += (sender, name) => asked.Add(name);
+                    int before = s.Pane.BackColor.ToArgb();
+                    UIItemInfo themes = s.Pane.Manager.AllInfos.Values.OfType<UIItemInfo>().First(info => info.UICommand is ColorThemesMenuImpl);
+                    for (int choice = 0; choice < 2; choice++)
                     {
-                        foreach (string name in names)
+                        s.Press(Keys.Escape);
+                        s.Press(Keys.Escape);
+                        s.Press(Keys.F1);
+                        s.Press(Keys.F12);
+                        s.Press(Keys.F4);
+                        WordSession.RunUntil(() => ((ToolStripDropDownItem)themes.UICommand.Control).DropDown.Visible);
+                        UIItemInfo darkGray = themes[themes.CommandId].Items.Cast<UIItemInfo>().Single(info => ((MenuItemInfo)info).Label == "Dark Gray");
+                        s.Press(darkGray.FunctionKeyInfo.Key);
+                        WordSession.RunUntil(() => s.Pane.CurrentThemeName == "Dark Gray");
+                    }
+                    Assert.Equal(new[] { "Dark Gray" }, asked.ToArray());
+                    Assert.Equal("Dark Gray", s.Pane.CurrentThemeName);
+                    Assert.Same(s.Pane.Manager.Themes["Dark Gray"], s.Pane.CurrentTheme);
+                    Assert.NotEqual(before, s.Pane.BackColor.ToArgb());
+                    Assert.Equal(s.Pane.CurrentTheme.GetColorOf(ThemePartNames.backgroundColor).ToArgb(), s.Pane.BackColor.ToArgb());
+                }
+                using (WordSession s = new WordSession("Document"))
+                    Assert.Equal("Dark Gray", s.Pane.CurrentThemeName);
+            });
+        }
+
+        [Fact]
+        public void TheThemeEditorSavesFromItsNameBox()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "BriraLinThemes-" + Guid.NewGuid().ToString("N"));
+            OnFreshProfile(() =>
+            {
+                using (WordSession s = new WordSession("Document"))
+                {
+                    s.Pane.SetThemesFolder(folder);
+                    // The editor opens with the focus in the name box: the user types a name, Enter ends it, the
+                    // next Enter saves the theme under it.
+                    WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
+                        WordSession.When("ColorThemeEditorDialog", editor =>
                         {
-                            object value = key.GetValue(name);
-                            state.values[name] = value;
-                            if (value != null)
-                                state.kinds[name] = key.GetValueKind(name);
-                        }
-                    }
-                    else
-                    {
-                        foreach (string name in names)
-                            state.values[name] = null;
-                    }
+                            s.Type("Mine");
+                            s.Press(Keys.Return);
+                            s.Press(Keys.Return);
+                        }));
+                    Assert.True(File.Exists(Path.Combine(folder, "Mine.xml")), "not saved: " + string.Join(", ", Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0]));
+                    Assert.Equal("Mine", s.Pane.CurrentThemeName);
                 }
-                return state;
-            }
-
-            public void Restore()
-            {
-                if (!keyExisted)
-                {
-                    Registry.CurrentUser.DeleteSubKeyTree(path, false);
-                    return;
-                }
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
-                {
-                    foreach (KeyValuePair<string, object> value in values)
-                    {
-                        if (value.Value != null)
-                            key.SetValue(value.Key, value.Value, kinds[value.Key]);
-                        else
-                            key.DeleteValue(value.Key, false);
-                    }
-                }
-            }
+            });
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
-
-        /// <summary>
-        /// The add-in's settings key as the installer leaves it (it exists), the themes folder setting read again
-        /// from it; both put back afterwards.
-        /// </summary>
-        private static void WithSettingsKey(Action test)
-        {
-            FieldInfo themesFolder = typeof(HostUIContainer).GetField("themesFolder", BindingFlags.Static | BindingFlags.NonPublic);
-            RegistryState saved = RegistryState.Save(SettingsKey, "Theme", "ThemesFolder");
-            try
-            {
-                Registry.CurrentUser.CreateSubKey(SettingsKey).Dispose();
-                test();
-            }
-            finally
-            {
-                saved.Restore();
-                themesFolder.SetValue(null, null);
-            }
-        }
-
-        #endregion
 
         [Fact]
         public void ThemeEditorSavesTheEditedThemeToTheThemesFolderAndWearsIt()
         {
             string folder = Path.Combine(Path.GetTempPath(), "BriraLinThemes-" + Guid.NewGuid().ToString("N"));
-            WithSettingsKey(() =>
+            OnFreshProfile(() =>
             {
-                try
+                using (WordSession s = new WordSession("Themed document"))
                 {
-                    WithCustomUI("Themed document", (word, document, addin, pane) =>
-                    {
-                        pane.SetThemesFolder(folder);
-                        string original = pane.CurrentThemeName;
-                        Assert.False(string.IsNullOrEmpty(original));
+                    s.Pane.SetThemesFolder(folder);
+                    string original = s.Pane.CurrentThemeName;
+                    Assert.False(string.IsNullOrEmpty(original));
 
-                        // Menu > Edit Color Theme; in the editor F12 changes the selected colour (the menu bar's
-                        // top background) in More Colors, where the user picks a standard colour; Enter saves the
-                        // edited copy.
-                        Color chosen = Color.Empty;
-                        Play(() => pane.Manager.ExecuteCommandAsync("BriraLin.EditColorTheme"),
-                            When("ColorThemeEditorDialog", editor => Press(editor, Keys.F12)),
-                            When("MoreColorsDialog", moreColors =>
-                            {
-                                chosen = PickStandardColor(moreColors);
-                                Press(moreColors, Keys.Return);
-                            }),
-                            When("ColorThemeEditorDialog", editor => Press(editor, Keys.Return)));
+                    // Menu > Edit Color Theme; in the editor F12 changes the selected colour (the menu bar's top
+                    // background) in More Colors, where the user picks a standard colour; Enter saves the edited copy.
+                    Color chosen = Color.Empty;
+                    WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
+                        WordSession.When("ColorThemeEditorDialog", editor => s.Press(Keys.F12)),
+                        WordSession.When("MoreColorsDialog", moreColors =>
+                        {
+                            chosen = PickStandardColor(s, moreColors);
+                            s.Press(Keys.Return);
+                        }),
+                        WordSession.When("ColorThemeEditorDialog", editor => s.Press(Keys.Return)));
 
-                        string name = original + " copy";
-                        string file = Path.Combine(folder, name + ".xml");
-                        Assert.True(File.Exists(file), "not written: " + file);
-                        Assert.Equal(file, pane.Manager.GetThemeFile(name));
-                        Assert.Equal(name, pane.CurrentThemeName);
-                        Assert.Equal(chosen.ToArgb(), pane.CurrentTheme.GetColorOf(ThemePartNames.MenuGradBegin).ToArgb());
-                        // The add-in keeps the theme chosen for the next start.
-                        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey))
-                            Assert.Equal(name, key.GetValue("Theme"));
-                    });
-                }
-                finally
-                {
-                    if (Directory.Exists(folder))
-                        Directory.Delete(folder, true);
+                    string name = original + " copy";
+                    string file = Path.Combine(folder, name + ".xml");
+                    Assert.True(File.Exists(file), "not written: " + file);
+                    Assert.Equal(file, s.Pane.Manager.GetThemeFile(name));
+                    Assert.Equal(name, s.Pane.CurrentThemeName);
+                    Assert.Equal(chosen.ToArgb(), s.Pane.CurrentTheme.GetColorOf(ThemePartNames.MenuGradBegin).ToArgb());
+                    // The add-in keeps the theme chosen for the next start.
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey))
+                        Assert.Equal(name, key.GetValue("Theme"));
+                    Assert.Empty(s.Addin.ReportedErrors);
                 }
             });
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
 
         [Fact]
         public void MoreColorsFromTheFontDialogColoursTheSelection()
         {
-            WithCustomUI("Coloured words\rPlain words", (word, document, addin, pane) =>
+            using (WordSession s = new WordSession("Coloured words\rPlain words"))
             {
-                word.Selection.SetRange(0, 8);
-                word.Selection.Font.Color = (Word.WdColor)0x306090;
+                s.Word.Selection.SetRange(0, 8);
+                s.Word.Selection.Font.Color = (Word.WdColor)0x306090;
 
                 // Font > Text Effects: F5 opens the font colours, whose More Colors... button (clicked: the popup
                 // has no key for it) opens More Colors, where the user picks a standard colour.
                 Color chosen = Color.Empty;
-                HostUICommand command = pane.Commands["BriraLin.Word.FontTextEffectsDialog"] as HostUICommand;
-                Assert.NotNull(command);
-                Play(() => command.Execute(null),
-                    When("FontDialog", font => Press(font, Keys.F5)),
-                    When("ColorDialog", colors => ((BriraLin.Controls.ButtonBase)Field(colors, "moreColorsButton")).PerformClick()),
-                    When("MoreColorsDialog", moreColors =>
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
+                    WordSession.When("FontDialog", font => s.Press(Keys.F5)),
+                    WordSession.When("ColorDialog", colors => TestHost.Field<BriraLin.Controls.ButtonBase>(colors, "moreColorsButton").PerformClick()),
+                    WordSession.When("MoreColorsDialog", moreColors =>
                     {
-                        chosen = PickStandardColor(moreColors);
-                        Press(moreColors, Keys.Return);
+                        chosen = PickStandardColor(s, moreColors);
+                        s.Press(Keys.Return);
                     }),
-                    When("FontDialog", font => Press(font, Keys.Return)));
+                    WordSession.When("FontDialog", font => s.Press(Keys.Return)));
 
-                int expected = chosen.R | (chosen.G << 8) | (chosen.B << 16);
-                Assert.Equal(expected, (int)document.Range(0, 8).Font.Color);
-                Assert.NotEqual(expected, (int)document.Range(15, 20).Font.Color);
-            });
-        }
-
-        [Fact]
-        public void UnderlineStyleFromTheFontDialogUnderlinesTheSelection()
-        {
-            WithCustomUI("Underlined words\rPlain words", (word, document, addin, pane) =>
-            {
-                word.Selection.SetRange(0, 10);
-
-                // Font > Text Effects: F10 opens the underline styles; the user clicks the double line.
-                HostUICommand command = pane.Commands["BriraLin.Word.FontTextEffectsDialog"] as HostUICommand;
-                Assert.NotNull(command);
-                Play(() => command.Execute(null),
-                    When("FontDialog", font => Press(font, Keys.F10)),
-                    When("UnderlineStyleDialog", styles =>
-                    {
-                        Control button = (Control)Field(styles, "F4ButtonT");
-                        MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0);
-                        typeof(Control).GetMethod("OnMouseDown", Private).Invoke(button, new object[] { click });
-                        typeof(Control).GetMethod("OnMouseUp", Private).Invoke(button, new object[] { click });
-                    }),
-                    When("FontDialog", font => Press(font, Keys.Return)));
-
-                Assert.Equal(Word.WdUnderline.wdUnderlineDouble, document.Range(0, 10).Font.Underline);
-                Assert.Equal(Word.WdUnderline.wdUnderlineNone, document.Range(17, 22).Font.Underline);
-            });
-        }
-
-        [Fact]
-        public void PrintPreviewShrinksAPageAndShowsTheRulersInWord()
-        {
-            // The print settings read lengths in the units of the culture's region, so the test runs in a culture
-            // that has one (also on worker threads).
-            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            System.Globalization.CultureInfo defaultCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
-            System.Globalization.CultureInfo english = new System.Globalization.CultureInfo("en-US");
-            Thread.CurrentThread.CurrentCulture = english;
-            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = english;
-            try
-            {
-                WithCustomUI("First page text.\rSecond paragraph.\r", (word, document, addin, pane) =>
-                {
-                    bool rulers = word.ActiveWindow.ActivePane.DisplayRulers;
-
-                    // File > Print Preview: F8 shows the rulers, F10 shrinks the document by a page, Escape closes.
-                    Play(() => pane.Manager.ExecuteCommandAsync("BriraLin.Word.PrintPreview"),
-                        When("PrintPreviewDialog", preview =>
-                        {
-                            Press(preview, Keys.F8);
-                            Press(preview, Keys.F10);
-                            Press(preview, Keys.Escape);
-                        }));
-
-                    Assert.Contains("PrintPreviewShrinkOnePage", addin.ExecutedRibbonControls);
-                    Assert.Equal(!rulers, word.ActiveWindow.ActivePane.DisplayRulers);
-                });
+                Assert.Equal(Rgb(chosen), (int)s.Document.Range(0, 8).Font.Color);
+                Assert.NotEqual(Rgb(chosen), (int)s.Document.Range(15, 20).Font.Color);
+                Assert.Empty(s.Addin.ReportedErrors);
             }
-            finally
+        }
+
+        // In each colour dialog F8 chooses the standard colours and the next key one of them (F1 alone the automatic
+        // colour); each dialog's model colours its own part of Word: the page, the table pen, the shading, the
+        // picture's outline and glow.
+        [Fact]
+        public void EachColourDialogColoursItsPartOfTheDocument()
+        {
+            using (WordSession s = new WordSession("Shaded text"))
             {
-                Thread.CurrentThread.CurrentCulture = culture;
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
+                Action<string, string, Keys[]> pick = (command, dialog, keys) => WordSession.Play(() => s.Run("BriraLin.Word." + command),
+                    WordSession.When(dialog, form => { foreach (Keys key in keys) s.Press(key); }));
+
+                pick("ThemesPageColorDialog", "PageColorDialog", new[] { Keys.F8, Keys.F2 });
+                Assert.Equal(Rgb(ColorSelector.StandardColors[1]), s.Document.Background.Fill.ForeColor.RGB);
+                Assert.True(s.Word.ActiveWindow.View.DisplayBackgrounds);
+                pick("ThemesPageColorDialog", "PageColorDialog", new[] { Keys.F1 });
+                Assert.Equal(Microsoft.Office.Core.MsoTriState.msoFalse, s.Document.Background.Fill.Visible);
+
+                pick("TablePenColorsDialog", "TablePenColorsDialog", new[] { Keys.F8, Keys.F3 });
+                Assert.Equal(ColorSelector.WordStandardColors[2], (int)s.Word.Options.DefaultBorderColor);
+
+                s.Word.Selection.SetRange(0, 6);
+                pick("TableShadingColorsDialog", "TableShadingColorsDialog", new[] { Keys.F8, Keys.F4 });
+                Assert.Equal(ColorSelector.WordStandardColors[3], (int)s.Word.Selection.Shading.BackgroundPatternColor);
+
+                // A picture pasted at the start of the document and selected.
+                s.Word.Selection.SetRange(0, 0);
+                object missing = Type.Missing, dataType = Word.WdPasteDataType.wdPasteBitmap;
+                s.Word.Selection.Range.PasteSpecial(ref missing, ref missing, ref missing, ref missing, ref dataType, ref missing, ref missing);
+                s.Word.Selection.SetRange(0, 1);
+                pick("PictureOutlineColorsDialog", "PictureOutlineColorsDialog", new[] { Keys.F8, Keys.F5 });
+                Assert.Equal(ColorSelector.WordStandardColors[4], (int)s.Word.Selection.Range.InlineShapes[1].Borders.OutsideColor);
+                pick("PictureEffectsGlowColorsDialog", "PictureEffectsGlowColorsDialog", new[] { Keys.F8, Keys.F6 });
+                Assert.Equal(Rgb(ColorSelector.StandardColors[5]), s.Word.Selection.Range.InlineShapes[1].Glow.Color.RGB);
             }
         }
     }

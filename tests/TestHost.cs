@@ -1,6 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BriraLin.Common;
+using Microsoft.Win32;
+using Xunit;
 
 namespace System.Runtime.CompilerServices
 {
@@ -21,6 +27,84 @@ namespace BriraLin.Tests
 			Application.ThreadException += (sender, e) => AppLogger.Error("Exception in a window procedure", e.Exception);
 			// Controls the tests leave to the garbage collector free their X11 drawables while the display is still open.
 			AppDomain.CurrentDomain.ProcessExit += (sender, e) => { GC.Collect(); GC.WaitForPendingFinalizers(); };
+		}
+
+		/// <summary>A private field of an object (a dialog's box, the add-in's state), as the tests read it.</summary>
+		internal static T Field<T>(object owner, string name)
+		{
+			FieldInfo info = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			Assert.True(info != null, owner.GetType().Name + " has no " + name);
+			return (T)info.GetValue(owner);
+		}
+
+		/// <summary>
+		/// Runs the test in a culture with a region (en-US: inches), also on worker threads: the print and page
+		/// settings read lengths in the units of the culture's region.
+		/// </summary>
+		internal static void InEnglish(Action test)
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture, defaultCulture = CultureInfo.DefaultThreadCurrentCulture;
+			Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+			try
+			{
+				test();
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
+			}
+		}
+
+		/// <summary>
+		/// Runs the test and puts the named values of an HKCU key back as they were; keys of the path the test made are
+		/// removed.
+		/// </summary>
+		internal static void KeepingRegistry(string path, string[] names, Action test)
+		{
+			string[] parts = path.Split('\\');
+			string made = null;
+			for (int i = 1; i <= parts.Length && made == null; i++)
+			{
+				using (RegistryKey key = Registry.CurrentUser.OpenSubKey(string.Join("\\", parts, 0, i)))
+					made = key == null ? string.Join("\\", parts, 0, i) : null;
+			}
+			Dictionary<string, object> values = new Dictionary<string, object>();
+			Dictionary<string, RegistryValueKind> kinds = new Dictionary<string, RegistryValueKind>();
+			if (made == null)
+			{
+				using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
+				{
+					foreach (string name in names)
+					{
+						values[name] = key.GetValue(name);
+						if (values[name] != null)
+							kinds[name] = key.GetValueKind(name);
+					}
+				}
+			}
+			try
+			{
+				test();
+			}
+			finally
+			{
+				if (made != null)
+					Registry.CurrentUser.DeleteSubKeyTree(made, false);
+				else
+				{
+					using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+					{
+						foreach (KeyValuePair<string, object> value in values)
+						{
+							if (value.Value != null)
+								key.SetValue(value.Key, value.Value, kinds[value.Key]);
+							else
+								key.DeleteValue(value.Key, false);
+						}
+					}
+				}
+			}
 		}
 	}
 }
