@@ -1,19 +1,13 @@
-// The Find / Replace pane, the Print dialog and Print Preview against the Word stand-in. The pane is built as the Find
-// command builds it (Init on the Word window's container, theme, section chosen before it shows), the user types in
-// its boxes and presses its function keys through IDialogBase, and the document of the stand-in is read back. Print
-// and Print Preview run from their commands in a WordSession, keys through the host's hook; the Print dialog prints
-// with Document.PrintOut, which the stand-in records.
-using System;
+// The Find / Replace pane, the Print dialog and Print Preview, run from their commands in the add-in started as Word
+// starts it: the user types in the boxes and presses the function keys as the host's keyboard hook hands them over,
+// and the document of the Word stand-in is read back. The Print dialog prints with Document.PrintOut, which the
+// stand-in records.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using BriraLin.AppContainer;
-using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.Dialogs;
 using BriraLin.Dialogs.Word;
-using BriraLin.WordAddIn;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -21,141 +15,62 @@ namespace BriraLin.Tests
 {
     public class FindPrintTests
     {
-        #region helpers
-
-        /// <summary>
-        /// A Word stand-in with one document, the add-in connected to it and the menu pane of its window built.
-        /// </summary>
-        private static void WithPane(string text, Action<Word.ApplicationClass, Word.Document, HostUIContainer> test)
-        {
-            // The print settings read lengths in the units of the culture's region, so the test runs in a culture
-            // that has one (also on worker threads).
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Globalization.CultureInfo defaultCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
-            System.Globalization.CultureInfo english = new System.Globalization.CultureInfo("en-US");
-            System.Threading.Thread.CurrentThread.CurrentCulture = english;
-            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = english;
-            try
-            {
-                Word.ApplicationClass word = new Word.ApplicationClass();
-                Word.Document document = word.CreateDocument("Document1", text);
-                using (AddinModule addin = new AddinModule())
-                {
-                    addin.ConnectHost(word);
-                    // Word's window: the add-in's rebar manager and the rebar of the window, whose rebar window holds
-                    // the menu pane (outside Word's process the add-in makes no rebar manager itself).
-                    AppRebarManager manager = AppRebarManager.Instance ?? new AppRebarManager();
-                    typeof(AddinModule).GetField("rebarManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(addin, manager);
-                    Form window = new Form();
-                    AppRebar rebar = new AppRebar(manager, window.Handle);
-                    AppRebar.RebarWindow rebarWindow = new AppRebar.RebarWindow(rebar);
-                    window.Controls.Add(rebarWindow);
-                    object[] args = { rebar, null };
-                    typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(addin, args);
-                    HostUIContainer pane = args[1] as HostUIContainer;
-                    Assert.NotNull(pane);
-                    if (pane.Parent == null)
-                        rebarWindow.Controls.Add(pane);
-                    try
-                    {
-                        test(word, document, pane);
-                    }
-                    finally
-                    {
-                        pane.Dispose();
-                        window.Dispose();
-                    }
-                }
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
-            }
-        }
-
-        /// <summary>The user types text in one of the pane's boxes and presses Enter.</summary>
-        private static void Type(Form pane, string box, string text)
-        {
-            TextBoxEx textBox = (TextBoxEx)pane.GetType().GetField(box, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pane);
-            System.Windows.Forms.TextBox inner = (System.Windows.Forms.TextBox)typeof(TextBoxEx).GetField("textBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(textBox);
-            inner.Text = text;
-            typeof(TextBoxEx).GetMethod("Apply", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, null);
-            Application.DoEvents();
-        }
-
-        /// <summary>The user presses and releases a function key; the pane's posted action runs.</summary>
-        private static void Press(IDialogBase pane, Keys key)
-        {
-            pane.ProcessKeyDown(key, false);
-            pane.ProcessKeyUp(key);
-            for (int i = 0; i < 5; i++)
-                Application.DoEvents();
-        }
-
-        #endregion
-
         [Fact]
         public void FindAndReplacePane_FindsAndReplacesTextInTheDocument()
         {
-            WithPane("The quick brown fox.\rA lazy dog saw the fox.\r", (word, document, container) =>
+            using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
             {
                 // The messages the pane shows when a search ends are acknowledged.
-                Timer closer = new Timer();
-                closer.Interval = 100;
+                Timer closer = new Timer { Interval = 100 };
                 closer.Tick += delegate
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is MessageBoxForm && f.Visible).ToList())
                         form.Close();
                 };
                 closer.Start();
+                // The Find command's pane comes from the task-pane manager, which makes none here: the pane is made
+                // as FindPaneImpl.CreatePane makes it, and is the active dialog as it is once the manager shows it.
                 using (FindAndReplacePane pane = new FindAndReplacePane())
                 {
-                    pane.Init(container);
-                    pane.ApplyTheme(container.CurrentTheme);
+                    pane.Init(s.Pane);
+                    pane.ApplyTheme(s.Pane.CurrentTheme);
                     pane.SetActiveTab(FindAndReplacePane.ActiveTabPages.Find, false, true);
                     pane.Show();
+                    s.Pane.ActiveDialog = pane;
                     Application.DoEvents();
 
                     // Find: F3 Find Next selects the next "fox" in the document.
-                    Type(pane, "findText1", "fox");
-                    Press(pane, Keys.F3);
-                    Assert.Equal("fox", word.Selection.Text);
-                    Assert.Equal(16, word.Selection.Start);
+                    TypeInto(pane, "findText1", "fox");
+                    s.Press(Keys.F3);
+                    WordSession.RunUntil(() => s.Word.Selection.Text == "fox");
+                    Assert.Equal("fox", s.Word.Selection.Text);
+                    Assert.Equal(16, s.Word.Selection.Start);
 
                     // Replace: F12 opens the Replace section, F4 Replace All changes every "fox" to "cat".
-                    Press(pane, Keys.F12);
-                    Type(pane, "replaceText", "cat");
-                    Press(pane, Keys.F4);
-                    string text = document.Content.Text;
+                    s.Press(Keys.F12);
+                    TypeInto(pane, "replaceText", "cat");
+                    s.Press(Keys.F4);
+                    WordSession.RunUntil(() => !s.Document.Content.Text.Contains("fox"));
+                    string text = s.Document.Content.Text;
                     Assert.DoesNotContain("fox", text);
                     Assert.Contains("brown cat.", text);
                     Assert.Contains("saw the cat.", text);
                     pane.Close();
                 }
                 closer.Stop();
-            });
-        }
-
-        /// <summary>Runs the test in a culture that has a region: the print settings read lengths in its units.</summary>
-        private static void InRegionCulture(Action test)
-        {
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-            try
-            {
-                test();
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
-        private static T Field<T>(object target, string name)
+        /// <summary>
+        /// The user types text in one of the pane's boxes and ends it, which commits it (under Mono the box keeps the
+        /// focus when the pane takes it away, so the box commits as on its focus loss).
+        /// </summary>
+        private static void TypeInto(Form pane, string box, string text)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            TextBoxEx textBox = TestHost.Field<TextBoxEx>(pane, box);
+            textBox.Text = text;
+            typeof(TextBoxEx).GetMethod("Apply", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(textBox, null);
+            Application.DoEvents();
         }
 
         /// <summary>The popup list that is open, once it is up.</summary>
@@ -170,7 +85,7 @@ namespace BriraLin.Tests
         [Fact]
         public void PrintDialog_PrintsTheTypedCopiesAndTheCollationChosenFromItsList()
         {
-            InRegionCulture(() =>
+            TestHost.InEnglish(() =>
             {
                 using (WordSession s = new WordSession("First page.\fSecond page.\rSecond paragraph."))
                 {
@@ -178,9 +93,9 @@ namespace BriraLin.Tests
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
                         WordSession.When("PrintDialog", dialog =>
                         {
-                            pages = Field<Control>(dialog, "labelOfPages").Text;
+                            pages = TestHost.Field<Control>(dialog, "labelOfPages").Text;
                             // The user clicks into the Copies box and types 4.
-                            TextBox copies = Field<TextBox>(Field<TextBoxEx>(dialog, "textBoxCopies"), "textBox");
+                            TextBox copies = TestHost.Field<TextBox>(TestHost.Field<TextBoxEx>(dialog, "textBoxCopies"), "textBox");
                             dialog.ActiveControl = copies;
                             copies.Text = "4";
                             // F7 opens the collation list, F1 there chooses its first row, Collated.
@@ -199,24 +114,28 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void PrintPreview_PagesThroughTheDocumentAndTurnsItToLandscape()
+        public void PrintPreview_PagesThroughTheDocumentShrinksItShowsTheRulersAndTurnsItToLandscape()
         {
-            InRegionCulture(() =>
+            TestHost.InEnglish(() =>
             {
                 using (WordSession s = new WordSession("Page one.\fPage two.\fPage three."))
                 {
                     List<string> shown = new List<string>();
+                    bool rulers = s.Word.ActiveWindow.ActivePane.DisplayRulers;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintPreview"),
                         WordSession.When("PrintPreviewDialog", dialog =>
                         {
-                            Control page = Field<Control>(dialog, "textBoxPages");
-                            shown.Add(page.Text + " " + Field<Control>(dialog, "labelOfPages").Text);
+                            Control page = TestHost.Field<Control>(dialog, "textBoxPages");
+                            shown.Add(page.Text + " " + TestHost.Field<Control>(dialog, "labelOfPages").Text);
+                            // F8 shows the rulers in Word, F10 shrinks the document by a page (Word's own command).
+                            s.Press(Keys.F8);
+                            s.Press(Keys.F10);
                             // PgDn turns to the next page, F6 zooms to 100%; F12 goes to the page side, where
                             // F2 and F1 turn the pages.
                             s.Press(Keys.PageDown);
                             shown.Add(page.Text);
                             s.Press(Keys.F6);
-                            shown.Add(Field<Control>(dialog, "textBoxScale").Text);
+                            shown.Add(TestHost.Field<Control>(dialog, "textBoxScale").Text);
                             s.Press(Keys.F12);
                             s.Press(Keys.F2);
                             shown.Add(page.Text);
@@ -232,6 +151,8 @@ namespace BriraLin.Tests
                         }));
                     Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2" }, shown.ToArray());
                     Assert.Contains("Page.EnhMetaFileBits", s.Word.Recorded);
+                    Assert.Contains("PrintPreviewShrinkOnePage", s.Addin.ExecutedRibbonControls);
+                    Assert.Equal(!rulers, s.Word.ActiveWindow.ActivePane.DisplayRulers);
                     Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
                 }
             });
