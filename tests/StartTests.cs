@@ -1,6 +1,7 @@
-// The add-in's start, tried behind the licence gate: the data files it ships, the menu container that
-// AddinModule.rebarManager_OnCreateClientPane builds for a licensed Word window (wdUI.xml with every command that
-// WordCommands.Init registers), and the new-version check against an index served on this machine (127.0.0.1).
+// The add-in's start: the data files it ships, the licence gate that stays shut when the activation window is
+// declined, and, started as the example host starts it with the licence granted, the menu container of the Word
+// window (wdUI.xml with every command that WordCommands.Init registers) and the new-version check against an index
+// served on this machine (127.0.0.1).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,70 +50,57 @@ namespace BriraLin.Tests
         [Fact]
         public void ContainerLoadsTheWordMenuWithEveryRegisteredCommand()
         {
-            Word.ApplicationClass word = new Word.ApplicationClass();
-            // Inside Word the module makes the rebar manager itself (this process is not called winword).
-            using (AppRebarManager rebars = new AppRebarManager())
-            using (AddinModule addin = new AddinModule())
+            using (WordSession s = new WordSession("Document"))
             {
-                addin.ConnectHost(word);
+                HostUIContainer pane = s.Pane;
+                Assert.True(s.Addin.ReportedErrors.Count == 0, string.Join(Environment.NewLine, s.Addin.ReportedErrors));
+                Assert.Equal(Path.Combine(AddinDir, "Xml", "wdUI.xml"), pane.XmlUIFilePath);
+                XmlUIManager manager = pane.Manager;
+                Assert.NotNull(manager);
+                Assert.NotNull(manager.TopMenuInfo);
+                Assert.False(pane.TopMenuBounds.IsEmpty);
+                Assert.NotNull(manager.KDDMInfo);
+                Assert.True(manager.Themes.ContainsKey("Default"));
+                // The QCB template is not a QCB of its own; the first QCB shows on row 1.
+                Assert.DoesNotContain("qcb_custom_template", pane.QCBList.Keys);
+                Assert.True(pane.QCBRow1Visible);
+                Assert.Equal(pane.QCBOrder.First(), manager.QCBRow1MenuInfo.Id);
 
-                // What the licensed add-in does for a Word window's menu pane.
-                object[] args = { null, null };
-                typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(addin, args);
-                HostUIContainer pane = args[1] as HostUIContainer;
-                Assert.True(addin.ReportedErrors.Count == 0, string.Join(Environment.NewLine, addin.ReportedErrors));
-                Assert.NotNull(pane);
+                XDocument ui = XDocument.Load(Path.Combine(AddinDir, "Xml", "wdUI.xml"));
+                HashSet<string> named = new HashSet<string>(ui.Descendants()
+                    .Where(e => e.Parent == null || e.Parent.Name != Ns + "commands")
+                    .Select(e => (string)e.Attribute("commandId")).Where(id => id != null));
 
-                try
+                // Every command the menu names is registered, and the menu built an item for it. The manager keys
+                // AllCommands by the id the command object gives itself, which for two commands differs from the id
+                // they are registered under (BriraLin.Word.MorePageSizes gives MorePaperSizes,
+                // BriraLin.Word.TranslatorPreferences gives TranslationLanguage); their items are found by the command
+                // id the menu gave them.
+                HashSet<string> built = new HashSet<string>(manager.AllInfos.Values.OfType<UIItemInfo>()
+                    .Where(info => info.UICommand != null).Select(info => info.CommandId).Where(id => id != null));
+                foreach (string id in named)
                 {
-                    Assert.Equal(Path.Combine(AddinDir, "Xml", "wdUI.xml"), pane.XmlUIFilePath);
-                    XmlUIManager manager = pane.Manager;
-                    Assert.NotNull(manager);
-                    Assert.NotNull(manager.TopMenuInfo);
-                    Assert.NotNull(manager.KDDMInfo);
-                    Assert.True(manager.Themes.ContainsKey("Default"));
-
-                    XDocument ui = XDocument.Load(Path.Combine(AddinDir, "Xml", "wdUI.xml"));
-                    HashSet<string> named = new HashSet<string>(ui.Descendants()
-                        .Where(e => e.Parent == null || e.Parent.Name != Ns + "commands")
-                        .Select(e => (string)e.Attribute("commandId")).Where(id => id != null));
-
-                    // Every command the menu names is registered, and the menu built an item for it. The manager
-                    // keys AllCommands by the id the command object gives itself, which for two commands differs
-                    // from the id they are registered under (BriraLin.Word.MorePageSizes gives MorePaperSizes,
-                    // BriraLin.Word.TranslatorPreferences gives TranslationLanguage); their items are found by the
-                    // command id the menu gave them.
-                    HashSet<string> built = new HashSet<string>(manager.AllInfos.Values.OfType<UIItemInfo>()
-                        .Where(info => info.UICommand != null).Select(info => info.CommandId).Where(id => id != null));
-                    foreach (string id in named)
-                    {
-                        Assert.True(pane.Commands.ContainsKey(id), "not registered: " + id);
-                        Assert.True(manager.AllCommands.ContainsKey(id) || built.Contains(id), "no item built for: " + id);
-                    }
-
-                    // Every registered command is reachable: named by the menu, or one of the menu engine's own
-                    // (separators, popups, Esc ...), or a dialog or pane that its command opens by id, or an item
-                    // that a popup makes at run time.
-                    string[] engine = { "topMenu", "qcb", "kddMenu", "findBox", "menuSeparator", "popupMenu", "escMenuItem", "nextMenuItem", "dummyCommand", "BriraLin.Empty" };
-                    string[] madeByPopups = { "BriraLin.ApplyColorTheme", "BriraLin.Word.OpenPrevious", "BriraLin.Word.OpenPreviousAsync" };
-                    List<string> unreachable = new List<string>();
-                    foreach (KeyValuePair<string, object> command in pane.Commands)
-                    {
-                        string id = command.Key;
-                        if (named.Contains(id) || engine.Contains(id) || madeByPopups.Contains(id))
-                            continue;
-                        if (command.Value is HostUICommand && !(command.Value is MainMenuItemCommandBase))
-                            continue;   // a dialog, pane or drop-down instance, run by its command's id
-                        unreachable.Add(id);
-                    }
-                    Assert.True(unreachable.Count == 0, "not in wdUI.xml: " + string.Join(", ", unreachable));
-                    Assert.True(pane.Commands.Count >= 588, "registered: " + pane.Commands.Count);
+                    Assert.True(pane.Commands.ContainsKey(id), "not registered: " + id);
+                    Assert.True(manager.AllCommands.ContainsKey(id) || built.Contains(id), "no item built for: " + id);
                 }
-                finally
+
+                // Every registered command is reachable: named by the menu, or one of the menu engine's own
+                // (separators, popups, Esc ...), or a dialog or pane that its command opens by id, or an item that a
+                // popup makes at run time.
+                string[] engine = { "topMenu", "qcb", "kddMenu", "findBox", "menuSeparator", "popupMenu", "escMenuItem", "nextMenuItem", "dummyCommand", "BriraLin.Empty" };
+                string[] madeByPopups = { "BriraLin.ApplyColorTheme", "BriraLin.Word.OpenPrevious", "BriraLin.Word.OpenPreviousAsync" };
+                List<string> unreachable = new List<string>();
+                foreach (KeyValuePair<string, object> command in pane.Commands)
                 {
-                    pane.Dispose();
+                    string id = command.Key;
+                    if (named.Contains(id) || engine.Contains(id) || madeByPopups.Contains(id))
+                        continue;
+                    if (command.Value is HostUICommand && !(command.Value is MainMenuItemCommandBase))
+                        continue;   // a dialog, pane or drop-down instance, run by its command's id
+                    unreachable.Add(id);
                 }
+                Assert.True(unreachable.Count == 0, "not in wdUI.xml: " + string.Join(", ", unreachable));
+                Assert.True(pane.Commands.Count >= 588, "registered: " + pane.Commands.Count);
             }
         }
 
@@ -150,15 +138,15 @@ namespace BriraLin.Tests
                 user.Stop();
                 // The prompt was shown here, not by the timer the quiet check started: that timer would show it again
                 // over the next Word window that comes up.
-                ((System.Windows.Forms.Timer)Field(addin, "licensePromptTimer")).Stop();
+                TestHost.Field<System.Windows.Forms.Timer>(addin, "licensePromptTimer").Stop();
                 Assert.True(shown, "the activation window was not shown");
 
-                Assert.Equal("Declined", Field(addin, "licenseState").ToString());
+                Assert.Equal("Declined", TestHost.Field<object>(addin, "licenseState").ToString());
                 Assert.False((bool)Call(addin, "IsLicenseGranted"));
 
                 // No pane is shown again, and a Word window gets no custom UI.
-                foreach (object item in (System.Collections.IEnumerable)Field(Field(addin, "taskPanesManager"), "Items", true))
-                    Assert.False((bool)item.GetType().GetProperty("Enabled").GetValue(item, null));
+                foreach (ObroVik.WD.ADXWordTaskPanesCollectionItem item in TestHost.Field<ObroVik.WD.ADXWordTaskPanesManager>(addin, "taskPanesManager").Items)
+                    Assert.False(item.Enabled);
                 object[] args = { null, IntPtr.Zero, null };
                 typeof(AddinModule).GetMethod("rebarManager_OnCreateCustomUI", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(addin, args);
@@ -166,66 +154,58 @@ namespace BriraLin.Tests
             }
         }
 
-        [Fact]
-        public void VersionCheckFindsANewerVersionServedOnThisMachine()
-        {
-            using (IndexServer server = new IndexServer("{ \"word\": { \"version\": \"99.1.0\" } }"))
-            using (AddinModule addin = new AddinModule())
-            {
-                Version newer = RunVersionCheck(addin, server);
-                Assert.Equal(new Version(99, 1, 0), newer);
-                Assert.True(server.Requests > 0);
-            }
-        }
-
-        [Fact]
-        public void VersionCheckSaysNothingForTheSameVersion()
-        {
-            Version current = (Version)typeof(AddinModule).GetMethod("CurrentVersion", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            using (IndexServer server = new IndexServer("{ \"word\": { \"version\": \"" + current + "\" } }"))
-            using (AddinModule addin = new AddinModule())
-            {
-                Version newer = RunVersionCheck(addin, server);
-                Assert.Null(newer);
-                Assert.True(server.Requests > 0);
-
-                // The note timer's next tick sees nothing newer: it stops and no note is shown.
-                typeof(AddinModule).GetMethod("UpdateNoteTimer_Tick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(addin, new object[] { null, EventArgs.Empty });
-                System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)Field(addin, "updateNoteTimer");
-                Assert.False(timer.Enabled);
-                Assert.Null(Field(addin, "updateNote"));
-                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is UpdateNotificationForm);
-            }
-        }
-
-        /// <summary>Runs the background check of AddinStartupComplete against the server and returns what it
-        /// recorded as newer (null: nothing newer).</summary>
-        private static Version RunVersionCheck(AddinModule addin, IndexServer server)
+        /// <summary>
+        /// Starts the add-in while the download index on this machine (127.0.0.1) names the given version, and runs
+        /// the test once the check that AddinStartupComplete starts has asked it.
+        /// </summary>
+        private static void StartedAgainstIndex(string version, Action<WordSession> test)
         {
             string saved = Environment.GetEnvironmentVariable("BRIRALIN_DOWNLOADS_URL");
-            Environment.SetEnvironmentVariable("BRIRALIN_DOWNLOADS_URL", server.Url);
-            try
+            using (IndexServer server = new IndexServer("{ \"word\": { \"version\": \"" + version + "\" } }"))
             {
-                typeof(AddinModule).GetMethod("StartVersionCheck", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(addin, null);
-                DateTime until = DateTime.UtcNow.AddSeconds(30);
-                while (!(bool)Field(addin, "versionCheckDone") && DateTime.UtcNow < until)
-                    Thread.Sleep(50);
-                Assert.True((bool)Field(addin, "versionCheckDone"), "the check did not finish");
-                ((System.Windows.Forms.Timer)Field(addin, "updateNoteTimer")).Stop();
-                return (Version)Field(addin, "newerVersion");
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BRIRALIN_DOWNLOADS_URL", saved);
+                Environment.SetEnvironmentVariable("BRIRALIN_DOWNLOADS_URL", server.Url);
+                try
+                {
+                    using (WordSession s = new WordSession("Document"))
+                    {
+                        WordSession.RunUntil(() => TestHost.Field<bool>(s.Addin, "versionCheckDone"));
+                        Assert.True(TestHost.Field<bool>(s.Addin, "versionCheckDone"), "the check did not finish");
+                        Assert.True(server.Requests > 0);
+                        test(s);
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("BRIRALIN_DOWNLOADS_URL", saved);
+                }
             }
         }
 
-        private static object Field(object target, string name, bool property = false)
+        [Fact]
+        public void VersionCheckShowsANoteOnlyForANewerVersion()
         {
-            if (property)
-                return target.GetType().GetProperty(name).GetValue(target, null);
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            // The same version: the note timer's next tick sees nothing newer, stops, and no note is shown.
+            Version current = (Version)typeof(AddinModule).GetMethod("CurrentVersion", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            StartedAgainstIndex(current.ToString(), s =>
+            {
+                Assert.Null(TestHost.Field<Version>(s.Addin, "newerVersion"));
+                System.Windows.Forms.Timer timer = TestHost.Field<System.Windows.Forms.Timer>(s.Addin, "updateNoteTimer");
+                WordSession.RunUntil(() => !timer.Enabled);
+                Assert.False(timer.Enabled);
+                Assert.Null(TestHost.Field<UpdateNotificationForm>(s.Addin, "updateNote"));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is UpdateNotificationForm);
+            });
+
+            // A newer one: recorded, and its note shown over Word once the menu has settled.
+            StartedAgainstIndex("99.1.0", s =>
+            {
+                Assert.Equal(new Version(99, 1, 0), TestHost.Field<Version>(s.Addin, "newerVersion"));
+                WordSession.RunUntil(() => TestHost.Field<UpdateNotificationForm>(s.Addin, "updateNote") != null);
+                UpdateNotificationForm note = TestHost.Field<UpdateNotificationForm>(s.Addin, "updateNote");
+                Assert.NotNull(note);
+                Assert.True(note.Visible);
+                note.Close();
+            });
         }
 
         private static object Call(object target, string name, params object[] args)
