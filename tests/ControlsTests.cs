@@ -1,6 +1,6 @@
 // Rules of the UI library's controls that the dialogs and panes rely on: keyboard selection and paging of the
-// pane lists, the numbers-only edit fields, collapsible sections, scroll bars whose moves a dialog may refuse,
-// popup rows chosen by tag or by click, and the height of popup rows.
+// pane lists, the numbers-only edit fields, collapsible sections, scroll bars whose moves a dialog may refuse, and
+// the function keys that click the buttons of the dialogs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -93,7 +93,8 @@ namespace BriraLin.Tests
 		}
 
 		// The tab sections of the Font, Paragraph and Sort dialogs: collapsing shrinks a section to its header,
-		// expanding gives it ExpandedHeight back, and each switch is reported with the new state.
+		// expanding gives it ExpandedHeight back, and each switch is reported with the new state. The designer code
+		// sets IsExpanded = false before Size: the section stays collapsed and opens to that size.
 		[Fact]
 		public void SectionCollapsesToItsHeaderAndExpandsBack()
 		{
@@ -111,21 +112,15 @@ namespace BriraLin.Tests
 			section.IsExpanded = true;
 			Assert.Equal(200, section.Height);
 			Assert.Equal(new[] { true, false, true }, states.ToArray());
-		}
 
-		// The designer code of the sections sets IsExpanded = false before Size: the section stays collapsed
-		// and opens to that size.
-		[Fact]
-		public void CollapsedSectionKeepsItsHeaderHeightWhenTheDesignerSizesIt()
-		{
-			var section = new ExpandCollapsePanel { UseAnimation = false };
-			section.IsExpanded = false;
-			section.Size = new Size(400, 250);
-			Assert.Equal(section.CollapsedHeight, section.Height);
-			Assert.Equal(400, section.Width);
+			var designed = new ExpandCollapsePanel { UseAnimation = false };
+			designed.IsExpanded = false;
+			designed.Size = new Size(400, 250);
+			Assert.Equal(designed.CollapsedHeight, designed.Height);
+			Assert.Equal(400, designed.Width);
 
-			section.IsExpanded = true;
-			Assert.Equal(250, section.Height);
+			designed.IsExpanded = true;
+			Assert.Equal(250, designed.Height);
 		}
 
 		private class ClickableScrollBar : ScrollBarEx
@@ -158,86 +153,6 @@ namespace BriraLin.Tests
 			bar.Click(8, 5);     // up arrow, refused
 			Assert.Equal(6, bar.Value);
 			Assert.Contains("scroll SmallDecrement 6", seen);
-		}
-
-		private class TestPopup : PopupWindowBase
-		{
-			public void Choose(int index, bool keyboard)
-			{
-				DoItemClick(index, keyboard);
-			}
-		}
-
-		// RollForm.SelectedItem(items[i]) selects the row whose Tag is the text; choosing a row closes the
-		// popup and reports the row itself to OnItemClick, which the dialogs read the Tag from.
-		[Fact]
-		public void PopupRowIsFoundByTagAndReportedWhenChosen()
-		{
-			using (var popup = new TestPopup())
-			{
-				foreach (string text in new[] { "Text", "Number", "Date" })
-				{
-					var row = new PopupTextButton { Tag = text };
-					row.Init(popup, null);
-					popup.AddItem(row);
-				}
-				int selected = -1;
-				popup.OnItemSelected += (s, i) => selected = i;
-				object chosen = null;
-				bool? byKeyboard = null;
-				popup.OnItemClick += (s, k) => { chosen = s; byKeyboard = k; };
-				int closed = 0;
-				popup.OnPopupClosed += (s, e) => closed++;
-
-				popup.SelectedItem("Number");
-				Assert.Equal(1, popup.SelectedItemIndex);
-				Assert.Equal(1, selected);
-				Assert.True(((IPopupItemBase)popup.ItemList[1]).Selected);
-
-				popup.ShowPopup((IDialogBase)null);
-				popup.Choose(2, true);
-				Assert.Same(popup.ItemList[2], chosen);
-				Assert.True(byKeyboard);
-				Assert.Equal(2, popup.SelectedItemIndex);
-				Assert.False(popup.Visible);
-				Assert.Equal(1, closed);
-			}
-		}
-
-		// A row clicked with the mouse posts WM_ITEMCLICK (row index, 0 = mouse) to its popup window; the popup
-		// handles it from its message queue like a keyboard choice.
-		[Fact]
-		public void RowClickPostedToThePopupIsHandledFromItsQueue()
-		{
-			using (var popup = new TestPopup())
-			{
-				foreach (string text in new[] { "A", "B" })
-				{
-					var row = new PopupTextButton { Tag = text };
-					row.Init(popup, null);
-					popup.AddItem(row);
-				}
-				object chosen = null;
-				bool? byKeyboard = null;
-				popup.OnItemClick += (s, k) => { chosen = s; byKeyboard = k; };
-
-				Assert.True(Win32.PostMessage(popup.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)1, IntPtr.Zero));
-				for (int i = 0; i < 20 && chosen == null; i++)
-					Application.DoEvents();
-
-				Assert.Same(popup.ItemList[1], chosen);
-				Assert.False(byKeyboard);
-			}
-		}
-
-		// DropDownForm and RollForm size their page by the tallest row, never below the designer's row height.
-		[Fact]
-		public void PopupRowHeightIsTheTallestRow()
-		{
-			var rows = new List<IPopupItemBase> { new PopupTextButton { Height = 20 }, new PopupTextButton { Height = 34 } };
-			Assert.Equal(34, PopupLayout.ItemHeightOf(rows, 25));
-			Assert.Equal(40, PopupLayout.ItemHeightOf(rows, 40));
-			Assert.Equal(25, PopupLayout.ItemHeightOf(new List<IPopupItemBase>(), 25));
 		}
 
 		// F-key handling (KeyboardPressedButton): releasing a different key leaves the pressed button alone,

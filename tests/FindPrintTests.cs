@@ -113,6 +113,77 @@ namespace BriraLin.Tests
             });
         }
 
+        /// <summary>The F-key labels of a popup list's rows, in row order.</summary>
+        private static string[] FKeysOf(DropDownForm list)
+        {
+            return list.ItemList.Cast<PopupItemBase>().Select(row => row.FKeyControl.Text).ToArray();
+        }
+
+        private static string[] FKeys(int count)
+        {
+            return Enumerable.Range(0, count).Select(i => ((Keys)(Keys.F1 + i)).ToString()).ToArray();
+        }
+
+        // The paper sizes of the printer are more than a page of the list: its rows are paged on F1 to F11, F12 pages
+        // down, Escape back up, and a row is chosen by its key.
+        [Fact]
+        public void PrintDialog_PagesThePaperSizesOnF1ToF11AndChoosesOneByItsKey()
+        {
+            TestHost.InEnglish(() =>
+            {
+                using (WordSession s = new WordSession("Hello world"))
+                {
+                    List<string> chosen = new List<string>();
+                    WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
+                        WordSession.When("PrintDialog", dialog =>
+                        {
+                            s.Press(Keys.F9);
+                            DropDownForm list = OpenList();
+                            list.OnItemClick += (row, keyboard) => chosen.Add(((PopupFunctionButton)row).ItemText.Text);
+                            PopupItemBase[] rows = list.ItemList.Cast<PopupItemBase>().ToArray();
+                            int n = rows.Length, lastPage = n - 11;
+                            Assert.True(n > 11 && n < 20, n + " paper sizes");
+
+                            // The first page: rows 1..11 on F1..F11; the rows off the page take no mouse.
+                            Assert.Equal(FKeys(11), FKeysOf(list).Take(11).ToArray());
+                            Assert.All(rows.Skip(11), row => Assert.True(row.MouseLocked));
+
+                            // F12 pages down: the last page shows the last eleven rows on F1..F11.
+                            s.Press(Keys.F12);
+                            WordSession.RunUntil(() => FKeysOf(list)[n - 1] == "F11" && !list.IsScrollInProgress);
+                            Assert.Equal(FKeys(11), FKeysOf(list).Skip(lastPage).ToArray());
+                            Assert.All(rows.Take(lastPage), row => Assert.True(row.MouseLocked));
+                            Assert.False(rows[lastPage].MouseLocked);
+
+                            // Escape pages back up to rows 1..11.
+                            s.Press(Keys.Escape);
+                            WordSession.RunUntil(() => FKeysOf(list)[0] == "F1" && !list.IsScrollInProgress);
+                            Assert.Equal(FKeys(11), FKeysOf(list).Take(11).ToArray());
+                            Assert.True(list.Visible);
+
+                            // On the last page F3 chooses its third row; choosing closes the list.
+                            s.Press(Keys.F12);
+                            WordSession.RunUntil(() => FKeysOf(list)[n - 1] == "F11" && !list.IsScrollInProgress);
+                            s.Press(Keys.F3);
+                            WordSession.RunUntil(() => chosen.Count > 0);
+                            Assert.Equal(new[] { ((PopupFunctionButton)rows[lastPage + 2]).ItemText.Text }, chosen.ToArray());
+                            Assert.Equal(lastPage + 2, list.SelectedItemIndex);
+                            Assert.False(list.Visible);
+
+                            // Opened again it shows the page of the chosen row (the first); Escape there closes it.
+                            s.Press(Keys.F9);
+                            WordSession.RunUntil(() => list.Visible);
+                            Assert.Equal("F" + (lastPage + 3), rows[lastPage + 2].FKeyControl.Text);
+                            s.Press(Keys.Escape);
+                            WordSession.RunUntil(() => !list.Visible);
+                            Assert.False(list.Visible);
+                            Assert.Single(chosen);
+                            s.Press(Keys.Escape);
+                        }));
+                }
+            });
+        }
+
         [Fact]
         public void PrintPreview_PagesThroughTheDocumentShrinksItShowsTheRulersAndTurnsItToLandscape()
         {

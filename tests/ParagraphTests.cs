@@ -90,8 +90,13 @@ namespace BriraLin.Tests
                         DialogListsTests.Ready(s, dialog);
                         s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false);    // F2 held: the type list opens
                     }),
-                    WordSession.When("RollForm", list =>                             // the user clicks "Number"
-                        Win32.PostMessage(list.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)1, IntPtr.Zero)),
+                    WordSession.When("RollForm", list =>
+                    {
+                        // The list opens on the type the box shows; the user clicks "Number".
+                        PopupWindowBase types = (PopupWindowBase)list;
+                        Assert.Equal("Text", ((Control)types.ItemList[types.SelectedItemIndex]).Tag);
+                        Win32.PostMessage(list.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)1, IntPtr.Zero);
+                    }),
                     WordSession.When("ParagraphSortDialog", dialog =>
                     {
                         s.Rebars.ProcessKeyUp((int)Keys.F2, Keys.None);

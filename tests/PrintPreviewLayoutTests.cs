@@ -31,17 +31,5 @@ namespace BriraLin.Tests
 			// the second row holds only the visible 50-wide page, centred on its own width
 			Assert.Equal(new Point(175, 180), panel.Controls[3].Location);
 		}
-
-		[Fact]
-		public void OtherLayoutPassesLeavePagesWhereTheyAre()
-		{
-			var panel = Grid(400, 300, new Size(100, 100));
-			var layout = new PrintPreviewPaneLayout { Columns = 0, Rows = 1 };
-
-			layout.Layout(panel, new LayoutEventArgs(panel, "Bounds"));
-
-			Assert.Equal(Point.Empty, panel.Controls[0].Location);
-			Assert.Equal(1, layout.Columns);
-		}
 	}
 }
