@@ -134,6 +134,7 @@ namespace BriraLin.Tests
         public static void Play(Action start, params Step[] steps)
         {
             int next = 0;
+            Stack<Form> running = new Stack<Form>();
             Exception failure = null;
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
@@ -152,19 +153,27 @@ namespace BriraLin.Tests
                 Step step = steps[next];
                 // The step's form must be the uppermost dialog: a dialog under one it opened waits until that closes
                 // (a step's key may run the messages, and with them this timer, while the dialog it opened is up).
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f is IDialogBase && f.Visible && !f.IsDisposed);
+                List<Form> dialogs = Application.OpenForms.Cast<Form>().Where(f => f is IDialogBase && f.Visible && !f.IsDisposed).ToList();
+                Form form = dialogs.LastOrDefault();
                 if (form == null || form.GetType().Name != step.Form)
+                    return;
+                // Nor may it start inside a step that is still running (its key runs the messages), unless that step's
+                // dialog is still open under a dialog it opened: a step whose dialog has closed has not yet returned to
+                // the code that opened that dialog.
+                if (running.Count > 0 && (running.Peek() == form || !dialogs.Contains(running.Peek())))
                     return;
                 FieldInfo loaded = form.GetType().GetField("loaded", Private);
                 if (loaded != null && loaded.FieldType == typeof(bool) && !(bool)loaded.GetValue(form))
                     return;
                 next++;
+                running.Push(form);
                 // The step runs from the form's queue, not inside this tick: a form it opens runs modally, and the
                 // steps go on in that form's message loop.
                 form.BeginInvoke(new MethodInvoker(delegate
                 {
                     try { step.Act(form); }
                     catch (Exception e) { failure = new Exception("while using " + step.Form, e); }
+                    finally { running.Pop(); }
                 }));
             };
             timer.Start();
