@@ -26,6 +26,9 @@ namespace BriraLin.Tests
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr StandIn_RegisterWindow(IntPtr hWnd, string className, string title, int left, int top, int right, int bottom);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyWindow(IntPtr hWnd);
+
         public Word.ApplicationClass Word { get; }
         public Word.Document Document { get; }
         public AddinModule Addin { get; }
@@ -182,6 +185,9 @@ namespace BriraLin.Tests
             Addin.Shutdown();
             Addin.Dispose();
             Rebars.Dispose();
+            // Out of the stand-in's window list too, as a destroyed window leaves Windows' (else the task-pane
+            // manager of a later session finds it among Word's windows).
+            DestroyWindow(Window.Handle);
             Window.Dispose();
         }
     }

@@ -219,6 +219,24 @@ namespace ObroVik.Extensions
             region.Store(region.Size, region.State);
         }
 
+        /// <summary>
+        /// The client size set by the form's user while docked: the container grows or shrinks by
+        /// the change along the docking axis and keeps it, as after a splitter drag.
+        /// </summary>
+        protected override void SetClientSizeCore(int x, int y)
+        {
+            if (!injected || container == null)
+            {
+                base.SetClientSizeCore(x, y);
+                return;
+            }
+            if (container.PaneLayout == ObdelixPaneLayout.plHorizontal)
+                StoreContainerSize(container.Height + y - ClientSize.Height);
+            else
+                StoreContainerSize(container.Width + x - ClientSize.Width);
+            UpdateDockLayout(container.IsNormalState());
+        }
+
         #endregion
 
         #region docking
@@ -273,9 +291,10 @@ namespace ObroVik.Extensions
                 WindowsAPI.SetParent(container.Handle, windowHandle);
             }
             injected = true;
+            // Hidden before it is laid out, so its layout does not show (and load) the form.
+            container.Visible = showContainer;
             UpdateDockLayout(region.State == ObdelixInternalRegionState.ssNormal);
             container.RebuildParts();
-            container.Visible = showContainer;
             SetVisibleInternal(container.IsNormalState());
             fAppWindow.ObdelixRefresh();
         }

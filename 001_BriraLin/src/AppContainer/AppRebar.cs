@@ -71,6 +71,7 @@ namespace BriraLin.AppContainer
         private RebarWindow rebarWindow = null;
         private HostUIContainer pane = null;
         private Image appIcon = null;
+        private int paneHeight = 0;
         private bool uiInstalled = false;
         private bool disposed = false;
 
@@ -158,6 +159,7 @@ namespace BriraLin.AppContainer
             pane = newPane;
             rebarWindow.Controls.Add(pane);
             parentForm.Controls.Add(rebarWindow);
+            FitPane(paneHeight);
 
             InitializeOfficeColorTheme();
             uiInstalled = true;
@@ -178,6 +180,18 @@ namespace BriraLin.AppContainer
                 rebarWindow = null;
             }
             pane = null;
+        }
+
+        /// <summary>
+        /// The pane's rows take this height in all: the form the rebar window fills is sized to
+        /// hold them and the rebar's border (again on Connect, when the pane was made first).
+        /// </summary>
+        internal void FitPane(int height)
+        {
+            paneHeight = height;
+            Form form = rebarWindow != null ? rebarWindow.Parent as Form : null;
+            if (form != null && height > 0)
+                form.ClientSize = new Size(form.ClientSize.Width, height + rebarWindow.Padding.Vertical);
         }
 
         internal void Show()

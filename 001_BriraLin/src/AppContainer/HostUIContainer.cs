@@ -962,6 +962,8 @@ namespace BriraLin.AppContainer
                 }
                 if (relayout && height > 0 && Dock == DockStyle.None)
                     Height = height;
+                else if (relayout && height > 0 && rebar != null)
+                    rebar.FitPane(height);
             }
             finally
             {

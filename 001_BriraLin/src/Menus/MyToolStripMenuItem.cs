@@ -312,7 +312,8 @@ namespace BriraLin.Menus {
 					if (info.TagName == "ESC") {
 						using (Graphics g = Owner.CreateGraphics()) {
 							SizeF sz = g.MeasureString("..", Font);
-							SizeF sz2 = g.MeasureString(Text, Font);
+							// The label as the renderer draws it, inside the item's padding.
+							SizeF sz2 = TextRenderer.MeasureText(g, Text, Font) + Padding.Size;
 							// The bullet width is tied to the item height; for example, a height
 							// of 22 gives 22 / 2.2 = 10 pixels, which is added to the width of
 							// "..".
@@ -351,7 +352,8 @@ namespace BriraLin.Menus {
 										}
 										break;
 									default: {
-											SizeF sz = g.MeasureString(Text, Font);
+											// The label as the renderer draws it, inside the item's padding.
+											SizeF sz = TextRenderer.MeasureText(g, Text, Font) + Padding.Size;
 											if (uiCommand.ItemInfo.OwnerInfo is MenuInfo && ((MenuInfo)uiCommand.ItemInfo.OwnerInfo).IsKDDMToolbar) {
 												r.Width = (int)sz.Width + 12;
 											} else {
