@@ -1827,6 +1827,10 @@ namespace BriraLin.WordAddIn
             {
                 components.Dispose();
             }
+            // The activation window's timer is no component: it goes with the module, so a module
+            // that is gone never opens the window.
+            if (disposing && licensePromptTimer != null)
+                licensePromptTimer.Dispose();
             base.Dispose(disposing);
         }
 
