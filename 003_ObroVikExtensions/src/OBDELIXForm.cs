@@ -233,7 +233,8 @@ namespace ObroVik.Extensions
         /// Docks the form into a window: the container goes to the given side of the window and
         /// the form into the container's form area. The window may be a WinForms control of this
         /// process or a native window (then the container is parented to it through the API).
-        /// Without showContainer the container is docked but stays hidden until it is shown.
+        /// Without showContainer the container is docked but stays hidden (not yet created) until it
+        /// is shown, and so the form loads only when it is first shown.
         /// </summary>
         internal void Inject(IntPtr windowHandle, IntPtr host, OBDELIXWindowLayout layout, ObdelixItemType type, int version, bool showContainer = true)
         {
@@ -260,6 +261,7 @@ namespace ObroVik.Extensions
                 container.Controls.Add(this);
 
             Control target = WindowsAPI.ManagedControl(windowHandle);
+            container.Visible = showContainer;
             container.Dock = DockFor(layout);
             if (target != null)
             {
@@ -275,7 +277,6 @@ namespace ObroVik.Extensions
             injected = true;
             UpdateDockLayout(region.State == ObdelixInternalRegionState.ssNormal);
             container.RebuildParts();
-            container.Visible = showContainer;
             SetVisibleInternal(container.IsNormalState());
             fAppWindow.ObdelixRefresh();
         }

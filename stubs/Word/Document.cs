@@ -233,7 +233,12 @@ namespace Microsoft.Office.Interop.Word
             switch (item)
             {
                 case WdGoToItem.wdGoToBookmark:
-                    if (given(name) && bookmarks.Exists(name.ToString())) { var b = bookmarks[name].Range; return Move(from, b.start, b.end); }
+                    if (given(name) && name.ToString().Length > 0)
+                    {
+                        // As Word does, a name the document has no bookmark of is an error, and nothing moves.
+                        if (!bookmarks.Exists(name.ToString())) throw new System.Runtime.InteropServices.COMException("This bookmark does not exist.");
+                        var b = bookmarks[name].Range; return Move(from, b.start, b.end);
+                    }
                     targets = bookmarks.Cast<Bookmark>().Select(b => b.Range).ToList(); break;
                 case WdGoToItem.wdGoToSection: targets = SectionList.Select(s => new Range(Main, s.StartPos, s.StartPos)).ToList(); break;
                 case WdGoToItem.wdGoToTable: targets = TableList.Select(t => t.Range).ToList(); break;

@@ -48,6 +48,17 @@ namespace BriraLin.Controls
             animationTimer.Tick += animationTimer_Tick;
         }
 
+        /// <summary>
+        /// The header stays last among the controls, so it is docked first and the section's
+        /// Fill panel lies below it.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != header)
+                header.SendToBack();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

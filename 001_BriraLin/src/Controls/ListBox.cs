@@ -203,10 +203,18 @@ namespace BriraLin.Controls
             vScrollBar.BorderColor = theme.GetColorOf(ThemePartNames.dialogControlBorderInnerColor);
         }
 
+        /// <summary>
+        /// Starts a new set of rows (AddItem, then EndLayout): the rows of the last layout go,
+        /// the scroll position and selection stay for EndLayout(true).
+        /// </summary>
         public void BeginLayout()
         {
             layoutStarted = true;
             scrollableList.SuspendViewUpdates();
+            int selected = selectedItemIndex, start = startItemIndex;
+            RemoveAll(true);
+            selectedItemIndex = selected;
+            startItemIndex = start;
         }
 
         public void AddItem(Control item)

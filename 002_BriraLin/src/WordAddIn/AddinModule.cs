@@ -1875,7 +1875,7 @@ namespace BriraLin.WordAddIn
             // 
             this.adxWordTaskPanesCollectionItem2.IsHiddenStateAllowed = false;
             this.adxWordTaskPanesCollectionItem2.IsMinimizedStateAllowed = false;
-            this.adxWordTaskPanesCollectionItem2.Position = ADXWordTaskPanePosition.Unknown;
+            this.adxWordTaskPanesCollectionItem2.Position = ADXWordTaskPanePosition.Right;
             this.adxWordTaskPanesCollectionItem2.RegionBorder = ADXRegionBorderStyle.None;
             this.adxWordTaskPanesCollectionItem2.Splitter = ADXWordSplitter.None;
             this.adxWordTaskPanesCollectionItem2.Tag = "BriraLin.Word.FontStylesPane";
@@ -1886,7 +1886,7 @@ namespace BriraLin.WordAddIn
             // 
             this.adxWordTaskPanesCollectionItem3.IsHiddenStateAllowed = false;
             this.adxWordTaskPanesCollectionItem3.IsMinimizedStateAllowed = false;
-            this.adxWordTaskPanesCollectionItem3.Position = ADXWordTaskPanePosition.Unknown;
+            this.adxWordTaskPanesCollectionItem3.Position = ADXWordTaskPanePosition.Right;
             this.adxWordTaskPanesCollectionItem3.RegionBorder = ADXRegionBorderStyle.None;
             this.adxWordTaskPanesCollectionItem3.Splitter = ADXWordSplitter.None;
             this.adxWordTaskPanesCollectionItem3.Tag = "BriraLin.Word.ApplyStylesPane";
@@ -1897,7 +1897,7 @@ namespace BriraLin.WordAddIn
             // 
             this.adxWordTaskPanesCollectionItem4.IsHiddenStateAllowed = false;
             this.adxWordTaskPanesCollectionItem4.IsMinimizedStateAllowed = false;
-            this.adxWordTaskPanesCollectionItem4.Position = ADXWordTaskPanePosition.Unknown;
+            this.adxWordTaskPanesCollectionItem4.Position = ADXWordTaskPanePosition.Right;
             this.adxWordTaskPanesCollectionItem4.RegionBorder = ADXRegionBorderStyle.None;
             this.adxWordTaskPanesCollectionItem4.Splitter = ADXWordSplitter.None;
             this.adxWordTaskPanesCollectionItem4.Tag = "BriraLin.Word.SearchNavigationPane";
@@ -1908,7 +1908,7 @@ namespace BriraLin.WordAddIn
             // 
             this.adxWordTaskPanesCollectionItem5.IsHiddenStateAllowed = false;
             this.adxWordTaskPanesCollectionItem5.IsMinimizedStateAllowed = false;
-            this.adxWordTaskPanesCollectionItem5.Position = ADXWordTaskPanePosition.Unknown;
+            this.adxWordTaskPanesCollectionItem5.Position = ADXWordTaskPanePosition.Right;
             this.adxWordTaskPanesCollectionItem5.RegionBorder = ADXRegionBorderStyle.None;
             this.adxWordTaskPanesCollectionItem5.Splitter = ADXWordSplitter.None;
             this.adxWordTaskPanesCollectionItem5.Tag = "BriraLin.Word.SortTextPane";
@@ -1919,7 +1919,7 @@ namespace BriraLin.WordAddIn
             // 
             this.adxWordTaskPanesCollectionItem6.IsHiddenStateAllowed = false;
             this.adxWordTaskPanesCollectionItem6.IsMinimizedStateAllowed = false;
-            this.adxWordTaskPanesCollectionItem6.Position = ADXWordTaskPanePosition.Unknown;
+            this.adxWordTaskPanesCollectionItem6.Position = ADXWordTaskPanePosition.Right;
             this.adxWordTaskPanesCollectionItem6.RegionBorder = ADXRegionBorderStyle.None;
             this.adxWordTaskPanesCollectionItem6.Splitter = ADXWordSplitter.None;
             this.adxWordTaskPanesCollectionItem6.Tag = "BriraLin.Word.FindAndReplacePane";
@@ -1930,7 +1930,7 @@ namespace BriraLin.WordAddIn
             // 
             this.adxWordTaskPanesCollectionItem7.IsHiddenStateAllowed = false;
             this.adxWordTaskPanesCollectionItem7.IsMinimizedStateAllowed = false;
-            this.adxWordTaskPanesCollectionItem7.Position = ADXWordTaskPanePosition.Unknown;
+            this.adxWordTaskPanesCollectionItem7.Position = ADXWordTaskPanePosition.Right;
             this.adxWordTaskPanesCollectionItem7.RegionBorder = ADXRegionBorderStyle.None;
             this.adxWordTaskPanesCollectionItem7.Splitter = ADXWordSplitter.None;
             this.adxWordTaskPanesCollectionItem7.Tag = "BriraLin.Word.InsertCrossReferencePane";

@@ -532,6 +532,7 @@ namespace BriraLin.Dialogs.Word
             this.Name = "FindAndReplacePane";
             this.Text = "Find and Replace";
             this.Load += new System.EventHandler(this.FindAndReplacePane_Load);
+            this.ADXBeforeTaskPaneShow += new ObroVik.WD.ADXBeforeTaskPaneShowEventHandler(this.FindAndReplacePane_ADXBeforeTaskPaneShow);
             this.gotoPanel.ResumeLayout(false);
             this.gotoTab.ResumeLayout(false);
             this.replaceBackPanel.ResumeLayout(false);

@@ -36,6 +36,7 @@ namespace BriraLin.Dialogs.Word
         private bool animationEnabled = false;
         private bool animationStarted = false;
         private bool goToListOpened = false;
+        private bool paneCreated = false;
         /// <summary>
         /// The handle is stored when the window handle is created. Every button action is posted to
         /// this handle, so nothing can be queued before the handle exists.
@@ -369,6 +370,19 @@ namespace BriraLin.Dialogs.Word
             // The section chosen before the pane loaded (SetActiveTab from the pane command) is
             // opened now.
             SetActiveTab(currentActiveTabPage, false, false);
+        }
+
+        /// <summary>
+        /// Like the add-in's other panes, the pane is made hidden when Word's window gets its panes;
+        /// the Find, Replace and Go To commands show it.
+        /// </summary>
+        private void FindAndReplacePane_ADXBeforeTaskPaneShow(object sender, ObroVik.WD.ADXBeforeTaskPaneShowEventArgs e)
+        {
+            if (!paneCreated)
+            {
+                Visible = false;
+                paneCreated = true;
+            }
         }
 
         private void Model_OnInitialize(object sender, EventArgs e)

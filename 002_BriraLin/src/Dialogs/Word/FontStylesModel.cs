@@ -214,7 +214,7 @@ namespace BriraLin.Dialogs.Word
                                 (Styles[0].Type == WdStyleType.wdStyleTypeParagraphOnly))
                             {
                                 // Copy font formatting
-                                Font selFont = selStyle.Font;
+                                Font selFont = sel.Font;
                                 Font styleFont = Styles[0].Font;
                                 ParagraphFormat styleParaFormat = Styles[0].ParagraphFormat;
 
@@ -394,7 +394,7 @@ namespace BriraLin.Dialogs.Word
                                 // Character styles receive only name, size, colour, shading and
                                 // one border; other font attributes of the target style stay as
                                 // they were.
-                                Font selFont = selStyle.Font;
+                                Font selFont = sel.Font;
                                 Font styleFont = Styles[0].Font;
 
                                 // Basic font attributes only

@@ -61,7 +61,15 @@ namespace BriraLin.Dialogs.Word
             loaded = true;
             parentFormHandle = ((Form)sender).Handle;
 
-            View.Model.InitializeInternalData();
+            try
+            {
+                View.Model.InitializeInternalData();
+            }
+            finally
+            {
+                // The pane waits, disabled, for this notice that the model is filled.
+                Win32.PostMessage(parentFormHandle, 21126u, (IntPtr)1, IntPtr.Zero);
+            }
         }
 
         private void View_OnUnloaded(object sender, EventArgs e)

@@ -8,6 +8,34 @@ namespace BriraLin.Dialogs.Word
     internal partial class SearchNavigationModel
     {
         /// <summary>
+        /// Selects the match of a search result: in the text (where notes and comments keep their
+        /// reference), or in the header or footer it was found in.
+        /// </summary>
+        public void SelectResult(int index)
+        {
+            FoundRangeInfo info = foundRanges[index];
+            Document doc = wordApp.ActiveDocument;
+            if (doc == null)
+                return;
+            Range range = null;
+            try
+            {
+                bool inText = info.Type == WdStoryType.wdMainTextStory || info.Type == WdStoryType.wdFootnotesStory
+                    || info.Type == WdStoryType.wdEndnotesStory || info.Type == WdStoryType.wdCommentsStory;
+                if (inText)
+                    SwitchToMainDocView();
+                range = inText ? doc.Content : doc.StoryRanges[info.Type];
+                range.SetRange(info.Start, info.End);
+                range.Select();
+            }
+            finally
+            {
+                if (range != null) BriraLin.Common.ComObjects.Release(range);
+                BriraLin.Common.ComObjects.Release(doc);
+            }
+        }
+
+        /// <summary>
         /// Lists the document's headings (the paragraphs with an outline level) in document order
         /// for the Headings tab: each is indented by two spaces per level below 1.
         /// </summary>

@@ -565,7 +565,7 @@ namespace BriraLin.Dialogs.Word
 							}
 						}
 
-						if (topButton.HasDropDown)
+						if (topButton.HasDropDownItems)
 						{
 							foreach (ToolStripItem item in topButton.DropDownItems)
 							{
@@ -2104,6 +2104,8 @@ namespace BriraLin.Dialogs.Word
 				case "F4Clear":
 				{
 					OnClearSearch?.Invoke(this, EventArgs.Empty);
+					// The emptied lists, an empty search box that takes text again.
+					OnRefreshView(false, true);
 					break;
 				}
 			}

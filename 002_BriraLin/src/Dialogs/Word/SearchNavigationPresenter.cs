@@ -100,32 +100,28 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// A search result was chosen: the document goes to the page that holds it.
+        /// A search result was chosen: its match is selected. The pane numbers the rows of its
+        /// lists from 1, the model from 0.
         /// </summary>
         private void View_OnSearchResultSelected(int index, bool? viaUpdate)
         {
-            if (index < 0)
+            if (index < 1)
                 return;
-            Run(delegate
-            {
-                int pageIndex = model.GetPageIndex(model.GetPageByResultIndex(index));
-                if (pageIndex >= 0)
-                    model.SelectPage(pageIndex);
-            });
+            Run(delegate { model.SelectResult(index - 1); });
         }
 
         private void View_OnHeadingResultSelected(int index, bool? viaUpdate)
         {
-            if (index < 0)
+            if (index < 1)
                 return;
-            Run(delegate { model.SelectHeading(index); });
+            Run(delegate { model.SelectHeading(index - 1); });
         }
 
         private void View_OnPageResultSelected(int index, bool? viaUpdate)
         {
-            if (index < 0)
+            if (index < 1)
                 return;
-            Run(delegate { model.SelectPage(index); });
+            Run(delegate { model.SelectPage(index - 1); });
         }
 
         private void View_OnTextBoxChanged(string textBoxName, ref string text, ref bool cancel)
