@@ -1,7 +1,5 @@
-// The Find / Replace pane and the Print dialog against the Word stand-in. The pane is built as the Find command
-// builds it (Init on the Word window's container, theme, section chosen before it shows), the user types in its
-// boxes and presses its function keys through IDialogBase, and the document of the stand-in is read back. The
-// Print dialog's model prints with Document.PrintOut, which the stand-in records.
+// The Print dialog against the Word stand-in (the Find / Replace pane is tried in TaskPanesTests). The Print
+// dialog's model prints with Document.PrintOut, which the stand-in records.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -73,17 +71,7 @@ namespace BriraLin.Tests
             }
         }
 
-        /// <summary>The user types text in one of the pane's boxes and presses Enter.</summary>
-        private static void Type(Form pane, string box, string text)
-        {
-            TextBoxEx textBox = (TextBoxEx)pane.GetType().GetField(box, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pane);
-            System.Windows.Forms.TextBox inner = (System.Windows.Forms.TextBox)typeof(TextBoxEx).GetField("textBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(textBox);
-            inner.Text = text;
-            typeof(TextBoxEx).GetMethod("Apply", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, null);
-            Application.DoEvents();
-        }
-
-        /// <summary>The user presses and releases a function key; the pane's posted action runs.</summary>
+        /// <summary>The user presses and releases a function key; the dialog's posted action runs.</summary>
         private static void Press(IDialogBase pane, Keys key)
         {
             pane.ProcessKeyDown(key, false);
@@ -143,48 +131,6 @@ namespace BriraLin.Tests
         }
 
         #endregion
-
-        [Fact]
-        public void FindAndReplacePane_FindsAndReplacesTextInTheDocument()
-        {
-            WithPane("The quick brown fox.\rA lazy dog saw the fox.\r", (word, document, container) =>
-            {
-                // The messages the pane shows when a search ends are acknowledged.
-                Timer closer = new Timer();
-                closer.Interval = 100;
-                closer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is MessageBoxForm && f.Visible).ToList())
-                        form.Close();
-                };
-                closer.Start();
-                using (FindAndReplacePane pane = new FindAndReplacePane())
-                {
-                    pane.Init(container);
-                    pane.ApplyTheme(container.CurrentTheme);
-                    pane.SetActiveTab(FindAndReplacePane.ActiveTabPages.Find, false, true);
-                    pane.Show();
-                    Application.DoEvents();
-
-                    // Find: F3 Find Next selects the next "fox" in the document.
-                    Type(pane, "findText1", "fox");
-                    Press(pane, Keys.F3);
-                    Assert.Equal("fox", word.Selection.Text);
-                    Assert.Equal(16, word.Selection.Start);
-
-                    // Replace: F12 opens the Replace section, F4 Replace All changes every "fox" to "cat".
-                    Press(pane, Keys.F12);
-                    Type(pane, "replaceText", "cat");
-                    Press(pane, Keys.F4);
-                    string text = document.Content.Text;
-                    Assert.DoesNotContain("fox", text);
-                    Assert.Contains("brown cat.", text);
-                    Assert.Contains("saw the cat.", text);
-                    pane.Close();
-                }
-                closer.Stop();
-            });
-        }
 
         [Fact]
         public void PrintDialog_EnterPrintsTheDocument()

@@ -1,474 +1,400 @@
-// The Word task panes manager of 003 (ObroVik.WD): one pane instance per Word window, created when a window is
-// activated and taken away when its window is no longer shown. Plain doubles play the host: an add-in module that
-// raises the start-up events, and a Word application whose windows are WinForms forms (Window.Hwnd = the form's handle).
+// The add-in's task panes in the Word window, each opened by its command as the menu runs it: the task-pane
+// manager made the pane, hidden, when Word's window got its panes; the command shows it docked in the Word window
+// and running the command again hides it. Keys go in through the host's keyboard hook (WordSession.Press); a row of
+// a list is clicked as the row itself reports a click (WM_ITEMCLICK to its list); text typed into a box is applied
+// as Enter applies it. What the panes did is read back from the Word stand-in.
 using System;
-using System.ComponentModel;
-using System.Threading;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
-using ObroVik.WD;
+using BriraLin.Common;
+using BriraLin.Controls;
 using Xunit;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace BriraLin.Tests
 {
     public class TaskPanesTests
     {
-        #region host doubles
+        #region helpers
 
-        public delegate void WindowEventHandler(object doc, object window);
-        public delegate void DocumentEventHandler(object doc);
-        public delegate void DocumentBeforeCloseHandler(object doc, ref bool cancel);
-        public delegate void PlainEventHandler();
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        /// <summary>Stands for the framework's module class (the manager accepts modules derived from it by name).</summary>
-        public class ADXAddinModule : Component
+        private static Form Shown(string type)
         {
-            public object HostApplication { get; set; }
-            public string HostType { get { return "ohaWord"; } }
-            public string AddinName { get { return "TaskPanesTestAddin"; } }
-            public event EventHandler AddinInitialize;
-            public event EventHandler AddinStartupComplete;
-            public event EventHandler AddinFinalize;
-            public void RaiseInitialize() { AddinInitialize?.Invoke(this, EventArgs.Empty); AddinStartupComplete?.Invoke(this, EventArgs.Empty); }
-            public void RaiseFinalize() { AddinFinalize?.Invoke(this, EventArgs.Empty); }
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == type && f.Visible && !f.IsDisposed);
         }
 
-        public class TestModule : ADXAddinModule { }
-
-        public class WordWindow
+        private static T Field<T>(object owner, string name)
         {
-            public WordWindow(Form form) { Form = form; }
-            public Form Form { get; private set; }
-            public int Hwnd { get { return Form.Handle.ToInt32(); } }
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
         }
 
-        public class WordDocument
+        /// <summary>Runs the command and waits for its pane to be shown and loaded; the pane lies in the Word window.</summary>
+        private static Form Open(WordSession s, string command, string pane)
         {
-            public WordDocument(WordWindow window) { ActiveWindow = window; }
-            public WordWindow ActiveWindow { get; private set; }
+            Form form = null;
+            Do(() => s.Run(command), () => (form = Shown(pane)) != null && Field<bool>(form, "loaded"));
+            Assert.True(form != null, pane + " was not shown by " + command);
+            Assert.Same(s.Window, form.Parent.FindForm());
+            return form;
         }
 
-        public class WordDocuments
+        /// <summary>Running the command again hides its pane.</summary>
+        private static void Close(WordSession s, string command, Form pane)
         {
-            public int Count { get; set; }
+            Do(() => s.Run(command), () => !pane.Visible);
+            Assert.False(pane.Visible);
         }
 
-        public class WordApplication
+        /// <summary>
+        /// Does what the user does and runs the messages until the condition holds; a form that comes up unasked
+        /// (an error box) fails the test instead of holding it.
+        /// </summary>
+        private static void Do(Action act, Func<bool> until)
         {
-            public string Version { get { return "16.0"; } }
-            public WordDocuments Documents { get; } = new WordDocuments();
-            public WordWindow ActiveWindow { get; set; }
-            public event WindowEventHandler WindowActivate;
-            public event DocumentEventHandler DocumentOpen;
-            public event DocumentEventHandler NewDocument;
-            public event PlainEventHandler DocumentChange;
-            public event DocumentBeforeCloseHandler DocumentBeforeClose;
-
-            public void Activate(WordWindow window)
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            string unasked = null;
+            using (Timer guard = new Timer { Interval = 200 })
             {
-                ActiveWindow = window;
-                WindowActivate?.Invoke(null, window);
-            }
-
-            public void Open(WordDocument doc)
-            {
-                Documents.Count++;
-                ActiveWindow = doc.ActiveWindow;
-                DocumentOpen?.Invoke(doc);
-            }
-
-            /// <summary>Closes a document as Word does: DocumentBeforeClose, then the window goes (unless cancelled).</summary>
-            public bool Close(WordDocument doc)
-            {
-                bool cancel = false;
-                DocumentBeforeClose?.Invoke(doc, ref cancel);
-                if (cancel)
-                    return false;
-                Documents.Count--;
-                doc.ActiveWindow.Form.Hide();
-                return true;
-            }
-
-            public bool HasHandlers { get { return WindowActivate != null && DocumentOpen != null && NewDocument != null && DocumentChange != null && DocumentBeforeClose != null; } }
-        }
-
-        /// <summary>A task pane of the add-in.</summary>
-        public class TestPane : ADXWordTaskPane
-        {
-            public TestPane()
-            {
-                ClientSize = new System.Drawing.Size(180, 300);
-                Text = "Test pane";
-            }
-        }
-
-        /// <summary>A pane that keeps itself hidden when first shown (as the add-in's dialog panes do).</summary>
-        public class HiddenAtFirstPane : TestPane
-        {
-            private bool created;
-
-            public HiddenAtFirstPane()
-            {
-                ADXBeforeTaskPaneShow += (s, e) =>
+                guard.Tick += delegate
                 {
-                    if (!created)
-                    {
-                        Visible = false;
-                        created = true;
-                    }
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !before.Contains(f));
+                    if (box == null)
+                        return;
+                    unasked = box.GetType().Name + " " + box.Text;
+                    box.Close();
                 };
+                guard.Start();
+                act();
+                WordSession.RunUntil(() => until() || unasked != null);
             }
+            Assert.True(unasked == null, unasked + " came up");
         }
 
-        private static Form NewWordWindow(string title)
+        /// <summary>The user types text into a box of the pane (over what it held) and presses Enter.</summary>
+        private static void Type(Form pane, string box, string text)
         {
-            Form f = new Form();
-            f.Text = title;
-            f.Name = "OpusApp";
-            f.ShowInTaskbar = false;
-            f.Size = new System.Drawing.Size(800, 600);
-            Panel document = new Panel();
-            document.Name = "_WwF";
-            document.Dock = DockStyle.Fill;
-            f.Controls.Add(document);
-            f.Show();
+            TextBoxEx textBox = Field<TextBoxEx>(pane, box);
+            Field<System.Windows.Forms.TextBox>(textBox, "textBox").Text = string.Empty;
+            Field<System.Windows.Forms.TextBox>(textBox, "textBox").Text = text;
+            typeof(TextBoxEx).GetMethod("Apply", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, null);
             Application.DoEvents();
-            return f;
         }
 
-        private static void Pump(int milliseconds)
+        /// <summary>The user clicks a row of a list (a list box or popup): the row posts its index to its list.</summary>
+        private static void Click(Control list, int index)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            Win32.PostMessage(list.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)index, IntPtr.Zero);
+            Application.DoEvents();
         }
 
-        private sealed class Host : IDisposable
+        private static void Click(Control list, string row)
         {
-            public readonly WordApplication Word = new WordApplication();
-            public readonly TestModule Module = new TestModule();
-            public readonly ADXWordTaskPanesManager Manager = new ADXWordTaskPanesManager();
-            public readonly ADXWordTaskPanesCollectionItem Item = new ADXWordTaskPanesCollectionItem();
-
-            public Host(ADXWordTaskPanePosition position)
-            {
-                ClearStoredRegions();
-                Module.HostApplication = Word;
-                Item.Position = position;
-                Item.TaskPaneClassName = typeof(TestPane).FullName;
-                Manager.Items.Add(Item);
-                Manager.SetOwner(Module);
-            }
-
-            public void Dispose()
-            {
-                Manager.Dispose();
-                Module.Dispose();
-                ClearStoredRegions();
-            }
+            IList rows = (IList)list.GetType().GetProperty("ItemList").GetValue(list, null);
+            int index = rows.Cast<object>().ToList().FindIndex(r => Equals(r.GetType().GetProperty("Tag").GetValue(r, null), row));
+            Assert.True(index >= 0, row + " is not in the list");
+            Click(list, index);
         }
 
-        /// <summary>The manager keeps each side's pane size and state under HKCU; each test starts without them.</summary>
-        private static void ClearStoredRegions()
+        private static int Rows(Control list)
         {
-            using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegionsKey, true))
-            {
-                if (rk == null)
-                    return;
-                foreach (string side in new[] { "Left", "Top", "Right", "Bottom" })
-                {
-                    rk.DeleteValue(side + "Size", false);
-                    rk.DeleteValue(side + "State", false);
-                }
-            }
+            return ((IList)list.GetType().GetProperty("ItemList").GetValue(list, null)).Count;
         }
 
-        private const string RegionsKey = @"Software\Microsoft\Office\Word\AddIns\ObroVikWDForms";
+        private static Word.Paragraph Paragraph(WordSession s, int index)
+        {
+            return s.Document.Paragraphs[index];
+        }
+
+        private static string StyleOf(WordSession s, int paragraph)
+        {
+            return ((Word.Style)Paragraph(s, paragraph).Range.Style).NameLocal;
+        }
 
         #endregion
 
         [Fact]
-        public void ActivatedWordWindowGetsOnePaneDockedOnTheItemsSide()
+        public void FindCommandOpensThePaneInTheWordWindowFindsTheTextAndClosesIt()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            try
+            using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Right))
-                {
-                    host.Module.RaiseInitialize();
-                    Assert.True(host.Word.HasHandlers);
-                    Assert.Same(host.Word, host.Manager.WordAppObj);
-
-                    WordWindow a = new WordWindow(windowA);
-                    host.Word.Activate(a);
-                    Pump(50);
-
-                    Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-                    ADXWordTaskPane pane = host.Item.TaskPaneInstances[0];
-                    Assert.IsType<TestPane>(pane);
-                    Assert.Equal(windowA.Handle, pane.CurrentWordWindowHandle);
-                    Assert.Same(host.Module, pane.AddinModule);
-                    Assert.True(pane.Injected);
-                    Assert.True(pane.Visible);
-                    Assert.Same(pane, host.Item.CurrentTaskPaneInstance);
-
-                    // The pane sits in a container docked on the right of Word's document window.
-                    Control container = pane.Parent;
-                    Assert.NotNull(container);
-                    Assert.Equal(DockStyle.Right, container.Dock);
-                    Assert.Same(windowA.Controls["_WwF"], container.Parent);
-                    Assert.True(container.Width > pane.Width);
-
-                    // Activating the same window again reuses the instance.
-                    host.Word.Activate(a);
-                    Pump(20);
-                    Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-                    Assert.Same(pane, host.Item.TaskPaneInstances[0]);
-                }
-            }
-            finally
-            {
-                windowA.Dispose();
+                Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
+                Type(pane, "findText1", "fox");
+                Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "fox");
+                Assert.Equal(16, s.Word.Selection.Start);
+                Close(s, "BriraLin.Word.Find", pane);
             }
         }
 
         [Fact]
-        public void EachWordWindowHasItsOwnPaneAndAHiddenWindowLosesIt()
+        public void ReplaceCommandReplacesEveryMatch()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            Form windowB = NewWordWindow("Document2 - Word");
-            try
+            using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Left))
-                {
-                    host.Module.RaiseInitialize();
-                    WordWindow a = new WordWindow(windowA), b = new WordWindow(windowB);
-                    host.Word.Activate(a);
-                    host.Word.Activate(b);
-                    Pump(20);
-
-                    Assert.Equal(2, host.Item.TaskPaneInstances.Count);
-                    ADXWordTaskPane paneA = host.Item.TaskPaneInstances[0], paneB = host.Item.TaskPaneInstances[1];
-                    Assert.Equal(windowA.Handle, paneA.CurrentWordWindowHandle);
-                    Assert.Equal(windowB.Handle, paneB.CurrentWordWindowHandle);
-                    Assert.Same(paneB, host.Item.CurrentTaskPaneInstance);
-
-                    // Word closes the second document: its window goes, and with it its pane.
-                    windowB.Hide();
-                    host.Word.Activate(a);
-                    Pump(20);
-                    Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-                    Assert.Same(paneA, host.Item.TaskPaneInstances[0]);
-                    Assert.True(paneB.IsDisposed);
-                    Assert.Same(paneA, host.Item.CurrentTaskPaneInstance);
-                }
+                Form pane = Open(s, "BriraLin.Word.Replace", "FindAndReplacePane");
+                Type(pane, "findText2", "fox");
+                Type(pane, "replaceText", "cat");
+                // Word's note of how many were replaced is acknowledged.
+                WordSession.Play(() => s.Press(Keys.F4), WordSession.When("MessageBoxForm", box => box.Close()));
+                Assert.Equal("The quick brown cat.\rA lazy dog saw the cat.\r", s.Document.Content.Text);
+                Close(s, "BriraLin.Word.Replace", pane);
             }
-            finally
+        }
+
+        /// <summary>The Go To section: F1 lists what to go to, the user clicks Bookmark, types its name and presses F5.</summary>
+        private static Form GoToBookmark(WordSession s, string name)
+        {
+            Form pane = Open(s, "BriraLin.Word.GoTo", "FindAndReplacePane");
+            Form list = null;
+            Do(() => s.Press(Keys.F1), () => (list = Shown("RollForm")) != null);
+            Click(list, "Bookmark");
+            Type(pane, "gotoActionText", name);
+            return pane;
+        }
+
+        [Fact]
+        public void GoToCommandGoesToTheNamedBookmark()
+        {
+            using (WordSession s = new WordSession("First paragraph\rSecond paragraph\rThird paragraph"))
             {
-                windowA.Dispose();
-                windowB.Dispose();
+                s.Document.Bookmarks.Add("target", Paragraph(s, 3).Range);
+                GoToBookmark(s, "target");
+                Do(() => s.Press(Keys.F5), () => s.Word.Selection.Start == Paragraph(s, 3).Range.Start);
+                Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
             }
         }
 
         [Fact]
-        public void CancelledInstanceCreationAndDisabledItemShowNoPane()
+        public void GoToAnUnknownBookmarkSaysSoAndLeavesTheSelection()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            try
+            using (WordSession s = new WordSession("First paragraph\rSecond paragraph\rThird paragraph"))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Top))
-                {
-                    bool allow = false;
-                    host.Manager.ADXBeforeTaskPaneInstanceCreate += (s, e) => e.Cancel = !allow;
-                    host.Module.RaiseInitialize();
-                    WordWindow a = new WordWindow(windowA);
-
-                    host.Word.Activate(a);
-                    Assert.Equal(0, host.Item.TaskPaneInstances.Count);
-                    Assert.Null(host.Item.CurrentTaskPaneInstance);
-
-                    host.Item.Enabled = false;
-                    allow = true;
-                    host.Word.Activate(a);
-                    Assert.Equal(0, host.Item.TaskPaneInstances.Count);
-
-                    // Once allowed and enabled, ShowTaskPane shows it in the active window.
-                    host.Item.Enabled = true;
-                    host.Item.ShowTaskPane();
-                    Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-                    Assert.Equal(DockStyle.Top, host.Item.CurrentTaskPaneInstance.Parent.Dock);
-                }
-            }
-            finally
-            {
-                windowA.Dispose();
+                s.Document.Bookmarks.Add("target", Paragraph(s, 3).Range);
+                s.Word.Selection.SetRange(6, 6);
+                GoToBookmark(s, "missing");
+                WordSession.Play(() => s.Press(Keys.F5), WordSession.When("MessageBoxForm", box => box.Close()));
+                WordSession.RunUntil(() => false, 1);
+                Assert.Equal(6, s.Word.Selection.Start);
             }
         }
 
         [Fact]
-        public void PaneHiddenByItsUserStaysHiddenUntilShownAgain()
+        public void FindSectionsShowTheirButtonsClearOfHeaderAndFindInList()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            try
+            using (WordSession s = new WordSession("Text"))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Bottom))
-                {
-                    host.Module.RaiseInitialize();
-                    WordWindow a = new WordWindow(windowA);
-                    host.Word.Activate(a);
-                    ADXWordTaskPane pane = host.Item.CurrentTaskPaneInstance;
-                    Assert.NotNull(pane);
-
-                    int hidden = 0, shown = 0;
-                    pane.ADXAfterTaskPaneHide += (s, e) => hidden++;
-                    pane.ADXAfterTaskPaneShow += (s, e) => shown++;
-
-                    pane.Visible = false;
-                    Assert.Equal(1, hidden);
-                    Assert.False(pane.Parent.Visible);
-
-                    // A later activation of the window does not bring it back.
-                    host.Word.Activate(a);
-                    Assert.False(pane.Visible);
-                    Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-
-                    pane.Visible = true;
-                    Assert.Equal(1, shown);
-                    Assert.True(pane.Parent.Visible);
-                    Assert.True(pane.Visible);
-                }
+                Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
+                ExpandCollapsePanel section = Field<ExpandCollapsePanel>(pane, "findTab");
+                Control findIn = Field<Control>(pane, "findInOptions");
+                Assert.True(Field<Control>(pane, "findBackPanel").Top >= section.HeaderControl.Bottom);
+                foreach (string button in new[] { "F3FindNextButton", "F4SearchOptionsButton", "F5SpecialButton", "findF12Button" })
+                    Assert.False(findIn.Bounds.IntersectsWith(Field<Control>(pane, button).Bounds), button + " lies under the find-in list");
+                Assert.True(findIn.Bottom <= Field<Control>(pane, "findBackPanel").Height);
             }
-            finally
+        }
+
+        private static void Headings(WordSession s)
+        {
+            Paragraph(s, 1).Range.Style = "Heading 1";
+            Paragraph(s, 3).Range.Style = "Heading 2";
+        }
+
+        private const string SearchText = "Intro\rThe fox ran.\rMethods\rA fox and a dog.\rEnd";
+
+        /// <summary>Opens the search pane and waits until it has listed the document's headings.</summary>
+        private static Form OpenSearch(WordSession s)
+        {
+            Form pane = Open(s, "BriraLin.Word.SearchNavigation", "SearchNavigationPane");
+            Control headings = Field<Control>(pane, "headingsListBox");
+            Do(() => { }, () => Rows(headings) == 2);
+            return pane;
+        }
+
+        /// <summary>The user types the text and presses F3: the results are listed on the Results tab.</summary>
+        private static void Search(WordSession s, Form pane, string text)
+        {
+            Control results = Field<Control>(pane, "resultsListBox");
+            Type(pane, "searchText", text);
+            Do(() => s.Press(Keys.F3), () => Rows(results) > 0 && results.Visible);
+        }
+
+        [Fact]
+        public void SearchNavigationGoesToTheChosenHeadingAndSelectsTheChosenResult()
+        {
+            using (WordSession s = new WordSession(SearchText))
             {
-                windowA.Dispose();
+                Headings(s);
+                Form pane = OpenSearch(s);
+                Do(() => Click(Field<Control>(pane, "headingsListBox"), 1), () => s.Word.Selection.Start == Paragraph(s, 3).Range.Start);
+                Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
+
+                Search(s, pane, "fox");
+                Assert.Equal(2, Rows(Field<Control>(pane, "resultsListBox")));
+                Do(() => Click(Field<Control>(pane, "resultsListBox"), 1), () => s.Word.Selection.Start == SearchText.LastIndexOf("fox"));
+                Assert.Equal(SearchText.LastIndexOf("fox"), s.Word.Selection.Start);
+                Assert.Equal("fox", s.Word.Selection.Text);
+                Close(s, "BriraLin.Word.SearchNavigation", pane);
             }
         }
 
         [Fact]
-        public void PaneThatHidesItselfBeforeShowIsCreatedHiddenAndShownOnRequest()
+        public void SearchNavigationF7GoesThroughTheHeadingsToTheLast()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            try
+            using (WordSession s = new WordSession(SearchText))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Right))
-                {
-                    host.Item.TaskPaneClassName = typeof(HiddenAtFirstPane).FullName;
-                    host.Module.RaiseInitialize();
-                    WordWindow a = new WordWindow(windowA);
-                    host.Word.Activate(a);
-                    ADXWordTaskPane pane = host.Item.CurrentTaskPaneInstance;
-                    Assert.IsType<HiddenAtFirstPane>(pane);
-                    Assert.True(pane.Injected);
-                    Assert.False(pane.Visible);
-                    Assert.False(pane.Parent.Visible);
-
-                    pane.Visible = true;
-                    Assert.True(pane.Visible);
-                    Assert.True(pane.Parent.Visible);
-                    Assert.Same(windowA.Controls["_WwF"], pane.Parent.Parent);
-                }
-            }
-            finally
-            {
-                windowA.Dispose();
+                Headings(s);
+                s.Word.Selection.SetRange(8, 8);
+                Form pane = OpenSearch(s);
+                Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == 0);
+                Assert.Equal(0, s.Word.Selection.Start);
+                Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == Paragraph(s, 3).Range.Start);
+                Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
             }
         }
 
         [Fact]
-        public void OpenedDocumentGetsAPaneAndClosingItRemovesIt()
+        public void SearchNavigationListsAreReplacedOnEachSearchAndClearEmptiesThem()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            Form windowB = NewWordWindow("Document2 - Word");
-            try
+            using (WordSession s = new WordSession(SearchText))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Right))
-                {
-                    host.Module.RaiseInitialize();
-                    WordDocument docA = new WordDocument(new WordWindow(windowA));
-                    WordDocument docB = new WordDocument(new WordWindow(windowB));
-                    host.Word.Open(docA);
-                    host.Word.Open(docB);
-                    Assert.Equal(2, host.Item.TaskPaneInstances.Count);
+                Headings(s);
+                Form pane = OpenSearch(s);
+                Control headings = Field<Control>(pane, "headingsListBox"), results = Field<Control>(pane, "resultsListBox");
+                Search(s, pane, "fox");
+                Search(s, pane, "fox");
+                Assert.Equal(2, Rows(headings));
+                Assert.Equal(2, Rows(results));
 
-                    // A handler that cancels the close keeps the window, and the pane.
-                    TaskPanesTests.DocumentBeforeCloseHandler keep = (object d, ref bool cancel) => cancel = true;
-                    host.Word.DocumentBeforeClose += keep;
-                    Assert.False(host.Word.Close(docB));
-                    Pump(50);
-                    Assert.Equal(2, host.Item.TaskPaneInstances.Count);
-                    host.Word.DocumentBeforeClose -= keep;
-
-                    Assert.True(host.Word.Close(docB));
-                    host.Word.ActiveWindow = docA.ActiveWindow;
-                    Pump(50);
-                    Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-                    Assert.Equal(windowA.Handle, host.Item.TaskPaneInstances[0].CurrentWordWindowHandle);
-                }
-            }
-            finally
-            {
-                windowA.Dispose();
-                windowB.Dispose();
+                TextBoxEx box = Field<TextBoxEx>(pane, "searchText");
+                Do(() => s.Press(Keys.F4), () => Rows(results) == 0);
+                Assert.Equal(string.Empty, box.Text);
+                Assert.True(box.Enabled);
             }
         }
 
         [Fact]
-        public void PaneSizeIsReadFromTheUsersRegistry()
+        public void SearchNavigationMoreMenuSearchesTheTablesAndClearTakesTextAgain()
         {
-            string key = RegionsKey;
-            Form windowA = NewWordWindow("Document1 - Word");
-            try
+            using (WordSession s = new WordSession(SearchText))
             {
-                using (Host host = new Host(ADXWordTaskPanePosition.Left))
-                {
-                    using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(key))
-                        rk.SetValue("LeftSize", 180 * 100);   // points × 100: 240 pixels at 96 dpi
-                    host.Module.RaiseInitialize();
-                    host.Word.Activate(new WordWindow(windowA));
-                    ADXWordTaskPane pane = host.Item.CurrentTaskPaneInstance;
-                    Assert.NotNull(pane);
-                    float dpi;
-                    using (System.Drawing.Graphics g = windowA.CreateGraphics())
-                        dpi = g.DpiX;
-                    int expected = (int)Math.Round(180 * dpi / 72.0);
-                    Assert.InRange(pane.Parent.Width, expected, expected + 40);
-                    Assert.InRange(pane.Width, expected - 10, expected);
-                }
-            }
-            finally
-            {
-                using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(key))
-                    rk.DeleteValue("LeftSize", false);
-                windowA.Dispose();
+                s.Document.Content.Tables.Add(Paragraph(s, 5).Range, 1, 2);
+                Form pane = OpenSearch(s);
+                TextBoxEx box = Field<TextBoxEx>(pane, "searchText");
+                Control results = Field<Control>(pane, "resultsListBox");
+                // F2 opens the More menu; its Tables item (clicked) searches the tables, and the search box is greyed
+                // until F4 clears.
+                Do(() => s.Press(Keys.F2), () => Field<bool>(pane, "selectMoreOptionsActive"));
+                ToolStripMenuItem more = (ToolStripMenuItem)Field<ToolStrip>(pane, "topMenu").Items[0];
+                ToolStripItem tables = more.DropDownItems.Cast<ToolStripItem>().First(i => ((BriraLin.AppContainer.TagInfo)i.Tag).ItemInfo.Id == "Tables");
+                Do(() => tables.PerformClick(), () => Rows(results) == 1);
+                Assert.False(box.Enabled);
+                Do(() => s.Press(Keys.F4), () => box.Enabled);
+                Assert.Equal(0, Rows(results));
             }
         }
 
         [Fact]
-        public void WindowsOpenAtStartGetTheirPanesAndShutdownRemovesThem()
+        public void StylesCommandAppliesTheStyleChosenFromItsList()
         {
-            Form windowA = NewWordWindow("Document1 - Word");
-            try
+            using (WordSession s = new WordSession("Title line\rBody"))
             {
-                Host host = new Host(ADXWordTaskPanePosition.Right);
-                host.Word.Documents.Count = 1;
-                host.Word.ActiveWindow = new WordWindow(windowA);
-                host.Module.RaiseInitialize();
-                // The manager looks for Word's open windows shortly after the start.
-                Pump(600);
-                Assert.Equal(1, host.Item.TaskPaneInstances.Count);
-                ADXWordTaskPane pane = host.Item.TaskPaneInstances[0];
-                Assert.Equal(windowA.Handle, pane.CurrentWordWindowHandle);
-
-                host.Module.RaiseFinalize();
-                Assert.True(pane.IsDisposed);
-                Assert.Equal(0, host.Item.TaskPaneInstances.Count);
-                host.Module.Dispose();
+                Form pane = Open(s, "BriraLin.Word.FontStyles", "FontStylesPane");
+                Control back = (Control)pane.GetType().GetProperty("BackPanel").GetValue(pane, null);
+                Do(() => { }, () => back.Enabled);
+                Assert.True(back.Enabled);
+                Form list = null;
+                Do(() => s.Press(Keys.F3), () => (list = Shown("ListForm")) != null);
+                Click(list, "Heading 2");
+                Do(() => Field<BriraLin.Controls.ButtonBase>(pane, "F6ApplyButton").PerformClick(), () => StyleOf(s, 1) == "Heading 2");
+                Assert.Equal("Heading 2", StyleOf(s, 1));
+                Assert.Equal("Normal", StyleOf(s, 2));
+                Close(s, "BriraLin.Word.FontStyles", pane);
             }
-            finally
+        }
+
+        [Fact]
+        public void StylesUpdateToMatchSelectionTakesTheSelectionsFont()
+        {
+            using (WordSession s = new WordSession("Heading line\rBody"))
             {
-                windowA.Dispose();
+                Paragraph(s, 1).Range.Style = "Heading 3";
+                s.Word.Selection.SetRange(Paragraph(s, 1).Range.Start, Paragraph(s, 1).Range.End - 1);
+                s.Word.Selection.Font.Size = 20f;
+                s.Word.Selection.Font.Italic = 1;
+                Form pane = Open(s, "BriraLin.Word.FontStyles", "FontStylesPane");
+                Control back = (Control)pane.GetType().GetProperty("BackPanel").GetValue(pane, null);
+                Do(() => { }, () => back.Enabled);
+                Assert.True(back.Enabled);
+                // Holding F4 opens the style's menu; its F1 updates the style to match the selection.
+                Form menu = null;
+                Do(() => s.Rebars.ProcessKeyDown((int)Keys.F4, Keys.None, false), () => (menu = Shown("StyleContextMenuDialog")) != null);
+                Field<BriraLin.Controls.ButtonBase>(menu, "F1UpdateStyleButton").PerformClick();
+                Word.Style style = s.Document.Styles["Heading 3"];
+                Do(() => s.Rebars.ProcessKeyUp((int)Keys.F4, Keys.None), () => style.Font.Size == 20f);
+                Assert.Equal(20f, style.Font.Size);
+                Assert.Equal(1, style.Font.Italic);
+            }
+        }
+
+        [Fact]
+        public void ApplyStylesPaneOpensFromTheStylesPaneAndAppliesTheTypedStyle()
+        {
+            using (WordSession s = new WordSession("Title line\rBody"))
+            {
+                Open(s, "BriraLin.Word.FontStyles", "FontStylesPane");
+                Form pane = null;
+                Do(() => s.Press(Keys.F2), () => (pane = Shown("ApplyStylesPane")) != null && Field<bool>(pane, "loaded"));
+                Control back = (Control)pane.GetType().GetProperty("BackPanel").GetValue(pane, null);
+                Do(() => { }, () => back.Enabled);
+                Assert.True(back.Enabled);
+                Type(pane, "StyleName", "heading 1");
+                Do(() => s.Press(Keys.F5), () => StyleOf(s, 1) == "Heading 1");
+                Assert.Equal("Heading 1", StyleOf(s, 1));
+            }
+        }
+
+        [Fact]
+        public void CrossReferenceCommandInsertsTheChosenHeadingsText()
+        {
+            using (WordSession s = new WordSession("Scope\rSome text.\rResults\rSee "))
+            {
+                Paragraph(s, 1).Range.Style = "Heading 1";
+                Paragraph(s, 3).Range.Style = "Heading 1";
+                int at = Paragraph(s, 4).Range.End - 1;
+                s.Word.Selection.SetRange(at, at);
+                Form pane = Open(s, "BriraLin.Word.CrossReference", "InsertCrossReferencePane");
+                Control items = Field<Control>(pane, "numberedItemsList");
+                // F1 picks the next reference type, Heading; F7 steps to the first heading, then the second; F9
+                // inserts it.
+                Func<int> chosen = () => (int)items.GetType().GetProperty("SelectedItemIndex").GetValue(items, null);
+                Do(() => s.Press(Keys.F1), () => Rows(items) == 2);
+                Do(() => s.Press(Keys.F7), () => chosen() == 0);
+                Do(() => s.Press(Keys.F7), () => chosen() == 1);
+                Do(() => s.Press(Keys.F9), () => s.Document.Content.Fields.Count == 1);
+                Assert.Equal("See Results\r", Paragraph(s, 4).Range.Text);
+                Close(s, "BriraLin.Word.CrossReference", pane);
+            }
+        }
+
+        [Fact]
+        public void ParagraphQuickFormatPaneIndentsAndCentresTheSelectedParagraphs()
+        {
+            using (WordSession s = new WordSession("One\rTwo\rThree"))
+            {
+                s.Word.Selection.SetRange(Paragraph(s, 1).Range.Start, Paragraph(s, 2).Range.End);
+                Form pane = Open(s, "BriraLin.Word.SortTextPane", "SortTextPane");
+                Do(() => s.Press(Keys.F2), () => Paragraph(s, 2).Format.LeftIndent == 36f);
+                Do(() => s.Press(Keys.F4), () => Paragraph(s, 2).Format.Alignment == Word.WdParagraphAlignment.wdAlignParagraphCenter);
+                foreach (int i in new[] { 1, 2 })
+                {
+                    Assert.Equal(36f, Paragraph(s, i).Format.LeftIndent);
+                    Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphCenter, Paragraph(s, i).Format.Alignment);
+                }
+                Assert.Equal(0f, Paragraph(s, 3).Format.LeftIndent);
+                Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphLeft, Paragraph(s, 3).Format.Alignment);
+                Close(s, "BriraLin.Word.SortTextPane", pane);
             }
         }
     }

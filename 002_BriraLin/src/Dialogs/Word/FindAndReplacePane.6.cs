@@ -110,11 +110,11 @@ namespace BriraLin.Dialogs.Word
             this.findTab.BorderAppearance = BriraLin.Common.BorderAppearance.All;
             this.findTab.Controls.Add(this.findBackPanel);
             this.findTab.Dock = System.Windows.Forms.DockStyle.Top;
-            this.findTab.ExpandedHeight = 310;
+            this.findTab.ExpandedHeight = 422;
             this.findTab.IsExpanded = false;
             this.findTab.Name = "findTab";
             this.findTab.OuterBorderColor = System.Drawing.Color.White;
-            this.findTab.Size = new System.Drawing.Size(397, 310);
+            this.findTab.Size = new System.Drawing.Size(397, 422);
             this.findTab.TabIndex = 1;
             this.findTab.Tag = "Find";
             this.findTab.Text = "Find";
@@ -136,7 +136,7 @@ namespace BriraLin.Dialogs.Word
             this.findBackPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.findBackPanel.Fill.Style = BriraLin.Common.FillStyle.Solid;
             this.findBackPanel.Name = "findBackPanel";
-            this.findBackPanel.Size = new System.Drawing.Size(395, 270);
+            this.findBackPanel.Size = new System.Drawing.Size(395, 382);
             this.findBackPanel.TabIndex = 0;
             this.findBackPanel.Tag = "Find";
             this.findBackPanel.Visible = false;
@@ -153,9 +153,9 @@ namespace BriraLin.Dialogs.Word
             // 
             // findInOptions
             // 
-            this.findInOptions.Location = new System.Drawing.Point(10, 100);
+            this.findInOptions.Location = new System.Drawing.Point(200, 100);
             this.findInOptions.Name = "findInOptions";
-            this.findInOptions.Size = new System.Drawing.Size(370, 40);
+            this.findInOptions.Size = new System.Drawing.Size(180, 123);
             this.findInOptions.TabIndex = 3;
             this.findInOptions.Tag = "FindIn";
             this.findInOptions.OnSelectedItemChanged += new BriraLin.Controls.OptionSelectorTopControl.SelectedItem_Changed(this.FindInOptions_OnSelectedItemChanged);
@@ -177,7 +177,7 @@ namespace BriraLin.Dialogs.Word
             // F3FindNextButton
             // 
             this.F3FindNextButton.BorderDoubleSize = true;
-            this.F3FindNextButton.Location = new System.Drawing.Point(10, 150);
+            this.F3FindNextButton.Location = new System.Drawing.Point(10, 100);
             this.F3FindNextButton.Name = "F3FindNextButton";
             this.F3FindNextButton.Size = new System.Drawing.Size(180, 40);
             this.F3FindNextButton.TabIndex = 5;
@@ -190,7 +190,7 @@ namespace BriraLin.Dialogs.Word
             // F4SearchOptionsButton
             // 
             this.F4SearchOptionsButton.BorderDoubleSize = true;
-            this.F4SearchOptionsButton.Location = new System.Drawing.Point(200, 150);
+            this.F4SearchOptionsButton.Location = new System.Drawing.Point(10, 150);
             this.F4SearchOptionsButton.Name = "F4SearchOptionsButton";
             this.F4SearchOptionsButton.Size = new System.Drawing.Size(180, 40);
             this.F4SearchOptionsButton.TabIndex = 6;
@@ -203,7 +203,7 @@ namespace BriraLin.Dialogs.Word
             // F5SpecialButton
             // 
             this.F5SpecialButton.BorderDoubleSize = true;
-            this.F5SpecialButton.Location = new System.Drawing.Point(10, 205);
+            this.F5SpecialButton.Location = new System.Drawing.Point(10, 200);
             this.F5SpecialButton.Name = "F5SpecialButton";
             this.F5SpecialButton.Size = new System.Drawing.Size(180, 40);
             this.F5SpecialButton.TabIndex = 7;
@@ -216,7 +216,7 @@ namespace BriraLin.Dialogs.Word
             // findF12Button
             // 
             this.findF12Button.BorderDoubleSize = true;
-            this.findF12Button.Location = new System.Drawing.Point(200, 205);
+            this.findF12Button.Location = new System.Drawing.Point(10, 250);
             this.findF12Button.Name = "findF12Button";
             this.findF12Button.Size = new System.Drawing.Size(180, 40);
             this.findF12Button.TabIndex = 8;

@@ -627,11 +627,12 @@ namespace BriraLin.Dialogs.Word
 		/// <summary>
 		/// Maps an executed menu button to a local command. Options, AdvancedFind, Replace and GoTo
 		/// are deferred to KeyUp when chosen by keyboard, so the dialog does not open while the key
-		/// is still down. With the mouse, they are posted right away.
+		/// is still down. With the mouse, they are posted right away. The menu's buttons are its
+		/// command items (the menu framework gives an item with a command the Command type).
 		/// </summary>
 		private void uiManager_OnItemInfoAfterExecute(UIItemInfo info)
 		{
-			if (info != null && info.InfoType == UIItemInfoTypes.Button)
+			if (info != null && info.InfoType == UIItemInfoTypes.Command)
 			{
 				if (info is MenuItemInfo)
 				{
