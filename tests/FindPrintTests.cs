@@ -1,6 +1,8 @@
-// The Print dialog against the Word stand-in (the Find / Replace pane is tried in TaskPanesTests). The Print
-// dialog's model prints with Document.PrintOut, which the stand-in records.
+// The Print dialog and Print Preview against the Word stand-in (the Find / Replace pane is tried in TaskPanesTests).
+// Both run from their commands in a WordSession, keys through the host's hook; the Print dialog prints with
+// Document.PrintOut, which the stand-in records.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,132 +19,102 @@ namespace BriraLin.Tests
 {
     public class FindPrintTests
     {
-        #region helpers
-
-        /// <summary>
-        /// A Word stand-in with one document, the add-in connected to it and the menu pane of its window built.
-        /// </summary>
-        private static void WithPane(string text, Action<Word.ApplicationClass, Word.Document, HostUIContainer> test)
+        /// <summary>Runs the test in a culture that has a region: the print settings read lengths in its units.</summary>
+        private static void InRegionCulture(Action test)
         {
-            // The print settings read lengths in the units of the culture's region, so the test runs in a culture
-            // that has one (also on worker threads).
             System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Globalization.CultureInfo defaultCulture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
-            System.Globalization.CultureInfo english = new System.Globalization.CultureInfo("en-US");
-            System.Threading.Thread.CurrentThread.CurrentCulture = english;
-            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = english;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             try
             {
-                Word.ApplicationClass word = new Word.ApplicationClass();
-                Word.Document document = word.CreateDocument("Document1", text);
-                using (AddinModule addin = new AddinModule())
-                {
-                    addin.ConnectHost(word);
-                    // Word's window: the add-in's rebar manager and the rebar of the window, whose rebar window holds
-                    // the menu pane (outside Word's process the add-in makes no rebar manager itself).
-                    AppRebarManager manager = AppRebarManager.Instance ?? new AppRebarManager();
-                    typeof(AddinModule).GetField("rebarManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(addin, manager);
-                    Form window = new Form();
-                    AppRebar rebar = new AppRebar(manager, window.Handle);
-                    AppRebar.RebarWindow rebarWindow = new AppRebar.RebarWindow(rebar);
-                    window.Controls.Add(rebarWindow);
-                    object[] args = { rebar, null };
-                    typeof(AddinModule).GetMethod("rebarManager_OnCreateClientPane", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(addin, args);
-                    HostUIContainer pane = args[1] as HostUIContainer;
-                    Assert.NotNull(pane);
-                    if (pane.Parent == null)
-                        rebarWindow.Controls.Add(pane);
-                    try
-                    {
-                        test(word, document, pane);
-                    }
-                    finally
-                    {
-                        pane.Dispose();
-                        window.Dispose();
-                    }
-                }
+                test();
             }
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = defaultCulture;
             }
         }
 
-        /// <summary>The user presses and releases a function key; the dialog's posted action runs.</summary>
-        private static void Press(IDialogBase pane, Keys key)
+        private static T Field<T>(object target, string name)
         {
-            pane.ProcessKeyDown(key, false);
-            pane.ProcessKeyUp(key);
-            for (int i = 0; i < 5; i++)
-                Application.DoEvents();
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        /// <summary>
-        /// Runs the command by id; once its dialog is shown and has loaded, user(dialog) plays the user. Fails when
-        /// no dialog of that type came up.
-        /// </summary>
-        private static void RunDialog(HostUIContainer pane, string commandId, string dialogType, Action<Form> user)
+        /// <summary>The popup list that is open, once it is up.</summary>
+        private static DropDownForm OpenList()
         {
-            HostUICommand command = pane.Commands[commandId] as HostUICommand;
-            Assert.NotNull(command);
-
-            Form shown = null;
-            Exception failure = null;
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialogType && f.Visible);
-                if (form == null)
-                    return;
-                // The dialog fills itself once it is shown (printers, page setup, pages).
-                FieldInfo loaded = form.GetType().GetField("loaded", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (loaded != null && !(bool)loaded.GetValue(form))
-                    return;
-                timer.Stop();
-                shown = form;
-                try
-                {
-                    user(form);
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-                if (!form.IsDisposed && form.Visible)
-                    form.Close();
-            };
-            timer.Start();
-            try
-            {
-                command.Execute(null);
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            Assert.True(shown != null, dialogType + " was not shown by " + commandId);
-            if (failure != null)
-                throw new Exception("while using " + dialogType, failure);
+            DropDownForm list = null;
+            WordSession.RunUntil(() => (list = Application.OpenForms.OfType<DropDownForm>().FirstOrDefault(f => f.Visible)) != null);
+            Assert.NotNull(list);
+            return list;
         }
-
-        #endregion
 
         [Fact]
-        public void PrintDialog_EnterPrintsTheDocument()
+        public void PrintDialog_PrintsTheTypedCopiesAndTheCollationChosenFromItsList()
         {
-            WithPane("First page text.\rSecond paragraph.\r", (word, document, container) =>
+            InRegionCulture(() =>
             {
-                RunDialog(container, "BriraLin.Word.PrintDialog", "PrintDialog", dialog =>
+                using (WordSession s = new WordSession("First page.\fSecond page.\rSecond paragraph."))
                 {
-                    // Enter prints with the settings shown (one copy of the whole document).
-                    Press((IDialogBase)dialog, Keys.Return);
-                });
-                Assert.Contains(word.Recorded, r => r.StartsWith("PrintOut:Document1"));
+                    string pages = null;
+                    WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
+                        WordSession.When("PrintDialog", dialog =>
+                        {
+                            pages = Field<Control>(dialog, "labelOfPages").Text;
+                            // The user clicks into the Copies box and types 4.
+                            TextBox copies = Field<TextBox>(Field<TextBoxEx>(dialog, "textBoxCopies"), "textBox");
+                            dialog.ActiveControl = copies;
+                            copies.Text = "4";
+                            // F7 opens the collation list, F1 there chooses its first row, Collated.
+                            s.Press(Keys.F7);
+                            DropDownForm list = OpenList();
+                            s.Press(Keys.F1);
+                            WordSession.RunUntil(() => !list.Visible);
+                            s.Press(Keys.Return);
+                        }));
+                    Assert.Equal("of 2", pages);
+                    string printed = Assert.Single(s.Word.Recorded, r => r.StartsWith("PrintOut:"));
+                    Assert.Contains(" copies=4 ", printed);
+                    Assert.EndsWith(" collate=True", printed);
+                }
+            });
+        }
+
+        [Fact]
+        public void PrintPreview_PagesThroughTheDocumentAndTurnsItToLandscape()
+        {
+            InRegionCulture(() =>
+            {
+                using (WordSession s = new WordSession("Page one.\fPage two.\fPage three."))
+                {
+                    List<string> shown = new List<string>();
+                    WordSession.Play(() => s.Run("BriraLin.Word.PrintPreview"),
+                        WordSession.When("PrintPreviewDialog", dialog =>
+                        {
+                            Control page = Field<Control>(dialog, "textBoxPages");
+                            shown.Add(page.Text + " " + Field<Control>(dialog, "labelOfPages").Text);
+                            // PgDn turns to the next page, F6 zooms to 100%; F12 goes to the page side, where
+                            // F2 and F1 turn the pages.
+                            s.Press(Keys.PageDown);
+                            shown.Add(page.Text);
+                            s.Press(Keys.F6);
+                            shown.Add(Field<Control>(dialog, "textBoxScale").Text);
+                            s.Press(Keys.F12);
+                            s.Press(Keys.F2);
+                            shown.Add(page.Text);
+                            s.Press(Keys.F1);
+                            shown.Add(page.Text);
+                            // Back on the page setup side F4 opens the orientation list; F2 chooses Landscape.
+                            s.Press(Keys.Escape);
+                            s.Press(Keys.F4);
+                            DropDownForm list = OpenList();
+                            s.Press(Keys.F2);
+                            WordSession.RunUntil(() => !list.Visible);
+                            s.Press(Keys.Escape);
+                        }));
+                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2" }, shown.ToArray());
+                    Assert.Contains("Page.EnhMetaFileBits", s.Word.Recorded);
+                    Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
+                }
             });
         }
     }

@@ -12,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
+using BriraLin.Common;
 using BriraLin.WordAddIn;
 using ObroVik.MSO;
 using Xunit;
@@ -25,6 +26,9 @@ namespace BriraLin.Tests
 
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr StandIn_RegisterWindow(IntPtr hWnd, string className, string title, int left, int top, int right, int bottom);
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyWindow(IntPtr hWnd);
 
         public Word.ApplicationClass Word { get; }
         public Word.Document Document { get; }
@@ -51,6 +55,8 @@ namespace BriraLin.Tests
             Join<OnMouseMessage_Callback>(h => Rebars.OnMouseMessage += h, "rebarManager_OnMouseMessage");
             Join<OnCreateClientPane_Callback>(h => Rebars.OnCreateClientPane += h, "rebarManager_OnCreateClientPane");
             Join<OnCreateCustomUI_Callback>(h => Rebars.OnCreateCustomUI += h, "rebarManager_OnCreateCustomUI");
+            // There the module also loads the settings the user kept (the UI theme).
+            typeof(AddinModule).GetMethod("LoadGlobalSettings", Private).Invoke(Addin, null);
 
             Addin.Start(Word, 16);
             foreach (ADXWordAppEvents events in Addin.GetComponents<ADXWordAppEvents>())
@@ -76,6 +82,30 @@ namespace BriraLin.Tests
             Rebars.ProcessKeyDown((int)key, modifiers, false);
             Rebars.ProcessKeyUp((int)key, modifiers);
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types text as the host's keyboard hook hands each key over; a key the add-in leaves goes on to the focused
+        /// window, as Windows sends it there after the hook.
+        /// </summary>
+        public void Type(string text)
+        {
+            foreach (char c in text)
+            {
+                Keys key = (Keys)char.ToUpperInvariant(c);
+                Control focused = FocusedControl();
+                if (!Rebars.ProcessKeyDown((int)key, Keys.None, false) && focused != null)
+                    BriraLin.Common.Win32.PostMessage(focused.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
+                Rebars.ProcessKeyUp((int)key, Keys.None);
+                Application.DoEvents();
+            }
+        }
+
+        private static Control FocusedControl()
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+            return Application.OpenForms.Cast<Form>().SelectMany(all).LastOrDefault(c => c.Focused);
         }
 
         /// <summary>Runs a registered command by its id, as the menu runs it (through the container's queue).</summary>
@@ -104,6 +134,7 @@ namespace BriraLin.Tests
         public static void Play(Action start, params Step[] steps)
         {
             int next = 0;
+            Stack<Form> running = new Stack<Form>();
             Exception failure = null;
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
@@ -120,19 +151,29 @@ namespace BriraLin.Tests
                 if (next >= steps.Length)
                     return;
                 Step step = steps[next];
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == step.Form && f.Visible && !f.IsDisposed);
-                if (form == null)
+                // The step's form must be the uppermost dialog: a dialog under one it opened waits until that closes
+                // (a step's key may run the messages, and with them this timer, while the dialog it opened is up).
+                List<Form> dialogs = Application.OpenForms.Cast<Form>().Where(f => f is IDialogBase && f.Visible && !f.IsDisposed).ToList();
+                Form form = dialogs.LastOrDefault();
+                if (form == null || form.GetType().Name != step.Form)
+                    return;
+                // Nor may it start inside a step that is still running (its key runs the messages), unless that step's
+                // dialog is still open under a dialog it opened: a step whose dialog has closed has not yet returned to
+                // the code that opened that dialog.
+                if (running.Count > 0 && (running.Peek() == form || !dialogs.Contains(running.Peek())))
                     return;
                 FieldInfo loaded = form.GetType().GetField("loaded", Private);
                 if (loaded != null && loaded.FieldType == typeof(bool) && !(bool)loaded.GetValue(form))
                     return;
                 next++;
+                running.Push(form);
                 // The step runs from the form's queue, not inside this tick: a form it opens runs modally, and the
                 // steps go on in that form's message loop.
                 form.BeginInvoke(new MethodInvoker(delegate
                 {
                     try { step.Act(form); }
                     catch (Exception e) { failure = new Exception("while using " + step.Form, e); }
+                    finally { running.Pop(); }
                 }));
             };
             timer.Start();
@@ -182,7 +223,10 @@ namespace BriraLin.Tests
             Addin.Shutdown();
             Addin.Dispose();
             Rebars.Dispose();
+            IntPtr window = Window.Handle;
             Window.Dispose();
+            // Windows forgets a destroyed window; the stand-in forgets it when told.
+            DestroyWindow(window);
         }
     }
 }

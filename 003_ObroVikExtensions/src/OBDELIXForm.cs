@@ -24,7 +24,6 @@ namespace ObroVik.Extensions
         private OBDELIXContainerControl container;
         private bool injected = false;
         private int hostVersion = 0;
-        private IntPtr hostHandle = IntPtr.Zero;
         private string captionText = null;
         private Size designSize = Size.Empty;
 
@@ -64,11 +63,6 @@ namespace ObroVik.Extensions
         internal int HostVersion
         {
             get { return hostVersion; }
-        }
-
-        internal IntPtr HostHandleInternal
-        {
-            get { return hostHandle; }
         }
 
         internal OBDELIXContainerControl Container
@@ -219,6 +213,24 @@ namespace ObroVik.Extensions
             region.Store(region.Size, region.State);
         }
 
+        /// <summary>
+        /// The client size set by the form's user while docked: the container grows or shrinks by
+        /// the change along the docking axis and keeps it, as after a splitter drag.
+        /// </summary>
+        protected override void SetClientSizeCore(int x, int y)
+        {
+            if (!injected || container == null)
+            {
+                base.SetClientSizeCore(x, y);
+                return;
+            }
+            if (container.PaneLayout == ObdelixPaneLayout.plHorizontal)
+                StoreContainerSize(container.Height + y - ClientSize.Height);
+            else
+                StoreContainerSize(container.Width + x - ClientSize.Width);
+            UpdateDockLayout(container.IsNormalState());
+        }
+
         #endregion
 
         #region docking
@@ -242,7 +254,6 @@ namespace ObroVik.Extensions
                 return;
             if (designSize.IsEmpty)
                 designSize = ClientSize;
-            hostHandle = host;
             hostVersion = version;
             itemType = type;
             fObdelixLayout = layout;
@@ -275,6 +286,8 @@ namespace ObroVik.Extensions
                 WindowsAPI.SetParent(container.Handle, windowHandle);
             }
             injected = true;
+            // Hidden before it is laid out, so its layout does not show (and load) the form.
+            container.Visible = showContainer;
             UpdateDockLayout(region.State == ObdelixInternalRegionState.ssNormal);
             container.RebuildParts();
             SetVisibleInternal(container.IsNormalState());

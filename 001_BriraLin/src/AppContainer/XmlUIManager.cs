@@ -200,9 +200,9 @@ namespace BriraLin.AppContainer
             this.managerName = name;
 
             // Main xml file: CurrentFormUI.xml
-            xmlUIDoc.Load(Path.Combine(this.container.CurrentUIDirPath, "Xml\\" + menuFileName));
+            xmlUIDoc.Load(Path.Combine(this.container.CurrentUIDirPath, "Xml", menuFileName));
             foreach (string name1 in container.XsdSchemaFiles)
-                xmlUIDoc.Schemas.Add(null, Path.Combine(container.CurrentUIDirPath, "schema\\" + name1));
+                xmlUIDoc.Schemas.Add(null, Path.Combine(container.CurrentUIDirPath, "schema", name1));
             xmlNSManager = InitializeXmlNameTable(xmlUIDoc);
 
             // validation
@@ -1703,9 +1703,9 @@ namespace BriraLin.AppContainer
                                 info = focusedInfo[focusedInfo.Count - 1];
                         }
 
-                        // check the set of shortcut functional keys for the main menu
+                        // check the set of shortcut functional keys for the main menu (the KDDM toolbar in KDDM mode)
                         if ((info == null) && (!stillPressed))
-                            info = this.TopMenuInfo;
+                            info = (Container.MenuMode == HostUIContainer.MenuModes.KDDM) ? (UIItemInfo)KDDMInfo : this.TopMenuInfo;
 
                         // processes shortcut keys whenever
                         // the set of shortcut keys is not null/empty

@@ -30,7 +30,6 @@ namespace BriraLin.Dialogs
         private IDialogBase previousDialog = null;
         private TModel model = default(TModel);
         private List<object> presenters = null;
-        private bool binding = false;
         /// <summary>
         /// The theme last applied (ApplyTheme).
         /// </summary>
@@ -138,23 +137,8 @@ namespace BriraLin.Dialogs
 
         private void BindPresenters()
         {
-            if (presenters != null || binding || DesignMode)
-                return;
-            binding = true;
-            try
-            {
-                presenters = PresenterBinder.Bind(this);
-                if (presenters.Count == 0 && model == null)
-                {
-                    Type type = typeof(TModel);
-                    if (!type.IsAbstract && !type.IsInterface && type.GetConstructor(Type.EmptyTypes) != null)
-                        model = (TModel)Activator.CreateInstance(type);
-                }
-            }
-            finally
-            {
-                binding = false;
-            }
+            if (!DesignMode)
+                PresenterBinder.BindOnce(this, ref presenters);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -417,6 +401,20 @@ namespace BriraLin.Dialogs
             left = Math.Max(area.Left, Math.Min(left, area.Right - Width));
             top = Math.Max(area.Top, Math.Min(top, area.Bottom - Height));
             Location = new Point(left, top);
+        }
+
+        /// <summary>
+        /// Centres the dialog over the dialog or pane that opened it, kept on that screen.
+        /// </summary>
+        protected void CentreOver(Control owner)
+        {
+            Rectangle area = Screen.FromControl(owner).WorkingArea;
+            Rectangle bounds = owner.RectangleToScreen(owner.ClientRectangle);
+            int left = bounds.Left + (bounds.Width - Width) / 2;
+            int top = bounds.Top + (bounds.Height - Height) / 2;
+            left = Math.Max(area.Left, Math.Min(left, area.Right - Width));
+            top = Math.Max(area.Top, Math.Min(top, area.Bottom - Height));
+            SetDesktopLocation(left, top);
         }
 
         public IUIHighlightedElement GetHighlightedControl()

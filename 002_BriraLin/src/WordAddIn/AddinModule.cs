@@ -979,9 +979,7 @@ namespace BriraLin.WordAddIn
         {
             try
             {
-                // The key is opened for writing but never created. Without an existing key nothing
-                // is saved.
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\BriraLinWordAddIn", true))
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\BriraLinWordAddIn"))
                 {
                     if (key != null)
                     {
@@ -1687,13 +1685,14 @@ namespace BriraLin.WordAddIn
         }
 
         /// <summary>
-        /// The timer is created once. A restart reuses it with the same 300 ms interval.
+        /// The timer is created once, among the module's components, so that disposing the module
+        /// stops it. A restart reuses it with the same 300 ms interval.
         /// </summary>
         private void StartLicensePrompt()
         {
             if (licensePromptTimer == null)
             {
-                licensePromptTimer = new Timer();
+                licensePromptTimer = new Timer(components);
                 licensePromptTimer.Interval = 300;
                 licensePromptTimer.Tick += new EventHandler(LicensePromptTimer_Tick);
             }

@@ -184,13 +184,13 @@ namespace BriraLin.Dialogs.Word
                             EnterButton.PerformClick();
                             break;
                         case "MARGINS":
-                            PageSetupDialog dialog1 = null;
+                            PageSetup2Dialog dialog1 = null;
                             // The dialog is constructed inside the DPI awareness scope, so its
                             // window is created under that context. It is shown after the scope
                             // ends.
                             using (DpiAwarenessContext.Activate())
                             {
-                                dialog1 = new PageSetupDialog(this);
+                                dialog1 = new PageSetup2Dialog(this);
                             }
                             try
                             {
@@ -200,7 +200,7 @@ namespace BriraLin.Dialogs.Word
                                 dialog1.SetWindowPosition();
                                 // Opens Page Setup on the margins tab. MORESIZES below opens the
                                 // same dialog on the paper tab.
-                                dialog1.SetActiveTab(PageSetupDialog.ActiveTabPages.MarginsLeft, false);
+                                dialog1.SetActiveTab(PageSetup2Dialog.ActiveTabPages.MarginsLeft, false);
                                 dialog1.LoadSettings(Model.PrintSettings, Model.MultiSetupMode);
                                 if (dialog1.ShowDialog(UIContainer.Manager) == DialogResult.OK)
                                 {
@@ -220,10 +220,10 @@ namespace BriraLin.Dialogs.Word
                             }
                             break;
                         case "MORESIZES":
-                            PageSetupDialog dialog2 = null;
+                            PageSetup2Dialog dialog2 = null;
                             using (DpiAwarenessContext.Activate())
                             {
-                                dialog2 = new PageSetupDialog(this);
+                                dialog2 = new PageSetup2Dialog(this);
                             }
                             try
                             {
@@ -231,7 +231,7 @@ namespace BriraLin.Dialogs.Word
                                 dialog2.Init(UIContainer);
                                 dialog2.ApplyTheme(theme);
                                 dialog2.SetWindowPosition();
-                                dialog2.SetActiveTab(PageSetupDialog.ActiveTabPages.Paper, false);
+                                dialog2.SetActiveTab(PageSetup2Dialog.ActiveTabPages.Paper, false);
                                 dialog2.LoadSettings(Model.PrintSettings, Model.MultiSetupMode);
                                 if (dialog2.ShowDialog(UIContainer.Manager) == DialogResult.OK)
                                 {
@@ -344,8 +344,8 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// Applies an edited value according to the control's Tag. Pages and Scale write the
-        /// clamped value back through text.
+        /// Applies an edited value according to the control's Tag. Copies, Pages and Scale write
+        /// the clamped value back through text.
         /// </summary>
         private void ApplyTextClick(object sender, bool textChanged, ref string text)
         {
@@ -357,6 +357,14 @@ namespace BriraLin.Dialogs.Word
                         ViewPrintPagesRangeChanged?.Invoke(sender, ref text);
                         break;
                     case "Copies":
+                        // As the steppers: the text box and Model.NumberOfCopies are written
+                        // together, 1..32767 copies.
+                        int copies;
+                        if (!int.TryParse(text, out copies) || copies < 1)
+                            copies = 1;
+                        copies = Math.Min(copies, 32767);
+                        text = copies.ToString();
+                        Model.NumberOfCopies = copies;
                         break;
                     case "Pages":
                         text = SetPageView(text);
