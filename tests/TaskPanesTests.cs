@@ -279,16 +279,18 @@ namespace BriraLin.Tests
         {
             using (WordSession s = new WordSession(SearchText))
             {
+                Headings(s);
                 s.Document.Content.Tables.Add(Paragraph(s, 5).Range, 1, 2);
                 Form pane = OpenSearch(s);
                 TextBoxEx box = Field<TextBoxEx>(pane, "searchText");
                 Control results = Field<Control>(pane, "resultsListBox");
-                // F2 opens the More menu; its Tables item (clicked) searches the tables, and the search box is greyed
-                // until F4 clears.
+                // F2 opens the More menu; its Tables item (clicked: the menu reports the click of its item) searches
+                // the tables, and the search box is greyed until F4 clears.
                 Do(() => s.Press(Keys.F2), () => Field<bool>(pane, "selectMoreOptionsActive"));
                 ToolStripMenuItem more = (ToolStripMenuItem)Field<ToolStrip>(pane, "topMenu").Items[0];
                 ToolStripItem tables = more.DropDownItems.Cast<ToolStripItem>().First(i => ((BriraLin.AppContainer.TagInfo)i.Tag).ItemInfo.Id == "Tables");
-                Do(() => tables.PerformClick(), () => Rows(results) == 1);
+                Do(() => typeof(ToolStrip).GetMethod("OnItemClicked", Private).Invoke(more.DropDown, new object[] { new ToolStripItemClickedEventArgs(tables) }),
+                    () => Rows(results) == 1);
                 Assert.False(box.Enabled);
                 Do(() => s.Press(Keys.F4), () => box.Enabled);
                 Assert.Equal(0, Rows(results));
@@ -365,6 +367,9 @@ namespace BriraLin.Tests
                 int at = Paragraph(s, 4).Range.End - 1;
                 s.Word.Selection.SetRange(at, at);
                 Form pane = Open(s, "BriraLin.Word.CrossReference", "InsertCrossReferencePane");
+                // The user waits while the pane fills its lists (its first load starts them on the first type).
+                WordSession.RunUntil(() => !Field<Timer>(pane, "loadTimer").Enabled
+                    && !(bool)pane.GetType().GetProperty("IsAsyncBusy", Private).GetValue(pane, null));
                 Control items = Field<Control>(pane, "numberedItemsList");
                 // F1 picks the next reference type, Heading; F7 steps to the first heading, then the second; F9
                 // inserts it.
