@@ -1,7 +1,7 @@
-// The Find / Replace pane, the Print dialog and Print Preview, run from their commands in the add-in started as Word
-// starts it: the user types in the boxes and presses the function keys as the host's keyboard hook hands them over,
-// and the document of the Word stand-in is read back. The Print dialog prints with Document.PrintOut, which the
-// stand-in records.
+// The Print dialog and Print Preview, run from their commands in the add-in started as Word starts it (the Find /
+// Replace pane is tried in TaskPanesTests): the user types in the boxes and presses the function keys as the host's
+// keyboard hook hands them over, and the document of the Word stand-in is read back. The Print dialog prints with
+// Document.PrintOut, which the stand-in records.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,64 +15,6 @@ namespace BriraLin.Tests
 {
     public class FindPrintTests
     {
-        [Fact]
-        public void FindAndReplacePane_FindsAndReplacesTextInTheDocument()
-        {
-            using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
-            {
-                // The messages the pane shows when a search ends are acknowledged.
-                Timer closer = new Timer { Interval = 100 };
-                closer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f is MessageBoxForm && f.Visible).ToList())
-                        form.Close();
-                };
-                closer.Start();
-                // The Find command's pane comes from the task-pane manager, which makes none here: the pane is made
-                // as FindPaneImpl.CreatePane makes it, and is the active dialog as it is once the manager shows it.
-                using (FindAndReplacePane pane = new FindAndReplacePane())
-                {
-                    pane.Init(s.Pane);
-                    pane.ApplyTheme(s.Pane.CurrentTheme);
-                    pane.SetActiveTab(FindAndReplacePane.ActiveTabPages.Find, false, true);
-                    pane.Show();
-                    s.Pane.ActiveDialog = pane;
-                    Application.DoEvents();
-
-                    // Find: F3 Find Next selects the next "fox" in the document.
-                    TypeInto(pane, "findText1", "fox");
-                    s.Press(Keys.F3);
-                    WordSession.RunUntil(() => s.Word.Selection.Text == "fox");
-                    Assert.Equal("fox", s.Word.Selection.Text);
-                    Assert.Equal(16, s.Word.Selection.Start);
-
-                    // Replace: F12 opens the Replace section, F4 Replace All changes every "fox" to "cat".
-                    s.Press(Keys.F12);
-                    TypeInto(pane, "replaceText", "cat");
-                    s.Press(Keys.F4);
-                    WordSession.RunUntil(() => !s.Document.Content.Text.Contains("fox"));
-                    string text = s.Document.Content.Text;
-                    Assert.DoesNotContain("fox", text);
-                    Assert.Contains("brown cat.", text);
-                    Assert.Contains("saw the cat.", text);
-                    pane.Close();
-                }
-                closer.Stop();
-            }
-        }
-
-        /// <summary>
-        /// The user types text in one of the pane's boxes and ends it, which commits it (under Mono the box keeps the
-        /// focus when the pane takes it away, so the box commits as on its focus loss).
-        /// </summary>
-        private static void TypeInto(Form pane, string box, string text)
-        {
-            TextBoxEx textBox = TestHost.Field<TextBoxEx>(pane, box);
-            textBox.Text = text;
-            typeof(TextBoxEx).GetMethod("Apply", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(textBox, null);
-            Application.DoEvents();
-        }
-
         /// <summary>The popup list that is open, once it is up.</summary>
         private static DropDownForm OpenList()
         {
