@@ -3,11 +3,11 @@ using System.Windows.Forms.Layout;
 
 namespace BriraLin.Common
 {
-    /// <summary>
-    /// Asks the owner of a panel for the layout engine to use; a handler sets LayoutEngine.
-    /// </summary>
-    public class LayoutCreateEventArgs : EventArgs
-    {
-        public LayoutEngine LayoutEngine { get; set; }
-    }
+	/// <summary>
+	/// Asks the owner of a panel for the layout engine to use; a handler sets LayoutEngine.
+	/// </summary>
+	public class LayoutCreateEventArgs : EventArgs
+	{
+		public LayoutEngine LayoutEngine { get; set; }
+	}
 }
