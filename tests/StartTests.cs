@@ -182,9 +182,10 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void VersionCheckShowsANoteOnlyForANewerVersion()
+        public void VersionCheckShowsANoteOnlyForANewerVersionAndOnRequestSaysUpToDate()
         {
-            // The same version: the note timer's next tick sees nothing newer, stops, and no note is shown.
+            // The same version: the note timer's next tick sees nothing newer, stops, and no note is shown; asked
+            // through Check for Updates, the add-in answers that it is up to date.
             Version current = (Version)typeof(AddinModule).GetMethod("CurrentVersion", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
             StartedAgainstIndex(current.ToString(), s =>
             {
@@ -194,6 +195,23 @@ namespace BriraLin.Tests
                 Assert.False(timer.Enabled);
                 Assert.Null(TestHost.Field<UpdateNotificationForm>(s.Addin, "updateNote"));
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is UpdateNotificationForm);
+
+                object answer = null;
+                using (System.Windows.Forms.Timer reader = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    reader.Tick += delegate
+                    {
+                        UpdateNotificationForm note = Application.OpenForms.OfType<UpdateNotificationForm>().FirstOrDefault(f => f.Visible);
+                        if (note == null)
+                            return;
+                        answer = TestHost.Field<UpdateNoteKind>(note, "kind");
+                        note.Close();
+                    };
+                    reader.Start();
+                    s.Run("BriraLin.CheckForUpdates");
+                    WordSession.RunUntil(() => answer != null && !TestHost.Field<bool>(s.Addin, "manualCheckRunning"));
+                }
+                Assert.Equal(UpdateNoteKind.UpToDate, answer);
             });
 
             // A newer one: recorded, and its note shown over Word once the menu has settled.
