@@ -350,6 +350,21 @@ namespace BriraLin.Dialogs
             pressedButton.Press(button, Keys.Return, onRelease);
         }
 
+        /// <summary>
+        /// The button of a key in a row of function-key buttons (F1 to F12 at 0 to 11, ESC at 12),
+        /// or null for a missing row, an empty place or any other key.
+        /// </summary>
+        protected static SharpButton ButtonOfKey(SharpButton[] buttons, Keys key)
+        {
+            if (buttons == null)
+                return null;
+            if (key == Keys.Escape)
+                return buttons[12];
+            if (key >= Keys.F1 && key <= Keys.F12)
+                return buttons[key - Keys.F1];
+            return null;
+        }
+
         public virtual bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
         {
             bool handled = false;

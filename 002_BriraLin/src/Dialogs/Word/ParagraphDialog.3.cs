@@ -43,13 +43,7 @@ namespace BriraLin.Dialogs.Word
                         F9DefineNewListStyleButton, F10SortTextButton, null, null, BulletsNumberingESCButton };
                     break;
             }
-            if (buttons == null)
-                return null;
-            if (key == Keys.Escape)
-                return buttons[12];
-            if (key >= Keys.F1 && key <= Keys.F12)
-                return buttons[key - Keys.F1];
-            return null;
+            return ButtonOfKey(buttons, key);
         }
 
         /// <summary>

@@ -35,13 +35,7 @@ namespace BriraLin.Dialogs.Word
             else if (currentActiveTabPage == ActiveTabPages.Options)
                 buttons = new SharpButton[] { F1TabsButton, F2CommasButton, F3OtherButton, F4SortColumnButton, F5CaseSensitiveButton,
                     F6SortingLanguageButton, null, null, null, null, null, null, OptionsESCButton };
-            if (buttons == null)
-                return null;
-            if (key == Keys.Escape)
-                return buttons[12];
-            if (key >= Keys.F1 && key <= Keys.F12)
-                return buttons[key - Keys.F1];
-            return null;
+            return ButtonOfKey(buttons, key);
         }
 
         /// <summary>

@@ -83,13 +83,7 @@ namespace BriraLin.Dialogs.Word
             else if (activeSide == ActiveSides.Bottom)
                 buttons = new SharpButton[] { F1ButtonB, F2ButtonB, F3ButtonB, F4ButtonB, F5ButtonB, F6ButtonB, F7ButtonB, null, null,
                     null, null, null, ESCButtonBottom };
-            if (buttons == null)
-                return null;
-            if (key == Keys.Escape)
-                return buttons[12];
-            if (key >= Keys.F1 && key <= Keys.F12)
-                return buttons[key - Keys.F1];
-            return null;
+            return ButtonOfKey(buttons, key);
         }
 
         /// <summary>
