@@ -108,6 +108,15 @@ namespace BriraLin.Tests
             return ((Word.Style)Paragraph(s, paragraph).Range.Style).NameLocal;
         }
 
+        /// <summary>The user moves the selection; Word reports the change to the add-in.</summary>
+        private static void Select(WordSession s, int start, int end)
+        {
+            s.Word.Selection.SetRange(start, end);
+            foreach (ObroVik.MSO.ADXWordAppEvents events in s.Addin.GetComponents<ObroVik.MSO.ADXWordAppEvents>())
+                events.RaiseWindowSelectionChange(s.Word.Selection);
+            Application.DoEvents();
+        }
+
         #endregion
 
         [Fact]
@@ -119,6 +128,12 @@ namespace BriraLin.Tests
                 Type(pane, "findText1", "fox");
                 Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "fox");
                 Assert.Equal(16, s.Word.Selection.Start);
+                // F2 switches where to find in, to the selector's next option.
+                Control findIn = TestHost.Field<Control>(pane, "findInOptions");
+                Func<int> findInIndex = () => (int)findIn.GetType().GetProperty("SelectedItemIndex").GetValue(findIn, null);
+                int before = findInIndex();
+                Do(() => s.Press(Keys.F2), () => findInIndex() != before);
+                Assert.Equal(before + 1, findInIndex());
                 Close(s, "BriraLin.Word.Find", pane);
             }
         }
@@ -138,13 +153,13 @@ namespace BriraLin.Tests
             }
         }
 
-        /// <summary>The Go To section: F1 lists what to go to, the user clicks Bookmark, types its name and presses F5.</summary>
-        private static Form GoToBookmark(WordSession s, string name)
+        /// <summary>The Go To section: F1 lists what to go to, the user clicks it (Bookmark, Page) and types its name or number.</summary>
+        private static Form GoTo(WordSession s, string what, string name)
         {
-            Form pane = Open(s, "BriraLin.Word.GoTo", "FindAndReplacePane");
+            Form pane = Shown("FindAndReplacePane") ?? Open(s, "BriraLin.Word.GoTo", "FindAndReplacePane");
             Form list = null;
             Do(() => s.Press(Keys.F1), () => (list = Shown("RollForm")) != null);
-            Click(list, "Bookmark");
+            Click(list, what);
             Type(pane, "gotoActionText", name);
             return pane;
         }
@@ -152,12 +167,18 @@ namespace BriraLin.Tests
         [Fact]
         public void GoToCommandGoesToTheNamedBookmark()
         {
-            using (WordSession s = new WordSession("First paragraph\rSecond paragraph\rThird paragraph"))
+            using (WordSession s = new WordSession("First paragraph\rSecond paragraph\rThird paragraph\r\fPage two\r\fPage three"))
             {
                 s.Document.Bookmarks.Add("target", Paragraph(s, 3).Range);
-                GoToBookmark(s, "target");
+                GoTo(s, "Bookmark", "target");
                 Do(() => s.Press(Keys.F5), () => s.Word.Selection.Start == Paragraph(s, 3).Range.Start);
                 Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
+
+                // Page 3, typed as its number.
+                int page3 = s.Document.Content.Text.LastIndexOf('\f') + 1;
+                GoTo(s, "Page", "3");
+                Do(() => s.Press(Keys.F5), () => s.Word.Selection.Start != Paragraph(s, 3).Range.Start);
+                Assert.Equal(page3, s.Word.Selection.Start);
             }
         }
 
@@ -168,9 +189,13 @@ namespace BriraLin.Tests
             {
                 s.Document.Bookmarks.Add("target", Paragraph(s, 3).Range);
                 s.Word.Selection.SetRange(6, 6);
-                GoToBookmark(s, "missing");
+                GoTo(s, "Bookmark", "missing");
+                // No GoTo is made, so nothing is thrown: the pane goes on to hand the focus back to the document.
+                Func<int> focused = () => s.Word.Recorded.Count(what => what == "SetFocus:Document1");
+                int before = focused();
                 WordSession.Play(() => s.Press(Keys.F5), WordSession.When("MessageBoxForm", box => box.Close()));
-                WordSession.RunUntil(() => false, 1);
+                WordSession.RunUntil(() => focused() > before);
+                Assert.Equal(before + 1, focused());
                 Assert.Equal(6, s.Word.Selection.Start);
             }
         }
@@ -218,20 +243,31 @@ namespace BriraLin.Tests
         [Fact]
         public void SearchNavigationGoesToTheChosenHeadingAndSelectsTheChosenResult()
         {
-            using (WordSession s = new WordSession(SearchText))
+            string text = SearchText.Replace("Intro", "Introduction to the animals that live in the woods of the north");
+            using (WordSession s = new WordSession(text))
             {
                 Headings(s);
                 Form pane = OpenSearch(s);
+                // The rows, the long heading's too, are as wide as their list.
+                RowsAsWideAsTheList(TestHost.Field<BriraLin.Controls.ListBox>(pane, "headingsListBox"));
                 Do(() => Click(TestHost.Field<Control>(pane, "headingsListBox"), 1), () => s.Word.Selection.Start == Paragraph(s, 3).Range.Start);
                 Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
 
                 Search(s, pane, "fox");
                 Assert.Equal(2, Rows(TestHost.Field<Control>(pane, "resultsListBox")));
-                Do(() => Click(TestHost.Field<Control>(pane, "resultsListBox"), 1), () => s.Word.Selection.Start == SearchText.LastIndexOf("fox"));
-                Assert.Equal(SearchText.LastIndexOf("fox"), s.Word.Selection.Start);
+                RowsAsWideAsTheList(TestHost.Field<BriraLin.Controls.ListBox>(pane, "resultsListBox"));
+                Do(() => Click(TestHost.Field<Control>(pane, "resultsListBox"), 1), () => s.Word.Selection.Start == text.LastIndexOf("fox"));
+                Assert.Equal(text.LastIndexOf("fox"), s.Word.Selection.Start);
                 Assert.Equal("fox", s.Word.Selection.Text);
                 Close(s, "BriraLin.Word.SearchNavigation", pane);
             }
+        }
+
+        private static void RowsAsWideAsTheList(BriraLin.Controls.ListBox list)
+        {
+            // The rows keep a margin of 2 on either side.
+            foreach (Control row in list.ItemList)
+                Assert.Equal(list.MainPanel.ClientSize.Width - 4, row.Width);
         }
 
         [Fact]
@@ -317,13 +353,18 @@ namespace BriraLin.Tests
             using (WordSession s = new WordSession("Heading line\rBody"))
             {
                 Paragraph(s, 1).Range.Style = "Heading 3";
-                s.Word.Selection.SetRange(Paragraph(s, 1).Range.Start, Paragraph(s, 1).Range.End - 1);
-                s.Word.Selection.Font.Size = 20f;
-                s.Word.Selection.Font.Italic = 1;
+                s.Word.Selection.SetRange(Paragraph(s, 2).Range.Start, Paragraph(s, 2).Range.Start);
                 Form pane = Open(s, "BriraLin.Word.FontStyles", "FontStylesPane");
                 Control back = (Control)pane.GetType().GetProperty("BackPanel").GetValue(pane, null);
                 Do(() => { }, () => back.Enabled);
                 Assert.True(back.Enabled);
+                // The buttons' labels can be read on the buttons (the style's name is in the same colour).
+                SharpButton clear = TestHost.Field<SharpButton>(pane, "F1ClearFormattingButton");
+                Assert.True(Math.Abs(clear.ForeColor.GetBrightness() - clear.ColorFillBlend.iColor[0].GetBrightness()) > 0.4f, "labels are " + clear.ForeColor + " on " + clear.ColorFillBlend.iColor[0]);
+                // The selection moves, with the pane open, to the heading, whose font the user changes.
+                Select(s, Paragraph(s, 1).Range.Start, Paragraph(s, 1).Range.End - 1);
+                s.Word.Selection.Font.Size = 20f;
+                s.Word.Selection.Font.Italic = 1;
                 // Holding F4 opens the style's menu; its F1 updates the style to match the selection.
                 Form menu = null;
                 Do(() => s.Rebars.ProcessKeyDown((int)Keys.F4, Keys.None, false), () => (menu = Shown("StyleContextMenuDialog")) != null);
@@ -332,6 +373,7 @@ namespace BriraLin.Tests
                 Do(() => s.Rebars.ProcessKeyUp((int)Keys.F4, Keys.None), () => style.Font.Size == 20f);
                 Assert.Equal(20f, style.Font.Size);
                 Assert.Equal(1, style.Font.Italic);
+                Assert.NotEqual(20f, s.Document.Styles["Normal"].Font.Size);
             }
         }
 
@@ -349,6 +391,9 @@ namespace BriraLin.Tests
                 Type(pane, "StyleName", "heading 1");
                 Do(() => s.Press(Keys.F5), () => StyleOf(s, 1) == "Heading 1");
                 Assert.Equal("Heading 1", StyleOf(s, 1));
+                // The selection moves to the body: the box shows the body's style (F5 reapplies what it shows).
+                Select(s, Paragraph(s, 2).Range.Start, Paragraph(s, 2).Range.Start);
+                Assert.Equal("Normal", TestHost.Field<TextBoxEx>(pane, "StyleName").Text);
             }
         }
 

@@ -229,6 +229,9 @@ namespace Microsoft.Office.Interop.Word
             var item = given(what) ? (WdGoToItem)Convert.ToInt32(what) : WdGoToItem.wdGoToPage;
             var dir = given(which) ? (WdGoToDirection)Convert.ToInt32(which) : WdGoToDirection.wdGoToAbsolute;
             int n = given(count) ? Convert.ToInt32(count) : 1;
+            // As Word does, a number given as the name of a page, section or line is the one to go to.
+            if ((item == WdGoToItem.wdGoToPage || item == WdGoToItem.wdGoToSection || item == WdGoToItem.wdGoToLine) && given(name) && int.TryParse(name.ToString(), out int number))
+            { dir = WdGoToDirection.wdGoToAbsolute; n = number; }
             List<Range> targets;
             switch (item)
             {

@@ -50,6 +50,7 @@ namespace BriraLin.Controls
             mainPanel = new DialogPanel();
             mainPanel.Dock = DockStyle.Fill;
             mainPanel.Name = "MainPanel";
+            mainPanel.Resize += mainPanel_Resize;
 
             vScrollBar = new ScrollBarEx();
             vScrollBar.Dock = DockStyle.Right;
@@ -492,6 +493,21 @@ namespace BriraLin.Controls
             int lines = -e.Delta / 120;
             if (lines != 0)
                 ScrollTo(startItemIndex + lines, true);
+        }
+
+        /// <summary>
+        /// The rows take the list's width whenever it changes: a list laid out while hidden gets
+        /// its width only when it is shown.
+        /// </summary>
+        private void mainPanel_Resize(object sender, EventArgs e)
+        {
+            int margin = showRightLeftPadding ? 2 : 0;
+            foreach (object item in itemList)
+            {
+                Control row = item as Control;
+                if (row != null)
+                    row.Width = Math.Max(1, mainPanel.ClientSize.Width - 2 * margin);
+            }
         }
 
         private void vScrollBar_Scroll(object sender, bool thumbStillPressed, bool directionChanged, ScrollEventArgs e)

@@ -158,6 +158,8 @@ namespace BriraLin.Dialogs.Word
             this.findInOptions.Size = new System.Drawing.Size(180, 123);
             this.findInOptions.TabIndex = 3;
             this.findInOptions.Tag = "FindIn";
+            this.findInOptions.FunctionKey = System.Windows.Forms.Keys.F2;
+            this.findInOptions.FunctionKeyText = "F2 Find in:";
             this.findInOptions.OnSelectedItemChanged += new BriraLin.Controls.OptionSelectorTopControl.SelectedItem_Changed(this.FindInOptions_OnSelectedItemChanged);
             // 
             // F1FindButton1

@@ -95,6 +95,7 @@ namespace BriraLin.Dialogs.Word
         private void View_OnUpdateSelection(object sender, EventArgs e)
         {
             model.UpdateSelection();
+            View.RefreshSelectedStyle();
         }
 
         /// <summary>

@@ -14,5 +14,7 @@ namespace BriraLin.Dialogs.Word
         event EventHandler OnViewShown;
         event StyleAction_EventHandler OnStyleAction;
         event UpdateSelection_Callback OnUpdateSelection;
+
+        void RefreshSelectedStyle();
     }
 }
