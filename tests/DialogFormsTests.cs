@@ -75,7 +75,7 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void ConvertTextToTableMakesAColumnPerTabAndARowPerParagraph()
+        public void ConvertTextToTableMakesAColumnPerSeparatorAndARowPerParagraph()
         {
             using (WordSession s = new WordSession("a\tb\tc\rd\te\tf\rafter"))
             {
@@ -93,6 +93,23 @@ namespace BriraLin.Tests
                 Word.Table table = s.Document.Content.Tables[1];
                 Assert.Equal(3, table.Columns.Count);
                 Assert.Equal("f", table.Cell(2, 3).Range.Text);
+            }
+            // Another separator: F9 Other, where the user types ";".
+            using (WordSession s = new WordSession("ab;cd;ef\rgh;ij;kl\rafter"))
+            {
+                s.Word.Selection.SetRange(0, "ab;cd;ef\rgh;ij;kl\r".Length);
+                WordSession.Play(() => s.Run("BriraLin.Word.ConvertTextTableDialog"),
+                    WordSession.When("ConvertToTableDialog", form =>
+                    {
+                        s.Press(Keys.F9);
+                        s.Type(";");
+                        s.Press(Keys.Return);
+                    }));
+
+                Word.Table table = s.Document.Content.Tables[1];
+                Assert.Equal(3, table.Columns.Count);
+                Assert.Equal(2, table.Rows.Count);
+                Assert.Equal("kl", table.Cell(2, 3).Range.Text);
             }
         }
 

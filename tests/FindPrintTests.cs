@@ -3,6 +3,7 @@
 // keyboard hook hands them over, and the document of the Word stand-in is read back. The Print dialog prints with
 // Document.PrintOut, which the stand-in records.
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using BriraLin.Controls;
@@ -24,14 +25,30 @@ namespace BriraLin.Tests
             return list;
         }
 
-        [Fact]
-        public void PrintDialog_PrintsTheTypedCopiesAndTheCollationChosenFromItsList()
+        /// <summary>Chooses the row of the open list with the given text by its key, paging down (F12) to it first.</summary>
+        private static void Choose(WordSession s, DropDownForm list, string text)
         {
+            PopupItemBase row = list.ItemList.Cast<PopupItemBase>().First(r => (r is PopupCheckButton ? ((PopupCheckButton)r).ItemText : ((PopupFunctionButton)r).ItemText).Text == text);
+            if (row.MouseLocked)
+            {
+                s.Press(Keys.F12);
+                WordSession.RunUntil(() => !row.MouseLocked && !list.IsScrollInProgress);
+            }
+            s.Press((Keys)System.Enum.Parse(typeof(Keys), row.FKeyControl.Text));
+            WordSession.RunUntil(() => !list.Visible);
+        }
+
+        [Fact]
+        public void PrintDialog_PrintsWithTheTypedCopiesAndTheChoicesOfItsLists()
+        {
+            // The printer's A4 paper, in hundredths of an inch.
+            PaperSize a4 = new PrinterSettings().PaperSizes.Cast<PaperSize>().First(p => p.PaperName == "A4");
             TestHost.InEnglish(() =>
             {
                 using (WordSession s = new WordSession("First page.\fSecond page.\rSecond paragraph."))
                 {
                     string pages = null;
+                    bool pageSetup = false;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
                         WordSession.When("PrintDialog", dialog =>
                         {
@@ -45,12 +62,32 @@ namespace BriraLin.Tests
                             DropDownForm list = OpenList();
                             s.Press(Keys.F1);
                             WordSession.RunUntil(() => !list.Visible);
+                            // F9 chooses the A4 paper, F8 Landscape, F4 Only Print Even Pages.
+                            s.Press(Keys.F9);
+                            Choose(s, OpenList(), "A4");
+                            s.Press(Keys.F8);
+                            Choose(s, OpenList(), "Landscape Orientation");
+                            s.Press(Keys.F4);
+                            Choose(s, OpenList(), "Only Print Even Pages");
+                            // F10's Custom Margins opens Page Setup on the margins.
+                            s.Press(Keys.F10);
+                            Choose(s, OpenList(), "Custom Margins...");
+                            WordSession.RunUntil(() => pageSetup);
                             s.Press(Keys.Return);
+                        }),
+                        WordSession.When("PageSetup2Dialog", dialog =>
+                        {
+                            pageSetup = true;
+                            s.Press(Keys.Escape);
                         }));
                     Assert.Equal("of 2", pages);
                     string printed = Assert.Single(s.Word.Recorded, r => r.StartsWith("PrintOut:"));
                     Assert.Contains(" copies=4 ", printed);
+                    Assert.Contains(" pageType=wdPrintEvenPagesOnly ", printed);
                     Assert.EndsWith(" collate=True", printed);
+                    Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
+                    Assert.Equal(a4.Height / 100f * 72f, s.Document.PageSetup.PageWidth, 0.01);
+                    Assert.Equal(a4.Width / 100f * 72f, s.Document.PageSetup.PageHeight, 0.01);
                 }
             });
         }
@@ -127,13 +164,16 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void PrintPreview_PagesThroughTheDocumentShrinksItShowsTheRulersAndTurnsItToLandscape()
+        public void PrintPreview_PagesThroughTheDocumentShrinksItShowsTheRulersTurnsItToLandscapeAndPrints()
         {
             TestHost.InEnglish(() =>
             {
                 using (WordSession s = new WordSession("Page one.\fPage two.\fPage three."))
                 {
                     List<string> shown = new List<string>();
+                    string paper = null;
+                    int papers = 0;
+                    System.Drawing.Size pageSize = System.Drawing.Size.Empty;
                     bool rulers = s.Word.ActiveWindow.ActivePane.DisplayRulers;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintPreview"),
                         WordSession.When("PrintPreviewDialog", dialog =>
@@ -154,15 +194,29 @@ namespace BriraLin.Tests
                             shown.Add(page.Text);
                             s.Press(Keys.F1);
                             shown.Add(page.Text);
-                            // Back on the page setup side F4 opens the orientation list; F2 chooses Landscape.
+                            // Back on the page setup side F4 opens the orientation list; F2 chooses Landscape,
+                            // and F5 shows the landscape paper and lists the printer's papers.
                             s.Press(Keys.Escape);
                             s.Press(Keys.F4);
                             DropDownForm list = OpenList();
                             s.Press(Keys.F2);
                             WordSession.RunUntil(() => !list.Visible);
+                            DropdownButton f5 = TestHost.Field<DropdownButton>(dialog, "ddButtonF5");
+                            paper = f5.Label1Text + " " + f5.Label3Text;
+                            pageSize = ((BriraLin.Dialogs.Word.PrintPreviewDialog)dialog).Model.DocumentSizeInPixels;
+                            s.Press(Keys.F5);
+                            list = OpenList();
+                            papers = list.ItemList.Count;
                             s.Press(Keys.Escape);
-                        }));
+                            WordSession.RunUntil(() => !list.Visible);
+                            // F1 prints: the preview closes and the Print dialog opens.
+                            s.Press(Keys.F1);
+                        }),
+                        WordSession.When("PrintDialog", dialog => s.Press(Keys.Escape)));
                     Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2" }, shown.ToArray());
+                    Assert.Equal("US Letter 11\" x 8.5\"", paper);
+                    Assert.True(papers > 1, papers + " rows in the paper list");
+                    Assert.True(pageSize.Width > pageSize.Height, "the pages are shown " + pageSize);
                     Assert.Contains("Page.EnhMetaFileBits", s.Word.Recorded);
                     Assert.Contains("PrintPreviewShrinkOnePage", s.Addin.ExecutedRibbonControls);
                     Assert.Equal(!rulers, s.Word.ActiveWindow.ActivePane.DisplayRulers);

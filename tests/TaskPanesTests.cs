@@ -301,9 +301,19 @@ namespace BriraLin.Tests
                 Control back = (Control)pane.GetType().GetProperty("BackPanel").GetValue(pane, null);
                 Do(() => { }, () => back.Enabled);
                 Assert.True(back.Enabled);
-                Form list = null;
-                Do(() => s.Press(Keys.F3), () => (list = Shown("ListForm")) != null);
-                Click(list, "Heading 2");
+                BriraLin.Dialogs.ListForm list = null;
+                Do(() => s.Press(Keys.F3), () => (list = (BriraLin.Dialogs.ListForm)Shown("ListForm")) != null);
+                // Down goes to Heading 2 and Enter picks it; the hook hands over Enter's release after the pick.
+                int heading = list.ItemList.FindIndex(row => Equals(row.Tag, "Heading 2"));
+                while (list.SelectedItemIndex < heading)
+                    s.Press(Keys.Down);
+                Do(() => s.Rebars.ProcessKeyDown((int)Keys.Return, Keys.None, false), () => !list.Visible && TestHost.Field<Control>(pane, "StyleValue").Text == "Heading 2");
+                s.Rebars.ProcessKeyUp((int)Keys.Return, Keys.None);
+                // Opened again, the list closes on Esc and the picked style is not applied.
+                Do(() => s.Press(Keys.F3), () => list.Visible);
+                Do(() => s.Press(Keys.Escape), () => !list.Visible);
+                Application.DoEvents();
+                Assert.Equal("Normal", StyleOf(s, 1));
                 Do(() => TestHost.Field<BriraLin.Controls.ButtonBase>(pane, "F6ApplyButton").PerformClick(), () => StyleOf(s, 1) == "Heading 2");
                 Assert.Equal("Heading 2", StyleOf(s, 1));
                 Assert.Equal("Normal", StyleOf(s, 2));

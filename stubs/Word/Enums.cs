@@ -41,7 +41,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdPaperTray { wdPrinterAutomaticSheetFeed = 7, wdPrinterDefaultBin = 0, wdPrinterEnvelopeFeed = 5, wdPrinterFormSource = 15, wdPrinterLargeCapacityBin = 11, wdPrinterLargeFormatBin = 10, wdPrinterLowerBin = 2, wdPrinterManualEnvelopeFeed = 6, wdPrinterManualFeed = 4, wdPrinterMiddleBin = 3, wdPrinterPaperCassette = 14, wdPrinterSmallFormatBin = 9, wdPrinterTractorFeed = 8, wdPrinterUpperBin = 1 }
     public enum WdParagraphAlignment { wdAlignParagraphCenter = 1, wdAlignParagraphJustify = 3, wdAlignParagraphLeft = 0, wdAlignParagraphRight = 2 }
     public enum WdPasteDataType { wdPasteBitmap = 4, wdPasteDeviceIndependentBitmap = 5, wdPasteEnhancedMetafile = 9, wdPasteHTML = 10, wdPasteHyperlink = 7, wdPasteMetafilePicture = 3, wdPasteOLEObject = 0, wdPasteRTF = 1, wdPasteShape = 8, wdPasteText = 2 }
-    public enum WdPrintOutItem { wdPrintDocumentContent = 0 }
+    public enum WdPrintOutItem { wdPrintDocumentContent = 0, wdPrintDocumentWithMarkup = 7 }
     public enum WdPrintOutPages { wdPrintAllPages = 0, wdPrintEvenPagesOnly = 1, wdPrintOddPagesOnly = 2 }
     public enum WdPrintOutRange { wdPrintAllDocument = 0, wdPrintCurrentPage = 1, wdPrintFromTo = 2, wdPrintRangeOfPages = 3, wdPrintSelection = 4 }
     public enum WdReferenceKind { wdContentText = 1, wdEndnoteNumber = 2, wdEndnoteNumberFormatted = 3, wdEntireCaption = 4, wdFootnoteNumber = 5, wdFootnoteNumberFormatted = 6, wdNumberFullContext = 7, wdNumberNoContext = 8, wdNumberRelativeContext = 9, wdOnlyCaptionText = 10, wdOnlyLabelAndNumber = 11, wdPageNumber = 12, wdPosition = 13 }

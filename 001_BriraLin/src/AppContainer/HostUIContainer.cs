@@ -152,6 +152,7 @@ namespace BriraLin.AppContainer
         private readonly Dictionary<string, object> commands = new Dictionary<string, object>();
         private readonly Dictionary<string, object> taskPanes = new Dictionary<string, object>();
         private XmlUIManager manager = null;
+        private readonly Queue<string[]> postedWhileBusy = new Queue<string[]>();
 
         private MenuModes menuMode = MenuModes.Default;
         private MenuModes modeBeforeEdit = MenuModes.Default;
@@ -803,6 +804,7 @@ namespace BriraLin.AppContainer
             manager.OnActivated += Manager_OnActivated;
             manager.OnDeactivated += Manager_OnDeactivated;
             manager.OnThemeLoaded += Manager_OnThemeLoaded;
+            manager.OnItemInfoAfterExecute += Manager_OnItemInfoAfterExecute;
 
             // Commands registered as instances (dialogs, panes) get their items first, so the
             // tree can refer to them.
@@ -1611,7 +1613,13 @@ namespace BriraLin.AppContainer
                     {
                         string commandId = TakeString(m.WParam);
                         string args = TakeString(m.LParam);
-                        ExecuteCommand(commandId, args);
+                        // The manager runs one command at a time and drops a call made meanwhile. Under Mono a
+                        // modal dialog's close events (and what they post) run before its ShowDialog returns,
+                        // while its command still runs: such a command waits until that one has ended.
+                        if (manager != null && manager.IsUIBusy)
+                            postedWhileBusy.Enqueue(new string[] { commandId, args });
+                        else
+                            ExecuteCommand(commandId, args);
                         return;
                     }
                 case MsgCommandInfo:
@@ -1709,6 +1717,15 @@ namespace BriraLin.AppContainer
             }
             else
                 manager.OnInfoExecuted(info, args);
+        }
+
+        private void Manager_OnItemInfoAfterExecute(UIItemInfo info)
+        {
+            while (postedWhileBusy.Count > 0)
+            {
+                string[] command = postedWhileBusy.Dequeue();
+                manager.ExecuteCommandAsync(command[0], command[1]);
+            }
         }
 
         private UIItemInfo FindCommandInfo(string commandId)

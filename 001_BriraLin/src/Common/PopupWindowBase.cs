@@ -51,6 +51,7 @@ namespace BriraLin.Common
 		private int overlapping = 0;
 		private int selectedItemIndex = -1;
 		private bool mouseStillPressed = false;
+		private Keys keyDown = Keys.None;
 		private bool keyboardEnabled = true;
 		private bool closeAllowed = true;
 		private bool layoutSuspended = false;
@@ -492,7 +493,10 @@ namespace BriraLin.Common
 			mouseStillPressed = false;
 			if (Visible)
 				Hide();
-			GiveBackKeys();
+			// The key that closed the popup is released to it, not to the dialog under it: its
+			// key-up gives the keys back (ProcessKeyUp).
+			if (keyDown == Keys.None)
+				GiveBackKeys();
 
 			if (popupOpen)
 			{
@@ -582,6 +586,8 @@ namespace BriraLin.Common
 				return;
 
 			SelectedItemIndex = itemIndex;
+			// A pick gives the keys back at once: the owner takes the release of the key that picked.
+			keyDown = Keys.None;
 			PostClose(true);
 
 			ItemClick_EventHandler handler = OnItemClick;
@@ -640,6 +646,15 @@ namespace BriraLin.Common
 		/// </summary>
 		public virtual bool ProcessKeyUp(Keys keyData)
 		{
+			if ((keyData & Keys.KeyCode) == (keyDown & Keys.KeyCode))
+			{
+				keyDown = Keys.None;
+				if (!Visible)
+				{
+					GiveBackKeys();
+					return true;
+				}
+			}
 			bool handled = false;
 			ProcessKeyUp_EventHandler handler = OnProcessKeyUp;
 			if (handler != null)
@@ -653,6 +668,7 @@ namespace BriraLin.Common
 		/// </summary>
 		public virtual bool ProcessKeyDown(Keys keyData, bool stillPressed)
 		{
+			keyDown = keyData;
 			bool handled = false;
 			ProcessKeyDown_EventHandler handler = OnProcessKeyDown;
 			if (handler != null)

@@ -290,6 +290,8 @@ namespace BriraLin.Dialogs.Word
             this.F9OtherCheck = NewRadio("Other:", 230, 292, 66);
             this.F9OtherText = NewText(string.Empty, 298, 292, 28);
             this.F9OtherText.TextMaxLength = 1;
+            // The table is sized again with the character typed.
+            this.F9OtherText.TextChanged += delegate { if (!lockControlsUpdate) SelectSeparator(3); };
 
             this.EnterButton = NewEnterButton("Enter  OK", 226, 332);
 

@@ -22,6 +22,9 @@ namespace BriraLin.Dialogs.Word
         private PrintSetup printSetup = null;
         private string pagesRange = string.Empty;
         private IntPtr parentFormHandle = IntPtr.Zero;
+        // PrintDialog's messages for its own actions (PrintDialog.3.cs).
+        private const int MsgHotkeyPressed = 21131;
+        private const int MsgRequestAction = 21132;
 
         public PrintPresenter(IPrintView view)
             : base(view)
@@ -118,8 +121,19 @@ namespace BriraLin.Dialogs.Word
             }
         }
 
+        /// <summary>
+        /// The item's tag is the printer's name, or 1 Add Printer, 2 Print to File, 3 Printer Options.
+        /// </summary>
         private void View_ViewPrinterChanged(object sender, object printer, bool printToFile)
         {
+            if (printer is int && (int)printer != 2)
+            {
+                if ((int)printer == 1)
+                    PrintSetup.OpenPrintOptions();
+                else
+                    PostToView(MsgRequestAction, "PrinterSettings");
+                return;
+            }
             PrintSetup.Printer selected = printer as PrintSetup.Printer;
             if (selected == null && printer is string && model.Printers != null)
                 selected = model.Printers.Find(x => x.Name == (string)printer);
@@ -128,9 +142,19 @@ namespace BriraLin.Dialogs.Word
             model.PrintToFile = printToFile;
         }
 
+        /// <summary>
+        /// The items' tags: 0-3 the range, 4 Print Markup, 5 Only Print Odd Pages, 6 Only Print Even
+        /// Pages; the check items turn their choice on and off.
+        /// </summary>
         private void View_ViewPrintSettingsChanged(object sender, int value)
         {
-            model.PrintSettingsIndex = value;
+            WdPrintOutPages pages = value == 5 ? WdPrintOutPages.wdPrintOddPagesOnly : WdPrintOutPages.wdPrintEvenPagesOnly;
+            if (value == 4)
+                model.ItemToPrint = model.ItemToPrint == WdPrintOutItem.wdPrintDocumentContent ? WdPrintOutItem.wdPrintDocumentWithMarkup : WdPrintOutItem.wdPrintDocumentContent;
+            else if (value > 4)
+                model.PagesType = model.PagesType == pages ? WdPrintOutPages.wdPrintAllPages : pages;
+            else
+                model.PrintSettingsIndex = value;
         }
 
         /// <summary>
@@ -150,16 +174,19 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// The items' tags: 1 portrait, 2 landscape.
+        /// The items' tags: 1 portrait, 2 landscape; the document's page setup takes it at once.
         /// </summary>
         private void View_ViewPrintOrientationChanged(object sender, int value)
         {
             model.DocumentOrientation = value == 1 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
+            if (printSetup != null && printSetup.PageSetup != null)
+                printSetup.PageSetup.DocumentOrientation = model.DocumentOrientation;
         }
 
         /// <summary>
         /// The item's tag is the printer's paper size; the model keeps the size in inches (cm where
-        /// the region is metric).
+        /// the region is metric), and the document's page setup takes it at once. The last item (tag 0)
+        /// is More Paper Sizes.
         /// </summary>
         private void View_ViewPrintPaperSizeChanged(object sender, object paperSize)
         {
@@ -168,14 +195,23 @@ namespace BriraLin.Dialogs.Word
             {
                 // The printer's list keeps its sizes in hundredths of the same unit (PrintSetup).
                 model.DocumentSize = new SizeF(size.Width / 100f, size.Height / 100f);
+                if (printSetup != null && printSetup.PageSetup != null)
+                    printSetup.PageSetup.DocumentSize = model.DocumentSize;
             }
+            else if (paperSize is int)
+                PostToView(MsgHotkeyPressed, "MORESIZES");
         }
 
         /// <summary>
-        /// The margins are chosen by their name (Normal, Narrow, ...).
+        /// The margins are chosen by their name (Normal, Narrow, ...); tag 100 is Custom Margins.
         /// </summary>
         private void View_ViewPrintMarginsChanged(object sender, int value, string text)
         {
+            if (value == 100)
+            {
+                PostToView(MsgHotkeyPressed, "MARGINS");
+                return;
+            }
             if (printSetup == null || printSetup.PageSetup == null || String.IsNullOrEmpty(text))
                 return;
             PrintSetup.PageSetupItem pageSetup = printSetup.PageSetup;
@@ -272,7 +308,7 @@ namespace BriraLin.Dialogs.Word
         /// Word's active printer, or the default printer when Word names none of the installed
         /// ones.
         /// </summary>
-        private static PrintSetup.Printer FindActivePrinter(PrintSetup.Printers printers)
+        internal static PrintSetup.Printer FindActivePrinter(PrintSetup.Printers printers)
         {
             if (printers == null || printers.Count == 0)
                 return null;
@@ -283,6 +319,15 @@ namespace BriraLin.Dialogs.Word
             if (printer == null)
                 printer = printers.Find(x => x.IsDefault == true);
             return printer;
+        }
+
+        /// <summary>
+        /// Asks the dialog for one of its own actions (PrintDialog's WndProc: Page Setup on the
+        /// margins or paper tab, the printer's settings); it runs once the list has closed.
+        /// </summary>
+        private void PostToView(int message, string name)
+        {
+            Win32.PostMessage(parentFormHandle, message, System.Runtime.InteropServices.Marshal.StringToCoTaskMemUni(name), IntPtr.Zero);
         }
 
         private static void SetWordActivePrinter(string name)

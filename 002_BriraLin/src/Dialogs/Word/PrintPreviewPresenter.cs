@@ -173,6 +173,7 @@ namespace BriraLin.Dialogs.Word
 
             PrintSetup.PrintSettings settings = model.PrintSettings;
             settings.Printers = printSetup.InstalledPrinters;
+            settings.ActivePrinter = PrintPresenter.FindActivePrinter(settings.Printers);
             settings.PagesList = PrintSetup.DocumentPages();
             PrintSetup.PageSetupItem pageSetup = printSetup.PageSetup;
             if (pageSetup != null)
@@ -197,13 +198,15 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// Runs a change of the document's page setup; a failure is shown to the user.
+        /// Runs a change of the document's page setup and reads the page setup and pages again; a
+        /// failure is shown to the user.
         /// </summary>
         private void Run(MethodInvoker action)
         {
             try
             {
                 action();
+                LoadSettings();
             }
             catch (Exception exc)
             {
