@@ -147,13 +147,29 @@ namespace BriraLin.Tests
                     Assert.False(string.IsNullOrEmpty(original));
 
                     // Menu > Edit Color Theme; in the editor F12 changes the selected colour (the menu bar's top
-                    // background) in More Colors, where the user picks a standard colour; Enter saves the edited copy.
+                    // background) in More Colors, where the user picks a standard colour, shown in the New box; F12
+                    // goes to the custom colour, the user clicks into its R box and types 200: Enter ends the edit,
+                    // the next confirms; Enter in the editor saves the edited copy.
                     Color chosen = Color.Empty;
                     WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
                         WordSession.When("ColorThemeEditorDialog", editor => s.Press(Keys.F12)),
                         WordSession.When("MoreColorsDialog", moreColors =>
                         {
                             chosen = PickStandardColor(s, moreColors);
+                            Control preview = TestHost.Field<Control>(moreColors, "newColorPanelL");
+                            using (Bitmap shown = new Bitmap(preview.Width, preview.Height))
+                            {
+                                preview.DrawToBitmap(shown, new Rectangle(Point.Empty, preview.Size));
+                                Assert.Equal(chosen.ToArgb(), shown.GetPixel(preview.Width / 2, preview.Height / 2).ToArgb());
+                            }
+                            s.Press(Keys.F12);
+                            BriraLin.Controls.TextBoxEx red = TestHost.Field<BriraLin.Controls.TextBoxEx>(moreColors, "textBoxRedR");
+                            TestHost.Field<TextBox>(red, "textBox").Focus();
+                            red.SelectAll();
+                            s.Type("200");
+                            s.Press(Keys.Return);
+                            chosen = Property<Color>(moreColors, "SelectedColor");
+                            Assert.Equal(200, chosen.R);
                             s.Press(Keys.Return);
                         }),
                         WordSession.When("ColorThemeEditorDialog", editor => s.Press(Keys.Return)));

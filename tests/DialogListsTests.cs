@@ -111,7 +111,8 @@ namespace BriraLin.Tests
             }
         }
 
-        // F2 opens the border line styles (drawn on their placeholder image); F2 there is the dotted line.
+        // F2 opens the border line styles (drawn on their placeholder image), each row as wide as the list; F2 there is
+        // the dotted line.
         [Fact]
         public void BorderLineStyleListSetsTheStyleOfItsKey()
         {
@@ -121,7 +122,13 @@ namespace BriraLin.Tests
 
                 WordSession.Play(() => s.Run("BriraLin.Word.BordersAndShading1Dialog"),
                     Pressing(s, "BordersAndShadingDialog", Keys.F2),
-                    Pressing(s, "BordersStyleDialog", Keys.F2),
+                    WordSession.When("BordersStyleDialog", list =>
+                    {
+                        Ready(s, list);
+                        Control rows = list.Controls.Find("MainPanel", true).Single();
+                        Assert.All(((IDialogBase)list).ItemList.OfType<Control>().Where(row => row.Visible), row => Assert.Equal(rows.ClientSize.Width, row.Width));
+                        s.Press(Keys.F2);
+                    }),
                     Pressing(s, "BordersAndShadingDialog", Keys.Enter));
 
                 Assert.Equal(2, (int)s.Document.Range(0, 5).Borders[Word.WdBorderType.wdBorderTop].LineStyle);   // dotted

@@ -36,15 +36,18 @@ namespace BriraLin.Tests
                         WordSession.When("PrintDialog", dialog =>
                         {
                             pages = TestHost.Field<Control>(dialog, "labelOfPages").Text;
-                            // The user clicks into the Copies box and types 4.
-                            TextBox copies = TestHost.Field<TextBox>(TestHost.Field<TextBoxEx>(dialog, "textBoxCopies"), "textBox");
-                            dialog.ActiveControl = copies;
-                            copies.Text = "4";
                             // F7 opens the collation list, F1 there chooses its first row, Collated.
                             s.Press(Keys.F7);
                             DropDownForm list = OpenList();
                             s.Press(Keys.F1);
                             WordSession.RunUntil(() => !list.Visible);
+                            // The user clicks into the Copies box, types 4 over its value: Enter ends the edit, the
+                            // next prints.
+                            TextBoxEx copies = TestHost.Field<TextBoxEx>(dialog, "textBoxCopies");
+                            TestHost.Field<TextBox>(copies, "textBox").Focus();
+                            copies.SelectAll();
+                            s.Type("4");
+                            s.Press(Keys.Return);
                             s.Press(Keys.Return);
                         }));
                     Assert.Equal("of 2", pages);
@@ -160,9 +163,15 @@ namespace BriraLin.Tests
                             DropDownForm list = OpenList();
                             s.Press(Keys.F2);
                             WordSession.RunUntil(() => !list.Visible);
+                            // The user clicks into the page box and types 1; Enter ends the edit, Escape closes.
+                            TestHost.Field<TextBox>(page, "textBox").Focus();
+                            ((TextBoxEx)page).SelectAll();
+                            s.Type("1");
+                            s.Press(Keys.Return);
+                            shown.Add(page.Text);
                             s.Press(Keys.Escape);
                         }));
-                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2" }, shown.ToArray());
+                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2", "1" }, shown.ToArray());
                     Assert.Contains("Page.EnhMetaFileBits", s.Word.Recorded);
                     Assert.Contains("PrintPreviewShrinkOnePage", s.Addin.ExecutedRibbonControls);
                     Assert.Equal(!rulers, s.Word.ActiveWindow.ActivePane.DisplayRulers);

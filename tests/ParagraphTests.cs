@@ -36,8 +36,22 @@ namespace BriraLin.Tests
                         s.Press(Keys.F6);
                         s.Press(Keys.F12);      // the Spacing section
                         s.Press(Keys.F2);       // spacing before 0.1 pt up
+                        // no space between paragraphs of the same style, once the section is shown
+                        WordSession.RunUntil(() => TestHost.Field<Control>(dialog, "F5ParagraphsSpaceButton").Visible);
+                        s.Press(Keys.F5);
                         s.Press(Keys.Enter);
                     }));
+                // Opened again on the paragraph, the dialog shows the same-style spacing it set.
+                CheckState sameStyle = CheckState.Indeterminate;
+                WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
+                    WordSession.When("ParagraphDialog", dialog =>
+                    {
+                        DialogListsTests.Ready(s, dialog);
+                        WordSession.RunUntil(() => !dialog.UseWaitCursor);
+                        sameStyle = TestHost.Field<CheckBox>(dialog, "F5ParagraphsSpaceCheck").CheckState;
+                        s.Press(Keys.Escape);
+                    }));
+                Assert.Equal(CheckState.Checked, sameStyle);
 
                 second = s.Document.Paragraphs[2].Format;
                 Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphCenter, second.Alignment);

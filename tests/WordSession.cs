@@ -76,10 +76,15 @@ namespace BriraLin.Tests
             get { return Rebars.ActiveRebar == null ? null : Rebars.ActiveRebar.Pane; }
         }
 
-        /// <summary>Presses and releases a key as the host's keyboard hook hands it over, then runs the messages.</summary>
+        /// <summary>
+        /// Presses and releases a key as the host's keyboard hook hands it over, then runs the messages; a key the add-in
+        /// leaves goes on to the focused window, as Windows sends it there after the hook.
+        /// </summary>
         public void Press(Keys key, Keys modifiers = Keys.None)
         {
-            Rebars.ProcessKeyDown((int)key, modifiers, false);
+            Control focused = FocusedControl();
+            if (!Rebars.ProcessKeyDown((int)key, modifiers, false) && focused != null)
+                BriraLin.Common.Win32.PostMessage(focused.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
             Rebars.ProcessKeyUp((int)key, modifiers);
             Application.DoEvents();
         }

@@ -303,14 +303,24 @@ namespace Microsoft.Office.Interop.Word
     public class Dialog
     {
         readonly ApplicationClass app;
-        internal Dialog(ApplicationClass app, WdWordDialog type) { this.app = app; Type = type; }
+        internal Dialog(ApplicationClass app, WdWordDialog type)
+        {
+            this.app = app; Type = type;
+            if (type == WdWordDialog.wdDialogFormatParagraph && app.Selection != null)
+                NoSpaceBetweenParagraphsOfSameStyle = app.Selection.ParagraphFormat.NoSpaceBetweenParagraphsOfSameStyle;
+        }
         public WdWordDialog Type { get; }
         public int Show(ref object TimeOut) { return Show(TimeOut); }
         public int Show(object TimeOut = null) { app.Record("Dialog.Show:" + Type); return -1; }
-        // The Format Paragraph dialog's "don't add space between paragraphs of the same style"; Execute applies the
-        // dialog's settings without showing it (recorded).
+        // The Format Paragraph dialog's "don't add space between paragraphs of the same style", read from the
+        // selection's paragraphs; Execute applies it to them without showing the dialog (recorded).
         public int NoSpaceBetweenParagraphsOfSameStyle { get; set; }
-        public void Execute() { app.Record("Dialog.Execute:" + Type); }
+        public void Execute()
+        {
+            app.Record("Dialog.Execute:" + Type);
+            if (Type == WdWordDialog.wdDialogFormatParagraph && app.Selection != null)
+                app.Selection.ParagraphFormat.NoSpaceBetweenParagraphsOfSameStyle = NoSpaceBetweenParagraphsOfSameStyle;
+        }
     }
 
     public class UndoRecord

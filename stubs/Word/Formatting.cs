@@ -135,6 +135,8 @@ namespace Microsoft.Office.Interop.Word
         public int Hyphenation { get { return Get(-1); } set { Set(value); } }
         public WdOutlineLevel OutlineLevel { get { return Get(WdOutlineLevel.wdOutlineLevelBodyText); } set { Set(value); } }
         public int CollapsedByDefault { get { return Get(0); } set { Set(value); } }
+        // Word keeps it on the paragraph but shows it only in its Format Paragraph dialog (Dialog).
+        internal int NoSpaceBetweenParagraphsOfSameStyle { get { return Get(0); } set { Set(value); } }
         public WdTextboxTightWrap TextboxTightWrap { get { return Get(WdTextboxTightWrap.wdTightNone); } set { Set(value); } }
         public Borders Borders { get { return new Borders(Bags, Prefix + "Borders."); } set { } }
         public Shading Shading { get { return new Shading(Bags, Prefix + "Shading."); } }

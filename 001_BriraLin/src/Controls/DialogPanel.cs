@@ -27,6 +27,7 @@ namespace BriraLin.Controls
         private Color innerBorderColor = SystemColors.ControlLightLight;
         private Color outerBorderColor = SystemColors.ControlDark;
         private bool supportDeepPressedState = false;
+        private bool fillColorSet = false;
 
         public DialogPanel()
         {
@@ -36,8 +37,8 @@ namespace BriraLin.Controls
                    | ControlStyles.ResizeRedraw
                    | ControlStyles.SupportsTransparentBackColor, true);
             fill.StyleChanged += delegate { Invalidate(); };
-            fill.Color1Changed += delegate { Invalidate(); };
-            fill.Color2Changed += delegate { Invalidate(); };
+            fill.Color1Changed += delegate { fillColorSet = true; Invalidate(); };
+            fill.Color2Changed += delegate { fillColorSet = true; Invalidate(); };
         }
 
         [Category("BriraLin")]
@@ -146,7 +147,9 @@ namespace BriraLin.Controls
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            PanelPainter.PaintBackground(e.Graphics, ClientRectangle, fill, backColorStart, backColorEnd);
+            // A fill whose colours were never set leaves the BackColor showing.
+            if (fillColorSet || fill.Style == FillStyle.None)
+                PanelPainter.PaintBackground(e.Graphics, ClientRectangle, fill, backColorStart, backColorEnd);
         }
 
         protected override void OnPaint(PaintEventArgs e)

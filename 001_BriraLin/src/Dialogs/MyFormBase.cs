@@ -365,6 +365,17 @@ namespace BriraLin.Dialogs
             return null;
         }
 
+        /// <summary>
+        /// Ends the edit in a text box of the dialog (a TextBoxEx or WideTextBox): while it is the
+        /// active control, the focus goes back to the panel that holds it (ActiveControl = null
+        /// moves no focus under Mono, so Enter and ESC would go on to the box).
+        /// </summary>
+        protected void LeaveTextBox(Control box)
+        {
+            if (box.Contains(ActiveControl))
+                ActiveControl = box.Parent;
+        }
+
         public virtual bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
         {
             bool handled = false;

@@ -804,8 +804,7 @@ namespace BriraLin.Dialogs.Word
                     // Enter inside a text box ends the edit only.
                     if (ActiveControl is SimpleTextBox)
                     {
-                        // The focus goes back to the box's panel (ActiveControl = null moves no focus under Mono).
-                        ActiveControl = ((SimpleTextBox)ActiveControl).Owner.Parent;
+                        LeaveTextBox(((SimpleTextBox)ActiveControl).Owner);
                         return true;
                     }
                     PressEnterButton(EnterButton, () => Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("ENTER"), IntPtr.Zero));

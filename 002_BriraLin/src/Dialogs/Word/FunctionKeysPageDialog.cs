@@ -147,6 +147,10 @@ namespace BriraLin.Dialogs.Word
             if (defaultSize != Size.Empty)
                 ClientSize = defaultSize;
 
+            // Laid out first, so that the rows are sized to the panel's width and height.
+            mainPanel.ResumeLayout(false);
+            ResumeLayout(true);
+
             int itemHeight = 0;
             foreach (object item in ItemList)
             {
@@ -155,9 +159,6 @@ namespace BriraLin.Dialogs.Word
                     itemHeight = Math.Max(itemHeight, control.Height);
             }
             itemsOnPage = itemHeight > 0 ? Math.Max(1, Math.Min(MaxItemsOnPage, mainPanel.ClientSize.Height / itemHeight)) : MaxItemsOnPage;
-
-            mainPanel.ResumeLayout(false);
-            ResumeLayout(false);
 
             ShowPageOf(selectedItemIndex);
             UpdateSelection();

@@ -647,9 +647,8 @@ namespace BriraLin.Dialogs.Word
 			}
 			finally
 			{
-				// Clearing ActiveControl in finally ends editing in the text box even if the
-				// update throws.
-				ActiveControl = null;
+				// Leaving the box in finally ends editing in it even if the update throws.
+				LeaveTextBox((Control)sender);
 			}
 		}
 
@@ -669,7 +668,7 @@ namespace BriraLin.Dialogs.Word
 			}
 			finally
 			{
-				ActiveControl = null;
+				LeaveTextBox((Control)sender);
 			}
 		}
 

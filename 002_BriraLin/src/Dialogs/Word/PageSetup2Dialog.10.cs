@@ -625,9 +625,8 @@ namespace BriraLin.Dialogs.Word
                     case Keys.Return:
                         if (ActiveControl is SimpleTextBox)
                         {
-                            // The focus goes back to the box's panel, which applies the value
-                            // (ActiveControl = null moves no focus under Mono).
-                            SetActiveControl(((SimpleTextBox)ActiveControl).Owner.Parent);
+                            // Leaving the box applies the value.
+                            LeaveTextBox(((SimpleTextBox)ActiveControl).Owner);
                             return true;
                         }
                         PressEnterButton(EnterButton, () => EnterButton_ClickButtonArea(EnterButton, null));

@@ -376,9 +376,9 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                // Focus is dropped after applying, even if a handler throws, so the edit box
-                // leaves edit mode.
-                ActiveControl = null;
+                // The box is left after applying, even if a handler throws, so it leaves edit
+                // mode.
+                LeaveTextBox((Control)sender);
             }
         }
 
@@ -404,7 +404,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                ActiveControl = null;
+                LeaveTextBox((Control)sender);
             }
         }
 

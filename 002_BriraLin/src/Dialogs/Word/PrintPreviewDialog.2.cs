@@ -48,9 +48,9 @@ namespace BriraLin.Dialogs.Word
       }
       finally
       {
-        // Focus is cleared even when applying the text throws, so the text box gives up editing
-        // state after each commit.
-        ActiveControl = null;
+        // The box is left even when applying the text throws, so it gives up editing state after
+        // each commit.
+        LeaveTextBox((System.Windows.Forms.Control)sender);
       }
     }
 
@@ -179,7 +179,7 @@ namespace BriraLin.Dialogs.Word
       }
       finally
       {
-        ActiveControl = null;
+        LeaveTextBox((System.Windows.Forms.Control)sender);
       }
     }
 
