@@ -53,10 +53,6 @@ namespace BriraLin.Tests
                         WordSession.When("PrintDialog", dialog =>
                         {
                             pages = TestHost.Field<Control>(dialog, "labelOfPages").Text;
-                            // The user clicks into the Copies box and types 4.
-                            TextBox copies = TestHost.Field<TextBox>(TestHost.Field<TextBoxEx>(dialog, "textBoxCopies"), "textBox");
-                            dialog.ActiveControl = copies;
-                            copies.Text = "4";
                             // F7 opens the collation list, F1 there chooses its first row, Collated.
                             s.Press(Keys.F7);
                             DropDownForm list = OpenList();
@@ -73,6 +69,13 @@ namespace BriraLin.Tests
                             s.Press(Keys.F10);
                             Choose(s, OpenList(), "Custom Margins...");
                             WordSession.RunUntil(() => pageSetup);
+                            // The user clicks into the Copies box, types 4 over its value: Enter ends the edit, the
+                            // next prints.
+                            TextBoxEx copies = TestHost.Field<TextBoxEx>(dialog, "textBoxCopies");
+                            TestHost.Field<TextBox>(copies, "textBox").Focus();
+                            copies.SelectAll();
+                            s.Type("4");
+                            s.Press(Keys.Return);
                             s.Press(Keys.Return);
                         }),
                         WordSession.When("PageSetup2Dialog", dialog =>
@@ -209,11 +212,17 @@ namespace BriraLin.Tests
                             papers = list.ItemList.Count;
                             s.Press(Keys.Escape);
                             WordSession.RunUntil(() => !list.Visible);
+                            // The user clicks into the page box and types 1; Enter ends the edit.
+                            TestHost.Field<TextBox>(page, "textBox").Focus();
+                            ((TextBoxEx)page).SelectAll();
+                            s.Type("1");
+                            s.Press(Keys.Return);
+                            shown.Add(page.Text);
                             // F1 prints: the preview closes and the Print dialog opens.
                             s.Press(Keys.F1);
                         }),
                         WordSession.When("PrintDialog", dialog => s.Press(Keys.Escape)));
-                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2" }, shown.ToArray());
+                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2", "1" }, shown.ToArray());
                     Assert.Equal("US Letter 11\" x 8.5\"", paper);
                     Assert.True(papers > 1, papers + " rows in the paper list");
                     Assert.True(pageSize.Width > pageSize.Height, "the pages are shown " + pageSize);
