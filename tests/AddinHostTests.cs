@@ -10,6 +10,7 @@ using BriraLin.AppContainer.Commands;
 using Microsoft.Win32;
 using ObroVik.MSO;
 using Xunit;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace BriraLin.Tests
 {
@@ -62,6 +63,16 @@ namespace BriraLin.Tests
                 Assert.False(pane.Enabled);
                 backstage.RaiseHide();
                 Assert.True(pane.Enabled);
+
+                // So it is while the window shows a document in Protected View, until a document window is activated
+                // in its place; the pane learns then that its Word window has the focus.
+                int focused = 0;
+                pane.WindowFocused += (sender, e) => focused++;
+                events.RaiseProtectedViewWindowActivate(new Word.ProtectedViewWindow { Hwnd = s.Document.ActiveWindow.Hwnd });
+                Assert.False(pane.Enabled);
+                events.RaiseWindowActivate(s.Document, s.Document.ActiveWindow);
+                Assert.True(pane.Enabled);
+                Assert.Equal(2, focused);
                 Assert.Empty(s.Addin.ReportedErrors);
             }
         }
@@ -146,6 +157,15 @@ namespace BriraLin.Tests
                     WordSession.RunUntil(() => s.Word.Documents.Count == 2);
                     Assert.Equal(path, s.Word.ActiveDocument.FullName);
                     Assert.Contains("Quarterly report", s.Word.ActiveDocument.Content.Text);
+
+                    // Word shows it in a window of its own, and the add-in gives that window its own menu.
+                    int opened = s.Word.ActiveWindow.Hwnd;
+                    WordSession.RunUntil(() => s.Rebars[opened] != null && s.Rebars[opened].Pane != null);
+                    HostUIContainer pane = s.Rebars[opened].Pane;
+                    Assert.NotNull(pane);
+                    Assert.NotSame(s.Rebars[(long)s.Window.Handle].Pane, pane);
+                    Assert.Equal(opened, (int)pane.TopLevelControl.Handle);
+                    Assert.NotNull(pane.Manager.TopMenuInfo);
                 }
             }
             finally

@@ -176,9 +176,22 @@ namespace BriraLin.Tests
                         }));
 
                     string id = s.Pane.QCBList.Keys.Single(key => s.Pane.GetQCBNameByID(key) == "Mine");
-                    Assert.Contains(id, s.Pane.QCBSelectedIDs.Keys);
-                    Assert.Contains("qcb_clipboard", s.Pane.QCBSelectedIDs.Keys);
+                    string[] selected = s.Pane.QCBSelectedIDs.Keys.ToArray();
+                    Assert.Contains(id, selected);
+                    Assert.Contains("qcb_clipboard", selected);
                     Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
+
+                    // Opened again, the select dialog shows every selected bar checked, and Enter keeps them.
+                    string[] shownChecked = null;
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
+                        WordSession.When("QCBSelectForm", select =>
+                        {
+                            shownChecked = TestHost.Field<List<QCBSelector>>(select, "qcbSelectorList")
+                                .Where(selector => selector.IsChecked).Select(selector => ((MenuInfo)selector.Tag).Id).ToArray();
+                            s.Press(Keys.Return);
+                        }));
+                    Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
+                    Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());
                 }
             });
         }
@@ -206,6 +219,28 @@ namespace BriraLin.Tests
                 s.Press(Keys.Return);
                 WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
                 Assert.Equal(new[] { "WordCount" }, s.Addin.ExecutedRibbonControls);
+            }
+        }
+
+        // A QCB command, then Esc twice: a function key opens its menu again (where the find box holds the focus, it
+        // gives the focus to the Word window and hands the key on).
+        [Fact]
+        public void AFunctionKeyAfterAQcbCommandOpensItsMenu()
+        {
+            using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
+            {
+                XmlUIManager manager = s.Pane.Manager;
+                s.Run("BriraLin.QCBShow");
+                WordSession.RunUntil(() => manager.IsInfoActive(manager.QCBRow1MenuInfo));
+                s.Press(Keys.F2);   // Copy
+                s.Press(Keys.Escape);
+                s.Press(Keys.Escape);
+
+                ToolStrip top = (ToolStrip)manager.TopMenuInfo.UICommand.Control;
+                ToolStripDropDownItem briraLin = (ToolStripDropDownItem)top.Items.Cast<ToolStripItem>().First(item => item.Text.StartsWith("F1 "));
+                s.Press(Keys.F1);
+                WordSession.RunUntil(() => briraLin.DropDown.Visible);
+                Assert.True(briraLin.DropDown.Visible);
             }
         }
 

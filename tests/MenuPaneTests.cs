@@ -46,6 +46,24 @@ namespace BriraLin.Tests
                     Size text = TextRenderer.MeasureText(item.Text, item.Font);
                     Assert.True(item.Width >= text.Width && item.Height >= text.Height, item.Text + ": " + item.Size + " for a text of " + text);
                 }
+
+                // Each Esc and each popup opened and closed lays the menu out again: the rows keep their height.
+                ToolStrip top = (ToolStrip)s.Pane.Manager.TopMenuInfo.UICommand.Control;
+                int topHeight = top.Height, qcbHeight = qcb.Height;
+                for (int i = 0; i < 6; i++)
+                    s.Press(Keys.Escape);
+                for (int i = 0; i < 3; i++)
+                {
+                    s.Press(Keys.F2);   // File
+                    ToolStripDropDownItem file = (ToolStripDropDownItem)top.Items.Cast<ToolStripItem>().First(item => item.Text.StartsWith("F2 "));
+                    WordSession.RunUntil(() => file.DropDown.Visible);
+                    s.Press(Keys.Escape);
+                    s.Press(Keys.Escape);
+                    WordSession.RunUntil(() => !file.DropDown.Visible);
+                }
+                Assert.Equal(new[] { topHeight, qcbHeight }, new[] { top.Height, qcb.Height });
+                AssertShownWhole(s.Pane.Manager.TopMenuInfo);
+                AssertShownWhole(s.Pane.Manager.QCBRow1MenuInfo);
             }
         }
     }

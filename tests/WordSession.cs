@@ -36,13 +36,23 @@ namespace BriraLin.Tests
         public AppRebarManager Rebars { get; }
         public Form Window { get; }
 
+        private readonly List<Form> windows = new List<Form>();
+
         public WordSession(string text, int width = 1400, int height = 700)
         {
             Word = new Word.ApplicationClass();
-            Window = new Form { Text = "Word", StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(width, height) };
-            Window.Show();
+            // Each document window Word makes is shown, made known to the Windows API as Word's main window, and
+            // given its handle.
+            Word.WindowMade += window =>
+            {
+                Form form = new Form { Text = "Word", StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(width, height) };
+                form.Show();
+                StandIn_RegisterWindow(form.Handle, "OpusApp", form.Text, form.Left, form.Top, form.Right, form.Bottom);
+                window.Hwnd = (int)form.Handle;
+                windows.Add(form);
+            };
             Document = Word.Documents.Add(text);
-            StandIn_RegisterWindow(Window.Handle, "OpusApp", Window.Text, Window.Left, Window.Top, Window.Right, Window.Bottom);
+            Window = windows[0];
 
             Addin = new AddinModule();
             // The licence stand-in always refuses: the test's own call sets the answer of a granted licence.
@@ -55,13 +65,17 @@ namespace BriraLin.Tests
             Join<OnMouseMessage_Callback>(h => Rebars.OnMouseMessage += h, "rebarManager_OnMouseMessage");
             Join<OnCreateClientPane_Callback>(h => Rebars.OnCreateClientPane += h, "rebarManager_OnCreateClientPane");
             Join<OnCreateCustomUI_Callback>(h => Rebars.OnCreateCustomUI += h, "rebarManager_OnCreateCustomUI");
+            Join<OnProtectedViewStateChanged_Callback>(h => Rebars.OnProtectedViewStateChanged += h, "RebarManager_OnProtectedViewStateChanged");
             // There the module also loads the settings the user kept (the UI theme).
             typeof(AddinModule).GetMethod("LoadGlobalSettings", Private).Invoke(Addin, null);
 
             Addin.Start(Word, 16);
             foreach (ADXWordAppEvents events in Addin.GetComponents<ADXWordAppEvents>())
                 events.RaiseWindowActivate(Document, Document.ActiveWindow);
-            RunUntil(() => Pane != null && Pane.Visible);
+            // The start is over once the framework has also gone through the Word windows open at its start (a while
+            // after AddinInitialize), which it does even when the activated window's pane came up before.
+            ObroVik.WD.ADXWordTaskPanesManager panes = TestHost.Field<ObroVik.WD.ADXWordTaskPanesManager>(Addin, "taskPanesManager");
+            RunUntil(() => Pane != null && Pane.Visible && TestHost.Field<IntPtr>(panes, "lastProcessedContextWindow") != IntPtr.Zero);
             Assert.NotNull(Pane);
         }
 
@@ -223,10 +237,13 @@ namespace BriraLin.Tests
             Addin.Shutdown();
             Addin.Dispose();
             Rebars.Dispose();
-            IntPtr window = Window.Handle;
-            Window.Dispose();
-            // Windows forgets a destroyed window; the stand-in forgets it when told.
-            DestroyWindow(window);
+            foreach (Form form in windows)
+            {
+                IntPtr window = form.Handle;
+                form.Dispose();
+                // Windows forgets a destroyed window; the stand-in forgets it when told.
+                DestroyWindow(window);
+            }
         }
     }
 }

@@ -35,12 +35,13 @@ namespace WordHost
             using (WordWindow window = new WordWindow())
             {
                 // Word's main window comes up with its first document, a few paragraphs of text; to the Windows
-                // API it is an "OpusApp" window.
+                // API it is an "OpusApp" window, and the document's window object has its handle.
                 window.Show();
                 Word.Document document = word.Documents.Add(string.Join("\r", SampleParagraphs));
                 window.ShowDocument(document);
                 StandIn_RegisterWindow(window.Handle, "OpusApp", window.Text,
                     window.Left, window.Top, window.Right, window.Bottom);
+                document.ActiveWindow.Hwnd = (int)window.Handle;
 
                 // Word loads the add-in: its module is created, then started (AddinInitialize, the ribbon,
                 // AddinStartupComplete). The framework finds the document window that is already open.

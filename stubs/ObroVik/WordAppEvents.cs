@@ -12,6 +12,7 @@ namespace ObroVik.MSO
 
         public event ADXHostWindow_EventHandler WindowActivate;
         public event ADXHostActiveObject_EventHandler WindowSelectionChange;
+        public event ADXHostActiveObject_EventHandler ProtectedViewWindowActivate;
         public event ADXHostActiveObject_EventHandler DocumentOpen;
         public event ADXHostActiveObject_EventHandler NewDocument;
         public event ADXHostBeforeSave_EventHandler DocumentBeforeSave;
@@ -20,6 +21,7 @@ namespace ObroVik.MSO
 
         public void RaiseWindowActivate(object document, object window) { WindowActivate?.Invoke(this, document, window); }
         public void RaiseWindowSelectionChange(object selection) { WindowSelectionChange?.Invoke(this, selection); }
+        public void RaiseProtectedViewWindowActivate(object protectedViewWindow) { ProtectedViewWindowActivate?.Invoke(this, protectedViewWindow); }
         public void RaiseDocumentOpen(object document) { DocumentOpen?.Invoke(this, document); }
         public void RaiseNewDocument(object document) { NewDocument?.Invoke(this, document); }
 

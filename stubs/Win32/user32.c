@@ -5,6 +5,7 @@
    EnumThreadWindows, Get/SetForegroundWindow, ShowWindow, SetWindowPos, DestroyWindow answer from that list.
    Everything else answers plainly: 0, FALSE or NULL where Windows would report nothing done, the rectangle as given. */
 #include "win32.h"
+#include <dlfcn.h>
 
 /* ---- the known windows ---- */
 typedef struct { HWND h; WCHAR cls[64], title[256]; RECT rc; BOOL visible; DWORD tid; } win;
@@ -62,7 +63,20 @@ HWND GetForegroundWindow(void) { return foreground; }
 HWND GetActiveWindow(void) { return foreground; }
 BOOL SetForegroundWindow(HWND h) { if (!find(h)) return FALSE; foreground = h; return TRUE; }
 HWND GetFocus(void) { return focus; }
-HWND SetFocus(HWND h) { HWND was = focus; if (!find(h)) return NULL; focus = h; return was; }
+/* The windows are Mono's WinForms windows, so the focus moves there: XplatUI.SetFocus tells the window that loses it
+   and the one that gets it, as Windows does (reached through Mono's embedding functions, which the mono program
+   exports). */
+static void forms_focus(HWND h)
+{
+    void *(*image)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
+    void *(*cls)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    void *(*method)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    void *(*invoke)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    void *forms = image ? image("System.Windows.Forms") : NULL, *xplat = forms ? cls(forms, "System.Windows.Forms", "XplatUI") : NULL;
+    void *setfocus = xplat ? method(xplat, "SetFocus", 1) : NULL, *args[] = { &h }, *exc = NULL;
+    if (setfocus) invoke(setfocus, NULL, args, &exc);
+}
+HWND SetFocus(HWND h) { HWND was = focus; if (!find(h)) return NULL; focus = h; forms_focus(h); return was; }
 DWORD GetWindowThreadProcessId(HWND h, DWORD *pid) { win *w = find(h); if (pid) *pid = w ? (DWORD)getpid() : 0; return w ? w->tid : 0; }
 
 typedef BOOL (*enumproc)(HWND, LPARAM);

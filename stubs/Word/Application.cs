@@ -88,6 +88,10 @@ namespace Microsoft.Office.Interop.Word
         public event SelectionEventHandler WindowSelectionChange;
         public event Action Quit;
 
+        /// <summary>Raised as Word makes a document's window, before the document's events: the host shows the window
+        /// and gives it its handle (Window.Hwnd).</summary>
+        public event Action<Window> WindowMade;
+
         public void RaiseDocumentOpen(Document doc) { DocumentOpen?.Invoke(doc); }
         public void RaiseNewDocument(Document doc) { NewDocument?.Invoke(doc); }
         public bool RaiseDocumentBeforeClose(Document doc) { bool c = false; DocumentBeforeClose?.Invoke(doc, ref c); return c; }
@@ -112,6 +116,7 @@ namespace Microsoft.Office.Interop.Word
             var w = new Window(this, doc);
             WindowList.Add(w);
             active = w;
+            WindowMade?.Invoke(w);
             RaiseDocumentChange();
             return doc;
         }
@@ -174,12 +179,21 @@ namespace Microsoft.Office.Interop.Word
             pane = new Pane(this);
         }
         public Document Document { get; }
+        /// <summary>The handle of the window on screen, which the host gives it.</summary>
+        public int Hwnd { get; set; }
         public Selection Selection { get; }
         public View View { get { return pane.View; } }
         public Pane ActivePane { get { return pane; } }
         public Panes Panes { get { return new Panes(new List<Pane> { pane }); } }
         public void Activate() { app.ActivateWindow(this); }
         public void SetFocus() { app.Record("SetFocus:" + Document.Name); }
+    }
+
+    /// <summary>A window showing a document in Protected View (read only, until the user enables editing).</summary>
+    public class ProtectedViewWindow
+    {
+        /// <summary>The handle of the window on screen, which the host gives it.</summary>
+        public int Hwnd { get; set; }
     }
 
     public class Panes : IEnumerable

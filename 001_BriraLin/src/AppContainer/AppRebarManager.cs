@@ -212,6 +212,19 @@ namespace BriraLin.AppContainer
                 rebar.Hide();
         }
 
+        /// <summary>
+        /// A host main window was activated, in Protected View or not: the add-in is told the state (its handler
+        /// enables or disables the pane), and the window's pane that its window has the focus.
+        /// </summary>
+        public void OnHostWindowActivated(IntPtr hwndMainWnd, bool protectedView)
+        {
+            if (OnProtectedViewStateChanged != null)
+                OnProtectedViewStateChanged(this, hwndMainWnd, protectedView);
+            AppRebar rebar = this[(long)hwndMainWnd];
+            if (rebar != null && rebar.Pane != null)
+                rebar.Pane.OnWindowFocused(this, EventArgs.Empty);
+        }
+
         internal void DoCreateClientPane(AppRebar rebar, ref HostUIContainer pane)
         {
             if (OnCreateClientPane != null)

@@ -558,6 +558,16 @@ namespace BriraLin.AppContainer
                     manager.UpdateCustomQCBsXML(custom);
                 manager.ReloadCustomUI();
                 CollectQCBs();
+                // A selector of a bar the dialog made or edited holds the dialog's copy: it takes the QCB the reload made.
+                if (qcbSelectorList != null)
+                {
+                    foreach (QCBSelector selector in qcbSelectorList)
+                    {
+                        MenuInfo menu;
+                        if (selector.Tag is MenuInfo && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu))
+                            selector.Tag = menu;
+                    }
+                }
             }
 
             if (qcbOrder != null && qcbOrder.Count > 0)
@@ -698,7 +708,7 @@ namespace BriraLin.AppContainer
 
         /// <summary>
         /// Puts the first QCBRowVisibleCount selected QCBs on rows 1..n and takes the others off
-        /// the rows.
+        /// the rows. Every selected QCB is in the menu (VisibleInMenu), on a row or not.
         /// </summary>
         private void PlaceQCBsOnRows()
         {
@@ -715,11 +725,11 @@ namespace BriraLin.AppContainer
                 MenuInfo menu;
                 if (!qcbList.TryGetValue(id, out menu))
                     continue;
+                menu.VisibleInMenu = true;
                 if (row > qcbRowVisibleCount)
-                    break;
+                    continue;
                 menu.QCBRow = row;
                 menu.QCBRowPosition = 0;
-                menu.VisibleInMenu = true;
                 row++;
             }
         }
@@ -999,7 +1009,7 @@ namespace BriraLin.AppContainer
             // still not fit for a while: they are hidden until the strip is wide enough.
             KeepItemsOffOverflow(strip);
             panel.Visible = true;
-            panel.Height = strip.Height + panel.Padding.Vertical;
+            panel.Height = strip.PreferredSize.Height + ((Control)panel).Padding.Vertical;
             if (strip.Parent != panel)
             {
                 strip.Width = Math.Max(strip.Width, panel.ClientSize.Width);
@@ -1474,6 +1484,12 @@ namespace BriraLin.AppContainer
             if (WindowSelectionChange != null)
                 WindowSelectionChange(sender, selectionObject);
             UpdateQCBItemsStatesAsync();
+        }
+
+        public void OnWindowFocused(object sender, EventArgs e)
+        {
+            if (WindowFocused != null)
+                WindowFocused(sender, e);
         }
 
         public void OnDocumentUpdated(object sender, EventArgs e)

@@ -128,7 +128,7 @@ namespace BriraLin.Menus
                         // not return, so the text is drawn by the common code at the end, inside
                         // this narrowed rectangle.
                         arrowLeft = (int)(e.TextRectangle.Left + arrowSize + spaceSize.Width);
-                        textWidth = e.TextRectangle.Width - arrowLeft;
+                        textWidth = e.TextRectangle.Right - arrowLeft;
                         // Despite its name, arrowTop holds the arrow's X coordinate. The arrow's
                         // top is arrowOffset, as used in arrowRect below.
                         arrowTop = e.TextRectangle.Left;

@@ -143,6 +143,10 @@ namespace BriraLin.WordAddIn
 
             // Re-show the task pane whenever a Word window is activated
             wordAppEvents.WindowActivate += new ADXHostWindow_EventHandler(wordAppEvents_WindowActivate);
+            // Protected View begins as a protected-view window is activated and ends as a document window is activated
+            // in its place; either way that Word window has the focus. The rebar manager tells the add-in and the pane.
+            wordAppEvents.ProtectedViewWindowActivate += (sender, window) => { if (rebarManager != null) rebarManager.OnHostWindowActivated((IntPtr)((ProtectedViewWindow)window).Hwnd, true); };
+            wordAppEvents.WindowActivate += (sender, hostObj, window) => { if (rebarManager != null && window is Window) rebarManager.OnHostWindowActivated((IntPtr)((Window)window).Hwnd, false); };
 
             // Catch any unhandled exceptions for logging
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
