@@ -58,7 +58,9 @@ namespace BriraLin.Tests
                         ToolStripMenuItem selectFont = (ToolStripMenuItem)Controls(dialog).OfType<MenuStrip>().Single().Items[0];
                         if (selectFont.DropDown.Visible)
                             rows = selectFont.DropDownItems.OfType<ToolStripMenuItem>().Select(item => item.Text).ToArray();
-                        s.Press(Keys.Escape);
+                        // Esc in the open menu closes it; under Mono the key goes to the menu bar instead (see the
+                        // README), so the menu closes as its Esc closes it. The next Esc closes the dialog.
+                        selectFont.DropDown.Close(ToolStripDropDownCloseReason.Keyboard);
                         s.Press(Keys.Escape);
                     }));
 

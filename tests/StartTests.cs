@@ -116,6 +116,9 @@ namespace BriraLin.Tests
 
                 // The licence stand-in refuses, so the quiet check fails and the gate stays shut.
                 Assert.False((bool)Call(addin, "IsLicenseGranted"));
+                // The prompt is shown here, not by the timer the quiet check started: stopped, that timer does not
+                // show it a second time (over the Word window) while this one is up.
+                TestHost.Field<System.Windows.Forms.Timer>(addin, "licensePromptTimer").Stop();
 
                 // The activation window comes up over the Word window; the user leaves it with Exit (Escape).
                 bool shown = false;
@@ -136,9 +139,6 @@ namespace BriraLin.Tests
                 user.Start();
                 Call(addin, "ShowLicensePrompt", wordWindow.Handle);
                 user.Stop();
-                // The prompt was shown here, not by the timer the quiet check started: that timer would show it again
-                // over the next Word window that comes up.
-                TestHost.Field<System.Windows.Forms.Timer>(addin, "licensePromptTimer").Stop();
                 Assert.True(shown, "the activation window was not shown");
 
                 Assert.Equal("Declined", TestHost.Field<object>(addin, "licenseState").ToString());

@@ -8,6 +8,8 @@ using BriraLin.Common;
 using Microsoft.Win32;
 using Xunit;
 
+[assembly: BriraLin.Tests.CheckWindowProcedures]
+
 namespace System.Runtime.CompilerServices
 {
 	[AttributeUsage(AttributeTargets.Method)]
@@ -17,16 +19,38 @@ namespace System.Runtime.CompilerServices
 namespace BriraLin.Tests
 {
 	// Under Mono an exception in a window procedure ends the message loop (Application.Exit) unless a handler is set;
-	// .NET reports it and carries on. The tests log it as the add-in logs, so that a failed paint (the find box's
-	// frame needs a window DC, which Mono's drawing cannot take) does not close the dialog under test.
+	// .NET reports it and carries on. The tests log it as the add-in logs, so that it does not close the dialog under
+	// test, and keep it: the test that raised it fails (CheckWindowProcedures). Only the find box's frame paint is let
+	// pass: it needs a window DC, which Mono's drawing cannot take (see the README).
 	internal static class TestHost
 	{
+		private static readonly List<Exception> thrown = new List<Exception>();
+
 		[System.Runtime.CompilerServices.ModuleInitializer]
 		internal static void Init()
 		{
-			Application.ThreadException += (sender, e) => AppLogger.Error("Exception in a window procedure", e.Exception);
+			Application.ThreadException += (sender, e) =>
+			{
+				AppLogger.Error("Exception in a window procedure", e.Exception);
+				MethodBase site = e.Exception.TargetSite;
+				if (!(e.Exception is System.ComponentModel.Win32Exception && site != null && site.Name == "WmNCPaint"
+					&& site.DeclaringType.FullName == "BriraLin.Menus.FindControl+MyTextBoxControl"))
+					lock (thrown)
+						thrown.Add(e.Exception);
+			};
 			// Controls the tests leave to the garbage collector free their X11 drawables while the display is still open.
 			AppDomain.CurrentDomain.ProcessExit += (sender, e) => { GC.Collect(); GC.WaitForPendingFinalizers(); };
+		}
+
+		/// <summary>The exceptions thrown in window procedures since the last call, which forgets them.</summary>
+		internal static List<Exception> TakeThrown()
+		{
+			lock (thrown)
+			{
+				List<Exception> taken = new List<Exception>(thrown);
+				thrown.Clear();
+				return taken;
+			}
 		}
 
 		/// <summary>A private field of an object (a dialog's box, the add-in's state), as the tests read it.</summary>
@@ -105,6 +129,23 @@ namespace BriraLin.Tests
 					}
 				}
 			}
+		}
+	}
+
+	/// <summary>Fails every test in whose run a window procedure threw (all but the find box's frame paint).</summary>
+	[AttributeUsage(AttributeTargets.Assembly)]
+	internal sealed class CheckWindowProceduresAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+	{
+		public override void Before(MethodInfo methodUnderTest)
+		{
+			TestHost.TakeThrown();
+		}
+
+		public override void After(MethodInfo methodUnderTest)
+		{
+			List<Exception> thrown = TestHost.TakeThrown();
+			if (thrown.Count > 0)
+				throw new AggregateException("Exception in a window procedure", thrown);
 		}
 	}
 }

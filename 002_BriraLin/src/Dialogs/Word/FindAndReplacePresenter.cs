@@ -498,10 +498,9 @@ namespace BriraLin.Dialogs.Word
         {
             if (this.View.IsCommandEnabled("BriraLin.Word.GoTo"))
             {
-                // Validation runs before navigation. Validation only shows a message; it has no
-                // result to stop on.
-                this.ValidateGoToActionText();
-                this.model.GotoPrevious();
+                // Validation runs before navigation; text that names nothing stops it.
+                if (this.ValidateGoToActionText())
+                    this.model.GotoPrevious();
             }
             else
             {
@@ -518,8 +517,8 @@ namespace BriraLin.Dialogs.Word
         {
             if (this.View.IsCommandEnabled("BriraLin.Word.GoTo"))
             {
-                this.ValidateGoToActionText();
-                this.model.GotoNext();
+                if (this.ValidateGoToActionText())
+                    this.model.GotoNext();
             }
             else
             {
@@ -543,9 +542,10 @@ namespace BriraLin.Dialogs.Word
             }
         }
         /// <summary>
-        /// Performs a simple validation on the values that can be specified in the GotoAction text box.
+        /// Performs a simple validation on the values that can be specified in the GotoAction text box;
+        /// false (after a message saying so) when there is nothing to go to.
         /// </summary>
-        private void ValidateGoToActionText()
+        private bool ValidateGoToActionText()
         {
             // Bookmarks must match a name. Comments, fields and objects also accept numbers.
             if ((this.model.CurrentGotoActionName == "Bookmark") || (this.model.CurrentGotoActionName == "Comment") || (this.model.CurrentGotoActionName == "Field") || (this.model.CurrentGotoActionName == "Object"))
@@ -560,7 +560,7 @@ namespace BriraLin.Dialogs.Word
                         if (bookmarkInt == -1)
                         {
                             MessageBoxForm.ShowMessageBox(dialogBase.UIContainer.Manager, "This bookmark does not exist.", string.Empty, System.Drawing.ContentAlignment.MiddleCenter);
-                            return;
+                            return false;
                         }
                         break;
 
@@ -576,7 +576,7 @@ namespace BriraLin.Dialogs.Word
                                 if (commentInt == -1)
                                 {
                                     MessageBoxForm.ShowMessageBox(dialogBase.UIContainer.Manager, "This reviewer does not exist.", string.Empty, System.Drawing.ContentAlignment.MiddleCenter);
-                                    return;
+                                    return false;
                                 }
                             }
                         }
@@ -592,7 +592,7 @@ namespace BriraLin.Dialogs.Word
                                 if (fieldInt == -1)
                                 {
                                     MessageBoxForm.ShowMessageBox(dialogBase.UIContainer.Manager, "This field does not exist.", string.Empty, System.Drawing.ContentAlignment.MiddleCenter);
-                                    return;
+                                    return false;
                                 }
                             }
                         }
@@ -608,7 +608,7 @@ namespace BriraLin.Dialogs.Word
                                 if (objectInt == -1)
                                 {
                                     MessageBoxForm.ShowMessageBox(dialogBase.UIContainer.Manager, "This objects does not exist.", string.Empty, System.Drawing.ContentAlignment.MiddleCenter);
-                                    return;
+                                    return false;
                                 }
                             }
                         }
@@ -641,7 +641,7 @@ namespace BriraLin.Dialogs.Word
                     case "Heading":
                         break;
                     default:
-                        return;
+                        return true;
                 }
                 // Empty text passes. "+4" and "-1" parse as numbers and pass, while "4a" or "two"
                 // bring up the destination error.
@@ -651,10 +651,11 @@ namespace BriraLin.Dialogs.Word
                     if (!int.TryParse(this.model.CurrentGotoActionText, out val))
                     {
                         MessageBoxForm.ShowMessageBox(dialogBase.UIContainer.Manager, "Word could not determine the destination.", string.Empty, System.Drawing.ContentAlignment.MiddleCenter);
-                        return;
+                        return false;
                     }
                 }
             }
+            return true;
         }
     }
 }
