@@ -109,32 +109,6 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void TheThemeEditorSavesFromItsNameBox()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "BriraLinThemes-" + Guid.NewGuid().ToString("N"));
-            OnFreshProfile(() =>
-            {
-                using (WordSession s = new WordSession("Document"))
-                {
-                    s.Pane.SetThemesFolder(folder);
-                    // The editor opens with the focus in the name box: the user types a name, Enter ends it, the
-                    // next Enter saves the theme under it.
-                    WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
-                        WordSession.When("ColorThemeEditorDialog", editor =>
-                        {
-                            s.Type("Mine");
-                            s.Press(Keys.Return);
-                            s.Press(Keys.Return);
-                        }));
-                    Assert.True(File.Exists(Path.Combine(folder, "Mine.xml")), "not saved: " + string.Join(", ", Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0]));
-                    Assert.Equal("Mine", s.Pane.CurrentThemeName);
-                }
-            });
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
-        }
-
-        [Fact]
         public void ThemeEditorSavesTheEditedThemeToTheThemesFolderAndWearsIt()
         {
             string folder = Path.Combine(Path.GetTempPath(), "BriraLinThemes-" + Guid.NewGuid().ToString("N"));

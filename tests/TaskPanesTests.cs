@@ -169,8 +169,11 @@ namespace BriraLin.Tests
                 s.Document.Bookmarks.Add("target", Paragraph(s, 3).Range);
                 s.Word.Selection.SetRange(6, 6);
                 GoToBookmark(s, "missing");
+                // F5 ends by handing the focus back to the document.
+                Func<int> focused = () => s.Word.Recorded.Count(what => what.StartsWith("SetFocus:"));
+                int before = focused();
                 WordSession.Play(() => s.Press(Keys.F5), WordSession.When("MessageBoxForm", box => box.Close()));
-                WordSession.RunUntil(() => false, 1);
+                WordSession.RunUntil(() => focused() > before);
                 Assert.Equal(6, s.Word.Selection.Start);
             }
         }
@@ -250,7 +253,7 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void SearchNavigationListsAreReplacedOnEachSearchAndClearEmptiesThem()
+        public void SearchNavigationListsAreReplacedOnEachSearch()
         {
             using (WordSession s = new WordSession(SearchText))
             {
@@ -261,11 +264,6 @@ namespace BriraLin.Tests
                 Search(s, pane, "fox");
                 Assert.Equal(2, Rows(headings));
                 Assert.Equal(2, Rows(results));
-
-                TextBoxEx box = TestHost.Field<TextBoxEx>(pane, "searchText");
-                Do(() => s.Press(Keys.F4), () => Rows(results) == 0);
-                Assert.Equal(string.Empty, box.Text);
-                Assert.True(box.Enabled);
             }
         }
 

@@ -272,6 +272,7 @@ namespace ObroVik.Extensions
 				container.Controls.Add(this);
 
 			Control target = WindowsAPI.ManagedControl(windowHandle);
+			// Hidden before it is laid out, so its layout does not show (and load) the form.
 			container.Visible = showContainer;
 			container.Dock = DockFor(layout);
 			if (target != null)
@@ -286,8 +287,6 @@ namespace ObroVik.Extensions
 				WindowsAPI.SetParent(container.Handle, windowHandle);
 			}
 			injected = true;
-			// Hidden before it is laid out, so its layout does not show (and load) the form.
-			container.Visible = showContainer;
 			UpdateDockLayout(region.State == ObdelixInternalRegionState.ssNormal);
 			container.RebuildParts();
 			SetVisibleInternal(container.IsNormalState());

@@ -21,10 +21,10 @@ namespace ObroVik.Extensions
         /// <summary>Switched on by the add-in's registry settings.</summary>
         internal static bool Forced { get; set; }
 
-        /// <summary>The log is written when switched on, or when the environment variable OBROVIK_LOG is set.</summary>
+        /// <summary>The log is written when switched on.</summary>
         internal static bool Enabled
         {
-            get { return Forced || !String.IsNullOrEmpty(Environment.GetEnvironmentVariable("OBROVIK_LOG")); }
+            get { return Forced; }
         }
 
         private static void Write(string kind, string text)

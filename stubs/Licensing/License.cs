@@ -10,8 +10,6 @@ namespace BriraLin.Common
         /// <summary>Why the last activation failed.</summary>
         public enum ActivationError { None, InvalidKey, WrongProduct, ServiceUnavailable }
 
-        private const string Refusal = "The licence service is not available: no licence key can be activated.";
-
         public bool IsValid { get { return false; } }
         public bool IsValidEvaluation { get { return false; } }
         public bool IsOtherProductLicense { get { return false; } }
@@ -28,12 +26,6 @@ namespace BriraLin.Common
         {
             LastActivationError = ActivationError.ServiceUnavailable;
             return false;
-        }
-
-        public bool Activate(string licenseKey, out string message)
-        {
-            message = Refusal;
-            return Activate(licenseKey);
         }
 
         public void Dispose() { }

@@ -32,7 +32,6 @@ namespace ObroVik.MSO
 
     public class ADXKeyDownEventArgs : EventArgs
     {
-        public ADXKeyDownEventArgs(int virtualKey) { VirtualKey = virtualKey; }
         public int VirtualKey { get; private set; }
         public bool Handled { get; set; }
     }
