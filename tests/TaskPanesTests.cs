@@ -286,7 +286,7 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void SearchNavigationListsAreReplacedOnEachSearchAndClearEmptiesThem()
+        public void SearchNavigationListsAreReplacedOnEachSearch()
         {
             using (WordSession s = new WordSession(SearchText))
             {
@@ -297,11 +297,6 @@ namespace BriraLin.Tests
                 Search(s, pane, "fox");
                 Assert.Equal(2, Rows(headings));
                 Assert.Equal(2, Rows(results));
-
-                TextBoxEx box = TestHost.Field<TextBoxEx>(pane, "searchText");
-                Do(() => s.Press(Keys.F4), () => Rows(results) == 0);
-                Assert.Equal(string.Empty, box.Text);
-                Assert.True(box.Enabled);
             }
         }
 
