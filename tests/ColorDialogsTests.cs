@@ -1,8 +1,8 @@
 // The colour jobs of the add-in started as Word starts it: the UI themes chosen from the menu and kept for the next
-// start, the colour theme editor that saves an edited theme to the custom themes folder, More Colors as the Font
-// dialog opens it, and the colour dialogs that colour the page, the table pen and shading and the selected picture.
-// The tests press the dialogs' keys as the host's keyboard hook hands them over (and use the mouse where a dialog
-// has no key), and read back what the Word stand-in, the container, the themes folder or the registry show.
+// start, the colour theme editor that saves an edited theme to the custom themes folder, the Font dialog's font
+// colours and More Colors, and the colour dialogs that colour the page, the table pen and shading and the selected
+// picture. The tests press the dialogs' keys as the host's keyboard hook hands them over, and read back what the Word
+// stand-in, the container, the themes folder or the registry show.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -175,19 +175,31 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void MoreColorsFromTheFontDialogColoursTheSelection()
+        public void FontColoursChosenByKeyAndInMoreColorsColourTheSelection()
         {
             using (WordSession s = new WordSession("Coloured words\rPlain words"))
             {
                 s.Word.Selection.SetRange(0, 8);
                 s.Word.Selection.Font.Color = (Word.WdColor)0x306090;
 
-                // Font > Text Effects: F5 opens the font colours, whose More Colors... button (clicked: the popup
-                // has no key for it) opens More Colors, where the user picks a standard colour.
+                // Font > Text Effects: F5 opens the font colours, where F8 chooses the standard colours and F4 the
+                // fourth of them.
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
+                    DialogListsTests.Pressing(s, "FontDialog", Keys.F5),
+                    DialogListsTests.Pressing(s, "ColorDialog", Keys.F8, Keys.F4),
+                    DialogListsTests.Pressing(s, "FontDialog", Keys.Return));
+                Assert.Equal(ColorSelector.WordStandardColors[3], (int)s.Document.Range(0, 8).Font.Color);
+
+                // There F9 opens More Colors (run by the Font dialog), where the user picks a standard colour.
                 Color chosen = Color.Empty;
                 WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
-                    WordSession.When("FontDialog", font => s.Press(Keys.F5)),
-                    WordSession.When("ColorDialog", colors => TestHost.Field<BriraLin.Controls.ButtonBase>(colors, "moreColorsButton").PerformClick()),
+                    WordSession.When("FontDialog", font =>
+                    {
+                        DialogListsTests.Ready(s, font);
+                        s.Press(Keys.F5);
+                        WordSession.RunUntil(() => s.Pane.ActiveDialog != null && !ReferenceEquals(s.Pane.ActiveDialog, font));
+                        s.Press(Keys.F9);
+                    }),
                     WordSession.When("MoreColorsDialog", moreColors =>
                     {
                         chosen = PickStandardColor(s, moreColors);

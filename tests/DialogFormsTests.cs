@@ -35,22 +35,22 @@ namespace BriraLin.Tests
             }
         }
 
+        // F3 opens the border colours, where F8 chooses the standard colours and F3 the third of them.
         [Fact]
-        public void BordersBoxPutsASingleBorderAroundTheParagraph()
+        public void BordersBoxPutsASingleBorderOfTheColourChosenAroundTheParagraph()
         {
             using (WordSession s = new WordSession("Boxed paragraph\rPlain paragraph"))
             {
                 s.Word.Selection.SetRange(0, 5);
                 WordSession.Play(() => s.Run("BriraLin.Word.BordersAndShading1Dialog"),
-                    WordSession.When("BordersAndShadingDialog", dialog =>
-                    {
-                        s.Press(Keys.F1);           // None -> Box
-                        s.Press(Keys.Return);
-                    }));
+                    DialogListsTests.Pressing(s, "BordersAndShadingDialog", Keys.F1, Keys.F3),    // None -> Box; colours
+                    DialogListsTests.Pressing(s, "ColorDialog", Keys.F8, Keys.F3),
+                    DialogListsTests.Pressing(s, "BordersAndShadingDialog", Keys.Return));
 
                 Word.Borders borders = s.Document.Range(0, 5).Borders;
                 Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderTop].LineStyle);
                 Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderLeft].LineStyle);
+                Assert.Equal(BriraLin.Common.GraphicLib.Controls.ColorSelector.WordStandardColors[2], (int)borders[Word.WdBorderType.wdBorderTop].Color);
                 Assert.Equal(Word.WdLineStyle.wdLineStyleNone, s.Document.Range(17, 20).Borders[Word.WdBorderType.wdBorderTop].LineStyle);
             }
         }

@@ -40,30 +40,52 @@ namespace BriraLin.Tests
         }
 
         // F1 opens the Select Font menu, built from the fonts installed: more than its first row holds, so F1-F11
-        // list the first eleven and F12 leads on to the others.
+        // list the first eleven and F12 leads on to the others. Esc closes it; a key picks its font, also on the
+        // next page (F12, then F2: the thirteenth). On the other sections F1 is their own key (Character Spacing's
+        // scale, 100 % to 150 %), and Enter sets the font and scale.
         [Fact]
-        public void SelectFontKeyOpensTheMenuOfTheInstalledFonts()
+        public void SelectFontMenuListsTheInstalledFontsAndPicksOneByKey()
         {
             using (WordSession s = new WordSession("Hello world\rSecond paragraph"))
             {
                 string[] fonts = new InstalledFontCollection().Families.Select(f => f.Name).Where(n => n.Length > 0).Distinct().ToArray();
-                Assert.True(fonts.Length > 11, "fewer than twelve fonts are installed");
+                Assert.True(fonts.Length > 13, "fewer than fourteen fonts are installed");
+                s.Word.Selection.SetRange(0, 5);
                 string[] rows = null;
+                string picked = null;
+                bool closedByEsc = false, openOnCharacterSpacing = true;
 
                 WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
                     WordSession.When("FontDialog", dialog =>
                     {
                         Ready(s, dialog);
-                        s.Press(Keys.F1);
                         ToolStripMenuItem selectFont = (ToolStripMenuItem)Controls(dialog).OfType<MenuStrip>().Single().Items[0];
+                        s.Press(Keys.F1);
                         if (selectFont.DropDown.Visible)
                             rows = selectFont.DropDownItems.OfType<ToolStripMenuItem>().Select(item => item.Text).ToArray();
                         s.Press(Keys.Escape);
-                        s.Press(Keys.Escape);
+                        closedByEsc = !selectFont.DropDown.Visible;
+                        s.Press(Keys.F1);
+                        s.Press(Keys.F3);
+                        picked = TestHost.Field<Control>(dialog, "selectedFontLabel").Text;
+                        foreach (Keys key in new[] { Keys.F1, Keys.F12, Keys.F2, Keys.F12, Keys.F12 })
+                        {
+                            s.Press(key);
+                            WordSession.RunUntil(() => !TestHost.Field<bool>(dialog, "animationStarted"));
+                        }
+                        s.Press(Keys.F1);
+                        openOnCharacterSpacing = selectFont.DropDown.Visible;
+                        s.Press(Keys.Return);
                     }));
 
                 Assert.NotNull(rows);
                 Assert.Equal(new[] { "Esc" }.Concat(fonts.Take(11).Select((f, i) => "F" + (i + 1) + " " + f)).Concat(new[] { "F12 More" }), rows);
+                Assert.True(closedByEsc);
+                Assert.Equal(fonts[2], picked);
+                Assert.False(openOnCharacterSpacing);
+                Assert.Equal(fonts[12], s.Document.Range(0, 5).Font.Name);
+                Assert.Equal(150, s.Document.Range(0, 5).Font.Scaling);
+                Assert.NotEqual(fonts[12], s.Document.Range(12, 18).Font.Name);
             }
         }
 

@@ -279,13 +279,10 @@ namespace BriraLin.Tests
                 Form pane = OpenSearch(s);
                 TextBoxEx box = TestHost.Field<TextBoxEx>(pane, "searchText");
                 Control results = TestHost.Field<Control>(pane, "resultsListBox");
-                // F2 opens the More menu; its Tables item (clicked: the menu reports the click of its item) searches
-                // the tables, and the search box is greyed until F4 clears.
+                // F2 opens the More menu; its Tables item (F6) searches the tables, and the search box is greyed until
+                // F4 clears.
                 Do(() => s.Press(Keys.F2), () => TestHost.Field<bool>(pane, "selectMoreOptionsActive"));
-                ToolStripMenuItem more = (ToolStripMenuItem)TestHost.Field<ToolStrip>(pane, "topMenu").Items[0];
-                ToolStripItem tables = more.DropDownItems.Cast<ToolStripItem>().First(i => ((BriraLin.AppContainer.TagInfo)i.Tag).ItemInfo.Id == "Tables");
-                Do(() => typeof(ToolStrip).GetMethod("OnItemClicked", Private).Invoke(more.DropDown, new object[] { new ToolStripItemClickedEventArgs(tables) }),
-                    () => Rows(results) == 1);
+                Do(() => s.Press(Keys.F6), () => Rows(results) == 1);
                 Assert.False(box.Enabled);
                 Do(() => s.Press(Keys.F4), () => box.Enabled);
                 Assert.Equal(0, Rows(results));

@@ -26,6 +26,13 @@ namespace BriraLin.AppContainer.Commands
 		private bool visibleCached = true;
 		private bool suspendLayout = false;
 
+        /// <summary>
+        /// Mono's WinForms has no ModalMenuFilter. There the drop-downs stand here in the filter's order: one goes on
+        /// top when it opens and when SetActiveToolStrip makes it active, and the last shown one is the active strip.
+        /// </summary>
+        private static readonly bool modalMenuFilterAbsent = typeof(MenuStrip).Assembly.GetType("System.Windows.Forms.ToolStripManager+ModalMenuFilter", false) == null;
+        private static readonly List<ToolStrip> activeToolStrips = new List<ToolStrip>();
+
         #region Properties
 
         public override object Control
@@ -1153,6 +1160,9 @@ namespace BriraLin.AppContainer.Commands
 
         protected virtual void OnDropDownOpened()
         {
+            if (modalMenuFilterAbsent)
+                PushActiveToolStrip(menuItem.DropDown);
+
             if (Manager != null)
             {
                Manager.OnInfoActivate(ItemInfo, true);
@@ -1215,7 +1225,7 @@ namespace BriraLin.AppContainer.Commands
         /// moving it to the end of the filter's private _inputFilterQueue list, which the filter
         /// treats as the top. Returns true only when the strip was already in the queue and not on
         /// top. In every other case the top strip only has its selection cleared and is repainted,
-        /// and the result is false.
+        /// and the result is false. Without the filter (Mono) the strip goes on top of activeToolStrips.
         /// </summary>
         private bool SetActiveToolStrip(ToolStrip toolstrip)
         {
@@ -1280,12 +1290,20 @@ namespace BriraLin.AppContainer.Commands
                         }
                     }
                 }
+                else
+                    PushActiveToolStrip(toolstrip);
             }
             catch (Exception ex)
             {
             }
 
             return false;
+        }
+
+        private static void PushActiveToolStrip(ToolStrip toolstrip)
+        {
+            activeToolStrips.RemoveAll(strip => strip == toolstrip || strip.IsDisposed);
+            activeToolStrips.Add(toolstrip);
         }
 
         /// <summary>
@@ -1339,13 +1357,17 @@ namespace BriraLin.AppContainer.Commands
 
         /// <summary>
         /// Reports whether the modal menu filter's internal active strip is this drop-down. Any
-        /// reflection failure or a missing filter instance counts as not active.
+        /// reflection failure or a missing filter instance counts as not active. Without the filter
+        /// (Mono) activeToolStrips answers.
         /// </summary>
         public bool IsToolStripActive(ToolStrip toostrip)
         {
             try
             {
                 Type modalMenuFilter = typeof(MenuStrip).Assembly.GetType("System.Windows.Forms.ToolStripManager+ModalMenuFilter", false);
+
+                if (modalMenuFilter == null)
+                    return toostrip == activeToolStrips.LastOrDefault(strip => strip.Visible);
 
                 if (modalMenuFilter != null)
                 {

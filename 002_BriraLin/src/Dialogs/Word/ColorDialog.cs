@@ -13,7 +13,7 @@ namespace BriraLin.Dialogs.Word
     /// colours of a ColorSelector, a "More Colors..." button and, unless ShowGradientButton is
     /// false, a "Gradient..." button. OnColorSelected reports the Word colour that was picked; -1
     /// asks the owner to open its More Colors dialog and -2 its gradient dialog. The popup closes
-    /// after every pick.
+    /// after every pick. Its keys are the selector's (ColorSelectorKeys), F9 More Colors and ESC.
     /// </summary>
     internal class ColorDialog : PopupWindowBase
     {
@@ -25,6 +25,7 @@ namespace BriraLin.Dialogs.Word
         private const int GradientRequest = -2;
 
         private ColorSelector colorSelector;
+        private ColorSelectorKeys colorKeys;
         private SharpButton moreColorsButton;
         private SharpButton gradientButton;
         private bool showGradientButton = true;
@@ -35,9 +36,10 @@ namespace BriraLin.Dialogs.Word
             colorSelector = new ColorSelector();
             colorSelector.Location = Point.Empty;
             colorSelector.OnWordColorSelected += new ColorSelector.WordColorSelected_EventHandler(ColorSelector_OnWordColorSelected);
+            colorKeys = new ColorSelectorKeys(colorSelector, (wordColor, color) => RaiseColorSelected(wordColor));
 
             moreColorsButton = new SharpButton();
-            moreColorsButton.Text = "More Colors...";
+            moreColorsButton.Text = "F9  More Colors...";
             moreColorsButton.ClickButtonArea += new ClickButtonArea_EventHandler(MoreColorsButton_ClickButtonArea);
 
             gradientButton = new SharpButton();
@@ -98,6 +100,7 @@ namespace BriraLin.Dialogs.Word
         public override void BeginLayout()
         {
             layoutStarted = true;
+            colorKeys.Reset();
             base.BeginLayout();
         }
 
@@ -136,6 +139,28 @@ namespace BriraLin.Dialogs.Word
             ClientSize = new Size(width + (ClientSize.Width - BackPanel.Width), top + (ClientSize.Height - BackPanel.Height));
 
             base.EndLayout(ownerControl, overlapping, itemHeight);
+        }
+
+        /// <summary>
+        /// The keys act on release, so the owner dialog, which has the keys again once the popup
+        /// has closed, does not get the release of the key that closed it.
+        /// </summary>
+        public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
+        {
+            return base.ProcessKeyDown(keyData, stillPressed) || (keyData >= Keys.F1 && keyData <= Keys.F9) || keyData == Keys.Escape;
+        }
+
+        public override bool ProcessKeyUp(Keys keyData)
+        {
+            if (base.ProcessKeyUp(keyData) || colorKeys.ProcessColorKey(keyData))
+                return true;
+            if (keyData == Keys.F9)
+                RaiseColorSelected(MoreColorsRequest);
+            else if (keyData == Keys.Escape)
+                PostClose(true);
+            else
+                return false;
+            return true;
         }
 
         private void ColorSelector_OnWordColorSelected(int color)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -19,10 +18,7 @@ namespace BriraLin.Dialogs.Word
     {
         protected readonly ColorSelector colorSelector;
         private readonly SharpButton F9MoreColorsButton;
-        /// <summary>
-        /// The selector row chosen by the first function key (1 to 7), or -1 before one is.
-        /// </summary>
-        private int activeColorRow = -1;
+        private readonly ColorSelectorKeys colorKeys;
 
         protected ColorKeysDialog(string name, string text)
         {
@@ -30,6 +26,7 @@ namespace BriraLin.Dialogs.Word
             this.colorSelector = new ColorSelector();
             this.colorSelector.Location = new Point(0, 0);
             this.mainPanel.Controls.Add(this.colorSelector);
+            this.colorKeys = new ColorSelectorKeys(colorSelector, ApplyColor);
             this.F9MoreColorsButton = NewKeyButton("F9  More Colors...", 10, colorSelector.Bottom + 8, colorSelector.Width - 20);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
@@ -90,52 +87,13 @@ namespace BriraLin.Dialogs.Word
             }
         }
 
-        /// <summary>
-        /// F1 picks the automatic colour. F2 to F8 choose a theme row or the standard row; the
-        /// next F1 to F8 picks that row's colour.
-        /// </summary>
-        private bool ProcessColorKey(Keys keyData)
-        {
-            if (keyData < Keys.F1 || keyData > Keys.F8)
-                return false;
-            int key = keyData - Keys.F1;
-
-            if (activeColorRow < 0)
-            {
-                if (key == 0)
-                    PickColor(0, 0);
-                else
-                {
-                    activeColorRow = key;
-                    colorSelector.SelectSection(key, -1);
-                }
-            }
-            else
-                PickColor(activeColorRow, key);
-            return true;
-        }
-
-        private void PickColor(int row, int index)
-        {
-            List<int>[] wordColors = new List<int>[] { ColorSelector.WordAutomaticColors, ColorSelector.WordThemeColors1, ColorSelector.WordThemeColors2,
-                ColorSelector.WordThemeColors3, ColorSelector.WordThemeColors4, ColorSelector.WordThemeColors5, ColorSelector.WordThemeColors6, ColorSelector.WordStandardColors };
-            List<Color>[] colors = new List<Color>[] { ColorSelector.AutomaticColorsBlack, ColorSelector.ThemeColors1, ColorSelector.ThemeColors2,
-                ColorSelector.ThemeColors3, ColorSelector.ThemeColors4, ColorSelector.ThemeColors5, ColorSelector.ThemeColors6, ColorSelector.StandardColors };
-
-            activeColorRow = -1;
-            if (row < 0 || row >= wordColors.Length || index < 0 || index >= wordColors[row].Count || wordColors[row][index] == 0)
-                return;
-            colorSelector.SelectSection(row, index);
-            ApplyColor(wordColors[row][index], colors[row][index]);
-        }
-
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             if (base.ProcessKeyDown(keyData, stillPressed))
                 return true;
             if (stillPressed)
                 return false;
-            if (ProcessColorKey(keyData))
+            if (colorKeys.ProcessColorKey(keyData))
                 return true;
             if (keyData == Keys.F9)
             {

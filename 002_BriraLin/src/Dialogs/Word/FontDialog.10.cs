@@ -785,12 +785,15 @@ namespace BriraLin.Dialogs.Word
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             // The select-font menu takes keys while it is open.
-            if (uiManager != null && uiManager.Focused)
+            if (uiManager != null && selectFontMenuOpen)
             {
                 bool found = false;
                 uiManager.OnKeyDown(keyData, stillPressed, ref found);
                 if (found)
+                {
+                    lastMenuFontKeyPressed = keyData;
                     return true;
+                }
             }
 
             if (keyData == Keys.Escape && currentActiveTabPage == ActiveTabPages.FontStyle)
@@ -864,6 +867,14 @@ namespace BriraLin.Dialogs.Word
         public override bool ProcessKeyUp(Keys keyData)
         {
             fkeyTriggered = false;
+            // A key the select-font menu took is released there too.
+            if (keyData == lastMenuFontKeyPressed)
+            {
+                lastMenuFontKeyPressed = Keys.None;
+                bool found = false;
+                uiManager.OnKeyUp(keyData, ref found);
+                return true;
+            }
             bool handled = base.ProcessKeyUp(keyData);
             if (handled)
                 return true;
