@@ -126,13 +126,16 @@ namespace BriraLin.Tests
             });
         }
 
+        // BriraLin (F1) > Show KDDM (F3). There a function key opens the drop-down of its toolbar item, also while
+        // another is open; Down moves in the drop-down and Return runs the entry chosen.
         [Fact]
-        public void InKddmModeAFunctionKeyOpensTheDropDownOfItsToolbarItem()
+        public void InKddmModeFunctionKeysOpenTheDropDownsWhoseKeysRunTheirCommands()
         {
             using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
             {
                 XmlUIManager manager = s.Pane.Manager;
-                s.Run("BriraLin.ShowKDDM");
+                s.Press(Keys.F1);
+                s.Press(Keys.F3);
                 WordSession.RunUntil(() => s.Pane.MenuMode == HostUIContainer.MenuModes.KDDM);
                 Assert.False(s.Pane.KDDMBounds.IsEmpty);
 
@@ -142,6 +145,20 @@ namespace BriraLin.Tests
                 WordSession.RunUntil(() => clipboard.Visible);
                 Assert.Equal("kddm_item2", manager.KDDMInfo.ActiveDropDown.Id);
                 Assert.Contains("Paste", clipboard.Items.Cast<ToolStripItem>().Select(item => item.Text));
+
+                // F7 goes on to Table, whose fifth entry is Merge Cells.
+                s.Press(Keys.F7);
+                ToolStripDropDown table = (ToolStripDropDown)((HostUICommand)s.Pane.Commands["BriraLin.KDDMDropDownPopup7"]).Control;
+                WordSession.RunUntil(() => table.Visible);
+                Assert.False(clipboard.Visible);
+                Assert.Equal("kddm_item7", manager.KDDMInfo.ActiveDropDown.Id);
+                for (int i = 0; i < 4; i++)
+                    s.Press(Keys.Down);
+                Assert.Equal("Merge Cells", table.Items.Cast<ToolStripItem>().Single(item => item.Selected).Text);
+                s.Press(Keys.Return);
+                WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
+                Assert.Equal(new[] { "MergeCells" }, s.Addin.ExecutedRibbonControls);
+                Assert.False(table.Visible);
 
                 s.Run("BriraLin.ShowKDDM");
                 WordSession.RunUntil(() => s.Pane.MenuMode == HostUIContainer.MenuModes.Default);
@@ -156,8 +173,9 @@ namespace BriraLin.Tests
             {
                 using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
                 {
-                    // BriraLin (F1) > QCB Select Item (F6); in the select dialog the key after the bars creates one,
-                    // in the create dialog F12 names it. The create dialog runs inside the select dialog's key.
+                    // BriraLin (F1) > QCB Select Item (F6); in the select dialog the key after the bars creates one.
+                    // In the create dialog F1 edits its first slot, which the menu's Home (F3) > Clipboard (F4)
+                    // fills, and F12 names the bar. The create dialog runs inside the select dialog's key.
                     Form create = null;
                     WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
                         WordSession.When("QCBSelectForm", select =>
@@ -168,7 +186,12 @@ namespace BriraLin.Tests
                         }),
                         WordSession.When("QCBCreateForm", form =>
                         {
-                            s.Press(Keys.F12);
+                            // Keys wait while the dialog's menu slides.
+                            foreach (Keys key in new[] { Keys.F1, Keys.F3, Keys.F4, Keys.F12 })
+                            {
+                                s.Press(key);
+                                WordSession.RunUntil(() => !TestHost.Field<bool>(form, "menuSliding"));
+                            }
                             s.Type("Mine");
                             s.Press(Keys.Return);
                             s.Press(Keys.Return);
@@ -177,6 +200,8 @@ namespace BriraLin.Tests
 
                     string id = s.Pane.QCBList.Keys.Single(key => s.Pane.GetQCBNameByID(key) == "Mine");
                     Assert.Contains(id, s.Pane.QCBSelectedIDs.Keys);
+                    MenuItemInfo slot = s.Pane.QCBList[id].Items.OfType<MenuItemInfo>().Single(item => item.FunctionKeyInfo != null && item.FunctionKeyInfo.Key == Keys.F1);
+                    Assert.Equal("BriraLin.Word.Clipboard", slot.CommandId);
                     Assert.Contains("qcb_clipboard", s.Pane.QCBSelectedIDs.Keys);
                     Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
                 }

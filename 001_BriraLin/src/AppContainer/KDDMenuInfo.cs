@@ -11,6 +11,7 @@ namespace BriraLin.AppContainer
     public class KDDMenuInfo : MenuInfo
     {
         private UIItemInfo activeDropDown = null;
+        private HostUICommand dropDownCommand = null;
 
         public KDDMenuInfo(XmlNode xmlNode, Dictionary<string, string> attributes, bool topMenu, bool qcbMenu, bool kddmToolbar, bool showEsc, string title, bool custom)
             : base(xmlNode, attributes, topMenu, qcbMenu, kddmToolbar, showEsc, title, custom, true)
@@ -24,6 +25,16 @@ namespace BriraLin.AppContainer
         {
             get { return activeDropDown; }
             set { activeDropDown = value; }
+        }
+
+        /// <summary>
+        /// The command of the drop-down that is open, which takes the keys (XmlUIManager.OnKeyDown),
+        /// or null when none is.
+        /// </summary>
+        public HostUICommand DropDownCommand
+        {
+            get { return dropDownCommand; }
+            set { dropDownCommand = value; }
         }
 
         /// <summary>
@@ -52,6 +63,7 @@ namespace BriraLin.AppContainer
         public override void Close(DropDownClosedReason reason)
         {
             activeDropDown = null;
+            dropDownCommand = null;
             base.Close(reason);
         }
     }

@@ -1668,8 +1668,11 @@ namespace BriraLin.AppContainer
                 }
                 else
                 {
+                    // an open KDDM drop-down takes its keys first
+                    if ((KDDMInfo != null) && (KDDMInfo.DropDownCommand != null) && KDDMInfo.DropDownCommand.PreviewKeyDown(key, stillPressed))
+                        handled = true;
                     // mark this as handled whenever KDDM is NOT active
-                    if ((KDDMInfo == null) || (KDDMInfo.ActiveDropDown == null))
+                    else if ((KDDMInfo == null) || (KDDMInfo.ActiveDropDown == null))
                     {
                         // check whether the previous key was pressed or not
                         if ((previousKey != key) || (!stillPressed))

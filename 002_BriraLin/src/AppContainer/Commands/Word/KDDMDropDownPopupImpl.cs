@@ -10,7 +10,8 @@ namespace BriraLin.AppContainer.Commands.Word
     /// Base of the twelve KDDM drop-down popups (KDDMDropDownPopup1Impl to 12Impl, which only give
     /// the Id). A KDDM toolbar item sends its popup "menu-item:" followed by its own item id; the
     /// popup then lists the commands read for that item from the dropdowns section of the UI file
-    /// (XmlUIManager.KDDMDescriptors) below the toolbar item, and runs the one that is clicked.
+    /// (XmlUIManager.KDDMDescriptors) below the toolbar item, and runs the one that is clicked or
+    /// chosen by key (PreviewKeyDown).
     /// </summary>
     internal abstract class KDDMDropDownPopupImpl : HostUICommand
     {
@@ -220,6 +221,8 @@ namespace BriraLin.AppContainer.Commands.Word
             }
 
             ShowBelowToolbarItem(itemId);
+            if (Manager.KDDMInfo != null)
+                Manager.KDDMInfo.DropDownCommand = this;
 
             if (dropDown.Items.Count > 0)
                 dropDown.Items[0].Select();
@@ -256,8 +259,13 @@ namespace BriraLin.AppContainer.Commands.Word
         /// </summary>
         private void dropDown_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            CommandDescriptor descriptor = e.ClickedItem.Tag as CommandDescriptor;
-            if (descriptor == null || descriptor.UICommand == null || !e.ClickedItem.Enabled)
+            RunItem(e.ClickedItem);
+        }
+
+        private void RunItem(ToolStripItem clickedItem)
+        {
+            CommandDescriptor descriptor = clickedItem.Tag as CommandDescriptor;
+            if (descriptor == null || descriptor.UICommand == null || !clickedItem.Enabled)
                 return;
 
             dropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
@@ -284,6 +292,7 @@ namespace BriraLin.AppContainer.Commands.Word
             if (Manager != null && Manager.KDDMInfo != null)
             {
                 Manager.KDDMInfo.ActiveDropDown = null;
+                Manager.KDDMInfo.DropDownCommand = null;
 
                 if (Manager.KDDMInfo.UICommand != null)
                 {
@@ -306,14 +315,62 @@ namespace BriraLin.AppContainer.Commands.Word
                 dropDown.Focus();
         }
 
+        /// <summary>
+        /// The open drop-down takes the keys (XmlUIManager.OnKeyDown): Up and Down move the selection
+        /// over the enabled entries, Return runs the selected one, Esc closes it. A function key closes
+        /// it and is left to the KDDM toolbar, which opens the drop-down of its item.
+        /// </summary>
         public override bool PreviewKeyDown(Keys keyData, bool stillPressed)
         {
-            if (dropDown != null && dropDown.Visible && keyData == Keys.Escape)
+            if (dropDown == null || !dropDown.Visible)
+                return false;
+            switch (keyData)
             {
+                case Keys.Escape:
+                    dropDown.Close(ToolStripDropDownCloseReason.Keyboard);
+                    return true;
+                case Keys.Up:
+                case Keys.Down:
+                    SelectNextItem(keyData == Keys.Down);
+                    return true;
+                case Keys.Return:
+                    foreach (ToolStripItem item in dropDown.Items)
+                    {
+                        if (item.Selected && !stillPressed)
+                        {
+                            RunItem(item);
+                            break;
+                        }
+                    }
+                    return true;
+            }
+            if (keyData >= Keys.F1 && keyData <= Keys.F12)
+            {
+                if (stillPressed)
+                    return true;
                 dropDown.Close(ToolStripDropDownCloseReason.Keyboard);
-                return true;
             }
             return false;
+        }
+
+        private void SelectNextItem(bool forward)
+        {
+            int count = dropDown.Items.Count;
+            int index = forward ? -1 : count;
+            for (int i = 0; i < count; i++)
+            {
+                if (dropDown.Items[i].Selected)
+                    index = i;
+            }
+            for (int step = 1; step <= count; step++)
+            {
+                ToolStripItem item = dropDown.Items[((index + (forward ? step : -step)) % count + count) % count];
+                if (item.Enabled)
+                {
+                    item.Select();
+                    return;
+                }
+            }
         }
         #endregion
     }
