@@ -90,34 +90,30 @@ namespace BriraLin.Tests
             get { return Rebars.ActiveRebar == null ? null : Rebars.ActiveRebar.Pane; }
         }
 
-        /// <summary>
-        /// Presses and releases a key as the host's keyboard hook hands it over, then runs the messages; a key the add-in
-        /// leaves goes on to the focused window, as Windows sends it there after the hook.
-        /// </summary>
+        /// <summary>Presses and releases a key as the host's keyboard hook hands it over, then runs the messages.</summary>
         public void Press(Keys key, Keys modifiers = Keys.None)
         {
-            Control focused = FocusedControl();
-            if (!Rebars.ProcessKeyDown((int)key, modifiers, false) && focused != null)
-                BriraLin.Common.Win32.PostMessage(focused.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
-            Rebars.ProcessKeyUp((int)key, modifiers);
-            Application.DoEvents();
+            HandOver(key, modifiers, 0x0100 /* WM_KEYDOWN */, (IntPtr)key);
         }
 
-        /// <summary>
-        /// Types text as the host's keyboard hook hands each key over; a key the add-in leaves goes on to the focused
-        /// window, as Windows sends it there after the hook.
-        /// </summary>
+        /// <summary>Types text as the host's keyboard hook hands each key over.</summary>
         public void Type(string text)
         {
             foreach (char c in text)
-            {
-                Keys key = (Keys)char.ToUpperInvariant(c);
-                Control focused = FocusedControl();
-                if (!Rebars.ProcessKeyDown((int)key, Keys.None, false) && focused != null)
-                    BriraLin.Common.Win32.PostMessage(focused.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
-                Rebars.ProcessKeyUp((int)key, Keys.None);
-                Application.DoEvents();
-            }
+                HandOver((Keys)char.ToUpperInvariant(c), Keys.None, 0x0102 /* WM_CHAR */, (IntPtr)c);
+        }
+
+        /// <summary>
+        /// Hands a key to the add-in as the host's keyboard hook does, then runs the messages; a key the add-in leaves
+        /// goes on to the focused window as the given message, as Windows sends it there after the hook.
+        /// </summary>
+        private void HandOver(Keys key, Keys modifiers, int message, IntPtr wParam)
+        {
+            Control focused = FocusedControl();
+            if (!Rebars.ProcessKeyDown((int)key, modifiers, false) && focused != null)
+                BriraLin.Common.Win32.PostMessage(focused.Handle, message, wParam, IntPtr.Zero);
+            Rebars.ProcessKeyUp((int)key, modifiers);
+            Application.DoEvents();
         }
 
         private static Control FocusedControl()

@@ -23,8 +23,8 @@ namespace BriraLin.Dialogs.Word
         private const int MsgSelectEditScale = 21127;
         private const int MsgSelectEditPages = 21128;
         private const int MsgSelectEditCopies = 21129;
-        private const int MsgHotkeyPressed = 21131;
-        private const int MsgRequestAction = 21132;
+        internal const int MsgHotkeyPressed = 21131;
+        internal const int MsgRequestAction = 21132;
 
         /// <summary>
         /// Fades both panels in together by raising their alpha 40 per tick, capped at 255. From

@@ -22,9 +22,6 @@ namespace BriraLin.Dialogs.Word
         private PrintSetup printSetup = null;
         private string pagesRange = string.Empty;
         private IntPtr parentFormHandle = IntPtr.Zero;
-        // PrintDialog's messages for its own actions (PrintDialog.3.cs).
-        private const int MsgHotkeyPressed = 21131;
-        private const int MsgRequestAction = 21132;
 
         public PrintPresenter(IPrintView view)
             : base(view)
@@ -131,7 +128,7 @@ namespace BriraLin.Dialogs.Word
                 if ((int)printer == 1)
                     PrintSetup.OpenPrintOptions();
                 else
-                    PostToView(MsgRequestAction, "PrinterSettings");
+                    PostToView(PrintDialog.MsgRequestAction, "PrinterSettings");
                 return;
             }
             PrintSetup.Printer selected = printer as PrintSetup.Printer;
@@ -199,7 +196,7 @@ namespace BriraLin.Dialogs.Word
                     printSetup.PageSetup.DocumentSize = model.DocumentSize;
             }
             else if (paperSize is int)
-                PostToView(MsgHotkeyPressed, "MORESIZES");
+                PostToView(PrintDialog.MsgHotkeyPressed, "MORESIZES");
         }
 
         /// <summary>
@@ -209,7 +206,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (value == 100)
             {
-                PostToView(MsgHotkeyPressed, "MARGINS");
+                PostToView(PrintDialog.MsgHotkeyPressed, "MARGINS");
                 return;
             }
             if (printSetup == null || printSetup.PageSetup == null || String.IsNullOrEmpty(text))
