@@ -120,7 +120,7 @@ namespace BriraLin.Tests
         {
             Func<Control, IEnumerable<Control>> all = null;
             all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
-            return Application.OpenForms.Cast<Form>().SelectMany(all).LastOrDefault(c => c.Focused);
+            return Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(all).LastOrDefault(c => c.Focused);
         }
 
         /// <summary>Runs a registered command by its id, as the menu runs it (through the container's queue).</summary>

@@ -145,8 +145,7 @@ namespace BriraLin.WordAddIn
             wordAppEvents.WindowActivate += new ADXHostWindow_EventHandler(wordAppEvents_WindowActivate);
             // Protected View begins as a protected-view window is activated and ends as a document window is activated
             // in its place; either way that Word window has the focus. The rebar manager tells the add-in and the pane.
-            wordAppEvents.ProtectedViewWindowActivate += (sender, window) => { if (rebarManager != null) rebarManager.OnHostWindowActivated((IntPtr)((ProtectedViewWindow)window).Hwnd, true); };
-            wordAppEvents.WindowActivate += (sender, hostObj, window) => { if (rebarManager != null && window is Window) rebarManager.OnHostWindowActivated((IntPtr)((Window)window).Hwnd, false); };
+            wordAppEvents.ProtectedViewWindowActivate += new ADXHostActiveObject_EventHandler(wordAppEvents_ProtectedViewWindowActivate);
 
             // Catch any unhandled exceptions for logging
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
@@ -1779,6 +1778,7 @@ namespace BriraLin.WordAddIn
         /// </summary>
         private void wordAppEvents_WindowActivate(object sender, object hostObj, object window)
         {
+            if (rebarManager != null && window is Window) rebarManager.OnHostWindowActivated((IntPtr)((Window)window).Hwnd, false);
             if (licenseState != LicenseState.Licensed) return;   // not licensed (yet) — don't show
             try
             {
@@ -1789,6 +1789,11 @@ namespace BriraLin.WordAddIn
             {
                 AppLogger.Error("License: could not show BriraLin in an activated window", ex);
             }
+        }
+
+        private void wordAppEvents_ProtectedViewWindowActivate(object sender, object window)
+        {
+            if (rebarManager != null) rebarManager.OnHostWindowActivated((IntPtr)((ProtectedViewWindow)window).Hwnd, true);
         }
 
         /// <summary>
