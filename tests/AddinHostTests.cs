@@ -2,11 +2,13 @@
 // through the framework stand-in, and what the Word stand-in recorded or what the rebar and its pane show read back.
 using System;
 using BriraLin.AppContainer.Commands.Word;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BriraLin.AppContainer;
 using BriraLin.AppContainer.Commands;
+using BriraLin.Menus;
 using Microsoft.Win32;
 using ObroVik.MSO;
 using Xunit;
@@ -150,6 +152,17 @@ namespace BriraLin.Tests
                         WordSession.RunUntil(() => item.DropDown.Visible);
                         UIItemInfo file = recent[recent.CommandId].Items.Cast<UIItemInfo>().Single(info => info.CommandId == "BriraLin.Word.OpenPreviousAsync");
                         Assert.Contains(file.UICommand.Control as ToolStripItem, item.DropDownItems.Cast<ToolStripItem>());
+                    }
+
+                    // The entry is drawn whole: its key and path measured as they are drawn, the path on its lower line.
+                    MyToolStripRecentFile entry = item.DropDownItems.OfType<MyToolStripRecentFile>().Single();
+                    Assert.Equal(TextRenderer.MeasureText(entry.FunctionKey, entry.Font).Width, (int)TestHost.Field<SizeF>(entry, "fkSize").Width);
+                    Assert.Equal(TextRenderer.MeasureText(entry.FilePath, entry.Font).Width, (int)TestHost.Field<SizeF>(entry, "fpSize").Width);
+                    using (Bitmap shown = new Bitmap(item.DropDown.Width, item.DropDown.Height))
+                    {
+                        item.DropDown.DrawToBitmap(shown, new Rectangle(Point.Empty, item.DropDown.Size));
+                        Assert.Contains(Enumerable.Range(entry.Bounds.Top + entry.Height / 2 + 2, entry.Height / 2 - 2), y =>
+                            Enumerable.Range(entry.Bounds.Left, entry.Width).Any(x => shown.GetPixel(x, y).GetBrightness() < 0.5f));
                     }
 
                     // Its key opens the file in Word.

@@ -2,6 +2,7 @@
 // as Word starts it, driven by the keys the host's keyboard hook hands over, and the result read back from the Word
 // stand-in.
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
@@ -39,10 +40,29 @@ namespace BriraLin.Tests
             }
         }
 
+        /// <summary>The rows of a menu page drawn in another colour than most of its rows are.</summary>
+        private static string[] Highlighted(ToolStripDropDown page, Bitmap shown)
+        {
+            ToolStripItem[] rows = page.Items.OfType<ToolStripMenuItem>().ToArray();
+            Color[] colours = rows.Select(row => shown.GetPixel(page.Width - 5, row.Bounds.Top + row.Height / 2)).ToArray();
+            Color plain = colours.GroupBy(colour => colour).OrderByDescending(same => same.Count()).First().Key;
+            return rows.Where((row, i) => colours[i] != plain).Select(row => row.Text).ToArray();
+        }
+
+        /// <summary>How wide a row is inked, from its first dark column to its last.</summary>
+        private static int InkWidth(ToolStripItem row, Bitmap shown)
+        {
+            int[] inked = Enumerable.Range(1, shown.Width - 2)
+                .Where(x => Enumerable.Range(row.Bounds.Top, row.Height).Any(y => shown.GetPixel(x, y).GetBrightness() < 0.5f)).ToArray();
+            return inked.Last() - inked.First() + 1;
+        }
+
         // F1 opens the Select Font menu, built from the fonts installed: more than its first row holds, so F1-F11
-        // list the first eleven and F12 leads on to the others. Esc closes it; a key picks its font, also on the
-        // next page (F12, then F2: the thirteenth). On the other sections F1 is their own key (Character Spacing's
-        // scale, 100 % to 150 %), and Enter sets the font and scale.
+        // list the first eleven and F12 leads on to the others, on a second page shown whole beside it. Its Esc row
+        // shows its arrow and "Esc" whole; the arrow keys pick a row, drawn highlighted (as F12 is, whose page is
+        // open). Esc closes it; a key picks its font, also on the next page (F12, then F2: the thirteenth). On the
+        // other sections F1 is their own key (Character Spacing's scale, 100 % to 150 %), and Enter sets the font and
+        // scale.
         [Fact]
         public void SelectFontMenuListsTheInstalledFontsAndPicksOneByKey()
         {
@@ -51,8 +71,9 @@ namespace BriraLin.Tests
                 string[] fonts = new InstalledFontCollection().Families.Select(f => f.Name).Where(n => n.Length > 0).Distinct().ToArray();
                 Assert.True(fonts.Length > 13, "fewer than fourteen fonts are installed");
                 s.Word.Selection.SetRange(0, 5);
-                string[] rows = null;
+                string[] rows = null, highlighted = null;
                 string picked = null;
+                int lastRowCut = 0, escInk = 0, escText = 0;
                 bool closedByEsc = false, openOnCharacterSpacing = true;
 
                 WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
@@ -63,6 +84,16 @@ namespace BriraLin.Tests
                         s.Press(Keys.F1);
                         if (selectFont.DropDown.Visible)
                             rows = selectFont.DropDownItems.OfType<ToolStripMenuItem>().Select(item => item.Text).ToArray();
+                        s.Press(Keys.Down);
+                        using (Bitmap shown = new Bitmap(selectFont.DropDown.Width, selectFont.DropDown.Height))
+                        {
+                            selectFont.DropDown.DrawToBitmap(shown, new Rectangle(Point.Empty, selectFont.DropDown.Size));
+                            highlighted = Highlighted(selectFont.DropDown, shown);
+                            escInk = InkWidth(selectFont.DropDownItems[0], shown);
+                            escText = TextRenderer.MeasureText("Esc", selectFont.DropDownItems[0].Font).Width;
+                        }
+                        ToolStripDropDown secondPage = ((ToolStripMenuItem)selectFont.DropDownItems[selectFont.DropDownItems.Count - 1]).DropDown;
+                        lastRowCut = secondPage.Items.Cast<ToolStripItem>().Last(item => item.Available).Bounds.Bottom - secondPage.ClientSize.Height;
                         s.Press(Keys.Escape);
                         closedByEsc = !selectFont.DropDown.Visible;
                         s.Press(Keys.F1);
@@ -80,6 +111,9 @@ namespace BriraLin.Tests
 
                 Assert.NotNull(rows);
                 Assert.Equal(new[] { "Esc" }.Concat(fonts.Take(11).Select((f, i) => "F" + (i + 1) + " " + f)).Concat(new[] { "F12 More" }), rows);
+                Assert.Equal(new[] { "F2 " + fonts[1], "F12 More" }, highlighted);
+                Assert.True(escInk >= escText, "the Esc row's arrow and text take " + escInk + " px, less than its text alone (" + escText + " px)");
+                Assert.True(lastRowCut <= 0, "the second page cuts its last row by " + lastRowCut + " px");
                 Assert.True(closedByEsc);
                 Assert.Equal(fonts[2], picked);
                 Assert.False(openOnCharacterSpacing);

@@ -473,7 +473,7 @@ namespace BriraLin.Menus
                 {
                     if (tagInfo.ItemInfo.Manager.LastUserActivityType == UserActivityType.Mouse)
                     {
-                        if (!IsToolStripActive())
+                        if (!((AppContainer.Commands.PopupImpl)tagInfo.ItemInfo.UICommand).IsToolStripActive(this))
                         {
                             if (ActivateToolStrip())
                                 this.Invalidate(true);
@@ -492,31 +492,6 @@ namespace BriraLin.Menus
         protected override void OnMouseEnter(EventArgs e)
         {
             base.OnMouseEnter(e);
-        }
-
-        public Boolean IsToolStripActive()
-        {
-            try
-            {
-                Type modalMenuFilterType = typeof(MenuStrip).Assembly.GetType("System.Windows.Forms.ToolStripManager+ModalMenuFilter", false);
-                if (modalMenuFilterType != null)
-                {
-                    PropertyInfo instanceProp = modalMenuFilterType.GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic);
-                    if (instanceProp != null)
-                    {
-                        object instance = instanceProp.GetValue(null, null);
-                        if (instance != null)
-                        {
-                            ToolStrip toolStrip = instance.GetType().InvokeMember("GetActiveToolStripInternal", BindingFlags.InvokeMethod |
-                                BindingFlags.NonPublic | BindingFlags.Instance, null, instance, null) as ToolStrip;
-                            if (toolStrip != null)
-                                return toolStrip.Equals(this);
-                        }
-                    }
-                }
-            }
-            catch (Exception) { }
-            return false;
         }
 
         private Boolean ActivateToolStrip()

@@ -70,9 +70,9 @@ namespace BriraLin.Menus
             {
                 using (Graphics g = this.Owner.CreateGraphics())
                 {
-                    fkSize = g.MeasureString(functionKey, this.Font);
-                    fnSize = g.MeasureString(fileName, fileNameFont);
-                    fpSize = g.MeasureString(filePath, this.Font);
+                    fkSize = TextRenderer.MeasureText(g, functionKey, this.Font);
+                    fnSize = TextRenderer.MeasureText(g, fileName, fileNameFont);
+                    fpSize = TextRenderer.MeasureText(g, filePath, this.Font);
                     // The width of a "." in the item font serves as the left margin for both text
                     // lines.
                     leftTextPadding = (int)g.MeasureString(".", this.Font).Width;
@@ -105,7 +105,7 @@ namespace BriraLin.Menus
 
             // Anchors the path to the bottom, e.g. height 40, path height 14, bottom padding 2
             // gives y = 40 - 14 - 2 - 1 = 23.
-            Rectangle rectFp = new Rectangle((int)leftTextPadding, e.ClipRectangle.Height - (int)fpSize.Height - this.Padding.Bottom - 1, (int)fpSize.Width, (int)fpSize.Height);
+            Rectangle rectFp = new Rectangle((int)leftTextPadding, this.Height - (int)fpSize.Height - this.Padding.Bottom - 1, (int)fpSize.Width, (int)fpSize.Height);
 
             RenderDropshadowText(e.Graphics, filePath, this.Font, this.ForeColor, System.Drawing.Color.Black, 255,
                 rectFp, format, 1);

@@ -128,7 +128,7 @@ namespace BriraLin.Menus
                         // not return, so the text is drawn by the common code at the end, inside
                         // this narrowed rectangle.
                         arrowLeft = (int)(e.TextRectangle.Left + arrowSize + spaceSize.Width);
-                        textWidth = e.TextRectangle.Right - arrowLeft;
+                        textWidth = e.Item.ContentRectangle.Right - arrowLeft;
                         // Despite its name, arrowTop holds the arrow's X coordinate. The arrow's
                         // top is arrowOffset, as used in arrowRect below.
                         arrowTop = e.TextRectangle.Left;
@@ -1024,7 +1024,7 @@ namespace BriraLin.Menus
                                             // not show a second highlight.
                                             if (parent != null && parent.Manager.IsDropDownRowMode && parent.ParentInfo != null)
                                             {
-                                                if (e.Item.Owner is MyToolStripDropDownMenu && !((MyToolStripDropDownMenu)e.Item.Owner).IsToolStripActive())
+                                                if (e.Item.Owner is MyToolStripDropDownMenu && !((PopupImpl)parent.ParentInfo.UICommand).IsToolStripActive(e.Item.Owner))
                                                 {
                                                     canDraw = false;
                                                 }

@@ -1400,12 +1400,19 @@ namespace BriraLin.AppContainer.Commands
 
         /// <summary>
         /// An auto-sized drop-down may not have laid itself out yet, so its preferred size is asked
-        /// for instead of reading Size, which could still be out of date.
+        /// for instead of reading Size, which could still be out of date. The drop-down is as tall as
+        /// its laid-out rows, which the preferred size measures smaller under Mono.
         /// </summary>
         private Size GetSuggestedSize(ToolStripDropDown dropDown)
         {
             if (dropDown.AutoSize)
-                return dropDown.GetPreferredSize(Size.Empty);
+            {
+                Size size = dropDown.GetPreferredSize(Size.Empty);
+                foreach (ToolStripItem item in dropDown.Items)
+                    if (item.Available)
+                        size.Height = Math.Max(size.Height, item.Bounds.Bottom + item.Margin.Bottom + dropDown.Padding.Bottom);
+                return size;
+            }
             else
                 return dropDown.Size;
         }
