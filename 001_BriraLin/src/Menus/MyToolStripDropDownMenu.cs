@@ -494,6 +494,31 @@ namespace BriraLin.Menus
             base.OnMouseEnter(e);
         }
 
+        public Boolean IsToolStripActive()
+        {
+            try
+            {
+                Type modalMenuFilterType = typeof(MenuStrip).Assembly.GetType("System.Windows.Forms.ToolStripManager+ModalMenuFilter", false);
+                if (modalMenuFilterType != null)
+                {
+                    PropertyInfo instanceProp = modalMenuFilterType.GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic);
+                    if (instanceProp != null)
+                    {
+                        object instance = instanceProp.GetValue(null, null);
+                        if (instance != null)
+                        {
+                            ToolStrip toolStrip = instance.GetType().InvokeMember("GetActiveToolStripInternal", BindingFlags.InvokeMethod |
+                                BindingFlags.NonPublic | BindingFlags.Instance, null, instance, null) as ToolStrip;
+                            if (toolStrip != null)
+                                return toolStrip.Equals(this);
+                        }
+                    }
+                }
+            }
+            catch (Exception) { }
+            return false;
+        }
+
         private Boolean ActivateToolStrip()
         {
             try
