@@ -28,7 +28,8 @@ namespace BriraLin.Tests
         /// <summary>Chooses the row of the open list with the given text by its key, paging down (F12) to it first.</summary>
         private static void Choose(WordSession s, DropDownForm list, string text)
         {
-            PopupItemBase row = list.ItemList.Cast<PopupItemBase>().First(r => (r is PopupCheckButton ? ((PopupCheckButton)r).ItemText : ((PopupFunctionButton)r).ItemText).Text == text);
+            PopupItemBase row = list.ItemList.Cast<PopupItemBase>().First(r => (r is PopupCheckButton ? ((PopupCheckButton)r).ItemText
+                : r is PopupImageButton ? ((PopupImageButton)r).ItemText : ((PopupFunctionButton)r).ItemText).Text == text);
             if (row.MouseLocked)
             {
                 s.Press(Keys.F12);
@@ -47,7 +48,9 @@ namespace BriraLin.Tests
             {
                 using (WordSession s = new WordSession("First page.\fSecond page.\rSecond paragraph."))
                 {
-                    string pages = null;
+                    string pages = null, paper = null, zoom = null, steppedZoom = null;
+                    System.Drawing.Size pageSize = System.Drawing.Size.Empty;
+                    float topMargin = 0;
                     bool pageSetup = false;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
                         WordSession.When("PrintDialog", dialog =>
@@ -58,34 +61,66 @@ namespace BriraLin.Tests
                             DropDownForm list = OpenList();
                             s.Press(Keys.F1);
                             WordSession.RunUntil(() => !list.Visible);
-                            // F9 chooses the A4 paper, F8 Landscape, F4 Only Print Even Pages.
-                            s.Press(Keys.F9);
-                            Choose(s, OpenList(), "A4");
+                            // F12 goes to the preview, where F4 zooms in and F2 turns the page at that zoom; Escape
+                            // goes back.
+                            Control scale = TestHost.Field<Control>(dialog, "textBoxScale");
+                            s.Press(Keys.F12);
+                            s.Press(Keys.F4);
+                            zoom = scale.Text;
+                            s.Press(Keys.F2);
+                            steppedZoom = scale.Text;
+                            s.Press(Keys.Escape);
+                            // F8 chooses Landscape, then F9 the A4 paper, which the dialog shows in its place; F4
+                            // Print Markup, then Only Print Even Pages.
                             s.Press(Keys.F8);
                             Choose(s, OpenList(), "Landscape Orientation");
+                            s.Press(Keys.F9);
+                            Choose(s, OpenList(), "A4");
+                            paper = TestHost.Field<DropdownButton>(dialog, "ddButtonF9").Label1Text;
+                            pageSize = ((BriraLin.Dialogs.Word.PrintDialog)dialog).Model.DocumentSizeInPixels;
+                            s.Press(Keys.F4);
+                            Choose(s, OpenList(), "Print Markup");
                             s.Press(Keys.F4);
                             Choose(s, OpenList(), "Only Print Even Pages");
-                            // F10's Custom Margins opens Page Setup on the margins.
+                            // F10's Custom Margins opens Page Setup on the margins, whose OK applies them at once.
                             s.Press(Keys.F10);
                             Choose(s, OpenList(), "Custom Margins...");
                             WordSession.RunUntil(() => pageSetup);
-                            // The user clicks into the Copies box, types 4 over its value: Enter ends the edit, the
-                            // next prints.
+                            topMargin = s.Document.PageSetup.TopMargin;
+                            // F5 opens the pages box: 2-3 typed, then Escape, keeps the whole document.
+                            s.Press(Keys.F5);
+                            s.Type("2-3");
+                            s.Press(Keys.Escape);
+                            // The user clicks into the Copies box, types 4 over its value: Enter ends the edit. 9
+                            // typed over it, then Escape, keeps 4; the next Enter prints.
                             TextBoxEx copies = TestHost.Field<TextBoxEx>(dialog, "textBoxCopies");
                             TestHost.Field<TextBox>(copies, "textBox").Focus();
                             copies.SelectAll();
                             s.Type("4");
                             s.Press(Keys.Return);
+                            TestHost.Field<TextBox>(copies, "textBox").Focus();
+                            copies.SelectAll();
+                            s.Type("9");
+                            s.Press(Keys.Escape);
                             s.Press(Keys.Return);
                         }),
                         WordSession.When("PageSetup2Dialog", dialog =>
                         {
                             pageSetup = true;
-                            s.Press(Keys.Escape);
+                            s.Press(Keys.F1);           // the top margin box
+                            s.Type("2");
+                            s.Press(Keys.Return);       // ends the edit
+                            s.Press(Keys.Return);       // OK
                         }));
                     Assert.Equal("of 2", pages);
+                    Assert.Equal(zoom, steppedZoom);
+                    Assert.Equal("A4", paper);
+                    Assert.True(pageSize.Width > pageSize.Height, "the pages are shown " + pageSize);
+                    Assert.Equal(144f, topMargin);
                     string printed = Assert.Single(s.Word.Recorded, r => r.StartsWith("PrintOut:"));
-                    Assert.Contains(" copies=4 ", printed);
+                    Assert.Contains(" range=wdPrintAllDocument ", printed);
+                    Assert.Contains(" item=wdPrintDocumentWithMarkup ", printed);
+                    Assert.Contains(" copies=4 pages= ", printed);
                     Assert.Contains(" pageType=wdPrintEvenPagesOnly ", printed);
                     Assert.EndsWith(" collate=True", printed);
                     Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
@@ -116,6 +151,7 @@ namespace BriraLin.Tests
                 using (WordSession s = new WordSession("Hello world"))
                 {
                     List<string> chosen = new List<string>();
+                    PageSetup2Dialog.ActiveTabPages tab = PageSetup2Dialog.ActiveTabPages.None;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
                         WordSession.When("PrintDialog", dialog =>
                         {
@@ -152,16 +188,26 @@ namespace BriraLin.Tests
                             Assert.Equal(lastPage + 2, list.SelectedItemIndex);
                             Assert.False(list.Visible);
 
-                            // Opened again it shows the page of the chosen row (the first); Escape there closes it.
+                            // Opened again it shows the page of the chosen row (the first); F12 pages it down again,
+                            // where F11 chooses the last row, More Paper Sizes, which opens Page Setup on the paper.
                             s.Press(Keys.F9);
                             WordSession.RunUntil(() => list.Visible);
                             Assert.Equal("F" + (lastPage + 3), rows[lastPage + 2].FKeyControl.Text);
-                            s.Press(Keys.Escape);
-                            WordSession.RunUntil(() => !list.Visible);
+                            s.Press(Keys.F12);
+                            WordSession.RunUntil(() => FKeysOf(list)[n - 1] == "F11" && !list.IsScrollInProgress);
+                            Assert.Equal(FKeys(11), FKeysOf(list).Skip(lastPage).ToArray());
+                            s.Press(Keys.F11);
+                            WordSession.RunUntil(() => tab != PageSetup2Dialog.ActiveTabPages.None);
+                            Assert.Equal(new[] { ((PopupFunctionButton)rows[lastPage + 2]).ItemText.Text, "More Paper Sizes..." }, chosen.ToArray());
                             Assert.False(list.Visible);
-                            Assert.Single(chosen);
                             s.Press(Keys.Escape);
+                        }),
+                        WordSession.When("PageSetup2Dialog", dialog =>
+                        {
+                            tab = TestHost.Field<PageSetup2Dialog.ActiveTabPages>(dialog, "currentActiveTabPage");
+                            s.Press(Keys.Return);
                         }));
+                    Assert.Equal(PageSetup2Dialog.ActiveTabPages.Paper, tab);
                 }
             });
         }
@@ -169,36 +215,40 @@ namespace BriraLin.Tests
         [Fact]
         public void PrintPreview_PagesThroughTheDocumentShrinksItShowsTheRulersTurnsItToLandscapeAndPrints()
         {
+            PaperSize a4 = new PrinterSettings().PaperSizes.Cast<PaperSize>().First(p => p.PaperName == "A4");
             TestHost.InEnglish(() =>
             {
                 using (WordSession s = new WordSession("Page one.\fPage two.\fPage three."))
                 {
                     List<string> shown = new List<string>();
-                    string paper = null;
-                    int papers = 0;
+                    string paper = null, a4Paper = null;
+                    float topMargin = 0;
+                    bool pageSetup = false;
                     System.Drawing.Size pageSize = System.Drawing.Size.Empty;
                     bool rulers = s.Word.ActiveWindow.ActivePane.DisplayRulers;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintPreview"),
                         WordSession.When("PrintPreviewDialog", dialog =>
                         {
                             Control page = TestHost.Field<Control>(dialog, "textBoxPages");
+                            TextBoxEx scale = TestHost.Field<TextBoxEx>(dialog, "textBoxScale");
+                            DocPagesViewer viewer = TestHost.Field<DocPagesViewer>(dialog, "docPagesViewer");
                             shown.Add(page.Text + " " + TestHost.Field<Control>(dialog, "labelOfPages").Text);
                             // F8 shows the rulers in Word, F10 shrinks the document by a page (Word's own command).
                             s.Press(Keys.F8);
                             s.Press(Keys.F10);
                             // PgDn turns to the next page, F6 zooms to 100%; F12 goes to the page side, where
-                            // F2 and F1 turn the pages.
+                            // F2 and F1 turn the pages at that zoom.
                             s.Press(Keys.PageDown);
                             shown.Add(page.Text);
                             s.Press(Keys.F6);
-                            shown.Add(TestHost.Field<Control>(dialog, "textBoxScale").Text);
+                            shown.Add(scale.Text);
                             s.Press(Keys.F12);
                             s.Press(Keys.F2);
                             shown.Add(page.Text);
                             s.Press(Keys.F1);
-                            shown.Add(page.Text);
+                            shown.Add(page.Text + " " + scale.Text);
                             // Back on the page setup side F4 opens the orientation list; F2 chooses Landscape,
-                            // and F5 shows the landscape paper and lists the printer's papers.
+                            // and F5 shows the landscape paper; its list then chooses A4, kept landscape.
                             s.Press(Keys.Escape);
                             s.Press(Keys.F4);
                             DropDownForm list = OpenList();
@@ -206,12 +256,28 @@ namespace BriraLin.Tests
                             WordSession.RunUntil(() => !list.Visible);
                             DropdownButton f5 = TestHost.Field<DropdownButton>(dialog, "ddButtonF5");
                             paper = f5.Label1Text + " " + f5.Label3Text;
-                            pageSize = ((BriraLin.Dialogs.Word.PrintPreviewDialog)dialog).Model.DocumentSizeInPixels;
                             s.Press(Keys.F5);
-                            list = OpenList();
-                            papers = list.ItemList.Count;
+                            Choose(s, OpenList(), "A4");
+                            a4Paper = f5.Label1Text;
+                            pageSize = ((BriraLin.Dialogs.Word.PrintPreviewDialog)dialog).Model.DocumentSizeInPixels;
+                            // F3's Custom Margins opens Page Setup on the margins, whose OK applies them.
+                            s.Press(Keys.F3);
+                            Choose(s, OpenList(), "Custom Margins...");
+                            WordSession.RunUntil(() => pageSetup);
+                            topMargin = s.Document.PageSetup.TopMargin;
+                            // 3 typed in the page box and 150 in the zoom box, each then Escape, change nothing.
+                            string zoom = scale.Text;
+                            TestHost.Field<TextBox>(page, "textBox").Focus();
+                            ((TextBoxEx)page).SelectAll();
+                            s.Type("3");
                             s.Press(Keys.Escape);
-                            WordSession.RunUntil(() => !list.Visible);
+                            TestHost.Field<TextBox>(scale, "textBox").Focus();
+                            scale.SelectAll();
+                            s.Type("150");
+                            s.Press(Keys.Escape);
+                            shown.Add(page.Text + " " + viewer.CurrentPageNumber);
+                            Assert.Equal(zoom, scale.Text);
+                            Assert.Equal(zoom, viewer.CurrentScale + "%");
                             // The user clicks into the page box and types 1; Enter ends the edit.
                             TestHost.Field<TextBox>(page, "textBox").Focus();
                             ((TextBoxEx)page).SelectAll();
@@ -221,11 +287,22 @@ namespace BriraLin.Tests
                             // F1 prints: the preview closes and the Print dialog opens.
                             s.Press(Keys.F1);
                         }),
+                        WordSession.When("PageSetup2Dialog", dialog =>
+                        {
+                            pageSetup = true;
+                            s.Press(Keys.F1);           // the top margin box
+                            s.Type("2");
+                            s.Press(Keys.Return);       // ends the edit
+                            s.Press(Keys.Return);       // OK
+                        }),
                         WordSession.When("PrintDialog", dialog => s.Press(Keys.Escape)));
-                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2", "1" }, shown.ToArray());
+                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2 100%", "1 1", "1" }, shown.ToArray());
                     Assert.Equal("US Letter 11\" x 8.5\"", paper);
-                    Assert.True(papers > 1, papers + " rows in the paper list");
+                    Assert.Equal("A4", a4Paper);
                     Assert.True(pageSize.Width > pageSize.Height, "the pages are shown " + pageSize);
+                    Assert.Equal(a4.Height / 100f * 72f, s.Document.PageSetup.PageWidth, 0.01);
+                    Assert.Equal(a4.Width / 100f * 72f, s.Document.PageSetup.PageHeight, 0.01);
+                    Assert.Equal(144f, topMargin);
                     Assert.Contains("Page.EnhMetaFileBits", s.Word.Recorded);
                     Assert.Contains("PrintPreviewShrinkOnePage", s.Addin.ExecutedRibbonControls);
                     Assert.Equal(!rulers, s.Word.ActiveWindow.ActivePane.DisplayRulers);

@@ -135,7 +135,7 @@ namespace Microsoft.Office.Interop.Word
             object PrintZoomRow = null, object PrintZoomPaperWidth = null, object PrintZoomPaperHeight = null)
         {
             Func<object, string> v = o => o == null || o is System.Reflection.Missing ? "-" : o.ToString();
-            App?.Record("PrintOut:" + Name + " range=" + v(Range) + " from=" + v(From) + " to=" + v(To) + " copies=" + v(Copies) + " pages=" + v(Pages) + " pageType=" + v(PageType) + " collate=" + v(Collate));
+            App?.Record("PrintOut:" + Name + " range=" + v(Range) + " from=" + v(From) + " to=" + v(To) + " item=" + v(Item) + " copies=" + v(Copies) + " pages=" + v(Pages) + " pageType=" + v(PageType) + " collate=" + v(Collate));
         }
 
         // ---- helpers the object model uses ----

@@ -161,7 +161,7 @@ namespace BriraLin.Controls
                 scrollThread.Start(this);
             }
             else
-                if (scrollThread.ThreadState == System.Threading.ThreadState.Suspended)
+                if ((scrollThread.ThreadState & System.Threading.ThreadState.Suspended) != 0)
                 scrollThread.Resume();
         }
         public void StopThread(Boolean abort)

@@ -254,7 +254,7 @@ namespace BriraLin.Controls
 
                 transitionThread.Start(this);
             }
-            else if (transitionThread.ThreadState == ThreadState.Suspended)
+            else if ((transitionThread.ThreadState & ThreadState.Suspended) != 0)
             {
                 transitionThread.Resume();
             }
@@ -270,7 +270,7 @@ namespace BriraLin.Controls
             {
                 if (abort)
                 {
-                    if (transitionThread.ThreadState == ThreadState.Suspended)
+                    if ((transitionThread.ThreadState & ThreadState.Suspended) != 0)
                         transitionThread.Interrupt();
 
                     if (transitionThread.IsAlive)

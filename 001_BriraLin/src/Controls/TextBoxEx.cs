@@ -228,6 +228,8 @@ namespace BriraLin.Controls
         private void Reset()
         {
             string text = appliedText;
+            // Back before the handler runs: a handler that moves the focus away would apply the box's text.
+            textBox.Text = text;
             OnResetText_EventHandler handler = OnResetText;
             if (handler != null)
                 handler(this, ref text);

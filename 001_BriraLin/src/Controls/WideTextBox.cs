@@ -105,6 +105,8 @@ namespace BriraLin.Controls
             else if (e.KeyCode == Keys.Escape)
             {
                 string text = appliedText;
+                // Back before the handler runs: a handler that moves the focus away would apply the box's text.
+                editText.Text = text;
                 OnResetText_EventHandler handler = OnResetText;
                 if (handler != null)
                     handler(this, ref text);

@@ -23,5 +23,11 @@ namespace BriraLin.Dialogs.Word
         /// Shows a change the model reported through PropertyChanged.
         /// </summary>
         void UpdateProperty(string propertyName, object value);
+
+        /// <summary>
+        /// Opens Page Setup on the given tab with the preview's settings, once the list that asked
+        /// for it has closed; its OK raises ViewPrintPageSetupChanged.
+        /// </summary>
+        void OpenPageSetup(PageSetup2Dialog.ActiveTabPages tab);
     }
 }

@@ -123,13 +123,19 @@ namespace BriraLin.Dialogs.Word
         /// <summary>
         /// applyTo must be a PrintSetup.ApplyToScope value because AsyncLoader casts the boxed int
         /// back to it. Any value other than WholeDocument or ThisSection is treated as the selected
-        /// pages.
+        /// pages. With wait (the print dialogs, which read the page setup back at once) the settings
+        /// are written on the calling thread.
         /// </summary>
-        public void Apply(PrintSetup.PrintSettings printSettings, int applyTo)
+        public void Apply(PrintSetup.PrintSettings printSettings, int applyTo, bool wait = false)
         {
             dirty = true;
             currentPrintSettings = printSettings;
 
+            if (wait)
+            {
+                AsyncLoader(applyTo);
+                return;
+            }
             System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(AsyncLoader), applyTo);
         }
 

@@ -171,29 +171,32 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// The items' tags: 1 portrait, 2 landscape; the document's page setup takes it at once.
+        /// The items' tags: 1 portrait, 2 landscape; the document's page setup takes it at once and
+        /// is read back.
         /// </summary>
         private void View_ViewPrintOrientationChanged(object sender, int value)
         {
-            model.DocumentOrientation = value == 1 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
             if (printSetup != null && printSetup.PageSetup != null)
-                printSetup.PageSetup.DocumentOrientation = model.DocumentOrientation;
+            {
+                printSetup.PageSetup.DocumentOrientation = value == 1 ? WdOrientation.wdOrientPortrait : WdOrientation.wdOrientLandscape;
+                ReloadPageSetup();
+            }
         }
 
         /// <summary>
-        /// The item's tag is the printer's paper size; the model keeps the size in inches (cm where
-        /// the region is metric), and the document's page setup takes it at once. The last item (tag 0)
-        /// is More Paper Sizes.
+        /// The item's tag is the printer's paper size; the document's page setup takes it at once
+        /// in its orientation and is read back. The last item (tag 0) is More Paper Sizes.
         /// </summary>
         private void View_ViewPrintPaperSizeChanged(object sender, object paperSize)
         {
             PaperSize size = paperSize as PaperSize;
             if (size != null)
             {
-                // The printer's list keeps its sizes in hundredths of the same unit (PrintSetup).
-                model.DocumentSize = new SizeF(size.Width / 100f, size.Height / 100f);
                 if (printSetup != null && printSetup.PageSetup != null)
-                    printSetup.PageSetup.DocumentSize = model.DocumentSize;
+                {
+                    SetPaperSize(printSetup.PageSetup, size);
+                    ReloadPageSetup();
+                }
             }
             else if (paperSize is int)
                 PostToView(PrintDialog.MsgHotkeyPressed, "MORESIZES");
@@ -242,12 +245,29 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// The page setup sub-dialog returned new settings; the model takes them and the view shows
-        /// them.
+        /// The page setup sub-dialog returned new settings; they are applied to the document as Page
+        /// Setup applies them, and the page setup is read back.
         /// </summary>
         private void View_ViewPrintPageSetupChanged(object sender, PrintSetup.PrintSettings printSettings, PrintSetup.ApplyToScope applyTo)
         {
-            model.UpdatePrintSettings(printSettings);
+            new PageSetup2Model().Apply(printSettings, (int)applyTo, true);
+            ReloadPageSetup();
+        }
+
+        /// <summary>
+        /// Reads the page setup and the pages back after a change of the document's page setup,
+        /// as Print Preview does, and shows them.
+        /// </summary>
+        private void ReloadPageSetup()
+        {
+            if (printSetup != null)
+                printSetup.Dispose();
+            printSetup = new PrintSetup();
+            PrintSetup.PrintSettings settings = model.PrintSettings;
+            if (printSetup.PageSetup != null)
+                LoadPageSetup(printSetup.PageSetup, ref settings);
+            settings.PagesList = PrintSetup.DocumentPages();
+            model.UpdatePrintSettings(settings);
             foreach (string name in new string[] { "UpdateOrientation", "UpdatePaperSizes", "UpdatePaperMargins" })
                 View.UpdateProperty(name, null);
             View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
@@ -292,9 +312,6 @@ namespace BriraLin.Dialogs.Word
                 case "PrintZoomColumn":
                 case "PrintZoomRow":
                     View.UpdateProperty("UpdatePagesPerSheet", null);
-                    break;
-                case "CurrentPage":
-                    View.UpdateProperty("UpdatePreviewPane", value);
                     break;
             }
         }
@@ -342,9 +359,25 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
+        /// Writes a paper of the printer's list (portrait, in hundredths of the page setup's unit)
+        /// to the page setup in its orientation, as the page setup dialog's model does: the sides
+        /// are swapped for landscape, and the orientation is set again after the size.
+        /// </summary>
+        internal static void SetPaperSize(PrintSetup.PageSetupItem pageSetup, PaperSize size)
+        {
+            WdOrientation orientation = pageSetup.DocumentOrientation;
+            if (orientation == WdOrientation.wdOrientPortrait)
+                pageSetup.DocumentSize = new SizeF(size.Width / 100f, size.Height / 100f);
+            else
+                pageSetup.DocumentSize = new SizeF(size.Height / 100f, size.Width / 100f);
+            if (pageSetup.DocumentOrientation != orientation)
+                pageSetup.DocumentOrientation = orientation;
+        }
+
+        /// <summary>
         /// Copies the page setup into the settings, as the page setup dialog's model does.
         /// </summary>
-        private static void LoadPageSetup(PrintSetup.PageSetupItem pageSetup, ref PrintSetup.PrintSettings settings)
+        internal static void LoadPageSetup(PrintSetup.PageSetupItem pageSetup, ref PrintSetup.PrintSettings settings)
         {
             settings.DocumentSizeInPixels = pageSetup.DocumentSizeInPixels;
             settings.DocumentTextWidthInPixels = pageSetup.DocumentTextWidthInPixels;
@@ -366,6 +399,11 @@ namespace BriraLin.Dialogs.Word
             settings.GutterPos = pageSetup.GutterPosition;
             settings.TwoPagesOnOne = pageSetup.TwoPagesOnOne;
             settings.BookFold = pageSetup.BookFold;
+            settings.LineNumberingActive = pageSetup.IsLineNumberingActive;
+            settings.LineNumberingStartAt = pageSetup.LineNumberingStartAt;
+            settings.LineNumberingFromText = pageSetup.LineNumberingStartFromText;
+            settings.LineNumberingCountBy = pageSetup.LineNumberingCountBy;
+            settings.LineNumberingRule = pageSetup.LineNumberingRules;
         }
     }
 }

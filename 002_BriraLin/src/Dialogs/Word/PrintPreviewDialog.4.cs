@@ -233,6 +233,33 @@ namespace BriraLin.Dialogs.Word
                 BriraLin.WordAddIn.AddinModule.CurrentInstance.WordExecuteRibbonCommand(this.UIContainer, "BriraLin.Word.ActivateDocument", null, false, null);
             }
         }
+
+        /// <summary>
+        /// Custom Margins and More Paper Sizes open Page Setup on their tab, as Print's do, once the
+        /// list has closed; its OK hands what it returns to the presenter.
+        /// </summary>
+        public void OpenPageSetup(PageSetup2Dialog.ActiveTabPages tab)
+        {
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                PageSetup2Dialog dialog = null;
+                using (DpiAwarenessContext.Activate())
+                {
+                    dialog = new PageSetup2Dialog(this);
+                }
+                using (dialog)
+                {
+                    dialog.CaptionText = "Page Setup";
+                    dialog.Init(UIContainer);
+                    dialog.ApplyTheme(theme);
+                    dialog.SetWindowPosition();
+                    dialog.SetActiveTab(tab, false);
+                    dialog.LoadSettings(Model.PrintSettings, Model.MultiSetupMode);
+                    if (dialog.ShowDialog(UIContainer.Manager) == DialogResult.OK && dialog.Dirty && ViewPrintPageSetupChanged != null)
+                        ViewPrintPageSetupChanged(this, dialog.PrintSettings, dialog.ApplyTo);
+                }
+            }));
+        }
         #endregion Form events
 
         #region Buttons

@@ -91,27 +91,36 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// The item's tag is the printer's paper size in hundredths of an inch (of a cm where the
-        /// region is metric); the model and the page setup take it in inches (cm).
+        /// region is metric); the page setup takes it in inches (cm), in its orientation. The last
+        /// item (tag 0) is More Paper Sizes, which opens Page Setup on the paper.
         /// </summary>
         private void View_ViewPrintPaperSizeChanged(object sender, object paperSize)
         {
             PaperSize size = paperSize as PaperSize;
             if (size == null)
+            {
+                if (paperSize is int)
+                    View.OpenPageSetup(PageSetup2Dialog.ActiveTabPages.Paper);
                 return;
-            SizeF pageSize = new SizeF(size.Width / 100f, size.Height / 100f);
-            model.DocumentSize = pageSize;
+            }
             Run(delegate
             {
                 if (PageSetup != null)
-                    PageSetup.DocumentSize = pageSize;
+                    PrintPresenter.SetPaperSize(PageSetup, size);
             });
         }
 
         /// <summary>
-        /// The margins are chosen by their name (Normal, Narrow, ...).
+        /// The margins are chosen by their name (Normal, Narrow, ...); tag 100 is Custom Margins,
+        /// which opens Page Setup on the margins.
         /// </summary>
         private void View_ViewPrintMarginsChanged(object sender, int value, string text)
         {
+            if (value == 100)
+            {
+                View.OpenPageSetup(PageSetup2Dialog.ActiveTabPages.MarginsLeft);
+                return;
+            }
             if (String.IsNullOrEmpty(text))
                 return;
             Run(delegate
@@ -124,12 +133,13 @@ namespace BriraLin.Dialogs.Word
             });
         }
 
+        /// <summary>
+        /// Page Setup returned new settings: they are applied to the document as Page Setup applies
+        /// them.
+        /// </summary>
         private void View_ViewPrintPageSetupChanged(object sender, PrintSetup.PrintSettings printSettings, PrintSetup.ApplyToScope applyTo)
         {
-            model.UpdatePrintSettings(printSettings);
-            foreach (string name in new string[] { "UpdateOrientation", "UpdatePaperSizes", "UpdatePaperMargins" })
-                View.UpdateProperty(name, null);
-            View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
+            Run(delegate { new PageSetup2Model().Apply(printSettings, (int)applyTo, true); });
         }
 
         #endregion
@@ -151,9 +161,6 @@ namespace BriraLin.Dialogs.Word
                 case "Margins":
                     View.UpdateProperty("UpdatePaperMargins", null);
                     View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
-                    break;
-                case "CurrentPage":
-                    View.UpdateProperty("UpdatePreviewPane", value);
                     break;
             }
         }
@@ -177,17 +184,7 @@ namespace BriraLin.Dialogs.Word
             settings.PagesList = PrintSetup.DocumentPages();
             PrintSetup.PageSetupItem pageSetup = printSetup.PageSetup;
             if (pageSetup != null)
-            {
-                settings.DocumentSizeInPixels = pageSetup.DocumentSizeInPixels;
-                settings.DocumentTextWidthInPixels = pageSetup.DocumentTextWidthInPixels;
-                settings.DocumentMarginsInPixels = pageSetup.DocumentMarginsInPixels;
-                settings.Orientation = pageSetup.DocumentOrientation;
-                settings.DocumentSize = pageSetup.DocumentSize;
-                settings.Margins = pageSetup.DocumentMargins;
-                settings.MirrorMargins = pageSetup.MirrorMargins;
-                settings.Gutter = pageSetup.Gutter;
-                settings.GutterPos = pageSetup.GutterPosition;
-            }
+                PrintPresenter.LoadPageSetup(pageSetup, ref settings);
             settings.IsPreviewSupported = PrintSetup.IsPreviewSupported;
             settings.CurrentPage = 1;
             model.UpdatePrintSettings(settings);
