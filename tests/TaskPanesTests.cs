@@ -126,6 +126,13 @@ namespace BriraLin.Tests
             {
                 Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
                 Type(pane, "findText1", "fox");
+                // With the second paragraph selected, find-in is first the Current Selection, and F3 finds the fox in it.
+                Select(s, 21, 45);
+                Assert.Equal("Current Selection", ((BriraLin.Dialogs.Word.FindAndReplaceModel)pane.GetType().GetProperty("Model").GetValue(pane, null)).FindInOptions[0]);
+                Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start == 40);
+                Assert.Equal("fox", s.Word.Selection.Text);
+                // With none, it finds in the Main Document.
+                Select(s, 0, 0);
                 Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "fox");
                 Assert.Equal(16, s.Word.Selection.Start);
                 // F2 switches where to find in, to the selector's next option.
@@ -243,7 +250,7 @@ namespace BriraLin.Tests
         [Fact]
         public void SearchNavigationGoesToTheChosenHeadingAndSelectsTheChosenResult()
         {
-            string text = SearchText.Replace("Intro", "Introduction to the animals that live in the woods of the north");
+            string text = SearchText.Replace("Intro", "Introduction to the animals that live in the woods of the north") + "\rThe last fox.";
             using (WordSession s = new WordSession(text))
             {
                 Headings(s);
@@ -254,12 +261,27 @@ namespace BriraLin.Tests
                 Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
 
                 Search(s, pane, "fox");
-                Assert.Equal(2, Rows(TestHost.Field<Control>(pane, "resultsListBox")));
-                RowsAsWideAsTheList(TestHost.Field<BriraLin.Controls.ListBox>(pane, "resultsListBox"));
-                Do(() => Click(TestHost.Field<Control>(pane, "resultsListBox"), 1), () => s.Word.Selection.Start == text.LastIndexOf("fox"));
+                BriraLin.Controls.ListBox results = TestHost.Field<BriraLin.Controls.ListBox>(pane, "resultsListBox");
+                Assert.Equal(3, Rows(results));
+                RowsAsWideAsTheList(results);
+                // F7 steps through the matches, and the counter and the list's row follow.
+                int second = text.IndexOf("fox", text.IndexOf("fox") + 1);
+                Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == text.IndexOf("fox"));
+                Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == second);
+                Assert.Equal(second, s.Word.Selection.Start);
+                Assert.Equal("Result 2 of 3", TestHost.Field<SpinEditControl>(pane, "resultsSelector").LeftLabelText);
+                Assert.Equal(1, results.SelectedItemIndex);
+                Do(() => Click(results, 2), () => s.Word.Selection.Start == text.LastIndexOf("fox"));
                 Assert.Equal(text.LastIndexOf("fox"), s.Word.Selection.Start);
                 Assert.Equal("fox", s.Word.Selection.Text);
                 Close(s, "BriraLin.Word.SearchNavigation", pane);
+
+                // Reopened at once, the pane lists the headings again: the clear its closing left pending does not
+                // empty what the new load lists (the load builds a new menu when it is done).
+                object menu = TestHost.Field<object>(pane, "uiManager");
+                Open(s, "BriraLin.Word.SearchNavigation", "SearchNavigationPane");
+                Do(() => { }, () => TestHost.Field<object>(pane, "uiManager") != menu);
+                Assert.Equal(2, Rows(TestHost.Field<Control>(pane, "headingsListBox")));
             }
         }
 

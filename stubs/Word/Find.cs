@@ -108,12 +108,10 @@ namespace Microsoft.Office.Interop.Word
             string all = story.Text.ToString();
             if (string.IsNullOrEmpty(Text)) return false;
             var rx = Pattern();
-            bool isSel = owner is Selection;
             int lo, hi;
-            if (!isSel && !owner.afterFind && owner.start != owner.end) { lo = owner.start; hi = owner.end; }
+            if (!owner.afterFind && owner.start != owner.end) { lo = owner.start; hi = owner.end; }
             else if (Forward) { lo = owner.end; hi = all.Length; }
             else { lo = 0; hi = owner.start; }
-            if (isSel) { lo = Forward ? owner.end : 0; hi = Forward ? all.Length : owner.start; }
 
             if (replace == 2 || replace > 2)
             {

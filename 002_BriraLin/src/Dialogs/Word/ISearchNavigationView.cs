@@ -22,5 +22,7 @@ namespace BriraLin.Dialogs.Word
         event UpdateSelection_Callback OnUpdateSelection;
         event DocumentUpdate_EventHandler OnDocumentUpdate;
         event DocumentComplete_EventHandler OnDocumentComplete;
+
+        void OnUpdateResultPosition(int value, bool forward);
     }
 }

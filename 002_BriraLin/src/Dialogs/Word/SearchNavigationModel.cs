@@ -151,7 +151,10 @@ namespace BriraLin.Dialogs.Word
         {
             this.defaultFontSize = defaultFontSize;
 
-            // The timer is created here but started only by Unload.
+            // The timer is created here but started only by Unload; a clear still pending from the
+            // last Unload is done now, before the lists are filled again.
+            if (clearAllTimer != null && clearAllTimer.Enabled)
+                ClearAllTimer_Tick(clearAllTimer, EventArgs.Empty);
             clearAllTimer = new System.Windows.Forms.Timer();
             clearAllTimer.Interval = 500;
             clearAllTimer.Tick += ClearAllTimer_Tick;
@@ -488,7 +491,7 @@ namespace BriraLin.Dialogs.Word
             {
                 // The timer is stopped before ClearAll, so a slow clear cannot trigger a second
                 // tick.
-                clearAllTimer.Stop();
+                ((System.Windows.Forms.Timer)sender).Stop();
                 try
                 {
                     ClearAll();
@@ -496,7 +499,7 @@ namespace BriraLin.Dialogs.Word
                 catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
                 finally
                 {
-                    clearAllTimer.Dispose();
+                    ((System.Windows.Forms.Timer)sender).Dispose();
                     clearAllTimer = null;
                 }
             }

@@ -101,13 +101,16 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// A search result was chosen: its match is selected. The pane numbers the rows of its
-        /// lists from 1, the model from 0.
+        /// lists from 1, the model from 0. A step of F6/F7 (viaUpdate: forward) moves the pane's
+        /// counter and row with it.
         /// </summary>
         private void View_OnSearchResultSelected(int index, bool? viaUpdate)
         {
             if (index < 1)
                 return;
             Run(delegate { model.SelectResult(index - 1); });
+            if (viaUpdate.HasValue)
+                View.OnUpdateResultPosition(index, viaUpdate.Value);
         }
 
         private void View_OnHeadingResultSelected(int index, bool? viaUpdate)
@@ -115,6 +118,8 @@ namespace BriraLin.Dialogs.Word
             if (index < 1)
                 return;
             Run(delegate { model.SelectHeading(index - 1); });
+            if (viaUpdate.HasValue)
+                View.OnUpdateResultPosition(index, viaUpdate.Value);
         }
 
         private void View_OnPageResultSelected(int index, bool? viaUpdate)
@@ -122,6 +127,8 @@ namespace BriraLin.Dialogs.Word
             if (index < 1)
                 return;
             Run(delegate { model.SelectPage(index - 1); });
+            if (viaUpdate.HasValue)
+                View.OnUpdateResultPosition(index, viaUpdate.Value);
         }
 
         private void View_OnTextBoxChanged(string textBoxName, ref string text, ref bool cancel)
