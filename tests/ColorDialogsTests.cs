@@ -122,8 +122,10 @@ namespace BriraLin.Tests
 
                     // Menu > Edit Color Theme; in the editor F12 changes the selected colour (the menu bar's top
                     // background) in More Colors, where the user picks a standard colour, shown in the New box; F12
-                    // goes to the custom colour, the user clicks into its R box and types 200: Enter ends the edit,
-                    // the next confirms; Enter in the editor saves the edited copy.
+                    // goes to the custom colour (there ESC in the R box leaves the box, the side stays; the next ESC
+                    // goes back to the standard colours, F12 again to the custom colour), the user clicks into its R
+                    // box and types 200: Enter ends the edit, the next confirms; Enter in the editor saves the edited
+                    // copy.
                     Color chosen = Color.Empty;
                     WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
                         WordSession.When("ColorThemeEditorDialog", editor => s.Press(Keys.F12)),
@@ -138,6 +140,14 @@ namespace BriraLin.Tests
                             }
                             s.Press(Keys.F12);
                             BriraLin.Controls.TextBoxEx red = TestHost.Field<BriraLin.Controls.TextBoxEx>(moreColors, "textBoxRedR");
+                            TestHost.Field<TextBox>(red, "textBox").Focus();
+                            Func<string> side = () => TestHost.Field<object>(moreColors, "activeSide").ToString();
+                            s.Press(Keys.Escape);
+                            Assert.Equal("Right", side());
+                            s.Press(Keys.Escape);
+                            Assert.Equal("Left", side());
+                            Assert.True(moreColors.Visible);
+                            s.Press(Keys.F12);
                             TestHost.Field<TextBox>(red, "textBox").Focus();
                             red.SelectAll();
                             s.Type("200");

@@ -1,6 +1,7 @@
 // The dialogs that the add-in's commands open, in the add-in started as Word starts it: each test runs the command by
 // its id, presses the dialog's function keys and Enter as the host's keyboard hook hands them over, and reads back
 // from the Word stand-in what its OK changed in the document.
+using System;
 using System.Windows.Forms;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -45,7 +46,19 @@ namespace BriraLin.Tests
                 WordSession.Play(() => s.Run("BriraLin.Word.BordersAndShading1Dialog"),
                     DialogListsTests.Pressing(s, "BordersAndShadingDialog", Keys.F1, Keys.F3),    // None -> Box; colours
                     DialogListsTests.Pressing(s, "ColorDialog", Keys.F8, Keys.F3),
-                    DialogListsTests.Pressing(s, "BordersAndShadingDialog", Keys.Return));
+                    WordSession.When("BordersAndShadingDialog", dialog =>
+                    {
+                        // F12 goes on to the Page Border tab, where ESC goes back (it closes only on the Borders tab).
+                        Func<string> tab = () => TestHost.Field<object>(dialog, "currentActiveTabPage").ToString();
+                        Func<bool> still = () => !TestHost.Field<bool>(dialog, "animationStarted");
+                        DialogListsTests.Ready(s, dialog);
+                        s.Press(Keys.F12);
+                        WordSession.RunUntil(() => tab() == "PageBorder" && still());
+                        s.Press(Keys.Escape);
+                        WordSession.RunUntil(() => tab() == "Borders" && still());
+                        Assert.Equal("Borders", tab());
+                        s.Press(Keys.Return);
+                    }));
 
                 Word.Borders borders = s.Document.Range(0, 5).Borders;
                 Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderTop].LineStyle);

@@ -206,14 +206,17 @@ namespace BriraLin.Tests
                     Assert.Contains("qcb_clipboard", selected);
                     Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
 
-                    // Opened again, the select dialog shows every selected bar checked, and Enter keeps them.
+                    // Opened again (the same form), the select dialog shows every selected bar checked, and ESC closes
+                    // it, keeping them.
                     string[] shownChecked = null;
                     WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
                         WordSession.When("QCBSelectForm", select =>
                         {
                             shownChecked = TestHost.Field<List<QCBSelector>>(select, "qcbSelectorList")
                                 .Where(selector => selector.IsChecked).Select(selector => ((MenuInfo)selector.Tag).Id).ToArray();
-                            s.Press(Keys.Return);
+                            s.Press(Keys.Escape);
+                            WordSession.RunUntil(() => !select.Visible);
+                            Assert.False(select.Visible);
                         }));
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
                     Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());

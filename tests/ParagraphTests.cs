@@ -101,7 +101,25 @@ namespace BriraLin.Tests
                 WordSession.Play(() => s.Run("BriraLin.Word.ParagraphSortDialog"),
                     WordSession.When("ParagraphSortDialog", dialog =>
                     {
+                        // F1 goes into the sort-by box, where the user types "Headings"; F1 held takes the focus out
+                        // of the box, which applies it, and opens the sort-by list.
                         DialogListsTests.Ready(s, dialog);
+                        s.Press(Keys.F1);
+                        TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "F1SortByText").SelectAll();
+                        s.Type("Headings");
+                        s.Rebars.ProcessKeyDown((int)Keys.F1, Keys.None, false);
+                    }),
+                    WordSession.When("RollForm", list =>
+                    {
+                        // The list opens on "Headings"; the user clicks "Paragraphs" again.
+                        PopupWindowBase sortBy = (PopupWindowBase)list;
+                        Assert.Equal("Headings", ((Control)sortBy.ItemList[sortBy.SelectedItemIndex]).Tag);
+                        Win32.PostMessage(list.Handle, PopupWindowBase.WM_ITEMCLICK, (IntPtr)0, IntPtr.Zero);
+                    }),
+                    WordSession.When("ParagraphSortDialog", dialog =>
+                    {
+                        s.Rebars.ProcessKeyUp((int)Keys.F1, Keys.None);
+                        s.Press(Keys.Enter);    // leaves the sort-by box
                         s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false);    // F2 held: the type list opens
                     }),
                     WordSession.When("RollForm", list =>

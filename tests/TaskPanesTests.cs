@@ -297,6 +297,14 @@ namespace BriraLin.Tests
                 Search(s, pane, "fox");
                 Assert.Equal(2, Rows(headings));
                 Assert.Equal(2, Rows(results));
+                // Typed through the hook and F3 without Enter: the key takes the focus out of the box, which applies
+                // the text.
+                TextBoxEx box = TestHost.Field<TextBoxEx>(pane, "searchText");
+                TestHost.Field<System.Windows.Forms.TextBox>(box, "textBox").Focus();
+                box.SelectAll();
+                s.Type("dog");
+                Do(() => s.Press(Keys.F3), () => Rows(results) == 1);
+                Assert.Equal(1, Rows(results));
             }
         }
 

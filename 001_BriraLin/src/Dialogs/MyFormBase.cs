@@ -94,7 +94,8 @@ namespace BriraLin.Dialogs
         }
 
         /// <summary>
-        /// The caption whose ESC button closes the dialog.
+        /// The caption whose ESC button closes the dialog, and with it the ESC key (ProcessKeyDown);
+        /// null where the dialog handles ESC itself.
         /// </summary>
         public virtual DialogCaption EscapeCaption
         {
@@ -304,7 +305,8 @@ namespace BriraLin.Dialogs
 
         /// <summary>
         /// Keys reach the dialog here while it is open. Subscribers of OnProcessKeyDown may claim
-        /// a key; otherwise ESC closes the dialog.
+        /// a key; otherwise ESC closes the dialog while it has an EscapeCaption (else it is left
+        /// to the dialog's own ESC).
         /// </summary>
         public virtual bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
@@ -314,7 +316,7 @@ namespace BriraLin.Dialogs
             if (handled)
                 return true;
 
-            if (keyData == Keys.Escape && !stillPressed)
+            if (keyData == Keys.Escape && !stillPressed && EscapeCaption != null)
             {
                 bool escHandled = false;
                 OnEscapeClick(ref escHandled);
@@ -366,9 +368,18 @@ namespace BriraLin.Dialogs
         }
 
         /// <summary>
+        /// Null takes the focus out of the active control to the dialog, as in Windows, so a text
+        /// box loses it and applies its text: Mono ignores null, so the back panel takes it.
+        /// </summary>
+        public new Control ActiveControl
+        {
+            get { return base.ActiveControl; }
+            set { base.ActiveControl = value ?? backPanel; }
+        }
+
+        /// <summary>
         /// Ends the edit in a text box of the dialog (a TextBoxEx or WideTextBox): while it is the
-        /// active control, the focus goes back to the panel that holds it (ActiveControl = null
-        /// moves no focus under Mono, so Enter and ESC would go on to the box).
+        /// active control, the focus goes back to the panel that holds it.
         /// </summary>
         protected void LeaveTextBox(Control box)
         {
@@ -564,6 +575,10 @@ namespace BriraLin.Dialogs
         {
             if (value && !Visible && uiContainer != null && !IsDisposed)
                 SetWindowPosition();
+            // A modal dialog starts with no result each time it is shown, as in Windows (Mono's
+            // ShowDialog keeps the last one).
+            if (value && !Visible && Modal)
+                DialogResult = DialogResult.None;
             base.SetVisibleCore(value);
         }
 

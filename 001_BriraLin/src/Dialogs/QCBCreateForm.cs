@@ -484,6 +484,14 @@ namespace BriraLin.Dialogs
             return handled;
         }
 
+        /// <summary>
+        /// ESC is the dialog's own (ProcessKeyDown): an open menu or an edit takes it first.
+        /// </summary>
+        public override DialogCaption EscapeCaption
+        {
+            get { return null; }
+        }
+
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             bool handled = base.ProcessKeyDown(keyData, stillPressed);

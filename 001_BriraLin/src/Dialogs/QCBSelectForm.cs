@@ -879,6 +879,15 @@ namespace BriraLin.Dialogs
         }
 
         /// <summary>
+        /// ESC is the dialog's own (ProcessKeyDown): it drops the selection and pages up before
+        /// it closes.
+        /// </summary>
+        public override DialogCaption EscapeCaption
+        {
+            get { return null; }
+        }
+
+        /// <summary>
         /// Keys are ignored while an edit dialog is open. Row and create keys are gated by
         /// fkeyTriggered, so a held key fires once until it is released.
         /// </summary>

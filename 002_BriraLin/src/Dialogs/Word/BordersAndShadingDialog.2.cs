@@ -284,6 +284,14 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
+        /// ESC is the dialog's own (ProcessKeyDown): it closes only on the Borders tab.
+        /// </summary>
+        public override DialogCaption EscapeCaption
+        {
+            get { return null; }
+        }
+
+        /// <summary>
         /// The base form gets the key first, then the apply-to list on the active tab. Function
         /// keys below are handled only when neither of those used the key.
         /// </summary>

@@ -680,6 +680,14 @@ namespace BriraLin.Dialogs.Word
             pressedKey = Keys.None;
         }
 
+        /// <summary>
+        /// ESC is the dialog's own (ProcessKeyDown): it ends a name edit before it closes.
+        /// </summary>
+        public override DialogCaption EscapeCaption
+        {
+            get { return null; }
+        }
+
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             if (base.ProcessKeyDown(keyData, stillPressed)) return true;

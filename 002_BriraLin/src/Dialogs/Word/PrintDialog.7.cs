@@ -309,6 +309,15 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
+        /// ESC is the dialog's own (ProcessKeyDown), because on the preview side it only goes back
+        /// to the settings.
+        /// </summary>
+        public override DialogCaption EscapeCaption
+        {
+            get { return null; }
+        }
+
+        /// <summary>
         /// Function keys act on the side that is active: on the settings side F1/F2 step the
         /// copies, F3-F11 open their lists (F5 edits the pages), F12 goes to the preview; on the
         /// preview side F1/F2 turn the pages, F3/F4 step the zoom and Escape goes back. Escape on
@@ -316,9 +325,7 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
-            // Escape is handled here, not by the base, because on the preview side it only goes
-            // back to the settings.
-            if (keyData != Keys.Escape && base.ProcessKeyDown(keyData, stillPressed))
+            if (base.ProcessKeyDown(keyData, stillPressed))
                 return true;
 
             switch (keyData)

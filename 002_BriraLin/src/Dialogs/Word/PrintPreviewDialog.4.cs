@@ -436,6 +436,15 @@ namespace BriraLin.Dialogs.Word
 
         #region Keys
         /// <summary>
+        /// ESC is the dialog's own (ProcessKeyDown), because on the page and zoom side it only goes
+        /// back.
+        /// </summary>
+        public override DialogCaption EscapeCaption
+        {
+            get { return null; }
+        }
+
+        /// <summary>
         /// Function keys act on the side that is active: on the page setup side F1 prints, F2
         /// opens the options, F3-F5 open their lists, F6 zooms, F7 steps the zoom presets, F8/F9
         /// toggle the ruler and magnifier, F10 shrinks, PgUp/PgDn turn the pages and F12 goes to
@@ -444,7 +453,7 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
-            if (keyData != Keys.Escape && base.ProcessKeyDown(keyData, stillPressed))
+            if (base.ProcessKeyDown(keyData, stillPressed))
                 return true;
             if (ActiveControl is TextBox || ActiveControl is TextBoxEx)
             {

@@ -276,6 +276,16 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
+        /// Null takes the focus out of the active control to the pane, as in Windows, so a text
+        /// box loses it and applies its text: Mono ignores null, so the back panel takes it.
+        /// </summary>
+        public new Control ActiveControl
+        {
+            get { return base.ActiveControl; }
+            set { base.ActiveControl = value ?? backPanel; }
+        }
+
+        /// <summary>
         /// Keys reach the pane here while it is the active dialog. Subscribers of
         /// OnProcessKeyDown may claim a key; otherwise ESC closes the pane.
         /// </summary>
