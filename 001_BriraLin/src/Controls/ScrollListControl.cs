@@ -170,10 +170,10 @@ namespace BriraLin.Controls
             {
                 if (abort)
                 {
-                    if (scrollThread.ThreadState == System.Threading.ThreadState.WaitSleepJoin) scrollThread.Interrupt();
+                    if ((scrollThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0) scrollThread.Interrupt();
                     if (scrollThread.IsAlive)
                     {
-                        if (scrollThread.ThreadState == System.Threading.ThreadState.Running)
+                        if ((scrollThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running)
                         {
                             Interlocked.Exchange(ref cancelPending, 1);
                             scrollThread.Join(200);
