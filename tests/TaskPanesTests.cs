@@ -141,7 +141,12 @@ namespace BriraLin.Tests
                 int before = findInIndex();
                 Do(() => s.Press(Keys.F2), () => findInIndex() != before);
                 Assert.Equal(before + 1, findInIndex());
-                Close(s, "BriraLin.Word.Find", pane);
+                // F12 goes to the Replace section, Esc back to Find with the pane still shown; Esc again closes it.
+                Func<string> section = () => TestHost.Field<object>(pane, "currentActiveTabPage") + (TestHost.Field<bool>(pane, "animationStarted") ? " moving" : "");
+                Do(() => s.Press(Keys.F12), () => section() == "Replace");
+                Do(() => s.Press(Keys.Escape), () => section() == "Find");
+                Assert.True(pane.Visible);
+                Do(() => s.Press(Keys.Escape), () => !pane.Visible);
             }
         }
 

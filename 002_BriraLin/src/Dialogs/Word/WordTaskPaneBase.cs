@@ -287,22 +287,14 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// Keys reach the pane here while it is the active dialog. Subscribers of
-        /// OnProcessKeyDown may claim a key; otherwise ESC closes the pane.
+        /// OnProcessKeyDown may claim a key; ESC is left to the pane's own ESC.
         /// </summary>
         public virtual bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             bool handled = false;
             if (OnProcessKeyDown != null)
                 OnProcessKeyDown(keyData, stillPressed, ref handled);
-            if (handled)
-                return true;
-
-            if (keyData == Keys.Escape && !stillPressed)
-            {
-                PostClose(false);
-                return true;
-            }
-            return false;
+            return handled;
         }
 
         public virtual bool ProcessKeyUp(Keys keyData)
