@@ -104,14 +104,7 @@ namespace BriraLin.Tests
                             s.Press(Keys.Escape);
                             s.Press(Keys.Return);
                         }),
-                        WordSession.When("PageSetup2Dialog", dialog =>
-                        {
-                            pageSetup = true;
-                            s.Press(Keys.F1);           // the top margin box
-                            s.Type("2");
-                            s.Press(Keys.Return);       // ends the edit
-                            s.Press(Keys.Return);       // OK
-                        }));
+                        TopMarginOfTwo(s, () => pageSetup = true));
                     Assert.Equal("of 2", pages);
                     Assert.Equal(zoom, steppedZoom);
                     Assert.Equal("A4", paper);
@@ -131,6 +124,19 @@ namespace BriraLin.Tests
         }
 
         /// <summary>The F-key labels of a popup list's rows, in row order.</summary>
+        /// <summary>Page Setup, opened from Print or Print Preview: a top margin of 2, then OK.</summary>
+        private static WordSession.Step TopMarginOfTwo(WordSession s, System.Action opened)
+        {
+            return WordSession.When("PageSetup2Dialog", dialog =>
+            {
+                opened();
+                s.Press(Keys.F1);           // the top margin box
+                s.Type("2");
+                s.Press(Keys.Return);       // ends the edit
+                s.Press(Keys.Return);       // OK
+            });
+        }
+
         private static string[] FKeysOf(DropDownForm list)
         {
             return list.ItemList.Cast<PopupItemBase>().Select(row => row.FKeyControl.Text).ToArray();
@@ -287,14 +293,7 @@ namespace BriraLin.Tests
                             // F1 prints: the preview closes and the Print dialog opens.
                             s.Press(Keys.F1);
                         }),
-                        WordSession.When("PageSetup2Dialog", dialog =>
-                        {
-                            pageSetup = true;
-                            s.Press(Keys.F1);           // the top margin box
-                            s.Type("2");
-                            s.Press(Keys.Return);       // ends the edit
-                            s.Press(Keys.Return);       // OK
-                        }),
+                        TopMarginOfTwo(s, () => pageSetup = true),
                         WordSession.When("PrintDialog", dialog => s.Press(Keys.Escape)));
                     Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2 100%", "1 1", "1" }, shown.ToArray());
                     Assert.Equal("US Letter 11\" x 8.5\"", paper);

@@ -222,12 +222,16 @@ namespace BriraLin.Tests
             return Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == form && f.Visible && !f.IsDisposed);
         }
 
-        /// <summary>Runs the UI thread's messages until the condition holds, bounded far above what a busy machine takes.</summary>
+        /// <summary>
+        /// Runs the UI thread's messages until the condition holds, bounded far above what a busy machine takes; a
+        /// condition that never holds fails the test.
+        /// </summary>
         public static void RunUntil(Func<bool> done, int seconds = 60)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (!done() && DateTime.UtcNow < end)
+            while (!done())
             {
+                Assert.True(DateTime.UtcNow < end, "waited " + seconds + " s for what never came");
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
