@@ -123,7 +123,6 @@ namespace BriraLin.Tests
             });
         }
 
-        /// <summary>The F-key labels of a popup list's rows, in row order.</summary>
         /// <summary>Page Setup, opened from Print or Print Preview: a top margin of 2, then OK.</summary>
         private static WordSession.Step TopMarginOfTwo(WordSession s, System.Action opened)
         {
@@ -137,6 +136,7 @@ namespace BriraLin.Tests
             });
         }
 
+        /// <summary>The F-key labels of a popup list's rows, in row order.</summary>
         private static string[] FKeysOf(DropDownForm list)
         {
             return list.ItemList.Cast<PopupItemBase>().Select(row => row.FKeyControl.Text).ToArray();
