@@ -5,7 +5,10 @@
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using BriraLin.Common;
 using BriraLin.Controls;
 using BriraLin.Dialogs;
 using BriraLin.Dialogs.Word;
@@ -52,6 +55,7 @@ namespace BriraLin.Tests
                     System.Drawing.Size pageSize = System.Drawing.Size.Empty;
                     float topMargin = 0;
                     bool pageSetup = false;
+                    Thread[] workers = null;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintDialog"),
                         WordSession.When("PrintDialog", dialog =>
                         {
@@ -87,6 +91,7 @@ namespace BriraLin.Tests
                             Choose(s, OpenList(), "Custom Margins...");
                             WordSession.RunUntil(() => pageSetup);
                             topMargin = s.Document.PageSetup.TopMargin;
+                            workers = Workers(dialog);
                             // F5 opens the pages box: 2-3 typed, then Escape, keeps the whole document.
                             s.Press(Keys.F5);
                             s.Type("2-3");
@@ -119,8 +124,19 @@ namespace BriraLin.Tests
                     Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
                     Assert.Equal(a4.Height / 100f * 72f, s.Document.PageSetup.PageWidth, 0.01);
                     Assert.Equal(a4.Width / 100f * 72f, s.Document.PageSetup.PageHeight, 0.01);
+                    // The five lists used have gone with the dialog, and their workers (a scroll and a move each) with them.
+                    Assert.Equal(10, workers.Count(worker => worker.Join(5000)));
                 }
             });
+        }
+
+        /// <summary>The worker threads (scroll and move) of the popup lists a dialog has made.</summary>
+        private static Thread[] Workers(Form dialog)
+        {
+            return dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(dialog)).OfType<DropDownForm>()
+                .Select(list => TestHost.Field<ScrollListManager>(list, "scrollableList"))
+                .SelectMany(m => new[] { TestHost.Field<Thread>(TestHost.Field<ScrollListControl>(m, "listControl"), "scrollThread"),
+                    TestHost.Field<Thread>(TestHost.Field<ScrollTransitionControl>(m, "transitionForm"), "transitionThread") }).ToArray();
         }
 
         /// <summary>Page Setup, opened from Print or Print Preview: a top margin of 2, then OK.</summary>
@@ -227,9 +243,9 @@ namespace BriraLin.Tests
                 using (WordSession s = new WordSession("Page one.\fPage two.\fPage three."))
                 {
                     List<string> shown = new List<string>();
-                    string paper = null, a4Paper = null;
+                    string paper = null, a4Paper = null, legalRow = null;
                     float topMargin = 0;
-                    bool pageSetup = false;
+                    bool pageSetup = false, legal = false;
                     System.Drawing.Size pageSize = System.Drawing.Size.Empty;
                     bool rulers = s.Word.ActiveWindow.ActivePane.DisplayRulers;
                     WordSession.Play(() => s.Run("BriraLin.Word.PrintPreview"),
@@ -262,8 +278,15 @@ namespace BriraLin.Tests
                             WordSession.RunUntil(() => !list.Visible);
                             DropdownButton f5 = TestHost.Field<DropdownButton>(dialog, "ddButtonF5");
                             paper = f5.Label1Text + " " + f5.Label3Text;
+                            // Its More Paper Sizes opens Page Setup on the paper, where US Legal is chosen: the list
+                            // opened again stands on US Legal.
                             s.Press(Keys.F5);
-                            Choose(s, OpenList(), "A4");
+                            Choose(s, OpenList(), "More Paper Sizes...");
+                            WordSession.RunUntil(() => legal);
+                            s.Press(Keys.F5);
+                            list = OpenList();
+                            legalRow = ((PopupImageButton)list.ItemList[list.SelectedItemIndex]).ItemText.Text;
+                            Choose(s, list, "A4");
                             a4Paper = f5.Label1Text;
                             pageSize = ((BriraLin.Dialogs.Word.PrintPreviewDialog)dialog).Model.DocumentSizeInPixels;
                             // F3's Custom Margins opens Page Setup on the margins, whose OK applies them.
@@ -293,10 +316,23 @@ namespace BriraLin.Tests
                             // F1 prints: the preview closes and the Print dialog opens.
                             s.Press(Keys.F1);
                         }),
+                        WordSession.When("PageSetup2Dialog", dialog =>
+                        {
+                            legal = true;
+                            // F1 opens the paper sizes, where the user clicks US Legal; then OK.
+                            s.Press(Keys.F1);
+                            RollForm sizes = null;
+                            WordSession.RunUntil(() => (sizes = Application.OpenForms.OfType<RollForm>().FirstOrDefault(f => f.Visible)) != null);
+                            int row = sizes.ItemList.Cast<PopupTextButton>().ToList().FindIndex(r => r.ItemText.Text == "US Legal");
+                            Win32.PostMessage(sizes.Handle, PopupWindowBase.WM_ITEMCLICK, (System.IntPtr)row, System.IntPtr.Zero);
+                            WordSession.RunUntil(() => !sizes.Visible);
+                            s.Press(Keys.Return);
+                        }),
                         TopMarginOfTwo(s, () => pageSetup = true),
                         WordSession.When("PrintDialog", dialog => s.Press(Keys.Escape)));
                     Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2 100%", "1 1", "1" }, shown.ToArray());
                     Assert.Equal("US Letter 11\" x 8.5\"", paper);
+                    Assert.Equal("US Legal", legalRow);
                     Assert.Equal("A4", a4Paper);
                     Assert.True(pageSize.Width > pageSize.Height, "the pages are shown " + pageSize);
                     Assert.Equal(a4.Height / 100f * 72f, s.Document.PageSetup.PageWidth, 0.01);

@@ -261,8 +261,8 @@ namespace BriraLin.Controls
         }
 
         /// <summary>
-        /// With abort, the worker is asked to cancel and given 100 ms to finish before the
-        /// reference is dropped. Without abort, it is only suspended.
+        /// With abort, a suspended worker is resumed, then asked to cancel and given 100 ms to
+        /// finish before the reference is dropped. Without abort, it is only suspended.
         /// </summary>
         public void StopThread(bool abort)
         {
@@ -271,7 +271,7 @@ namespace BriraLin.Controls
                 if (abort)
                 {
                     if ((transitionThread.ThreadState & ThreadState.Suspended) != 0)
-                        transitionThread.Interrupt();
+                        transitionThread.Resume();
 
                     if (transitionThread.IsAlive)
                     {

@@ -428,6 +428,11 @@ namespace BriraLin.Dialogs.Word
           HourGlass.Enabled = false;
         }
       }
+      // Each opening stands on the size in use, found by name as Print's list does: Page Setup may
+      // have changed it since the list was built.
+      string sizeInUse = Model.GetPaperSizesState().Text;
+      for (int i = 0; i < dropdownFormPaperSize.ItemList.Count - 1; i++)
+        if (((PopupImageButton)dropdownFormPaperSize.ItemList[i]).ItemText.Text == sizeInUse) dropdownFormPaperSize.SelectedItemIndex = i;
       dropdownFormPaperSize.ShowPopup(this);
     }
 
