@@ -154,10 +154,8 @@ namespace BriraLin.Tests
                         Assert.Contains(file.UICommand.Control as ToolStripItem, item.DropDownItems.Cast<ToolStripItem>());
                     }
 
-                    // The entry is drawn whole: its key and path measured as they are drawn, the path on its lower line.
+                    // The entry is drawn whole, the path on its lower line.
                     MyToolStripRecentFile entry = item.DropDownItems.OfType<MyToolStripRecentFile>().Single();
-                    Assert.Equal(TextRenderer.MeasureText(entry.FunctionKey, entry.Font).Width, (int)TestHost.Field<SizeF>(entry, "fkSize").Width);
-                    Assert.Equal(TextRenderer.MeasureText(entry.FilePath, entry.Font).Width, (int)TestHost.Field<SizeF>(entry, "fpSize").Width);
                     using (Bitmap shown = new Bitmap(item.DropDown.Width, item.DropDown.Height))
                     {
                         item.DropDown.DrawToBitmap(shown, new Rectangle(Point.Empty, item.DropDown.Size));

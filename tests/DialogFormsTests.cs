@@ -56,7 +56,6 @@ namespace BriraLin.Tests
                         WordSession.RunUntil(() => tab() == "PageBorder" && still());
                         s.Press(Keys.Escape);
                         WordSession.RunUntil(() => tab() == "Borders" && still());
-                        Assert.Equal("Borders", tab());
                         s.Press(Keys.Return);
                     }));
 

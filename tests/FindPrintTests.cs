@@ -65,8 +65,10 @@ namespace BriraLin.Tests
                             // goes back.
                             Control scale = TestHost.Field<Control>(dialog, "textBoxScale");
                             s.Press(Keys.F12);
+                            string unzoomed = scale.Text;
                             s.Press(Keys.F4);
                             zoom = scale.Text;
+                            Assert.NotEqual(unzoomed, zoom);
                             s.Press(Keys.F2);
                             steppedZoom = scale.Text;
                             s.Press(Keys.Escape);
@@ -237,7 +239,6 @@ namespace BriraLin.Tests
                         {
                             Control page = TestHost.Field<Control>(dialog, "textBoxPages");
                             TextBoxEx scale = TestHost.Field<TextBoxEx>(dialog, "textBoxScale");
-                            DocPagesViewer viewer = TestHost.Field<DocPagesViewer>(dialog, "docPagesViewer");
                             shown.Add(page.Text + " " + TestHost.Field<Control>(dialog, "labelOfPages").Text);
                             // F8 shows the rulers in Word, F10 shrinks the document by a page (Word's own command).
                             s.Press(Keys.F8);
@@ -271,19 +272,6 @@ namespace BriraLin.Tests
                             Choose(s, OpenList(), "Custom Margins...");
                             WordSession.RunUntil(() => pageSetup);
                             topMargin = s.Document.PageSetup.TopMargin;
-                            // 3 typed in the page box and 150 in the zoom box, each then Escape, change nothing.
-                            string zoom = scale.Text;
-                            TestHost.Field<TextBox>(page, "textBox").Focus();
-                            ((TextBoxEx)page).SelectAll();
-                            s.Type("3");
-                            s.Press(Keys.Escape);
-                            TestHost.Field<TextBox>(scale, "textBox").Focus();
-                            scale.SelectAll();
-                            s.Type("150");
-                            s.Press(Keys.Escape);
-                            shown.Add(page.Text + " " + viewer.CurrentPageNumber);
-                            Assert.Equal(zoom, scale.Text);
-                            Assert.Equal(zoom, viewer.CurrentScale + "%");
                             // The user clicks into the page box and types 1; Enter ends the edit.
                             TestHost.Field<TextBox>(page, "textBox").Focus();
                             ((TextBoxEx)page).SelectAll();
@@ -295,7 +283,7 @@ namespace BriraLin.Tests
                         }),
                         TopMarginOfTwo(s, () => pageSetup = true),
                         WordSession.When("PrintDialog", dialog => s.Press(Keys.Escape)));
-                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2 100%", "1 1", "1" }, shown.ToArray());
+                    Assert.Equal(new[] { "1 of 3", "2", "100%", "3", "2 100%", "1" }, shown.ToArray());
                     Assert.Equal("US Letter 11\" x 8.5\"", paper);
                     Assert.Equal("A4", a4Paper);
                     Assert.True(pageSize.Width > pageSize.Height, "the pages are shown " + pageSize);

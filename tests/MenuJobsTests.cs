@@ -216,7 +216,6 @@ namespace BriraLin.Tests
                                 .Where(selector => selector.IsChecked).Select(selector => ((MenuInfo)selector.Tag).Id).ToArray();
                             s.Press(Keys.Escape);
                             WordSession.RunUntil(() => !select.Visible);
-                            Assert.False(select.Visible);
                         }));
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
                     Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());

@@ -273,7 +273,6 @@ namespace BriraLin.Tests
                 int second = text.IndexOf("fox", text.IndexOf("fox") + 1);
                 Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == text.IndexOf("fox"));
                 Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == second);
-                Assert.Equal(second, s.Word.Selection.Start);
                 Assert.Equal("Result 2 of 3", TestHost.Field<SpinEditControl>(pane, "resultsSelector").LeftLabelText);
                 Assert.Equal(1, results.SelectedItemIndex);
                 Do(() => Click(results, 2), () => s.Word.Selection.Start == text.LastIndexOf("fox"));
@@ -331,7 +330,6 @@ namespace BriraLin.Tests
                 box.SelectAll();
                 s.Type("dog");
                 Do(() => s.Press(Keys.F3), () => Rows(results) == 1);
-                Assert.Equal(1, Rows(results));
             }
         }
 

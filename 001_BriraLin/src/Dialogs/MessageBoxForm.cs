@@ -208,14 +208,6 @@ namespace BriraLin.Dialogs
             return ret;
         }
 
-        /// <summary>
-        /// ESC is the dialog's own (ProcessKeyDown).
-        /// </summary>
-        public override DialogCaption EscapeCaption
-        {
-            get { return null; }
-        }
-
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
             if (!base.ProcessKeyDown(keyData, stillPressed))

@@ -575,10 +575,6 @@ namespace BriraLin.Dialogs
         {
             if (value && !Visible && uiContainer != null && !IsDisposed)
                 SetWindowPosition();
-            // A modal dialog starts with no result each time it is shown, as in Windows (Mono's
-            // ShowDialog keeps the last one).
-            if (value && !Visible && Modal)
-                DialogResult = DialogResult.None;
             base.SetVisibleCore(value);
         }
 

@@ -292,13 +292,6 @@ public class QCBViewPortForm : MyFormBase<QCBViewPortModel>, IQCBViewPortView {
     #region Input Handlers
 
 
-    /// <summary>
-    /// ESC is the dialog's own (ProcessKeyDown).
-    /// </summary>
-    public override DialogCaption EscapeCaption {
-        get { return null; }
-    }
-
     public override bool ProcessKeyDown(Keys keyData, bool stillPressed) {
 
         bool tRetV = base.ProcessKeyDown(keyData, stillPressed);

@@ -473,7 +473,7 @@ namespace BriraLin.Menus
                 {
                     if (tagInfo.ItemInfo.Manager.LastUserActivityType == UserActivityType.Mouse)
                     {
-                        if (!((AppContainer.Commands.PopupImpl)tagInfo.ItemInfo.UICommand).IsToolStripActive(this))
+                        if (!IsToolStripActive())
                         {
                             if (ActivateToolStrip())
                                 this.Invalidate(true);

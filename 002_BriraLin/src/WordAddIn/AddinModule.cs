@@ -1775,6 +1775,8 @@ namespace BriraLin.WordAddIn
         /// <summary>
         /// Recovery: a Word window was activated; if we're licensed but the panel isn't up in
         /// this window, show it now.
+        /// Before that the rebar manager is told of the window (OnHostWindowActivated, not in
+        /// Protected View).
         /// </summary>
         private void wordAppEvents_WindowActivate(object sender, object hostObj, object window)
         {
@@ -1791,6 +1793,10 @@ namespace BriraLin.WordAddIn
             }
         }
 
+        /// <summary>
+        /// A Protected View window was activated: the rebar manager is told (OnHostWindowActivated,
+        /// in Protected View).
+        /// </summary>
         private void wordAppEvents_ProtectedViewWindowActivate(object sender, object window)
         {
             if (rebarManager != null) rebarManager.OnHostWindowActivated((IntPtr)((ProtectedViewWindow)window).Hwnd, true);

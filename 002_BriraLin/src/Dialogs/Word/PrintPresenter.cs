@@ -297,14 +297,6 @@ namespace BriraLin.Dialogs.Word
                 case "PrintCollated":
                     View.UpdateProperty("UpdateCollated", null);
                     break;
-                case "Orientation":
-                    View.UpdateProperty("UpdateOrientation", null);
-                    View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
-                    break;
-                case "DocumentSize":
-                    View.UpdateProperty("UpdatePaperSizes", null);
-                    View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
-                    break;
                 case "Margins":
                     View.UpdateProperty("UpdatePaperMargins", null);
                     View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);

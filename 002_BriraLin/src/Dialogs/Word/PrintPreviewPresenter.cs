@@ -154,10 +154,6 @@ namespace BriraLin.Dialogs.Word
                     View.UpdateProperty("UpdateOrientation", null);
                     View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
                     break;
-                case "DocumentSize":
-                    View.UpdateProperty("UpdatePaperSizes", null);
-                    View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);
-                    break;
                 case "Margins":
                     View.UpdateProperty("UpdatePaperMargins", null);
                     View.UpdateProperty("UpdatePreviewPane", model.CurrentPage);

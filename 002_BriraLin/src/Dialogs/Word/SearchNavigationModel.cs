@@ -491,7 +491,7 @@ namespace BriraLin.Dialogs.Word
             {
                 // The timer is stopped before ClearAll, so a slow clear cannot trigger a second
                 // tick.
-                ((System.Windows.Forms.Timer)sender).Stop();
+                clearAllTimer.Stop();
                 try
                 {
                     ClearAll();
@@ -499,7 +499,7 @@ namespace BriraLin.Dialogs.Word
                 catch (Exception ex) { BriraLin.Common.AppLogger.Warn("Suppressed exception", ex); }
                 finally
                 {
-                    ((System.Windows.Forms.Timer)sender).Dispose();
+                    clearAllTimer.Dispose();
                     clearAllTimer = null;
                 }
             }
