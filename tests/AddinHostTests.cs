@@ -75,8 +75,37 @@ namespace BriraLin.Tests
                 events.RaiseWindowActivate(s.Document, s.Document.ActiveWindow);
                 Assert.True(pane.Enabled);
                 Assert.Equal(2, focused);
+
+                // The user closes the menu pane with the × of its caption: the hidden menu leaves a key to Word, and the
+                // window activated again shows the pane in it.
+                Form menu = pane.FindForm();
+                Control frame = menu.Parent;
+                Rectangle close = CloseButton(TestHost.Field<object>(frame, "fMainParts"));
+                IntPtr at = (IntPtr)((close.Y + close.Height / 2) << 16 | (close.X + close.Width / 2));
+                BriraLin.Common.Win32.PostMessage(frame.Handle, 0x0201 /* WM_LBUTTONDOWN */, (IntPtr)1, at);
+                BriraLin.Common.Win32.PostMessage(frame.Handle, 0x0202 /* WM_LBUTTONUP */, IntPtr.Zero, at);
+                WordSession.RunUntil(() => !menu.Visible);
+                Assert.False(s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false));
+                s.Rebars.ProcessKeyUp((int)Keys.F2, Keys.None);
+                events.RaiseWindowActivate(s.Document, s.Document.ActiveWindow);
+                Assert.True(menu.Visible);
+                Assert.Same(s.Window, menu.TopLevelControl);
                 Assert.Empty(s.Addin.ReportedErrors);
             }
+        }
+
+        /// <summary>Where the × of a task pane's caption lies in the pane's frame.</summary>
+        private static Rectangle CloseButton(object part)
+        {
+            if (part.GetType().Name == "ObdelixPanePartCloseButton")
+                return TestHost.Field<Rectangle>(part, "fBounds");
+            foreach (object child in TestHost.Field<System.Collections.IList>(part, "fParts"))
+            {
+                Rectangle close = CloseButton(child);
+                if (!close.IsEmpty)
+                    return close;
+            }
+            return Rectangle.Empty;
         }
 
         [Fact]

@@ -147,6 +147,15 @@ namespace BriraLin.Tests
                 Do(() => s.Press(Keys.Escape), () => section() == "Find");
                 Assert.True(pane.Visible);
                 Do(() => s.Press(Keys.Escape), () => !pane.Visible);
+
+                // Shown again by Replace, the pane opens the Replace section, its timers the ones it had, and F5 finds.
+                object delay = TestHost.Field<object>(pane, "buttonDelayTimer");
+                Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
+                Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
+                Assert.Same(delay, TestHost.Field<object>(pane, "buttonDelayTimer"));
+                Select(s, 0, 0);
+                Do(() => s.Press(Keys.F5), () => s.Word.Selection.Text == "fox");
+                Assert.Equal(16, s.Word.Selection.Start);
             }
         }
 
@@ -269,10 +278,11 @@ namespace BriraLin.Tests
                 BriraLin.Controls.ListBox results = TestHost.Field<BriraLin.Controls.ListBox>(pane, "resultsListBox");
                 Assert.Equal(3, Rows(results));
                 RowsAsWideAsTheList(results);
-                // F7 steps through the matches, and the counter and the list's row follow.
+                // F7 steps through the matches, and the counter and the list's row follow; F6 at the first stays there.
                 int second = text.IndexOf("fox", text.IndexOf("fox") + 1);
                 Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == text.IndexOf("fox"));
-                Do(() => s.Press(Keys.F7), () => s.Word.Selection.Start == second);
+                s.Press(Keys.F6);
+                Do(() => s.Press(Keys.F7), () => results.SelectedItemIndex == 1);
                 Assert.Equal(second, s.Word.Selection.Start);
                 Assert.Equal("Result 2 of 3", TestHost.Field<SpinEditControl>(pane, "resultsSelector").LeftLabelText);
                 Assert.Equal(1, results.SelectedItemIndex);

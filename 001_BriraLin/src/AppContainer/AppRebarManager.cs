@@ -344,13 +344,28 @@ namespace BriraLin.AppContainer
         }
 
         /// <summary>
+        /// The active rebar while its menu is shown or it has a dialog open: the keys of a menu
+        /// pane the user closed are left to the host.
+        /// </summary>
+        private AppRebar KeyRebar
+        {
+            get
+            {
+                AppRebar rebar = ActiveRebar;
+                if (rebar != null && rebar.Pane != null && (rebar.Pane.Visible || rebar.Pane.ActiveDialog != null))
+                    return rebar;
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Passes a key press to the add-in, then to the pane of the active window. Returns true
         /// when one of them used it.
         /// </summary>
         public bool ProcessKeyDown(int keyCode, Keys modifiers, bool stillPressed)
         {
             bool handled = false;
-            AppRebar rebar = ActiveRebar;
+            AppRebar rebar = KeyRebar;
             if (OnKeyDown != null)
                 OnKeyDown(rebar, keyCode, modifiers, stillPressed, ref handled);
             if (!handled && rebar != null && rebar.Pane != null)
@@ -361,7 +376,7 @@ namespace BriraLin.AppContainer
         public bool ProcessKeyUp(int keyCode, Keys modifiers)
         {
             bool handled = false;
-            AppRebar rebar = ActiveRebar;
+            AppRebar rebar = KeyRebar;
             if (OnKeyUp != null)
                 OnKeyUp(rebar, keyCode, modifiers, ref handled);
             if (!handled && rebar != null && rebar.Pane != null)

@@ -118,6 +118,9 @@ namespace BriraLin.Dialogs.Word
         {
             // The base class Init runs first, so Model exists before its event is subscribed.
             base.Init(container);
+            // The commands call Init on each opening; the event and the timers are set up once.
+            if (buttonDelayTimer != null)
+                return;
             Model.OnInitialize += new EventHandler(Model_OnInitialize);
 
             findInOptions.Init(this, null);
@@ -374,7 +377,8 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// Like the add-in's other panes, the pane is made hidden when Word's window gets its panes;
-        /// the Find, Replace and Go To commands show it.
+        /// the Find, Replace and Go To commands show it. Shown again, it opens the section its
+        /// command chose (the first showing opens it on Load).
         /// </summary>
         private void FindAndReplacePane_ADXBeforeTaskPaneShow(object sender, ObroVik.WD.ADXBeforeTaskPaneShowEventArgs e)
         {
@@ -383,6 +387,8 @@ namespace BriraLin.Dialogs.Word
                 Visible = false;
                 paneCreated = true;
             }
+            else if (loaded)
+                SetActiveTab(currentActiveTabPage, false, false);
         }
 
         private void Model_OnInitialize(object sender, EventArgs e)

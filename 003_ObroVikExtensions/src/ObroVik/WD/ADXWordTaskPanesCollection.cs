@@ -212,7 +212,10 @@ namespace ObroVik.WD
             get { return instances; }
         }
 
-        /// <summary>The pane of the active Word window (or the only one), null when there is none.</summary>
+        /// <summary>
+        /// The pane of the active Word window (or the only one), null when there is none or the
+        /// user closed it with its caption's ×.
+        /// </summary>
         [Browsable(false)]
         public ADXWordTaskPane CurrentTaskPaneInstance
         {
@@ -223,15 +226,15 @@ namespace ObroVik.WD
                 {
                     ADXWordTaskPane form = FindForm(active);
                     if (form != null)
-                        return form;
+                        return form.IsHiddenByDeveloper ? null : form;
                 }
                 if (manager != null && manager.lastProcessedContextWindow != IntPtr.Zero)
                 {
                     ADXWordTaskPane form = FindForm(manager.lastProcessedContextWindow);
                     if (form != null)
-                        return form;
+                        return form.IsHiddenByDeveloper ? null : form;
                 }
-                return instances.Count == 1 ? instances[0] : null;
+                return instances.Count == 1 && !instances[0].IsHiddenByDeveloper ? instances[0] : null;
             }
         }
 
