@@ -17,7 +17,7 @@ namespace BriraLin.Tests
     public class PageSetupTests
     {
         [Fact]
-        public void PageSetupTakesATypedMarginAndTurnsThePageToLandscape()
+        public void PageSetupTakesTypedMarginsAndTurnsThePageToLandscape()
         {
             TestHost.InEnglish(() =>
             {
@@ -33,15 +33,18 @@ namespace BriraLin.Tests
                             s.Press(Keys.Escape);       // back to the left side
                             s.Press(Keys.F1);           // the top margin box
                             s.Type("2");                // inches, over the value it selected
+                            s.Press(Keys.F3);           // the left margin box takes the focus; the top one applies its value
+                            s.Type("0.75");             // into the left box
                             s.Press(Keys.Return);       // ends the edit, the dialog stays open
                             s.Press(Keys.Return);       // OK
                         }));
 
                     // The dialog's model writes the page setup on a worker thread.
-                    WordSession.RunUntil(() => s.Document.PageSetup.Orientation == Word.WdOrientation.wdOrientLandscape && s.Document.PageSetup.TopMargin == 144f);
+                    WordSession.RunUntil(() => s.Document.PageSetup.Orientation == Word.WdOrientation.wdOrientLandscape && s.Document.PageSetup.TopMargin == 144f && s.Document.PageSetup.LeftMargin == 54f);
                     Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
                     Assert.True(s.Document.PageSetup.PageWidth > s.Document.PageSetup.PageHeight);
                     Assert.Equal(144f, s.Document.PageSetup.TopMargin);
+                    Assert.Equal(54f, s.Document.PageSetup.LeftMargin);
                 }
             });
         }

@@ -126,6 +126,13 @@ namespace BriraLin.Tests
             {
                 Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
                 Type(pane, "findText1", "fox");
+                // The pane put the focus in the find box: "zz" typed there, then Esc, puts "fox" back; the pane stays.
+                TextBoxEx findBox = TestHost.Field<TextBoxEx>(pane, "findText1");
+                s.Type("zz");
+                Assert.Contains("zz", findBox.Text);
+                s.Press(Keys.Escape);
+                Assert.Equal("fox", findBox.Text);
+                Assert.True(pane.Visible);
                 // With the second paragraph selected, find-in is first the Current Selection, and F3 finds the fox in it.
                 Select(s, 21, 45);
                 Assert.Equal("Current Selection", ((BriraLin.Dialogs.Word.FindAndReplaceModel)pane.GetType().GetProperty("Model").GetValue(pane, null)).FindInOptions[0]);

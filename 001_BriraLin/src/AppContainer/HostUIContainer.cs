@@ -1561,11 +1561,12 @@ namespace BriraLin.AppContainer
         {
             if (manager == null)
                 return;
-            // An open dialog gets the keys first, also while it runs modally and the pane is disabled under it.
+            // An open dialog gets the keys first, also while it runs modally and the pane is disabled under it;
+            // a key it leaves while its text box has the focus is the box's.
             if (activeDialog != null)
             {
                 handled = activeDialog.ProcessKeyDown((Keys)key | modifiers, stillPressed);
-                if (handled || !activeDialog.Modeless())
+                if (handled || !activeDialog.Modeless() || TextBoxFocused(activeDialog))
                     return;
             }
             if (!Enabled)
@@ -1582,12 +1583,21 @@ namespace BriraLin.AppContainer
             if (activeDialog != null)
             {
                 handled = activeDialog.ProcessKeyUp((Keys)key | modifiers);
-                if (handled || !activeDialog.Modeless())
+                if (handled || !activeDialog.Modeless() || TextBoxFocused(activeDialog))
                     return;
             }
             if (!Enabled)
                 return;
             manager.OnKeyUp((Keys)key | modifiers, ref handled);
+        }
+
+        /// <summary>
+        /// True while a text box of the dialog (its active control) has the focus.
+        /// </summary>
+        private static bool TextBoxFocused(IDialogBase dialog)
+        {
+            ContainerControl form = Control.FromHandle(dialog.WindowHandle) as ContainerControl;
+            return form != null && form.ActiveControl is TextBoxBase && form.ActiveControl.Focused;
         }
 
         public void OnMouseMessage(int message, IntPtr wParam, IntPtr lParam, ref bool handled)

@@ -368,23 +368,18 @@ namespace BriraLin.Dialogs
         }
 
         /// <summary>
-        /// Null takes the focus out of the active control to the dialog, as in Windows, so a text
-        /// box loses it and applies its text: Mono ignores null, so the back panel takes it.
+        /// Null takes the focus out of a text box that still holds it to the dialog, as in Windows,
+        /// so the box applies its text: Mono ignores null, so the back panel takes it. While the
+        /// focus moves on (the box applies its text as it leaves), null leaves the move alone.
         /// </summary>
         public new Control ActiveControl
         {
             get { return base.ActiveControl; }
-            set { base.ActiveControl = value ?? backPanel; }
-        }
-
-        /// <summary>
-        /// Ends the edit in a text box of the dialog (a TextBoxEx or WideTextBox): while it is the
-        /// active control, the focus goes back to the panel that holds it.
-        /// </summary>
-        protected void LeaveTextBox(Control box)
-        {
-            if (box.Contains(ActiveControl))
-                ActiveControl = box.Parent;
+            set
+            {
+                if (value != null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
+                    base.ActiveControl = value ?? backPanel;
+            }
         }
 
         public virtual bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)

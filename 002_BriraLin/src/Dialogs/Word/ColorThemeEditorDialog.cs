@@ -624,9 +624,9 @@ namespace BriraLin.Dialogs.Word
 
         private void EndNameEdit()
         {
-            // Giving the list the focus takes it out of the name box, so the function keys and
-            // arrows work on the list again.
-            if (NameBeingEdited) ActiveControl = ColorList;
+            // Clearing the active control takes the focus out of the name box, so the function
+            // keys and arrows work on the list again.
+            if (NameBeingEdited) ActiveControl = null;
         }
 
         private WideButton ButtonOfKey(Keys key)

@@ -807,7 +807,7 @@ namespace BriraLin.Dialogs.Word
                     // Enter inside a text box ends the edit only.
                     if (ActiveControl is SimpleTextBox)
                     {
-                        LeaveTextBox(((SimpleTextBox)ActiveControl).Owner);
+                        ActiveControl = null;
                         return true;
                     }
                     PressEnterButton(EnterButton, () => Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("ENTER"), IntPtr.Zero));

@@ -647,8 +647,9 @@ namespace BriraLin.Dialogs.Word
 			}
 			finally
 			{
-				// Leaving the box in finally ends editing in it even if the update throws.
-				LeaveTextBox((Control)sender);
+				// Clearing ActiveControl in finally ends editing in the text box even if the
+				// update throws.
+				ActiveControl = null;
 			}
 		}
 
@@ -668,7 +669,7 @@ namespace BriraLin.Dialogs.Word
 			}
 			finally
 			{
-				LeaveTextBox((Control)sender);
+				ActiveControl = null;
 			}
 		}
 

@@ -626,7 +626,7 @@ namespace BriraLin.Dialogs.Word
                         if (ActiveControl is SimpleTextBox)
                         {
                             // Leaving the box applies the value.
-                            LeaveTextBox(((SimpleTextBox)ActiveControl).Owner);
+                            ActiveControl = null;
                             return true;
                         }
                         PressEnterButton(EnterButton, () => EnterButton_ClickButtonArea(EnterButton, null));

@@ -376,9 +376,9 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                // The box is left after applying, even if a handler throws, so it leaves edit
-                // mode.
-                LeaveTextBox((Control)sender);
+                // Focus is dropped after applying, even if a handler throws, so the edit box
+                // leaves edit mode.
+                ActiveControl = null;
             }
         }
 
@@ -404,7 +404,7 @@ namespace BriraLin.Dialogs.Word
             }
             finally
             {
-                LeaveTextBox((Control)sender);
+                ActiveControl = null;
             }
         }
 

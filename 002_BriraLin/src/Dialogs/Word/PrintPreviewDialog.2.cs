@@ -48,9 +48,9 @@ namespace BriraLin.Dialogs.Word
       }
       finally
       {
-        // The box is left even when applying the text throws, so it gives up editing state after
-        // each commit.
-        LeaveTextBox((System.Windows.Forms.Control)sender);
+        // Focus is cleared even when applying the text throws, so the text box gives up editing
+        // state after each commit.
+        ActiveControl = null;
       }
     }
 
@@ -179,7 +179,7 @@ namespace BriraLin.Dialogs.Word
       }
       finally
       {
-        LeaveTextBox((System.Windows.Forms.Control)sender);
+        ActiveControl = null;
       }
     }
 

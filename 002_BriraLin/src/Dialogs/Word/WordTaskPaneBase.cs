@@ -276,13 +276,18 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// Null takes the focus out of the active control to the pane, as in Windows, so a text
-        /// box loses it and applies its text: Mono ignores null, so the back panel takes it.
+        /// Null takes the focus out of a text box that still holds it to the pane, as in Windows,
+        /// so the box applies its text: Mono ignores null, so the back panel takes it. While the
+        /// focus moves on (the box applies its text as it leaves), null leaves the move alone.
         /// </summary>
         public new Control ActiveControl
         {
             get { return base.ActiveControl; }
-            set { base.ActiveControl = value ?? backPanel; }
+            set
+            {
+                if (value != null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
+                    base.ActiveControl = value ?? backPanel;
+            }
         }
 
         /// <summary>
