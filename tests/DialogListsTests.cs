@@ -49,6 +49,18 @@ namespace BriraLin.Tests
             return rows.Where((row, i) => colours[i] != plain).Select(row => row.Text).ToArray();
         }
 
+        /// <summary>The rows of a menu page drawn highlighted on the screen, once the page's pending paint is done.</summary>
+        private static string[] HighlightedOnScreen(ToolStripDropDown page)
+        {
+            page.Update();
+            using (Bitmap shown = new Bitmap(page.Width, page.Height))
+            {
+                using (Graphics screen = Graphics.FromImage(shown))
+                    screen.CopyFromScreen(page.Location, Point.Empty, page.Size);
+                return Highlighted(page, shown);
+            }
+        }
+
         /// <summary>How wide a row is inked, from its first dark column to its last.</summary>
         private static int InkWidth(ToolStripItem row, Bitmap shown)
         {
@@ -60,7 +72,8 @@ namespace BriraLin.Tests
         // F1 opens the Select Font menu, built from the fonts installed: more than its first row holds, so F1-F11
         // list the first eleven and F12 leads on to the others, on a second page shown whole beside it. Its Esc row
         // shows its arrow and "Esc" whole; the arrow keys pick a row, drawn highlighted (as F12 is, whose page is
-        // open). Esc closes it; a key picks its font, also on the next page (F12, then F2: the thirteenth). On the
+        // open). Esc closes it; a key picks its font, also on the next page (F12, then F2: the thirteenth; after F12
+        // the first page no longer shows its row picked, only F12 whose page is open, beside the next page's). On the
         // other sections F1 is their own key (Character Spacing's scale, 100 % to 150 %), and Enter sets the font and
         // scale.
         [Fact]
@@ -71,7 +84,7 @@ namespace BriraLin.Tests
                 string[] fonts = new InstalledFontCollection().Families.Select(f => f.Name).Where(n => n.Length > 0).Distinct().ToArray();
                 Assert.True(fonts.Length > 13, "fewer than fourteen fonts are installed");
                 s.Word.Selection.SetRange(0, 5);
-                string[] rows = null, highlighted = null;
+                string[] rows = null, highlighted = null, shownAfterF12 = null;
                 string picked = null;
                 int lastRowCut = 0, escInk = 0, escText = 0;
                 bool closedByEsc = false, openOnCharacterSpacing = true;
@@ -103,6 +116,8 @@ namespace BriraLin.Tests
                         {
                             s.Press(key);
                             WordSession.RunUntil(() => !TestHost.Field<bool>(dialog, "animationStarted"));
+                            if (key == Keys.F12 && shownAfterF12 == null)
+                                shownAfterF12 = new[] { selectFont.DropDown, secondPage }.SelectMany(HighlightedOnScreen).ToArray();
                         }
                         s.Press(Keys.F1);
                         openOnCharacterSpacing = selectFont.DropDown.Visible;
@@ -116,6 +131,7 @@ namespace BriraLin.Tests
                 Assert.True(lastRowCut <= 0, "the second page cuts its last row by " + lastRowCut + " px");
                 Assert.True(closedByEsc);
                 Assert.Equal(fonts[2], picked);
+                Assert.Equal(new[] { "F12 More", "F1 " + fonts[11] }, shownAfterF12);
                 Assert.False(openOnCharacterSpacing);
                 Assert.Equal(fonts[12], s.Document.Range(0, 5).Font.Name);
                 Assert.Equal(150, s.Document.Range(0, 5).Font.Scaling);

@@ -169,14 +169,18 @@ namespace BriraLin.Tests
         [Fact]
         public void QcbSelectAndCreateDialogsMakeANamedBar()
         {
+            string[] slots = { "F2 BriraLin.Word.BlankPage", "F3 BriraLin.Word.PasteKeepTextOnly", "F4 BriraLin.Word.PasteKeepSourceFormatting", "F9 BriraLin.Word.SpellingGrammar" };
             KeepingCustomUI(customFile =>
             {
                 using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
                 {
                     // BriraLin (F1) > QCB Select Item (F6); in the select dialog the key after the bars creates one.
-                    // In the create dialog F1 edits its first slot, which the menu's Home (F3) > Clipboard (F4)
-                    // fills, and F12 names the bar. The create dialog runs inside the select dialog's key.
+                    // In the create dialog a slot's key edits it, which the dialog's menu fills: F2 Insert (F4) > Blank
+                    // Page (F5), F3 Home (F3) > Paste Keep Text Only (F7), F9 Review (F9) > Spelling Grammar (F2); F12
+                    // names the bar, and F4 takes Home > Paste Keep Source Formatting (F8). What the first row cannot
+                    // hold goes on in the next. The create dialog runs inside the select dialog's key.
                     Form create = null;
+                    int rows = 0;
                     WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
                         WordSession.When("QCBSelectForm", select =>
                         {
@@ -187,22 +191,28 @@ namespace BriraLin.Tests
                         WordSession.When("QCBCreateForm", form =>
                         {
                             // Keys wait while the dialog's menu slides.
-                            foreach (Keys key in new[] { Keys.F1, Keys.F3, Keys.F4, Keys.F12 })
+                            foreach (Keys key in new[] { Keys.F2, Keys.F4, Keys.F5, Keys.F3, Keys.F3, Keys.F7, Keys.F9, Keys.F9, Keys.F2, Keys.F12 })
                             {
                                 s.Press(key);
                                 WordSession.RunUntil(() => !TestHost.Field<bool>(form, "menuSliding"));
                             }
-                            s.Type("Mine");
+                            s.Type("Northern Sales");
                             s.Press(Keys.Return);
+                            foreach (Keys key in new[] { Keys.F4, Keys.F3, Keys.F8 })
+                            {
+                                s.Press(key);
+                                WordSession.RunUntil(() => !TestHost.Field<bool>(form, "menuSliding"));
+                            }
+                            rows = TestHost.Field<int>(form, "rowCount");
                             s.Press(Keys.Return);
                             create = form;
                         }));
 
-                    string id = s.Pane.QCBList.Keys.Single(key => s.Pane.GetQCBNameByID(key) == "Mine");
+                    Assert.Equal(2, rows);
+                    string id = s.Pane.QCBList.Keys.Single(key => s.Pane.GetQCBNameByID(key) == "Northern Sales");
                     string[] selected = s.Pane.QCBSelectedIDs.Keys.ToArray();
                     Assert.Contains(id, selected);
-                    MenuItemInfo slot = s.Pane.QCBList[id].Items.OfType<MenuItemInfo>().Single(item => item.FunctionKeyInfo != null && item.FunctionKeyInfo.Key == Keys.F1);
-                    Assert.Equal("BriraLin.Word.Clipboard", slot.CommandId);
+                    Assert.Equal(slots, SlotsOf(s.Pane, "Northern Sales"));
                     Assert.Contains("qcb_clipboard", selected);
                     Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
 
@@ -221,7 +231,19 @@ namespace BriraLin.Tests
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
                     Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());
                 }
+
+                // The next start has the bar with its slots.
+                using (WordSession s = new WordSession("Hello world"))
+                    Assert.Equal(slots, SlotsOf(s.Pane, "Northern Sales"));
             });
+        }
+
+        /// <summary>The Word commands of the named QCB, each after its function key.</summary>
+        private static string[] SlotsOf(HostUIContainer pane, string title)
+        {
+            return pane.QCBList.Values.Single(qcb => pane.GetQCBNameByID(qcb.Id) == title).Items.OfType<MenuItemInfo>()
+                .Where(item => item.CommandId.StartsWith("BriraLin.Word.")).OrderBy(item => item.FunctionKeyInfo.Key)
+                .Select(item => item.FunctionKeyInfo.Key + " " + item.CommandId).ToArray();
         }
 
         [Fact]

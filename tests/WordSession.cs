@@ -144,9 +144,36 @@ namespace BriraLin.Tests
         /// <summary>
         /// Starts a job (which may show a dialog modally) and plays the steps, each on the form of its type as soon as it
         /// is shown, also while another form runs modally. Fails when a form did not come up within the bound, or when
-        /// a step threw; forms the steps leave open are closed so the run goes on.
+        /// a step threw; forms the steps leave open are closed so the run goes on. A step whose key never returns (a
+        /// loop on the UI thread) runs no messages, so no bound of the UI thread ends it: a watchdog aborts it well
+        /// after those bounds, which fails the test.
         /// </summary>
         public static void Play(Action start, params Step[] steps)
+        {
+            Thread ui = Thread.CurrentThread;
+            object gate = new object();
+            bool over = false, hung = false;
+            using (new System.Threading.Timer(delegate { lock (gate) if (!over) { hung = true; ui.Abort(); } }, null, 150000, Timeout.Infinite))
+            {
+                try
+                {
+                    PlaySteps(start, steps);
+                }
+                catch (Exception e) when (hung)
+                {
+                    if (e is ThreadAbortException)
+                        Thread.ResetAbort();
+                }
+                finally
+                {
+                    lock (gate)
+                        over = true;
+                }
+            }
+            Assert.False(hung, "a step held the UI thread for 150 s");
+        }
+
+        private static void PlaySteps(Action start, Step[] steps)
         {
             int next = 0;
             Stack<Form> running = new Stack<Form>();

@@ -1537,6 +1537,7 @@ namespace BriraLin.Dialogs
                     while (myMenuStrip1.Items.Count > 7)
                     {
                         tsi = myMenuStrip1.Items[7];
+                        myMenuStrip1.Items.Remove(tsi);
                         myMenuStrip2.Items.Add(tsi);
                     }
 
@@ -1551,6 +1552,7 @@ namespace BriraLin.Dialogs
                             while (myMenuStrip2.Items.Count > 5)
                             {
                                 tsi = myMenuStrip2.Items[5];
+                                myMenuStrip2.Items.Remove(tsi);
                                 myMenuStrip3.Items.Add(tsi);
                             }
                         }
@@ -1844,6 +1846,7 @@ namespace BriraLin.Dialogs
                 while (myMenuStrip2.Items.Count > 0)
                 {
                     ToolStripItem tsi = myMenuStrip2.Items[0];
+                    myMenuStrip2.Items.Remove(tsi);
                     myMenuStrip1.Items.Add(tsi);
 
                     UIItemInfo menuTitle = null;
@@ -1866,6 +1869,7 @@ namespace BriraLin.Dialogs
                 while (myMenuStrip3.Items.Count > 0)
                 {
                     ToolStripItem tsi = myMenuStrip3.Items[0];
+                    myMenuStrip3.Items.Remove(tsi);
                     myMenuStrip1.Items.Add(tsi);
 
                     UIItemInfo menuTitle = null;

@@ -1225,7 +1225,8 @@ namespace BriraLin.AppContainer.Commands
         /// moving it to the end of the filter's private _inputFilterQueue list, which the filter
         /// treats as the top. Returns true only when the strip was already in the queue and not on
         /// top. In every other case the top strip only has its selection cleared and is repainted,
-        /// and the result is false. Without the filter (Mono) the strip goes on top of activeToolStrips.
+        /// and the result is false. Without the filter (Mono) the top strip of activeToolStrips has its
+        /// selection cleared and is repainted the same way, and the strip goes on top.
         /// </summary>
         private bool SetActiveToolStrip(ToolStrip toolstrip)
         {
@@ -1291,7 +1292,21 @@ namespace BriraLin.AppContainer.Commands
                     }
                 }
                 else
+                {
+                    // As with the filter, the strip that was on top has its selection cleared (Mono keeps
+                    // it in ToolStripItem.is_selected) and is repainted.
+                    ToolStrip current = activeToolStrips.LastOrDefault(strip => strip.Visible);
+
                     PushActiveToolStrip(toolstrip);
+
+                    if (current != null)
+                    {
+                        foreach (ToolStripItem item in current.Items)
+                            typeof(ToolStripItem).GetField("is_selected", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(item, false);
+
+                        current.Invalidate(true);
+                    }
+                }
             }
             catch (Exception ex)
             {
