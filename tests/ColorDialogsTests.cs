@@ -128,7 +128,13 @@ namespace BriraLin.Tests
                     // copy.
                     Color chosen = Color.Empty;
                     WordSession.Play(() => s.Run("BriraLin.EditColorTheme"),
-                        WordSession.When("ColorThemeEditorDialog", editor => s.Press(Keys.F12)),
+                        WordSession.When("ColorThemeEditorDialog", editor =>
+                        {
+                            TextBox nameBox = TestHost.Field<TextBox>(editor, "NameTextBox");
+                            Assert.False(nameBox.Focused, "the editor opens editing its name");
+                            Assert.NotEqual(nameBox.BackColor.ToArgb(), nameBox.ForeColor.ToArgb());
+                            s.Press(Keys.F12);
+                        }),
                         WordSession.When("MoreColorsDialog", moreColors =>
                         {
                             chosen = PickStandardColor(s, moreColors);

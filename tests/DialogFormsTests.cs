@@ -23,16 +23,32 @@ namespace BriraLin.Tests
             {
                 s.Word.Selection.SetRange(0, 5);
                 float size = s.Word.Selection.Font.Size;
+                string section = null;
                 WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
                     WordSession.When("FontDialog", dialog =>
                     {
                         s.Press(Keys.F7);           // Bold
                         s.Press(Keys.F4);           // size up
+                        // Character spacing: ESC puts the position typed into its box back, the section stays.
+                        Func<bool> still = () => !TestHost.Field<bool>(dialog, "animationStarted");
+                        s.Press(Keys.F12);
+                        WordSession.RunUntil(still);
+                        s.Press(Keys.F12);
+                        WordSession.RunUntil(still);
+                        BriraLin.Controls.TextBoxEx position = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxPosition");
+                        TestHost.Field<TextBox>(position, "textBox").Focus();
+                        position.SelectAll();
+                        s.Type("5");
+                        s.Press(Keys.Escape);
+                        WordSession.RunUntil(still);
+                        section = TestHost.Field<object>(dialog, "currentActiveTabPage").ToString();
                         s.Press(Keys.Return);
                     }));
 
+                Assert.Equal("CharacterSpacing", section);
                 Assert.Equal(-1, s.Document.Range(0, 5).Font.Bold);
                 Assert.Equal(size + 1, s.Document.Range(0, 5).Font.Size);
+                Assert.Equal(0, s.Document.Range(0, 5).Font.Position);
             }
         }
 

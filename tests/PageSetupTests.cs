@@ -30,6 +30,9 @@ namespace BriraLin.Tests
                         {
                             s.Press(Keys.F12);          // margins: the right side (gutter, orientation, pages)
                             s.Press(Keys.F4);           // orientation: landscape
+                            s.Press(Keys.F1);           // the gutter box
+                            s.Type("0.25");
+                            s.Press(Keys.Escape);       // puts the box's text back
                             s.Press(Keys.Escape);       // back to the left side
                             s.Press(Keys.F1);           // the top margin box
                             s.Type("2");                // inches, over the value it selected
@@ -45,6 +48,7 @@ namespace BriraLin.Tests
                     Assert.True(s.Document.PageSetup.PageWidth > s.Document.PageSetup.PageHeight);
                     Assert.Equal(144f, s.Document.PageSetup.TopMargin);
                     Assert.Equal(54f, s.Document.PageSetup.LeftMargin);
+                    Assert.Equal(0f, s.Document.PageSetup.Gutter);
                 }
             });
         }

@@ -26,6 +26,7 @@ namespace BriraLin.Tests
                 second.LineSpacingRule = Word.WdLineSpacing.wdLineSpaceDouble;
                 Select(s, 2, 2);
 
+                string stepped = null;
                 WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
                     WordSession.When("ParagraphDialog", dialog =>
                     {
@@ -34,6 +35,12 @@ namespace BriraLin.Tests
                         s.Press(Keys.F1);       // alignment: left -> centred
                         s.Press(Keys.F6);       // left indent one point up, twice
                         s.Press(Keys.F6);
+                        BriraLin.Controls.TextBoxEx leftIndent = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxLeftIndent");
+                        stepped = leftIndent.Text;
+                        TestHost.Field<TextBox>(leftIndent, "textBox").Focus();     // the user clicks into the box
+                        leftIndent.SelectAll();
+                        s.Type("3");
+                        s.Press(Keys.F6);       // one point up from the typed 3
                         s.Press(Keys.F12);      // the Spacing section
                         s.Press(Keys.F2);       // spacing before 0.1 pt up
                         // no space between paragraphs of the same style, once the section is shown
@@ -55,7 +62,8 @@ namespace BriraLin.Tests
 
                 second = s.Document.Paragraphs[2].Format;
                 Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphCenter, second.Alignment);
-                Assert.Equal(20f, second.LeftIndent);
+                Assert.Equal("20", stepped);
+                Assert.Equal(4f, second.LeftIndent);
                 Assert.Equal(6.1, second.SpaceBefore, 3);
                 Assert.Equal(Word.WdLineSpacing.wdLineSpaceDouble, second.LineSpacingRule);
                 Word.ParagraphFormat first = s.Document.Paragraphs[1].Format;

@@ -369,15 +369,16 @@ namespace BriraLin.Dialogs
 
         /// <summary>
         /// Null takes the focus out of a text box that still holds it to the dialog, as in Windows,
-        /// so the box applies its text: Mono ignores null, so the back panel takes it. While the
-        /// focus moves on (the box applies its text as it leaves), null leaves the move alone.
+        /// so the box applies its text: Mono ignores null, so the back panel takes it; it does so
+        /// too while no control is active, else Mono focuses the first control. While the focus
+        /// moves on (the box applies its text as it leaves), null leaves the move alone.
         /// </summary>
         public new Control ActiveControl
         {
             get { return base.ActiveControl; }
             set
             {
-                if (value != null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
+                if (value != null || base.ActiveControl == null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
                     base.ActiveControl = value ?? backPanel;
             }
         }

@@ -779,8 +779,8 @@ namespace BriraLin.Dialogs.Word
         /// <summary>
         /// Function keys press the button of the open section; the step buttons (font size,
         /// spacing, position, kerning) step on every key-down, so holding the key repeats. ESC on
-        /// the first section closes the dialog (base), elsewhere it goes one section back. Enter
-        /// applies through the Enter button.
+        /// the first section closes the dialog (base), elsewhere it goes one section back; ESC in a
+        /// text box is the box's. Enter applies through the Enter button.
         /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
@@ -795,6 +795,10 @@ namespace BriraLin.Dialogs.Word
                     return true;
                 }
             }
+
+            // A focused text box keeps Escape for itself: it puts its text back.
+            if (keyData == Keys.Escape && ActiveControl is SimpleTextBox)
+                return false;
 
             if (keyData == Keys.Escape && currentActiveTabPage == ActiveTabPages.FontStyle)
                 return base.ProcessKeyDown(keyData, stillPressed);
@@ -825,6 +829,9 @@ namespace BriraLin.Dialogs.Word
             SharpButton button = GetFunctionKeyButton(keyData);
             if (button == null)
                 return base.ProcessKeyDown(keyData, stillPressed) || (keyData >= Keys.F1 && keyData <= Keys.F12) || keyData == Keys.Tab;
+
+            // Focus leaves a text box first so it applies its typed text, and a step starts from it.
+            if (this.ActiveControl is SimpleTextBox) this.ActiveControl = null;
 
             switch ((string)button.Tag)
             {
@@ -888,7 +895,9 @@ namespace BriraLin.Dialogs.Word
             if (button == null)
                 return (keyData >= Keys.F1 && keyData <= Keys.F12) || keyData == Keys.Return;
 
-            button.Highlight(false, EventSource.Keyboard);
+            // An ESC that the key-down left to a text box (so not highlighted) was the box's.
+            if (!button.Highlight(false, EventSource.Keyboard) && keyData == Keys.Escape)
+                return false;
             switch ((string)button.Tag)
             {
                 case "F3FontSize":

@@ -614,7 +614,8 @@ namespace BriraLin.Dialogs.Word
         /// <summary>
         /// Enter confirms the dialog (inside a text box it only ends the edit), F12 moves to the
         /// next section and ESC back to the previous one; ESC on the first section closes the
-        /// dialog as usual. The function keys act when they are released (ProcessKeyUp).
+        /// dialog as usual, and ESC in a text box is the box's. The function keys act when they
+        /// are released (ProcessKeyUp).
         /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
@@ -646,6 +647,9 @@ namespace BriraLin.Dialogs.Word
                         }
                         break;
                     case Keys.Escape:
+                        // A focused text box keeps Escape for itself: it puts its text back.
+                        if (ActiveControl is SimpleTextBox)
+                            return false;
                         switch (currentActiveTabPage)
                         {
                             case ActiveTabPages.MarginsRight:

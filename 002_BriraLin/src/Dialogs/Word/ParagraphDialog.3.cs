@@ -77,6 +77,9 @@ namespace BriraLin.Dialogs.Word
             if (button == null)
                 return base.ProcessKeyDown(keyData, stillPressed) || (keyData >= Keys.F1 && keyData <= Keys.F12);
 
+            // Focus leaves a text box first so it applies its typed text, and a step starts from it.
+            if (this.ActiveControl is SimpleTextBox) this.ActiveControl = null;
+
             switch ((string)button.Tag)
             {
                 case "F5LeftIndent": OnDecrementLeftIndent?.Invoke(this, EventArgs.Empty); break;
