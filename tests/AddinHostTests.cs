@@ -79,12 +79,7 @@ namespace BriraLin.Tests
                 // The user closes the menu pane with the × of its caption: the hidden menu leaves a key to Word, and the
                 // window activated again shows the pane in it.
                 Form menu = pane.FindForm();
-                Control frame = menu.Parent;
-                Rectangle close = CloseButton(TestHost.Field<object>(frame, "fMainParts"));
-                IntPtr at = (IntPtr)((close.Y + close.Height / 2) << 16 | (close.X + close.Width / 2));
-                BriraLin.Common.Win32.PostMessage(frame.Handle, 0x0201 /* WM_LBUTTONDOWN */, (IntPtr)1, at);
-                BriraLin.Common.Win32.PostMessage(frame.Handle, 0x0202 /* WM_LBUTTONUP */, IntPtr.Zero, at);
-                WordSession.RunUntil(() => !menu.Visible);
+                CloseWithItsX(menu);
                 Assert.False(s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false));
                 s.Rebars.ProcessKeyUp((int)Keys.F2, Keys.None);
                 events.RaiseWindowActivate(s.Document, s.Document.ActiveWindow);
@@ -92,6 +87,17 @@ namespace BriraLin.Tests
                 Assert.Same(s.Window, menu.TopLevelControl);
                 Assert.Empty(s.Addin.ReportedErrors);
             }
+        }
+
+        /// <summary>The user clicks the × of the task pane's caption: the pane is closed.</summary>
+        internal static void CloseWithItsX(Form pane)
+        {
+            Control frame = pane.Parent;
+            Rectangle close = CloseButton(TestHost.Field<object>(frame, "fMainParts"));
+            IntPtr at = (IntPtr)((close.Y + close.Height / 2) << 16 | (close.X + close.Width / 2));
+            BriraLin.Common.Win32.PostMessage(frame.Handle, 0x0201 /* WM_LBUTTONDOWN */, (IntPtr)1, at);
+            BriraLin.Common.Win32.PostMessage(frame.Handle, 0x0202 /* WM_LBUTTONUP */, IntPtr.Zero, at);
+            WordSession.RunUntil(() => !pane.Visible);
         }
 
         /// <summary>Where the × of a task pane's caption lies in the pane's frame.</summary>

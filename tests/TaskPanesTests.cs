@@ -198,13 +198,15 @@ namespace BriraLin.Tests
             using (WordSession s = new WordSession("First paragraph\rSecond paragraph\rThird paragraph\r\fPage two\r\fPage three"))
             {
                 s.Document.Bookmarks.Add("target", Paragraph(s, 3).Range);
-                GoTo(s, "Bookmark", "target");
+                Form pane = GoTo(s, "Bookmark", "target");
                 Do(() => s.Press(Keys.F5), () => s.Word.Selection.Start == Paragraph(s, 3).Range.Start);
                 Assert.Equal(Paragraph(s, 3).Range.Start, s.Word.Selection.Start);
 
-                // Page 3, typed as its number.
+                // Closed with the × of its caption, the pane is shown again by Go To in the Word window; page 3, typed as
+                // its number.
+                AddinHostTests.CloseWithItsX(pane);
                 int page3 = s.Document.Content.Text.LastIndexOf('\f') + 1;
-                GoTo(s, "Page", "3");
+                Assert.Same(pane, GoTo(s, "Page", "3"));
                 Do(() => s.Press(Keys.F5), () => s.Word.Selection.Start != Paragraph(s, 3).Range.Start);
                 Assert.Equal(page3, s.Word.Selection.Start);
             }

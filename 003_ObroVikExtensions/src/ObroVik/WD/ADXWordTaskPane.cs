@@ -22,6 +22,7 @@ namespace ObroVik.WD
         private bool hostWasDisplayed = false;
         private bool hiddenWhileShowing = false;
         private bool showing = false;
+        private bool shownByAddin = false;
 
         public ADXWordTaskPane()
         {
@@ -145,6 +146,15 @@ namespace ObroVik.WD
             get { return hiddenByDeveloper; }
         }
 
+        /// <summary>
+        /// Closed with its caption's × after only the manager showed it: no current pane of its
+        /// window. A pane the add-in showed itself stays its window's pane, for the add-in to show.
+        /// </summary>
+        internal bool IsClosedByUser
+        {
+            get { return hiddenByDeveloper && !shownByAddin; }
+        }
+
         /// <summary>The pane's Word window was on screen when the pane was docked into it.</summary>
         internal bool HostWasDisplayed
         {
@@ -219,7 +229,8 @@ namespace ObroVik.WD
 
         /// <summary>
         /// Visible set by the pane's user shows or hides the whole pane in its Word window (header
-        /// and splitter too), raising the show and hide events.
+        /// and splitter too), raising the show and hide events; a pane its caption's × took out of
+        /// the window is docked back there.
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
@@ -228,6 +239,16 @@ namespace ObroVik.WD
                 hiddenWhileShowing = !value;
                 base.SetVisibleCore(value);
                 return;
+            }
+            if (value && !ChangingVisibilityInternally)
+            {
+                shownByAddin = true;
+                if (!Injected && Manager != null)
+                {
+                    MarkHiddenByDeveloper(false);
+                    Manager.TryShow(this);
+                    return;
+                }
             }
             if (ChangingVisibilityInternally || !Injected || Container == null)
             {

@@ -214,7 +214,7 @@ namespace ObroVik.WD
 
         /// <summary>
         /// The pane of the active Word window (or the only one), null when there is none or the
-        /// user closed it with its caption's ×.
+        /// user closed with its caption's × one only the manager showed (ShowTaskPane shows it again).
         /// </summary>
         [Browsable(false)]
         public ADXWordTaskPane CurrentTaskPaneInstance
@@ -226,15 +226,15 @@ namespace ObroVik.WD
                 {
                     ADXWordTaskPane form = FindForm(active);
                     if (form != null)
-                        return form.IsHiddenByDeveloper ? null : form;
+                        return form.IsClosedByUser ? null : form;
                 }
                 if (manager != null && manager.lastProcessedContextWindow != IntPtr.Zero)
                 {
                     ADXWordTaskPane form = FindForm(manager.lastProcessedContextWindow);
                     if (form != null)
-                        return form.IsHiddenByDeveloper ? null : form;
+                        return form.IsClosedByUser ? null : form;
                 }
-                return instances.Count == 1 && !instances[0].IsHiddenByDeveloper ? instances[0] : null;
+                return instances.Count == 1 && !instances[0].IsClosedByUser ? instances[0] : null;
             }
         }
 
