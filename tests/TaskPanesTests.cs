@@ -155,11 +155,36 @@ namespace BriraLin.Tests
                 Assert.True(pane.Visible);
                 Do(() => s.Press(Keys.Escape), () => !pane.Visible);
 
-                // Shown again by Replace, the pane opens the Replace section, its timers the ones it had, and F5 finds.
-                object delay = TestHost.Field<object>(pane, "buttonDelayTimer");
+                // Shown again by Find, the pane opens the Find section, whose find box takes the focus; F12 then goes
+                // to Replace and Esc back to Find.
+                Assert.Same(pane, Open(s, "BriraLin.Word.Find", "FindAndReplacePane"));
+                ExpandCollapsePanel findSection = TestHost.Field<ExpandCollapsePanel>(pane, "findTab");
+                Assert.True(findSection.Height > findSection.HeaderControl.Bottom, "the Find section shows only its heading");
+                Do(() => { }, () => findBox.ContainsFocus);
+                Do(() => s.Press(Keys.F12), () => section() == "Replace");
+                Do(() => s.Press(Keys.Escape), () => section() == "Find");
+
+                // Closed by Find and at once shown by Replace (within the pane's delay of 0.8 s, which each command
+                // starts), the pane opens the Replace section and its find box takes the focus.
+                Close(s, "BriraLin.Word.Find", pane);
                 Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
                 Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
-                Assert.Same(delay, TestHost.Field<object>(pane, "buttonDelayTimer"));
+                Do(() => { }, () => TestHost.Field<TextBoxEx>(pane, "findText2").ContainsFocus);
+
+                // Closed by its command, the pane leaves the focus in the document (Word's window), where the user puts
+                // it, also once that delay is over.
+                Close(s, "BriraLin.Word.Replace", pane);
+                s.Window.Focus();
+                DateTime later = DateTime.UtcNow.AddSeconds(1.5);
+                WordSession.RunUntil(() => DateTime.UtcNow > later);
+                Application.DoEvents();
+                Assert.False(pane.ContainsFocus);
+
+                // Shown again by Replace, F5 finds: Find Next of the Replace section asks for a replace text, typed
+                // here, not the one the last run left in the settings.
+                Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
+                Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
+                Type(pane, "replaceText", "cat");
                 Select(s, 0, 0);
                 Do(() => s.Press(Keys.F5), () => s.Word.Selection.Text == "fox");
                 Assert.Equal(16, s.Word.Selection.Start);

@@ -118,7 +118,9 @@ namespace BriraLin.Dialogs.Word
         {
             // The base class Init runs first, so Model exists before its event is subscribed.
             base.Init(container);
-            // The commands call Init on each opening; the event and the timers are set up once.
+            // Find, Replace and Go To each call Init on their command's first opening; the event and
+            // the timers are set up once (a new delay timer would leave the one running that the last
+            // command started, which then takes the focus to its box again and again).
             if (buttonDelayTimer != null)
                 return;
             Model.OnInitialize += new EventHandler(Model_OnInitialize);
@@ -388,7 +390,12 @@ namespace BriraLin.Dialogs.Word
                 paneCreated = true;
             }
             else if (loaded)
+            {
+                // The index still names the section of the last showing, which the command's
+                // SetActiveTab has collapsed with the others and may be the one opened now.
+                currentActiveTabIndex = -1;
                 SetActiveTab(currentActiveTabPage, false, false);
+            }
         }
 
         private void Model_OnInitialize(object sender, EventArgs e)

@@ -419,7 +419,9 @@ namespace BriraLin.Dialogs.Word
                             retVal = true;
                             if (!stillPressed)
                             {
-                                if (ActiveControl is SimpleTextBox)
+                                // A box of a hidden section, which Mono leaves the focus in, is
+                                // not the box Escape goes to.
+                                if (ActiveControl is SimpleTextBox && ActiveControl.Visible)
                                 {
                                     // Escape inside a text box is left unhandled so the box itself
                                     // can handle it. The fkeyTriggered flag stays set until key
@@ -491,7 +493,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     case Keys.Escape:
                         retVal = true;
-                        if (ActiveControl is SimpleTextBox)
+                        if (ActiveControl is SimpleTextBox && ActiveControl.Visible)
                         {
                             // This mirrors key down: an Escape release inside a text box is passed
                             // on unhandled.

@@ -2280,11 +2280,12 @@ namespace BriraLin.Dialogs.Word
 
 		/// <summary>
 		/// Selector values are 1-based item numbers. The message text is "value:direction"; for
-		/// example, value 2.0 moving back gives "2:0". The selector's floor is 0 until a row is
-		/// chosen on a refresh, so a step back below the first item is put back on the first.
+		/// example, value 2.0 moving back gives "2:0".
 		/// </summary>
 		private void resultsSelector_OnValueChanged(object sender, float value, bool forward)
 		{
+			// The selector's floor is 0 until a row is chosen on a refresh, so a step back below the
+			// first item is put back on the first.
 			if (value < 1 && resultsSelector.MaxNumber > 0) resultsSelector.Value = value = 1;
 			string button = ((int)value).ToString() + ":" + (forward ? "1" : "0");
 

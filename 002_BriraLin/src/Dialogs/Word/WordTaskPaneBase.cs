@@ -285,6 +285,9 @@ namespace BriraLin.Dialogs.Word
             get { return base.ActiveControl; }
             set
             {
+                // A pane that is not shown takes no focus, as in Windows (Mono focuses hidden controls).
+                if (!Visible)
+                    return;
                 if (value != null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
                     base.ActiveControl = value ?? backPanel;
             }
