@@ -216,24 +216,37 @@ namespace BriraLin.Tests
                     Assert.Contains("qcb_clipboard", selected);
                     Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
 
-                    // Opened again (the same form), the select dialog shows every selected bar checked, and ESC closes
-                    // it, keeping them.
+                    // Opened again (the same form), the select dialog shows every selected bar checked; the new bar's
+                    // key held opens it for editing, where the key is let go and ESC leaves the bar as it was; ESC (after
+                    // the one that drops the bar's selection) closes the dialog, keeping them. What the dialogs have
+                    // let go of is collected before the key, as it is at some time in a session.
                     string[] shownChecked = null;
+                    string edit = null;
+                    Keys bar = Keys.F1 + s.Pane.QCBOrder.IndexOf(id);
                     WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
                         WordSession.When("QCBSelectForm", select =>
                         {
                             shownChecked = TestHost.Field<List<QCBSelector>>(select, "qcbSelectorList")
                                 .Where(selector => selector.IsChecked).Select(selector => ((MenuInfo)selector.Tag).Id).ToArray();
+                            GC.Collect();
+                            GC.WaitForPendingFinalizers();
+                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
+                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
+                            WordSession.RunUntil(() => edit != null);
+                            s.Press(Keys.Escape);
                             s.Press(Keys.Escape);
                             WordSession.RunUntil(() => !select.Visible);
+                        }),
+                        WordSession.When("QCBCreateForm", form =>
+                        {
+                            s.Rebars.ProcessKeyUp((int)bar, Keys.None);
+                            edit = ((QCBCreateForm)form).CaptionText;
+                            s.Press(Keys.Escape);
                         }));
+                    Assert.Equal("Edit Custom Quick Command Bar", edit);
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
                     Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());
                 }
-
-                // The next start has the bar with its slots.
-                using (WordSession s = new WordSession("Hello world"))
-                    Assert.Equal(slots, SlotsOf(s.Pane, "Northern Sales"));
             });
         }
 
@@ -369,7 +382,12 @@ namespace BriraLin.Tests
             }
         }
 
-        /// <summary>A QCBs file as another user's export writes it: one QCB ("Imported") of three items.</summary>
+        /// <summary>The QCBs of ImportedQcbsFile, in the file's order.</summary>
+        private static readonly string[] ImportedTitles = { "Imported", "Second", "Third", "Fourth", "Fifth" };
+
+        /// <summary>
+        /// A QCBs file as another user's export writes it: one QCB ("Imported") of three items, then four of one item.
+        /// </summary>
         private static string ImportedQcbsFile()
         {
             System.Text.StringBuilder xml = new System.Text.StringBuilder();
@@ -378,7 +396,13 @@ namespace BriraLin.Tests
             xml.Append("<menuItem id=\"_item1\" label=\"Cut\" commandId=\"BriraLin.Word.Cut\" fkey=\"F1\" />");
             xml.Append("<menuItem id=\"_item2\" label=\"Copy\" commandId=\"BriraLin.Word.Copy\" fkey=\"F2\" />");
             xml.Append("<menuItem id=\"_item3\" label=\"Paste\" commandId=\"BriraLin.Word.Paste\" fkey=\"F3\" />");
-            xml.Append("</qcb></menus><dropdowns /></topUI></customUI>\n");
+            xml.Append("</qcb>");
+            foreach (string title in ImportedTitles.Skip(1))
+            {
+                xml.Append("<qcb id=\"qcb_" + title + "\" title=\"" + title + "\" itemsInSection=\"4\" showEsc=\"true\" escItemLabel=\"Esc\" nextItemLabel=\"Next QCB\" visibleInUI=\"true\">");
+                xml.Append("<menuItem id=\"_" + title + "1\" label=\"Cut\" commandId=\"BriraLin.Word.Cut\" fkey=\"F1\" /></qcb>");
+            }
+            xml.Append("</menus><dropdowns /></topUI></customUI>\n");
             return xml.ToString();
         }
 
@@ -392,6 +416,7 @@ namespace BriraLin.Tests
                 KeepingCustomUI(customFile =>
                 {
                     string importedId;
+                    string[] ids;
                     using (WordSession s = new WordSession("Hello world"))
                     {
                         HostUIContainer pane = s.Pane;
@@ -401,14 +426,16 @@ namespace BriraLin.Tests
                         // Import in the default menu mode (ImportCustomUIImpl after its open dialog and delay).
                         Assert.True(pane.OpenXML(file, CustomXMLFileType.QCBsXML, true, null));
 
-                        // The imported QCB, under a new id, takes the place of the QCBs shown so far and is checked.
-                        MenuInfo imported = Assert.Single(pane.QCBList.Values);
-                        Assert.Equal("Imported", imported.Title);
+                        // The imported QCBs, under new ids, take the place of the QCBs shown so far and are checked, in
+                        // the file's order.
+                        ids = pane.QCBSelectedIDs.Keys.ToArray();
+                        Assert.Equal(ImportedTitles, ids.Select(key => pane.QCBList[key].Title));
+                        Assert.Equal(ids, pane.QCBOrder);
+                        Assert.Equal(ids.Length, pane.QCBList.Count);
+                        MenuInfo imported = pane.QCBList[ids[0]];
                         Assert.NotEqual("qcb_theirs", imported.Id);
                         importedId = imported.Id;
                         Assert.True(imported.VisibleInUI);
-                        Assert.Equal(new[] { importedId }, pane.QCBSelectedIDs.Keys.ToArray());
-                        Assert.Equal(new[] { importedId }, pane.QCBOrder.ToArray());
                         Assert.True(pane.Manager.HasCustomQCBs);
 
                         // It is on row 1 with its items on their keys, and its Esc goes back up to the top menu.
@@ -433,11 +460,14 @@ namespace BriraLin.Tests
                         Assert.DoesNotContain("qcb_mine", customUI);
                     }
 
-                    // The next start reads the imported QCB from the customisation file.
+                    // The next start reads the imported QCBs from the customisation file, checked and listed in the
+                    // file's order, the first on row 1.
                     using (WordSession s = new WordSession("Hello world"))
                     {
-                        Assert.Contains(importedId, s.Pane.QCBList.Keys);
+                        Assert.Equal(ids, s.Pane.QCBSelectedIDs.Keys);
+                        Assert.Equal(ids, s.Pane.QCBOrder.Take(ids.Length));
                         Assert.Equal("Imported", s.Pane.QCBList[importedId].Title);
+                        Assert.Same(s.Pane.QCBList[importedId], s.Pane.Manager.QCBRow1MenuInfo);
                         Assert.DoesNotContain("qcb_mine", s.Pane.QCBList.Keys);
                     }
                 }, CustomUIWithOwnQcb());

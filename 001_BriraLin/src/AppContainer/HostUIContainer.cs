@@ -559,14 +559,19 @@ namespace BriraLin.AppContainer
                     manager.UpdateCustomQCBsXML(custom);
                 manager.ReloadCustomUI();
                 CollectQCBs();
-                // A selector of a bar the dialog made or edited holds the dialog's copy: it takes the QCB the reload made.
+                // A selector of a bar the dialog made or edited holds the dialog's copy, and its buttons the copy's
+                // items, which the copy disposes when it is collected: it is built again from the QCB the reload made.
                 if (qcbSelectorList != null)
                 {
-                    foreach (QCBSelector selector in qcbSelectorList)
+                    for (int i = 0; i < qcbSelectorList.Count; i++)
                     {
                         MenuInfo menu;
-                        if (selector.Tag is MenuInfo && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu))
-                            selector.Tag = menu;
+                        QCBSelector selector = qcbSelectorList[i];
+                        if (selector.Tag is MenuInfo && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu) && selector.Tag != menu)
+                        {
+                            selector.Dispose();
+                            qcbSelectorList[i] = BuildQCBSelector(menu, i);
+                        }
                     }
                 }
             }
@@ -741,46 +746,47 @@ namespace BriraLin.AppContainer
             if (manager == null)
                 return list;
 
-            int index = 0;
             foreach (string id in qcbOrder)
             {
                 MenuInfo menu;
-                if (!qcbList.TryGetValue(id, out menu))
-                    continue;
-
-                QCBSelector selector = new QCBSelector(this, menu.IsCustomMenu);
-                selector.Tag = menu;
-                foreach (UIItemInfo item in menu.Items)
-                {
-                    MenuItemInfo mi = item as MenuItemInfo;
-                    if (mi == null || mi.IsESC || mi.IsNextQCB || mi.UICommand == null)
-                        continue;
-                    TagInfo tag = mi.Tag.Clone(false);
-                    if (mi.IsSeparator)
-                        tag.ItemInfo.AttachCommand(manager, null, commands["menuSeparator"], null);
-                    else if (tag.ItemInfo.InfoType == UIItemInfoTypes.Popup)
-                        tag.ItemInfo.AttachCommand(manager, null, commands["popupMenu"], null);
-                    else if (commands.ContainsKey(tag.ItemInfo.CommandId))
-                        tag.ItemInfo.AttachCommand(manager, null, commands[tag.ItemInfo.CommandId], null);
-                    else
-                        tag.ItemInfo.AttachCommand(manager, null, commands["dummyCommand"], null);
-                    ToolStripItem button = tag.ItemInfo.UICommand.Control as ToolStripItem;
-                    if (button != null)
-                        selector.AddButton(button);
-                }
-                if (!string.IsNullOrEmpty(menu.Title))
-                {
-                    TagInfo titleTag = menu.Tag.Clone(false);
-                    titleTag.ItemInfo.AttachCommand(manager, null, commands["qcb"], selector.MenuStrip);
-                    selector.AddTitle(titleTag);
-                    selector.FunctionText = menu.Title.Replace("=", string.Empty);
-                }
-                selector.FunctionKey = ((Keys)(Keys.F1 + (index % MaxQCBRows))).ToString();
-                selector.SetCheckState(qcbSelectedIDs.Contains(id));
-                list.Add(selector);
-                index++;
+                if (qcbList.TryGetValue(id, out menu))
+                    list.Add(BuildQCBSelector(menu, list.Count));
             }
             return list;
+        }
+
+        private QCBSelector BuildQCBSelector(MenuInfo menu, int index)
+        {
+            QCBSelector selector = new QCBSelector(this, menu.IsCustomMenu);
+            selector.Tag = menu;
+            foreach (UIItemInfo item in menu.Items)
+            {
+                MenuItemInfo mi = item as MenuItemInfo;
+                if (mi == null || mi.IsESC || mi.IsNextQCB || mi.UICommand == null)
+                    continue;
+                TagInfo tag = mi.Tag.Clone(false);
+                if (mi.IsSeparator)
+                    tag.ItemInfo.AttachCommand(manager, null, commands["menuSeparator"], null);
+                else if (tag.ItemInfo.InfoType == UIItemInfoTypes.Popup)
+                    tag.ItemInfo.AttachCommand(manager, null, commands["popupMenu"], null);
+                else if (commands.ContainsKey(tag.ItemInfo.CommandId))
+                    tag.ItemInfo.AttachCommand(manager, null, commands[tag.ItemInfo.CommandId], null);
+                else
+                    tag.ItemInfo.AttachCommand(manager, null, commands["dummyCommand"], null);
+                ToolStripItem button = tag.ItemInfo.UICommand.Control as ToolStripItem;
+                if (button != null)
+                    selector.AddButton(button);
+            }
+            if (!string.IsNullOrEmpty(menu.Title))
+            {
+                TagInfo titleTag = menu.Tag.Clone(false);
+                titleTag.ItemInfo.AttachCommand(manager, null, commands["qcb"], selector.MenuStrip);
+                selector.AddTitle(titleTag);
+                selector.FunctionText = menu.Title.Replace("=", string.Empty);
+            }
+            selector.FunctionKey = ((Keys)(Keys.F1 + (index % MaxQCBRows))).ToString();
+            selector.SetCheckState(qcbSelectedIDs.Contains(menu.Id));
+            return selector;
         }
         #endregion
 
@@ -1172,6 +1178,8 @@ namespace BriraLin.AppContainer
                     manager.UpdateCustomQCBsXML(imported, true);
                     manager.HasCustomQCBs = true;
 
+                    // The imported bars are listed in the file's order, not in the order of their new ids.
+                    qcbOrder.AddRange(imported.Select(info => info.Id));
                     CollectQCBs();
                     if (select)
                     {

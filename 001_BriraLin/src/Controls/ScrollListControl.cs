@@ -170,8 +170,8 @@ namespace BriraLin.Controls
             {
                 if (abort)
                 {
-                    // A hidden list's worker is suspended: resumed, it can end.
-                    if ((scrollThread.ThreadState & System.Threading.ThreadState.Suspended) != 0) scrollThread.Resume();
+                    // A hidden list's live worker is suspended (or about to be): resumed, it can end.
+                    if (scrollThread.IsAlive && (scrollThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0) scrollThread.Resume();
                     if ((scrollThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0) scrollThread.Interrupt();
                     if (scrollThread.IsAlive)
                     {

@@ -261,8 +261,9 @@ namespace BriraLin.Controls
         }
 
         /// <summary>
-        /// With abort, a suspended worker is resumed, then asked to cancel and given 100 ms to
-        /// finish before the reference is dropped. Without abort, it is only suspended.
+        /// With abort, a live worker that is suspended (or about to be) is resumed, then asked to
+        /// cancel and given 100 ms to finish before the reference is dropped. Without abort, it is
+        /// only suspended.
         /// </summary>
         public void StopThread(bool abort)
         {
@@ -270,7 +271,7 @@ namespace BriraLin.Controls
             {
                 if (abort)
                 {
-                    if ((transitionThread.ThreadState & ThreadState.Suspended) != 0)
+                    if (transitionThread.IsAlive && (transitionThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
                         transitionThread.Resume();
 
                     if (transitionThread.IsAlive)

@@ -262,6 +262,14 @@ namespace BriraLin.Dialogs.Word
                         buttonDelayTimer.Dispose();
                         buttonDelayTimer = null;
                     }
+                    // The lists are forms of their own (owned by the dialog, which Mono's Form.Dispose does not
+                    // dispose with it): they end, and their workers with them, with the dialog.
+                    foreach (RollForm form in new RollForm[] { rollFormF1SortBy, rollFormF2Type, rollFormF4SortBy, rollFormF5Type,
+                        rollFormF7SortBy, rollFormF8Type, rollFormF6Languages })
+                    {
+                        if (form != null)
+                            form.Dispose();
+                    }
                     if (components != null)
                         components.Dispose();
                 }
