@@ -93,7 +93,7 @@ namespace BriraLin.Tests
                             Choose(s, OpenList(), "Custom Margins...");
                             WordSession.RunUntil(() => pageSetup);
                             topMargin = s.Document.PageSetup.TopMargin;
-                            workers = Workers(dialog);
+                            workers = TestHost.Workers<DropDownForm>(dialog);
                             // F5 opens the pages box: 2-3 typed, then Escape, keeps the whole document.
                             s.Press(Keys.F5);
                             s.Type("2-3");
@@ -130,15 +130,6 @@ namespace BriraLin.Tests
                     Assert.Equal(10, workers.Count(worker => worker.Join(5000)));
                 }
             });
-        }
-
-        /// <summary>The worker threads (scroll and move) of the popup lists a dialog has made.</summary>
-        private static Thread[] Workers(Form dialog)
-        {
-            return dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(dialog)).OfType<DropDownForm>()
-                .Select(list => TestHost.Field<ScrollListManager>(list, "scrollableList"))
-                .SelectMany(m => new[] { TestHost.Field<Thread>(TestHost.Field<ScrollListControl>(m, "listControl"), "scrollThread"),
-                    TestHost.Field<Thread>(TestHost.Field<ScrollTransitionControl>(m, "transitionForm"), "transitionThread") }).ToArray();
         }
 
         /// <summary>Page Setup, opened from Print or Print Preview: a top margin of 2, then OK.</summary>

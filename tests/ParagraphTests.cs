@@ -2,11 +2,9 @@
 // the keys the host's keyboard hook hands over, and the result read back from the Word stand-in.
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BriraLin.Common;
-using BriraLin.Controls;
 using BriraLin.Dialogs;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -146,7 +144,7 @@ namespace BriraLin.Tests
                     WordSession.When("ParagraphSortDialog", dialog =>
                     {
                         s.Rebars.ProcessKeyUp((int)Keys.F2, Keys.None);
-                        workers = Workers(dialog);
+                        workers = TestHost.Workers<RollForm>(dialog);
                         s.Press(Keys.Enter);    // leaves the type box
                         s.Press(Keys.F3);       // descending
                         s.Press(Keys.F10);      // header row
@@ -157,15 +155,6 @@ namespace BriraLin.Tests
                 // The two lists shown have gone with the dialog, and their workers (a scroll and a move each) with them.
                 Assert.Equal(4, workers.Count(worker => worker.Join(5000)));
             }
-        }
-
-        /// <summary>The worker threads (scroll and move) of the roll lists a dialog has made.</summary>
-        private static Thread[] Workers(Form dialog)
-        {
-            return dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(dialog)).OfType<RollForm>()
-                .Select(list => TestHost.Field<ScrollListManager>(list, "scrollableList"))
-                .SelectMany(m => new[] { TestHost.Field<Thread>(TestHost.Field<ScrollListControl>(m, "listControl"), "scrollThread"),
-                    TestHost.Field<Thread>(TestHost.Field<ScrollTransitionControl>(m, "transitionForm"), "transitionThread") }).ToArray();
         }
     }
 }

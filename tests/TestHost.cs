@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -59,6 +60,15 @@ namespace BriraLin.Tests
 			FieldInfo info = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
 			Assert.True(info != null, owner.GetType().Name + " has no " + name);
 			return (T)info.GetValue(owner);
+		}
+
+		/// <summary>The worker threads (scroll and move) of the popup lists of type TList a dialog has made.</summary>
+		internal static Thread[] Workers<TList>(Form dialog) where TList : PopupWindowBase
+		{
+			return dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(dialog)).OfType<TList>()
+				.Select(list => Field<BriraLin.Controls.ScrollListManager>(list, "scrollableList"))
+				.SelectMany(m => new[] { Field<Thread>(Field<BriraLin.Controls.ScrollListControl>(m, "listControl"), "scrollThread"),
+					Field<Thread>(Field<BriraLin.Controls.ScrollTransitionControl>(m, "transitionForm"), "transitionThread") }).ToArray();
 		}
 
 		/// <summary>
