@@ -5,7 +5,6 @@
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BriraLin.Common;

@@ -1301,8 +1301,9 @@ namespace BriraLin.AppContainer.Commands
 
                     if (current != null)
                     {
+                        FieldInfo isSelected = typeof(ToolStripItem).GetField("is_selected", BindingFlags.NonPublic | BindingFlags.Instance);
                         foreach (ToolStripItem item in current.Items)
-                            typeof(ToolStripItem).GetField("is_selected", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(item, false);
+                            isSelected.SetValue(item, false);
 
                         current.Invalidate(true);
                     }
