@@ -76,9 +76,12 @@ namespace BriraLin.Tests
                 Assert.True(pane.Enabled);
                 Assert.Equal(2, focused);
 
-                // The user closes the menu pane with the × of its caption: the hidden menu leaves a key to Word, and the
-                // window activated again shows the pane in it.
+                // The user closes the menu pane with the × of its caption, Go To Ribbon shows it again, and the user closes
+                // it again: the hidden menu leaves a key to Word, and the window activated again shows the pane in it.
                 Form menu = pane.FindForm();
+                CloseWithItsX(menu);
+                s.Run("BriraLin.Word.GoToRibbon");
+                WordSession.RunUntil(() => menu.Visible);
                 CloseWithItsX(menu);
                 Assert.False(s.Rebars.ProcessKeyDown((int)Keys.F2, Keys.None, false));
                 s.Rebars.ProcessKeyUp((int)Keys.F2, Keys.None);

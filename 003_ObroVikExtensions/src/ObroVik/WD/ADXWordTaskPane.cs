@@ -148,7 +148,8 @@ namespace ObroVik.WD
 
         /// <summary>
         /// Closed with its caption's × after only the manager showed it: no current pane of its
-        /// window. A pane the add-in showed itself stays its window's pane, for the add-in to show.
+        /// window. A pane the add-in shows itself (kept hidden by its handler when the manager first
+        /// showed it) stays its window's pane, for the add-in to show.
         /// </summary>
         internal bool IsClosedByUser
         {
@@ -237,12 +238,12 @@ namespace ObroVik.WD
             if (showing && !ChangingVisibilityInternally)
             {
                 hiddenWhileShowing = !value;
+                shownByAddin |= !value;
                 base.SetVisibleCore(value);
                 return;
             }
             if (value && !ChangingVisibilityInternally)
             {
-                shownByAddin = true;
                 if (!Injected && Manager != null)
                 {
                     MarkHiddenByDeveloper(false);
