@@ -23,7 +23,6 @@ namespace BriraLin.Tests
             {
                 s.Word.Selection.SetRange(0, 5);
                 float size = s.Word.Selection.Font.Size;
-                string section = null;
                 WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
                     WordSession.When("FontDialog", dialog =>
                     {
@@ -41,14 +40,13 @@ namespace BriraLin.Tests
                         s.Type("5");
                         s.Press(Keys.Escape);
                         WordSession.RunUntil(still);
-                        section = TestHost.Field<object>(dialog, "currentActiveTabPage").ToString();
+                        s.Press(Keys.F7);           // position up, from the old 0
                         s.Press(Keys.Return);
                     }));
 
-                Assert.Equal("CharacterSpacing", section);
                 Assert.Equal(-1, s.Document.Range(0, 5).Font.Bold);
                 Assert.Equal(size + 1, s.Document.Range(0, 5).Font.Size);
-                Assert.Equal(0, s.Document.Range(0, 5).Font.Position);
+                Assert.Equal(1, s.Document.Range(0, 5).Font.Position);
             }
         }
 

@@ -261,9 +261,8 @@ namespace BriraLin.Controls
         }
 
         /// <summary>
-        /// With abort, a live worker that is suspended (or about to be) is resumed, then asked to
-        /// cancel and given 100 ms to finish before the reference is dropped. Without abort, it is
-        /// only suspended.
+        /// With abort, the worker is asked to cancel and given 100 ms to finish before the
+        /// reference is dropped. Without abort, it is only suspended.
         /// </summary>
         public void StopThread(bool abort)
         {
@@ -271,6 +270,7 @@ namespace BriraLin.Controls
             {
                 if (abort)
                 {
+                    // A live worker that is suspended (or about to be): resumed, it can end.
                     if (transitionThread.IsAlive && (transitionThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
                         transitionThread.Resume();
 

@@ -277,9 +277,8 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// Null takes the focus out of a text box that still holds it to the pane, as in Windows,
-        /// so the box applies its text: Mono ignores null, so the back panel takes it; it does so
-        /// too while no control is active, else Mono focuses the first control. While the focus
-        /// moves on (the box applies its text as it leaves), null leaves the move alone.
+        /// so the box applies its text: Mono ignores null, so the back panel takes it. While the
+        /// focus moves on (the box applies its text as it leaves), null leaves the move alone.
         /// </summary>
         public new Control ActiveControl
         {
@@ -289,7 +288,7 @@ namespace BriraLin.Dialogs.Word
                 // A pane that is not shown takes no focus, as in Windows (Mono focuses hidden controls).
                 if (!Visible)
                     return;
-                if (value != null || base.ActiveControl == null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
+                if (value != null || base.ActiveControl is TextBoxBase && base.ActiveControl.Focused)
                     base.ActiveControl = value ?? backPanel;
             }
         }
