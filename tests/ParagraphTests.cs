@@ -44,11 +44,25 @@ namespace BriraLin.Tests
                         leftIndent.SelectAll();
                         s.Type("3");
                         s.Press(Keys.F6);       // one point up from the typed 3
+                        // a right indent typed, then Esc: the box puts its text back, the dialog stays
+                        BriraLin.Controls.TextBoxEx rightIndent = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxRightIndent");
+                        TestHost.Field<TextBox>(rightIndent, "textBox").Focus();
+                        rightIndent.SelectAll();
+                        s.Type("6");
+                        s.Press(Keys.Escape);
+                        Assert.Equal(DialogResult.None, dialog.DialogResult);   // not closed
                         s.Press(Keys.F12);      // the Spacing section
                         s.Press(Keys.F2);       // spacing before 0.1 pt up
                         // no space between paragraphs of the same style, once the section is shown
                         WordSession.RunUntil(() => TestHost.Field<Control>(dialog, "F5ParagraphsSpaceButton").Visible);
                         s.Press(Keys.F5);
+                        // a spacing before typed, then Esc: the box puts its text back, so Enter keeps 6.1
+                        BriraLin.Controls.TextBoxEx spacingBefore = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxSpacingBefore");
+                        TestHost.Field<TextBox>(spacingBefore, "textBox").Focus();
+                        spacingBefore.SelectAll();
+                        s.Type("15");
+                        s.Press(Keys.Escape);
+                        Assert.Equal("Spacing", TestHost.Field<object>(dialog, "currentActiveTabPage").ToString());   // not back yet
                         s.Press(Keys.Enter);
                     }));
                 // Opened again on the paragraph, the dialog shows the same-style spacing it set.

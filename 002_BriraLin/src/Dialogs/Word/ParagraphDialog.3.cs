@@ -50,10 +50,15 @@ namespace BriraLin.Dialogs.Word
         /// Function keys highlight the button of the open section while held; the step buttons
         /// (indents, special, spacing, line spacing) step on every key-down, so holding the key
         /// repeats. ESC on the first section closes the dialog (base), elsewhere it goes one
-        /// section back on release. Enter applies through the Enter button.
+        /// section back on release; ESC in a text box is the box's. Enter applies through the
+        /// Enter button.
         /// </summary>
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed)
         {
+            // A focused text box keeps Escape for itself: it puts its text back.
+            if (keyData == Keys.Escape && ActiveControl is SimpleTextBox)
+                return false;
+
             if (keyData == Keys.Escape && currentActiveTabPage == ActiveTabPages.Indents)
                 return base.ProcessKeyDown(keyData, stillPressed);
 
@@ -132,11 +137,9 @@ namespace BriraLin.Dialogs.Word
                         {
                             valid = true;
                             SharpButton button = GetFunctionKeyButton(keyData);
-                            if (button != null)
-                            {
-                                button.Highlight(false, EventSource.InternalCall);
+                            // An ESC that the key-down left to a text box (so not highlighted) was the box's.
+                            if (button != null && (button.Highlight(false, EventSource.InternalCall) || keyData != Keys.Escape))
                                 button.PerformClick();
-                            }
                             break;
                         }
                     // Each function key means something different on each tab page. A page with no
