@@ -216,12 +216,17 @@ namespace BriraLin.Tests
                     Assert.Contains("qcb_clipboard", selected);
                     Assert.Contains("id=\"" + id + "\"", File.ReadAllText(customFile));
 
-                    // Opened again (the same form), the select dialog shows every selected bar checked; the new bar's
-                    // key held opens it for editing, where the key is let go and ESC leaves the bar as it was; ESC (after
-                    // the one that drops the bar's selection) closes the dialog, keeping them. What the dialogs have
-                    // let go of is collected before the key, as it is at some time in a session.
+                    // With two rows the new bar shows on row 2. Opened again (the same form), the select dialog shows
+                    // every selected bar checked; the new bar's key held opens it for editing, where the key is let go,
+                    // F12 names it anew, Enter saves it, and Enter keeps the changes: the row shows the new name. What
+                    // the dialogs have let go of is collected before the key, as it is at some time in a session.
+                    WordSession.Play(() => s.Run("BriraLin.QCBViewportDialog"), WordSession.When("QCBViewPortForm", form =>
+                    {
+                        s.Press(Keys.F2);
+                        s.Press(Keys.Return);
+                    }));
                     string[] shownChecked = null;
-                    string edit = null;
+                    Form edit = null;
                     Keys bar = Keys.F1 + s.Pane.QCBOrder.IndexOf(id);
                     WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
                         WordSession.When("QCBSelectForm", select =>
@@ -232,20 +237,42 @@ namespace BriraLin.Tests
                             GC.WaitForPendingFinalizers();
                             s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
                             s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
-                            WordSession.RunUntil(() => edit != null);
-                            s.Press(Keys.Escape);
-                            s.Press(Keys.Escape);
-                            WordSession.RunUntil(() => !select.Visible);
+                            WordSession.RunUntil(() => edit != null && !edit.Visible);
+                            s.Press(Keys.Return);
                         }),
                         WordSession.When("QCBCreateForm", form =>
                         {
                             s.Rebars.ProcessKeyUp((int)bar, Keys.None);
-                            edit = ((QCBCreateForm)form).CaptionText;
-                            s.Press(Keys.Escape);
+                            edit = form;
+                            s.Press(Keys.F12);
+                            s.Type("Southern Sales");
+                            s.Press(Keys.Return);
+                            s.Press(Keys.Return);
                         }));
-                    Assert.Equal("Edit Custom Quick Command Bar", edit);
+                    Assert.Equal("Edit Custom Quick Command Bar", ((QCBCreateForm)edit).CaptionText);
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
                     Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());
+                    Assert.Contains("==Southern Sales==", ((ToolStrip)s.Pane.Manager.QCBRow2MenuInfo.UICommand.Control).Items.Cast<ToolStripItem>().Select(item => item.Text));
+
+                    // The bar opens for editing again; Del, Enter at "Delete this QCB?" and Enter delete it, and no
+                    // exception is logged on its way out of its row.
+                    edit = null;
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
+                        WordSession.When("QCBSelectForm", select =>
+                        {
+                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
+                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
+                            WordSession.RunUntil(() => edit != null && !edit.Visible);
+                            s.Press(Keys.Return);
+                        }),
+                        WordSession.When("QCBCreateForm", form =>
+                        {
+                            s.Rebars.ProcessKeyUp((int)bar, Keys.None);
+                            edit = form;
+                            s.Press(Keys.Delete);
+                        }),
+                        WordSession.When("MessageBoxForm", box => s.Press(Keys.Return)));
+                    Assert.Empty(TestHost.TakeThrown());
                 }
             });
         }

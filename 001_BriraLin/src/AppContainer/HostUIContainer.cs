@@ -476,6 +476,9 @@ namespace BriraLin.AppContainer
             {
                 if (qcbSelectorList == null)
                     qcbSelectorList = BuildQCBSelectors();
+                // A selector holds its own copy of its bar, which shows checked while the bar is selected.
+                foreach (QCBSelector selector in qcbSelectorList)
+                    ((MenuInfo)selector.Tag).VisibleInMenu = qcbSelectedIDs.Contains(((MenuInfo)selector.Tag).Id);
                 return qcbSelectorList;
             }
             set { qcbSelectorList = value; }
@@ -557,6 +560,13 @@ namespace BriraLin.AppContainer
                 List<MenuInfo> custom = qcbModified.Where(m => m != null).ToList();
                 if (custom.Count > 0)
                     manager.UpdateCustomQCBsXML(custom);
+                // The reload makes only bars it does not hold: an edited bar and its node go first, to be made again.
+                foreach (MenuInfo edited in custom)
+                {
+                    MenuInfo info;
+                    if (qcbList.TryGetValue(edited.Id, out info) && manager.RemoveCustomQCBNode(info.Id))
+                        info.Remove(true);
+                }
                 manager.ReloadCustomUI();
                 CollectQCBs();
                 // A selector of a bar the dialog made or edited holds the dialog's copy, and its buttons the copy's
@@ -567,7 +577,7 @@ namespace BriraLin.AppContainer
                     {
                         MenuInfo menu;
                         QCBSelector selector = qcbSelectorList[i];
-                        if (selector.Tag is MenuInfo && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu) && selector.Tag != menu)
+                        if (selector.Tag is MenuInfo && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu) && custom.Contains((MenuInfo)selector.Tag))
                         {
                             selector.Dispose();
                             qcbSelectorList[i] = BuildQCBSelector(menu, i);
@@ -758,7 +768,7 @@ namespace BriraLin.AppContainer
         private QCBSelector BuildQCBSelector(MenuInfo menu, int index)
         {
             QCBSelector selector = new QCBSelector(this, menu.IsCustomMenu);
-            selector.Tag = menu;
+            selector.Tag = menu.Clone(null, false);
             foreach (UIItemInfo item in menu.Items)
             {
                 MenuItemInfo mi = item as MenuItemInfo;
