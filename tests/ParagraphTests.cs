@@ -62,7 +62,7 @@ namespace BriraLin.Tests
                         spacingBefore.SelectAll();
                         s.Type("15");
                         s.Press(Keys.Escape);
-                        Assert.Equal("Spacing", TestHost.Field<object>(dialog, "currentActiveTabPage").ToString());   // not back yet
+                        Assert.True(TestHost.Field<Control>(dialog, "spacingBackPanel").Visible);   // still on Spacing
                         s.Press(Keys.Enter);
                     }));
                 // Opened again on the paragraph, the dialog shows the same-style spacing it set.
