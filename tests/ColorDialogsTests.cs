@@ -72,6 +72,13 @@ namespace BriraLin.Tests
             return color.R | (color.G << 8) | (color.B << 16);
         }
 
+        private static Bitmap Drawn(Control control)
+        {
+            Bitmap shown = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(shown, new Rectangle(Point.Empty, control.Size));
+            return shown;
+        }
+
         // BriraLin (F1) > More (F12) > Color Themes (F4): the themes, each on its key. The choice goes through the
         // host, recolours the menu and is kept for the next start; choosing the theme already shown asks nothing.
         [Fact]
@@ -104,7 +111,17 @@ namespace BriraLin.Tests
                     Assert.Equal(s.Pane.CurrentTheme.GetColorOf(ThemePartNames.backgroundColor).ToArgb(), s.Pane.BackColor.ToArgb());
                 }
                 using (WordSession s = new WordSession("Document"))
+                {
                     Assert.Equal("Dark Gray", s.Pane.CurrentThemeName);
+                    // The dialogs' wide buttons wear the theme's faces, on which their text reads.
+                    WordSession.Play(() => s.Run("BriraLin.EditColorTheme"), WordSession.When("ColorThemeEditorDialog", editor =>
+                    {
+                        Control label = TestHost.Field<BriraLin.Controls.WideButton>(editor, "F2GroupButton").LabelButton;
+                        using (Bitmap shown = Drawn(label))
+                            Assert.True(Math.Abs(shown.GetPixel(label.Width - 4, label.Height / 2).GetBrightness() - label.ForeColor.GetBrightness()) > 0.4f);
+                        s.Press(Keys.Escape);
+                    }));
+                }
             });
         }
 
@@ -133,6 +150,14 @@ namespace BriraLin.Tests
                             TextBox nameBox = TestHost.Field<TextBox>(editor, "NameTextBox");
                             Assert.False(nameBox.Focused, "the editor opens editing its name");
                             Assert.NotEqual(nameBox.BackColor.ToArgb(), nameBox.ForeColor.ToArgb());
+                            // The colour list's second row, not selected: its text reads on the list's background.
+                            Control list = TestHost.Field<Control>(editor, "ColorList");
+                            int row = Property<int>(list, "RowHeight");
+                            using (Bitmap shown = Drawn(list))
+                            {
+                                float back = shown.GetPixel(list.Width - 2, row + 2).GetBrightness();
+                                Assert.True(Enumerable.Range(row * 2, list.Width - row * 2).Any(x => Enumerable.Range(row, row).Any(y => Math.Abs(shown.GetPixel(x, y).GetBrightness() - back) > 0.4f)));
+                            }
                             s.Press(Keys.F12);
                         }),
                         WordSession.When("MoreColorsDialog", moreColors =>

@@ -39,6 +39,7 @@ namespace BriraLin.Controls
         private bool hot = false;
         private int initCount = 0;
         private bool foreColorSet = false;
+        private bool fillColorSet = false;
 
         public SimpleLabel()
         {
@@ -48,6 +49,8 @@ namespace BriraLin.Controls
                    | ControlStyles.ResizeRedraw
                    | ControlStyles.SupportsTransparentBackColor, true);
             AutoSize = false;
+            Fill.Color1Changed += delegate { fillColorSet = true; };
+            Fill.Color2Changed += delegate { fillColorSet = true; };
         }
 
         #region Properties
@@ -231,10 +234,11 @@ namespace BriraLin.Controls
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
+            // A Fill whose colours were never set gives way to BackColorStart/End, the colours the theme gives the label.
             if (hot)
                 PanelPainter.PaintBackground(e.Graphics, ClientRectangle, null, highlightedBackgroundStartColor, highlightedBackgroundEndColor);
             else
-                PanelPainter.PaintBackground(e.Graphics, ClientRectangle, Fill, backColorStart, backColorEnd);
+                PanelPainter.PaintBackground(e.Graphics, ClientRectangle, fillColorSet ? Fill : null, backColorStart, backColorEnd);
         }
 
         protected override void OnPaint(PaintEventArgs e)
