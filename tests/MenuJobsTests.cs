@@ -228,22 +228,31 @@ namespace BriraLin.Tests
                     string[] shownChecked = null;
                     Form edit = null;
                     Keys bar = Keys.F1 + s.Pane.QCBOrder.IndexOf(id);
+                    // In QCB select the bar's key, held, opens its edit dialog; Enter leaves the select dialog after it.
+                    Func<Action<Form>, WordSession.Step> holdBar = before => WordSession.When("QCBSelectForm", select =>
+                    {
+                        before(select);
+                        s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
+                        s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
+                        WordSession.RunUntil(() => edit != null && !edit.Visible);
+                        s.Press(Keys.Return);
+                    });
+                    Func<Action, WordSession.Step> inEdit = act => WordSession.When("QCBCreateForm", form =>
+                    {
+                        s.Rebars.ProcessKeyUp((int)bar, Keys.None);
+                        edit = form;
+                        act();
+                    });
                     WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
-                        WordSession.When("QCBSelectForm", select =>
+                        holdBar(select =>
                         {
                             shownChecked = TestHost.Field<List<QCBSelector>>(select, "qcbSelectorList")
                                 .Where(selector => selector.IsChecked).Select(selector => ((MenuInfo)selector.Tag).Id).ToArray();
                             GC.Collect();
                             GC.WaitForPendingFinalizers();
-                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
-                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
-                            WordSession.RunUntil(() => edit != null && !edit.Visible);
-                            s.Press(Keys.Return);
                         }),
-                        WordSession.When("QCBCreateForm", form =>
+                        inEdit(() =>
                         {
-                            s.Rebars.ProcessKeyUp((int)bar, Keys.None);
-                            edit = form;
                             s.Press(Keys.F12);
                             s.Type("Southern Sales");
                             s.Press(Keys.Return);
@@ -257,20 +266,7 @@ namespace BriraLin.Tests
                     // The bar opens for editing again; Del, Enter at "Delete this QCB?" and Enter delete it, and no
                     // exception is logged on its way out of its row.
                     edit = null;
-                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
-                        WordSession.When("QCBSelectForm", select =>
-                        {
-                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
-                            s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
-                            WordSession.RunUntil(() => edit != null && !edit.Visible);
-                            s.Press(Keys.Return);
-                        }),
-                        WordSession.When("QCBCreateForm", form =>
-                        {
-                            s.Rebars.ProcessKeyUp((int)bar, Keys.None);
-                            edit = form;
-                            s.Press(Keys.Delete);
-                        }),
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); }, holdBar(select => { }), inEdit(() => s.Press(Keys.Delete)),
                         WordSession.When("MessageBoxForm", box => s.Press(Keys.Return)));
                     Assert.Empty(TestHost.TakeThrown());
                 }
