@@ -179,9 +179,7 @@ namespace BriraLin.Tests
                             Assert.Equal("Left", side());
                             Assert.True(moreColors.Visible);
                             s.Press(Keys.F12);
-                            TestHost.Field<TextBox>(red, "textBox").Focus();
-                            red.SelectAll();
-                            s.Type("200");
+                            s.TypeInto(red, "200");
                             s.Press(Keys.Return);
                             chosen = Property<Color>(moreColors, "SelectedColor");
                             Assert.Equal(200, chosen.R);

@@ -34,10 +34,7 @@ namespace BriraLin.Tests
                         WordSession.RunUntil(still);
                         s.Press(Keys.F12);
                         WordSession.RunUntil(still);
-                        BriraLin.Controls.TextBoxEx position = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxPosition");
-                        TestHost.Field<TextBox>(position, "textBox").Focus();
-                        position.SelectAll();
-                        s.Type("5");
+                        s.TypeInto(TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxPosition"), "5");
                         s.Press(Keys.Escape);
                         WordSession.RunUntil(still);
                         s.Press(Keys.F7);           // position up, from the old 0

@@ -100,13 +100,9 @@ namespace BriraLin.Tests
                             // The user clicks into the Copies box, types 4 over its value: Enter ends the edit. 9
                             // typed over it, then Escape, keeps 4; the next Enter prints.
                             TextBoxEx copies = TestHost.Field<TextBoxEx>(dialog, "textBoxCopies");
-                            TestHost.Field<TextBox>(copies, "textBox").Focus();
-                            copies.SelectAll();
-                            s.Type("4");
+                            s.TypeInto(copies, "4");
                             s.Press(Keys.Return);
-                            TestHost.Field<TextBox>(copies, "textBox").Focus();
-                            copies.SelectAll();
-                            s.Type("9");
+                            s.TypeInto(copies, "9");
                             s.Press(Keys.Escape);
                             s.Press(Keys.Return);
                         }),
@@ -286,9 +282,7 @@ namespace BriraLin.Tests
                             WordSession.RunUntil(() => pageSetup);
                             topMargin = s.Document.PageSetup.TopMargin;
                             // The user clicks into the page box and types 1; Enter ends the edit.
-                            TestHost.Field<TextBox>(page, "textBox").Focus();
-                            ((TextBoxEx)page).SelectAll();
-                            s.Type("1");
+                            s.TypeInto((TextBoxEx)page, "1");
                             s.Press(Keys.Return);
                             shown.Add(page.Text);
                             // F1 prints: the preview closes and the Print dialog opens.

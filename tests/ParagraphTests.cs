@@ -40,15 +40,10 @@ namespace BriraLin.Tests
                         s.Press(Keys.F6);
                         BriraLin.Controls.TextBoxEx leftIndent = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxLeftIndent");
                         stepped = leftIndent.Text;
-                        TestHost.Field<TextBox>(leftIndent, "textBox").Focus();     // the user clicks into the box
-                        leftIndent.SelectAll();
-                        s.Type("3");
+                        s.TypeInto(leftIndent, "3");
                         s.Press(Keys.F6);       // one point up from the typed 3
                         // a right indent typed, then Esc: the box puts its text back, the dialog stays
-                        BriraLin.Controls.TextBoxEx rightIndent = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxRightIndent");
-                        TestHost.Field<TextBox>(rightIndent, "textBox").Focus();
-                        rightIndent.SelectAll();
-                        s.Type("6");
+                        s.TypeInto(TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxRightIndent"), "6");
                         s.Press(Keys.Escape);
                         Assert.Equal(DialogResult.None, dialog.DialogResult);   // not closed
                         s.Press(Keys.F12);      // the Spacing section
@@ -57,10 +52,7 @@ namespace BriraLin.Tests
                         WordSession.RunUntil(() => TestHost.Field<Control>(dialog, "F5ParagraphsSpaceButton").Visible);
                         s.Press(Keys.F5);
                         // a spacing before typed, then Esc: the box puts its text back, so Enter keeps 6.1
-                        BriraLin.Controls.TextBoxEx spacingBefore = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxSpacingBefore");
-                        TestHost.Field<TextBox>(spacingBefore, "textBox").Focus();
-                        spacingBefore.SelectAll();
-                        s.Type("15");
+                        s.TypeInto(TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxSpacingBefore"), "15");
                         s.Press(Keys.Escape);
                         Assert.True(TestHost.Field<Control>(dialog, "spacingBackPanel").Visible);   // still on Spacing
                         s.Press(Keys.Enter);

@@ -370,9 +370,7 @@ namespace BriraLin.Tests
                 // Typed through the hook and F3 without Enter: the key takes the focus out of the box, which applies
                 // the text.
                 TextBoxEx box = TestHost.Field<TextBoxEx>(pane, "searchText");
-                TestHost.Field<System.Windows.Forms.TextBox>(box, "textBox").Focus();
-                box.SelectAll();
-                s.Type("dog");
+                s.TypeInto(box, "dog");
                 Do(() => s.Press(Keys.F3), () => Rows(results) == 1);
             }
         }

@@ -103,6 +103,14 @@ namespace BriraLin.Tests
                 HandOver((Keys)char.ToUpperInvariant(c), Keys.None, 0x0102 /* WM_CHAR */, (IntPtr)c);
         }
 
+        /// <summary>The user clicks into a box, which selects its text, and types over it.</summary>
+        public void TypeInto(BriraLin.Controls.TextBoxEx box, string text)
+        {
+            TestHost.Field<TextBox>(box, "textBox").Focus();
+            box.SelectAll();
+            Type(text);
+        }
+
         /// <summary>
         /// Hands a key to the add-in as the host's keyboard hook does, then runs the messages; a key the add-in leaves
         /// goes on to the focused window as the given message, as Windows sends it there after the hook.
