@@ -172,7 +172,9 @@ namespace BriraLin.Controls
                 {
                     // A hidden list's live worker is suspended (or about to be): resumed, it can end.
                     if (scrollThread.IsAlive && (scrollThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0) scrollThread.Resume();
-                    if ((scrollThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0) scrollThread.Interrupt();
+                    // Interrupted whether or not it waits now, it ends at its next wait, also when it goes from running to
+                    // its idle sleep between the two reads of its state.
+                    if (scrollThread.IsAlive) scrollThread.Interrupt();
                     if (scrollThread.IsAlive)
                     {
                         if ((scrollThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running)
