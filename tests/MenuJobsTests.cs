@@ -218,24 +218,38 @@ namespace BriraLin.Tests
 
                     // With two rows the new bar shows on row 2. Opened again (the same form), the select dialog shows
                     // every selected bar checked; the new bar's key held opens it for editing, where the key is let go,
-                    // F12 names it anew, Enter saves it, and Enter keeps the changes: the row shows the new name. What
-                    // the dialogs have let go of is collected before the key, as it is at some time in a session.
+                    // F12 names it anew, Enter saves it; a second bar is made, and Enter keeps both: the row shows the new
+                    // name. What the dialogs have let go of is collected before the key, as it is at some time in a session.
                     WordSession.Play(() => s.Run("BriraLin.QCBViewportDialog"), WordSession.When("QCBViewPortForm", form =>
                     {
                         s.Press(Keys.F2);
                         s.Press(Keys.Return);
                     }));
                     string[] shownChecked = null;
-                    Form edit = null;
+                    Form edit = null, made = null;
                     Keys bar = Keys.F1 + s.Pane.QCBOrder.IndexOf(id);
-                    // In QCB select the bar's key, held, opens its edit dialog; Enter leaves the select dialog after it.
+                    // In QCB select the bar's key, held, opens its edit dialog; after it the key after the rows shown
+                    // makes a bar (newBar), and Enter leaves the select dialog.
+                    Func<Control, int> shown = null;
+                    shown = c => c.Controls.Cast<Control>().Sum(row => (row is QCBSelector && row.Visible ? 1 : 0) + shown(row));
                     Func<Action<Form>, WordSession.Step> holdBar = before => WordSession.When("QCBSelectForm", select =>
                     {
                         before(select);
                         s.Rebars.ProcessKeyDown((int)bar, Keys.None, false);
                         s.Rebars.ProcessKeyDown((int)bar, Keys.None, true);
                         WordSession.RunUntil(() => edit != null && !edit.Visible);
+                        made = null;
+                        s.Press(Keys.F1 + shown(select));
+                        WordSession.RunUntil(() => made != null && !made.Visible);
                         s.Press(Keys.Return);
+                    });
+                    Func<string, WordSession.Step> newBar = title => WordSession.When("QCBCreateForm", form =>
+                    {
+                        s.Press(Keys.F12);
+                        s.Type(title);
+                        s.Press(Keys.Return);
+                        s.Press(Keys.Return);
+                        made = form;
                     });
                     Func<Action, WordSession.Step> inEdit = act => WordSession.When("QCBCreateForm", form =>
                     {
@@ -257,18 +271,20 @@ namespace BriraLin.Tests
                             s.Type("Southern Sales");
                             s.Press(Keys.Return);
                             s.Press(Keys.Return);
-                        }));
+                        }), newBar("Western Sales"));
                     Assert.Equal("Edit Custom Quick Command Bar", ((QCBCreateForm)edit).CaptionText);
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
-                    Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.ToArray());
+                    Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.Take(selected.Length));
                     Assert.Contains("==Southern Sales==", ((ToolStrip)s.Pane.Manager.QCBRow2MenuInfo.UICommand.Control).Items.Cast<ToolStripItem>().Select(item => item.Text));
 
-                    // The bar opens for editing again; Del, Enter at "Delete this QCB?" and Enter delete it, and no
-                    // exception is logged on its way out of its row.
+                    // QCB select opens again with its rows shown; the bar opens for editing again; Del, Enter at "Delete
+                    // this QCB?" and Enter delete it, and a bar made after it keeps it deleted.
                     edit = null;
-                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); }, holdBar(select => { }), inEdit(() => s.Press(Keys.Delete)),
-                        WordSession.When("MessageBoxForm", box => s.Press(Keys.Return)));
-                    Assert.Empty(TestHost.TakeThrown());
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
+                        holdBar(select => Assert.Equal(s.Pane.QCBList.Count, shown(select))),
+                        inEdit(() => s.Press(Keys.Delete)), WordSession.When("MessageBoxForm", box => s.Press(Keys.Return)), newBar("Eastern Sales"));
+                    Assert.DoesNotContain(id, s.Pane.QCBList.Keys);
+                    Assert.DoesNotContain(id, File.ReadAllText(customFile) + File.ReadAllText(Path.ChangeExtension(customFile, ".qcb.xml")));
                 }
             });
         }

@@ -476,8 +476,8 @@ namespace BriraLin.AppContainer
             {
                 if (qcbSelectorList == null)
                     qcbSelectorList = BuildQCBSelectors();
-                // A selector holds its own copy of its bar, which shows checked while the bar is selected.
-                foreach (QCBSelector selector in qcbSelectorList)
+                // A selector holds its own copy of its bar, which shows checked while the bar is selected; one disposed holds none.
+                foreach (QCBSelector selector in qcbSelectorList.Where(selector => selector.Tag is MenuInfo))
                     ((MenuInfo)selector.Tag).VisibleInMenu = qcbSelectedIDs.Contains(((MenuInfo)selector.Tag).Id);
                 return qcbSelectorList;
             }
@@ -550,6 +550,7 @@ namespace BriraLin.AppContainer
                         qcbList.Remove(id);
                         info.Remove(true);
                         manager.RemoveInfo(info);
+                        manager.RemoveCustomQCBNode(id);
                     }
                 }
             }
