@@ -51,10 +51,11 @@ namespace BriraLin.Tests
                         // no space between paragraphs of the same style, once the section is shown
                         WordSession.RunUntil(() => TestHost.Field<Control>(dialog, "F5ParagraphsSpaceButton").Visible);
                         s.Press(Keys.F5);
-                        // a spacing before typed, then Esc: the box puts its text back, so Enter keeps 6.1
+                        // a spacing before typed, then Esc: the box puts its text back, the section stays, so F2
+                        // steps from 6.1 to 6.2
                         s.TypeInto(TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxSpacingBefore"), "15");
                         s.Press(Keys.Escape);
-                        Assert.True(TestHost.Field<Control>(dialog, "spacingBackPanel").Visible);   // still on Spacing
+                        s.Press(Keys.F2);
                         s.Press(Keys.Enter);
                     }));
                 // Opened again on the paragraph, the dialog shows the same-style spacing it set.
@@ -73,7 +74,8 @@ namespace BriraLin.Tests
                 Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphCenter, second.Alignment);
                 Assert.Equal("20", stepped);
                 Assert.Equal(4f, second.LeftIndent);
-                Assert.Equal(6.1, second.SpaceBefore, 3);
+                Assert.Equal(0f, second.RightIndent);       // the typed 6 was put back
+                Assert.Equal(6.2, second.SpaceBefore, 3);
                 Assert.Equal(Word.WdLineSpacing.wdLineSpaceDouble, second.LineSpacingRule);
                 Word.ParagraphFormat first = s.Document.Paragraphs[1].Format;
                 Assert.Equal(Word.WdParagraphAlignment.wdAlignParagraphLeft, first.Alignment);

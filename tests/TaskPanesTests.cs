@@ -2,7 +2,7 @@
 // manager made the pane, hidden, when Word's window got its panes; the command shows it docked in the Word window
 // and running the command again hides it. Keys go in through the host's keyboard hook (WordSession.Press); a row of
 // a list is clicked as the row itself reports a click (WM_ITEMCLICK to its list); text typed into a box is applied
-// as Enter applies it. What the panes did is read back from the Word stand-in.
+// as Enter applies it, but for the find boxes, typed key by key. What the panes did is read back from the Word stand-in.
 using System;
 using System.Collections;
 using System.Linq;
@@ -119,25 +119,34 @@ namespace BriraLin.Tests
 
         #endregion
 
+        /// <summary>The Find and Replace settings kept from an earlier run (its find text among them).</summary>
+        private const string KeptFindSettings = @"Software\BriraLinWordAddIn\TaskPanes\FindAndReplacePane";
+
         [Fact]
         public void FindCommandOpensThePaneInTheWordWindowFindsTheTextAndClosesIt()
         {
+            // A first-time user's: no find text kept from an earlier run.
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);
             using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
             {
                 Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
-                Type(pane, "findText1", "fox");
-                // The pane put the focus in the find box: "zz" typed there, then Esc, puts "fox" back; the pane stays.
+                // With the second paragraph selected, find-in is first the Current Selection.
+                Select(s, 21, 45);
+                Assert.Equal("Current Selection", ((BriraLin.Dialogs.Word.FindAndReplaceModel)pane.GetType().GetProperty("Model").GetValue(pane, null)).FindInOptions[0]);
+                // The pane put the focus in its empty find box: "fox" typed there (not applied by Enter), F3 finds the
+                // fox in the selection.
                 TextBoxEx findBox = TestHost.Field<TextBoxEx>(pane, "findText1");
-                s.Type("zz");
+                Assert.Equal("", findBox.Text);
+                Do(() => { }, () => findBox.ContainsFocus);
+                s.Type("fox");
+                Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start == 40);
+                Assert.Equal("fox", s.Word.Selection.Text);
+                // "zz" typed over it in the find box, then Esc, puts "fox" back; the pane stays.
+                s.TypeInto(findBox, "zz");
                 Assert.Contains("zz", findBox.Text);
                 s.Press(Keys.Escape);
                 Assert.Equal("fox", findBox.Text);
                 Assert.True(pane.Visible);
-                // With the second paragraph selected, find-in is first the Current Selection, and F3 finds the fox in it.
-                Select(s, 21, 45);
-                Assert.Equal("Current Selection", ((BriraLin.Dialogs.Word.FindAndReplaceModel)pane.GetType().GetProperty("Model").GetValue(pane, null)).FindInOptions[0]);
-                Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start == 40);
-                Assert.Equal("fox", s.Word.Selection.Text);
                 // With none, it finds in the Main Document.
                 Select(s, 0, 0);
                 Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "fox");
@@ -194,11 +203,13 @@ namespace BriraLin.Tests
         [Fact]
         public void ReplaceCommandReplacesEveryMatch()
         {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);     // an empty find box
             using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
             {
                 Form pane = Open(s, "BriraLin.Word.Replace", "FindAndReplacePane");
-                Type(pane, "findText2", "fox");
                 Type(pane, "replaceText", "cat");
+                // "fox" typed into the find box (not applied by Enter), F4 replaces it.
+                s.TypeInto(TestHost.Field<TextBoxEx>(pane, "findText2"), "fox");
                 // Word's note of how many were replaced is acknowledged.
                 WordSession.Play(() => s.Press(Keys.F4), WordSession.When("MessageBoxForm", box => box.Close()));
                 Assert.Equal("The quick brown cat.\rA lazy dog saw the cat.\r", s.Document.Content.Text);

@@ -172,8 +172,7 @@ namespace BriraLin.Controls
                 {
                     // A hidden list's live worker is suspended (or about to be): resumed, it can end.
                     if (scrollThread.IsAlive && (scrollThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0) scrollThread.Resume();
-                    // Interrupted whether or not it waits now, it ends at its next wait, also when it goes from running to
-                    // its idle sleep between the two reads of its state.
+                    // Interrupted whether or not it waits now, it ends at its next wait.
                     if (scrollThread.IsAlive) scrollThread.Interrupt();
                     if (scrollThread.IsAlive)
                     {

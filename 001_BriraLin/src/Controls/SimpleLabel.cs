@@ -234,7 +234,7 @@ namespace BriraLin.Controls
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            // A Fill whose colours were never set gives way to BackColorStart/End, the colours the theme gives the label.
+            // A Fill whose colours were never set gives way to BackColorStart/End.
             if (hot)
                 PanelPainter.PaintBackground(e.Graphics, ClientRectangle, null, highlightedBackgroundStartColor, highlightedBackgroundEndColor);
             else

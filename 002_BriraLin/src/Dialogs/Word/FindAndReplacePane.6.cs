@@ -150,6 +150,7 @@ namespace BriraLin.Dialogs.Word
             this.findText1.Tag = "FindText1";
             this.findText1.OnApplyText += new BriraLin.Controls.OnApplyText_EventHandler(this.TextBox_OnApplyText);
             this.findText1.OnResetText += new BriraLin.Controls.OnResetText_EventHandler(this.TextBox_OnResetText);
+            this.findText1.TextChanged += delegate { UpdateFindInButtons(); };
             // 
             // findInOptions
             // 
@@ -277,6 +278,7 @@ namespace BriraLin.Dialogs.Word
             this.findText2.Tag = "FindText2";
             this.findText2.OnApplyText += new BriraLin.Controls.OnApplyText_EventHandler(this.TextBox_OnApplyText);
             this.findText2.OnResetText += new BriraLin.Controls.OnResetText_EventHandler(this.TextBox_OnResetText);
+            this.findText2.TextChanged += delegate { UpdateReplaceButtons(); };
             // 
             // replaceText
             // 
