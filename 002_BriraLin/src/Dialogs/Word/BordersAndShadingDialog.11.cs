@@ -625,7 +625,7 @@ namespace BriraLin.Dialogs.Word
 
             foreach (SimpleLabel header in new SimpleLabel[] { shadingPreviewHeader, shadingPattersHeader })
             {
-                header.ForeColor = controlForeColor;
+                header.ForeColor = forePanelActiveColor;
                 header.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
             }
             foreach (Label label in new Label[] { bordersPreviewLabel, pageBorderPreviewLabel })

@@ -103,7 +103,7 @@ namespace BriraLin.Dialogs.Word
                 label.ForeColor = forePanelActiveColor;
                 label.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Regular);
             }
-            scaleHeader.ForeColor = controlForeColor;
+            scaleHeader.ForeColor = forePanelActiveColor;
             scaleHeader.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
 
             // Every tab starts inactive; the current one is coloured again once the dialog shows.

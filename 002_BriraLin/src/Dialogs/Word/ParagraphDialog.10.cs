@@ -121,7 +121,8 @@ namespace BriraLin.Dialogs.Word
         {
             if (font != null)
                 button.Font = font;
-            button.ForeColor = controlForeColor;
+            // The dialog buttons' text part: the headers' InputBarForeColor also writes on their black inactive face.
+            button.ForeColor = theme.GetColorOf(AppContainer.ThemePartNames.dialogControlForegroundColor);
             button.BorderColor = controlBorderInnerColor;
             button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
             button.ColorHoverFillBlend.iColor[0] = controlHighlightedBackColorStart;
