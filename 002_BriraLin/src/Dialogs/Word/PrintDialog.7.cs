@@ -177,18 +177,22 @@ namespace BriraLin.Dialogs.Word
             }
             ZoomToPageButton.ApplyTheme(theme);
 
+            // Copies:, Page Number and "of N" stand on the light faces the designer gives (the panels' and the
+            // label's Control/ControlDark, never themed); Printer and Settings on the themed panel colour.
+            Color lightFaceForeColor = theme.GetColorOf(ThemePartNames.TabButtonForeColor);
             foreach (TextBoxEx textBox in new TextBoxEx[] { textBoxCopies, textBoxPages, textBoxScale })
             {
                 textBox.TextFont = new Font(theme.Font.FontFamily, theme.Font.Size + 2f, FontStyle.Regular);
                 textBox.BorderColor = controlBorderInnerColor;
+                textBox.ForeColor = lightFaceForeColor;
             }
             foreach (Label label in new Label[] { labelPrinter, labelSettings, labelPageNumber })
             {
                 label.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2f, FontStyle.Bold);
-                label.ForeColor = controlForeColor;
+                label.ForeColor = label == labelPageNumber ? lightFaceForeColor : controlForeColor;
             }
             labelOfPages.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 1f, FontStyle.Regular);
-            labelOfPages.ForeColor = controlForeColor;
+            labelOfPages.ForeColor = lightFaceForeColor;
 
             if (activeSide == ActiveSides.Right)
             {

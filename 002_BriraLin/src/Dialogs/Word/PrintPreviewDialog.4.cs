@@ -61,11 +61,14 @@ namespace BriraLin.Dialogs.Word
                 label.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2f, FontStyle.Bold);
                 label.ForeColor = controlForeColor;
             }
+            // "of N" and the zoom presets stand on the light faces the designer gives them (Control/ControlDark,
+            // never themed).
+            Color lightFaceForeColor = theme.GetColorOf(ThemePartNames.TabButtonForeColor);
             labelOfPages.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 1f, FontStyle.Regular);
-            labelOfPages.ForeColor = controlForeColor;
+            labelOfPages.ForeColor = lightFaceForeColor;
             foreach (SimpleLabel label in new SimpleLabel[] { zoomLevel1Label, zoomLevel2Label, zoomLevel3Label, zoomLevel4Label, zoomLevel5Label })
             {
-                label.ForeColor = controlForeColor;
+                label.ForeColor = lightFaceForeColor;
             }
 
             if (activeSide == ActiveSides.Right)
