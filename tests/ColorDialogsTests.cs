@@ -121,6 +121,18 @@ namespace BriraLin.Tests
                             Assert.True(Math.Abs(shown.GetPixel(label.Width - 4, label.Height / 2).GetBrightness() - label.ForeColor.GetBrightness()) > 0.4f);
                         s.Press(Keys.Escape);
                     }));
+                    // So does the Font dialog's Change Case list on the light face its designer gives the rows.
+                    WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"), WordSession.When("FontDialog", font =>
+                    {
+                        DialogListsTests.Ready(s, font);
+                        Control row = TestHost.Field<Control>(font, "changeCaseLabel1");
+                        using (Bitmap shown = Drawn(row))
+                        {
+                            float face = shown.GetPixel(3, row.Height / 2).GetBrightness();
+                            Assert.True(Enumerable.Range(0, row.Width).Any(x => Math.Abs(shown.GetPixel(x, row.Height / 2).GetBrightness() - face) > 0.4f));
+                        }
+                        s.Press(Keys.Escape);
+                    }));
                 }
             });
         }

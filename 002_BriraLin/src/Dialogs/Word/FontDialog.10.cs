@@ -24,6 +24,8 @@ namespace BriraLin.Dialogs.Word
 
             Color forePanelActiveColor = theme.GetColorOf(ThemePartNames.Label3DForeColor);
             Color backPanelActiveColor = theme.GetColorOf(ThemePartNames.MenuItemBack);
+            // The option labels and the scale header keep their designer's light faces in every theme: their text is a list row's.
+            Color foreOptionColor = theme.GetColorOf(ThemePartNames.popupItemForegroundColor);
 
             activePanelColor = theme.GetColorOf(ThemePartNames.FormBorderColorOutter);
             inactivePanelColor = theme.GetColorOf(ThemePartNames.FormBorderColorInner);
@@ -80,7 +82,7 @@ namespace BriraLin.Dialogs.Word
                         SimpleLabel label = item as SimpleLabel;
                         if (label == null)
                             continue;
-                        label.ForeColor = forePanelActiveColor;
+                        label.ForeColor = foreOptionColor;
                         label.Font = labelFont;
                         label.BorderSize = BorderSize.Normal;
                         label.OuterBorderColor = controlBorderOuterColor;
@@ -88,7 +90,7 @@ namespace BriraLin.Dialogs.Word
                     }
                 }
             }
-            selectedFontLabel.ForeColor = forePanelActiveColor;
+            selectedFontLabel.ForeColor = foreOptionColor;
             selectedFontLabel.Font = labelFont;
 
             // Text boxes: Font theme size plus 2, TextFont theme size plus 1.
@@ -103,7 +105,7 @@ namespace BriraLin.Dialogs.Word
                 label.ForeColor = forePanelActiveColor;
                 label.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Regular);
             }
-            scaleHeader.ForeColor = controlForeColor;
+            scaleHeader.ForeColor = foreOptionColor;
             scaleHeader.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
 
             // Every tab starts inactive; the current one is coloured again once the dialog shows.
