@@ -121,7 +121,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (font != null)
                 button.Font = font;
-            // The dialog buttons' text part: the headers' InputBarForeColor also writes on their black inactive face.
+            // The dialogs' button text part; controlForeColor is the section headers', which are also drawn black.
             button.ForeColor = theme.GetColorOf(AppContainer.ThemePartNames.dialogControlForegroundColor);
             button.BorderColor = controlBorderInnerColor;
             button.ShowFocus = BriraLin.Controls.ButtonBase.eFocus.Always;
