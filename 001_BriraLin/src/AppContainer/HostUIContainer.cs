@@ -477,8 +477,8 @@ namespace BriraLin.AppContainer
                 if (qcbSelectorList == null)
                     qcbSelectorList = BuildQCBSelectors();
                 // A selector holds its own copy of its bar, which shows checked while the bar is selected; one disposed holds none.
-                foreach (QCBSelector selector in qcbSelectorList.Where(selector => selector.Tag is MenuInfo))
-                    ((MenuInfo)selector.Tag).VisibleInMenu = qcbSelectedIDs.Contains(((MenuInfo)selector.Tag).Id);
+                foreach (MenuInfo copy in qcbSelectorList.Select(selector => selector.Tag).OfType<MenuInfo>())
+                    copy.VisibleInMenu = qcbSelectedIDs.Contains(copy.Id);
                 return qcbSelectorList;
             }
             set { qcbSelectorList = value; }
@@ -578,7 +578,7 @@ namespace BriraLin.AppContainer
                     {
                         MenuInfo menu;
                         QCBSelector selector = qcbSelectorList[i];
-                        if (selector.Tag is MenuInfo && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu) && custom.Contains((MenuInfo)selector.Tag))
+                        if (custom.Contains(selector.Tag as MenuInfo) && qcbList.TryGetValue(((MenuInfo)selector.Tag).Id, out menu))
                         {
                             selector.Dispose();
                             qcbSelectorList[i] = BuildQCBSelector(menu, i);
