@@ -72,7 +72,7 @@ namespace BriraLin.Tests
             return color.R | (color.G << 8) | (color.B << 16);
         }
 
-        private static Bitmap Drawn(Control control)
+        internal static Bitmap Drawn(Control control)
         {
             Bitmap shown = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(shown, new Rectangle(Point.Empty, control.Size));

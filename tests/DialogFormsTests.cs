@@ -30,11 +30,8 @@ namespace BriraLin.Tests
                         // In the Default theme the text of a section's header reads on its black face while it is not shown.
                         Assert.Equal("Default", s.Pane.CurrentThemeName);
                         Control header = TestHost.Field<BriraLin.Controls.ExpandCollapsePanel>(dialog, "openTypeFeaturesTab").HeaderControl.Controls[0].Controls[0];
-                        using (Bitmap shown = new Bitmap(header.Width, header.Height))
-                        {
-                            header.DrawToBitmap(shown, new Rectangle(Point.Empty, header.Size));
+                        using (Bitmap shown = ColorDialogsTests.Drawn(header))
                             Assert.True(Math.Abs(shown.GetPixel(header.Width - 4, header.Height / 2).GetBrightness() - header.ForeColor.GetBrightness()) > 0.4f);
-                        }
                         s.Press(Keys.F7);           // Bold
                         s.Press(Keys.F4);           // size up
                         // Character spacing: ESC puts the position typed into its box back, the section stays.
