@@ -243,12 +243,17 @@ namespace BriraLin.Tests
                         WordSession.RunUntil(() => made != null && !made.Visible);
                         s.Press(Keys.Return);
                     });
-                    Func<string, WordSession.Step> newBar = title => WordSession.When("QCBCreateForm", form =>
+                    // In the create/edit dialog F12 and a title name the bar, and two Enters save it.
+                    Action<string> name = title =>
                     {
                         s.Press(Keys.F12);
                         s.Type(title);
                         s.Press(Keys.Return);
                         s.Press(Keys.Return);
+                    };
+                    Func<string, WordSession.Step> newBar = title => WordSession.When("QCBCreateForm", form =>
+                    {
+                        name(title);
                         made = form;
                     });
                     Func<Action, WordSession.Step> inEdit = act => WordSession.When("QCBCreateForm", form =>
@@ -265,13 +270,7 @@ namespace BriraLin.Tests
                             GC.Collect();
                             GC.WaitForPendingFinalizers();
                         }),
-                        inEdit(() =>
-                        {
-                            s.Press(Keys.F12);
-                            s.Type("Southern Sales");
-                            s.Press(Keys.Return);
-                            s.Press(Keys.Return);
-                        }), newBar("Western Sales"));
+                        inEdit(() => name("Southern Sales")), newBar("Western Sales"));
                     Assert.Equal("Edit Custom Quick Command Bar", ((QCBCreateForm)edit).CaptionText);
                     Assert.Equal(selected.OrderBy(key => key), shownChecked.OrderBy(key => key));
                     Assert.Equal(selected, s.Pane.QCBSelectedIDs.Keys.Take(selected.Length));
