@@ -283,6 +283,10 @@ namespace BriraLin.Tests
                         holdBar(select => Assert.Equal(s.Pane.QCBList.Count, shown(select))),
                         inEdit(() => s.Press(Keys.Delete)), WordSession.When("MessageBoxForm", box => s.Press(Keys.Return)), newBar("Eastern Sales"));
                     Assert.DoesNotContain(id, s.Pane.QCBList.Keys);
+                    // The second bar of the first opening and the bar made after the delete were saved.
+                    string[] names = s.Pane.QCBList.Keys.Select(s.Pane.GetQCBNameByID).ToArray();
+                    Assert.Contains("Western Sales", names);
+                    Assert.Contains("Eastern Sales", names);
                     Assert.DoesNotContain(id, File.ReadAllText(customFile) + File.ReadAllText(Path.ChangeExtension(customFile, ".qcb.xml")));
                 }
             });

@@ -2,7 +2,8 @@
 // manager made the pane, hidden, when Word's window got its panes; the command shows it docked in the Word window
 // and running the command again hides it. Keys go in through the host's keyboard hook (WordSession.Press); a row of
 // a list is clicked as the row itself reports a click (WM_ITEMCLICK to its list); text typed into a box is applied
-// as Enter applies it, but for the find boxes, typed key by key. What the panes did is read back from the Word stand-in.
+// as Enter applies it, but for the find boxes and the Replace test's replace box, typed key by key. What the panes
+// did is read back from the Word stand-in.
 using System;
 using System.Collections;
 using System.Linq;
@@ -119,102 +120,112 @@ namespace BriraLin.Tests
 
         #endregion
 
-        /// <summary>The Find and Replace settings kept from an earlier run (its find text among them).</summary>
-        private const string KeptFindSettings = @"Software\BriraLinWordAddIn\TaskPanes\FindAndReplacePane";
+        /// <summary>The Find and Replace settings kept from an earlier run (its find text among them), all in one value.</summary>
+        private const string KeptFindSettings = @"Software\BriraLinWordAddIn\TaskPanes\FindAndReplacePane", KeptFindValue = "FindAndReplaceOptions";
 
         [Fact]
         public void FindCommandOpensThePaneInTheWordWindowFindsTheTextAndClosesIt()
         {
-            // A first-time user's: no find text kept from an earlier run.
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);
-            using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
+            // A first-time user's: no find text kept from an earlier run (the kept settings are put back after).
+            TestHost.KeepingRegistry(KeptFindSettings, new[] { KeptFindValue }, () =>
             {
-                Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
-                // With the second paragraph selected, find-in is first the Current Selection.
-                Select(s, 21, 45);
-                Assert.Equal("Current Selection", ((BriraLin.Dialogs.Word.FindAndReplaceModel)pane.GetType().GetProperty("Model").GetValue(pane, null)).FindInOptions[0]);
-                // The pane put the focus in its empty find box: "fox" typed there (not applied by Enter), F3 finds the
-                // fox in the selection.
-                TextBoxEx findBox = TestHost.Field<TextBoxEx>(pane, "findText1");
-                Assert.Equal("", findBox.Text);
-                Do(() => { }, () => findBox.ContainsFocus);
-                s.Type("fox");
-                Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start == 40);
-                Assert.Equal("fox", s.Word.Selection.Text);
-                // "zz" typed over it in the find box, then Esc, puts "fox" back; the pane stays.
-                s.TypeInto(findBox, "zz");
-                Assert.Contains("zz", findBox.Text);
-                s.Press(Keys.Escape);
-                Assert.Equal("fox", findBox.Text);
-                Assert.True(pane.Visible);
-                // With none, it finds in the Main Document.
-                Select(s, 0, 0);
-                Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "fox");
-                Assert.Equal(16, s.Word.Selection.Start);
-                // F2 switches where to find in, to the selector's next option.
-                Control findIn = TestHost.Field<Control>(pane, "findInOptions");
-                Func<int> findInIndex = () => (int)findIn.GetType().GetProperty("SelectedItemIndex").GetValue(findIn, null);
-                int before = findInIndex();
-                Do(() => s.Press(Keys.F2), () => findInIndex() != before);
-                Assert.Equal(before + 1, findInIndex());
-                // F12 goes to the Replace section, Esc back to Find with the pane still shown; Esc again closes it.
-                Func<string> section = () => TestHost.Field<object>(pane, "currentActiveTabPage") + (TestHost.Field<bool>(pane, "animationStarted") ? " moving" : "");
-                Do(() => s.Press(Keys.F12), () => section() == "Replace");
-                Do(() => s.Press(Keys.Escape), () => section() == "Find");
-                Assert.True(pane.Visible);
-                Do(() => s.Press(Keys.Escape), () => !pane.Visible);
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);
+                using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
+                {
+                    Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
+                    // With the second paragraph selected, find-in is first the Current Selection.
+                    Select(s, 21, 45);
+                    Assert.Equal("Current Selection", ((BriraLin.Dialogs.Word.FindAndReplaceModel)pane.GetType().GetProperty("Model").GetValue(pane, null)).FindInOptions[0]);
+                    // The pane put the focus in its empty find box: "fox" typed there (not applied by Enter), F3 finds the
+                    // fox in the selection.
+                    TextBoxEx findBox = TestHost.Field<TextBoxEx>(pane, "findText1");
+                    Assert.Equal("", findBox.Text);
+                    Do(() => { }, () => findBox.ContainsFocus);
+                    s.Type("fox");
+                    Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start == 40);
+                    Assert.Equal("fox", s.Word.Selection.Text);
+                    // "zz" typed over it in the find box, then Esc, puts "fox" back; the pane stays.
+                    s.TypeInto(findBox, "zz");
+                    Assert.Contains("zz", findBox.Text);
+                    s.Press(Keys.Escape);
+                    Assert.Equal("fox", findBox.Text);
+                    Assert.True(pane.Visible);
+                    // With none, it finds in the Main Document.
+                    Select(s, 0, 0);
+                    Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "fox");
+                    Assert.Equal(16, s.Word.Selection.Start);
+                    // F2 switches where to find in, to the selector's next option.
+                    Control findIn = TestHost.Field<Control>(pane, "findInOptions");
+                    Func<int> findInIndex = () => (int)findIn.GetType().GetProperty("SelectedItemIndex").GetValue(findIn, null);
+                    int before = findInIndex();
+                    Do(() => s.Press(Keys.F2), () => findInIndex() != before);
+                    Assert.Equal(before + 1, findInIndex());
+                    // F12 goes to the Replace section, Esc back to Find with the pane still shown; Esc again closes it.
+                    Func<string> section = () => TestHost.Field<object>(pane, "currentActiveTabPage") + (TestHost.Field<bool>(pane, "animationStarted") ? " moving" : "");
+                    Do(() => s.Press(Keys.F12), () => section() == "Replace");
+                    Do(() => s.Press(Keys.Escape), () => section() == "Find");
+                    Assert.True(pane.Visible);
+                    Do(() => s.Press(Keys.Escape), () => !pane.Visible);
 
-                // Shown again by Find, the pane opens the Find section, whose find box takes the focus; F12 then goes
-                // to Replace and Esc back to Find.
-                Assert.Same(pane, Open(s, "BriraLin.Word.Find", "FindAndReplacePane"));
-                ExpandCollapsePanel findSection = TestHost.Field<ExpandCollapsePanel>(pane, "findTab");
-                Assert.True(findSection.Height > findSection.HeaderControl.Bottom, "the Find section shows only its heading");
-                Do(() => { }, () => findBox.ContainsFocus);
-                Do(() => s.Press(Keys.F12), () => section() == "Replace");
-                Do(() => s.Press(Keys.Escape), () => section() == "Find");
+                    // Shown again by Find, the pane opens the Find section, whose find box takes the focus; F12 then goes
+                    // to Replace and Esc back to Find.
+                    Assert.Same(pane, Open(s, "BriraLin.Word.Find", "FindAndReplacePane"));
+                    ExpandCollapsePanel findSection = TestHost.Field<ExpandCollapsePanel>(pane, "findTab");
+                    Assert.True(findSection.Height > findSection.HeaderControl.Bottom, "the Find section shows only its heading");
+                    Do(() => { }, () => findBox.ContainsFocus);
+                    Do(() => s.Press(Keys.F12), () => section() == "Replace");
+                    Do(() => s.Press(Keys.Escape), () => section() == "Find");
 
-                // Closed by Find and at once shown by Replace (within the pane's delay of 0.8 s, which each command
-                // starts), the pane opens the Replace section and its find box takes the focus.
-                Close(s, "BriraLin.Word.Find", pane);
-                Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
-                Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
-                Do(() => { }, () => TestHost.Field<TextBoxEx>(pane, "findText2").ContainsFocus);
+                    // Closed by Find and at once shown by Replace (within the pane's delay of 0.8 s, which each command
+                    // starts), the pane opens the Replace section and its find box takes the focus.
+                    Close(s, "BriraLin.Word.Find", pane);
+                    Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
+                    Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
+                    Do(() => { }, () => TestHost.Field<TextBoxEx>(pane, "findText2").ContainsFocus);
 
-                // Closed by its command, the pane leaves the focus in the document (Word's window), where the user puts
-                // it, also once that delay is over.
-                Close(s, "BriraLin.Word.Replace", pane);
-                s.Window.Focus();
-                DateTime later = DateTime.UtcNow.AddSeconds(1.5);
-                WordSession.RunUntil(() => DateTime.UtcNow > later);
-                Application.DoEvents();
-                Assert.False(pane.ContainsFocus);
+                    // Closed by its command, the pane leaves the focus in the document (Word's window), where the user puts
+                    // it, also once that delay is over.
+                    Close(s, "BriraLin.Word.Replace", pane);
+                    s.Window.Focus();
+                    DateTime later = DateTime.UtcNow.AddSeconds(1.5);
+                    WordSession.RunUntil(() => DateTime.UtcNow > later);
+                    Application.DoEvents();
+                    Assert.False(pane.ContainsFocus);
 
-                // Shown again by Replace, F5 finds: Find Next of the Replace section asks for a replace text, typed
-                // here, not the one the last run left in the settings.
-                Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
-                Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
-                Type(pane, "replaceText", "cat");
-                Select(s, 0, 0);
-                Do(() => s.Press(Keys.F5), () => s.Word.Selection.Text == "fox");
-                Assert.Equal(16, s.Word.Selection.Start);
-            }
+                    // Shown again by Replace, F5 finds: Find Next of the Replace section asks for a replace text, typed
+                    // here, not the one the last run left in the settings.
+                    Assert.Same(pane, Open(s, "BriraLin.Word.Replace", "FindAndReplacePane"));
+                    Assert.True(TestHost.Field<ExpandCollapsePanel>(pane, "replaceTab").IsExpanded);
+                    Type(pane, "replaceText", "cat");
+                    Select(s, 0, 0);
+                    Do(() => s.Press(Keys.F5), () => s.Word.Selection.Text == "fox");
+                    Assert.Equal(16, s.Word.Selection.Start);
+                }
+            });
         }
 
         [Fact]
         public void ReplaceCommandReplacesEveryMatch()
         {
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);     // an empty find box
-            using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
+            TestHost.KeepingRegistry(KeptFindSettings, new[] { KeptFindValue }, () =>
             {
-                Form pane = Open(s, "BriraLin.Word.Replace", "FindAndReplacePane");
-                Type(pane, "replaceText", "cat");
-                // "fox" typed into the find box (not applied by Enter), F4 replaces it.
-                s.TypeInto(TestHost.Field<TextBoxEx>(pane, "findText2"), "fox");
-                // Word's note of how many were replaced is acknowledged.
-                WordSession.Play(() => s.Press(Keys.F4), WordSession.When("MessageBoxForm", box => box.Close()));
-                Assert.Equal("The quick brown cat.\rA lazy dog saw the cat.\r", s.Document.Content.Text);
-                Close(s, "BriraLin.Word.Replace", pane);
-            }
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);     // an empty find box
+                using (WordSession s = new WordSession("The quick brown fox.\rA lazy dog saw the fox.\r"))
+                {
+                    Form pane = Open(s, "BriraLin.Word.Replace", "FindAndReplacePane");
+                    // "fox" typed into the find box (not applied by Enter): F3 Replace, F4 Replace All and F5 Find Next
+                    // stay greyed while the replace box is empty, and light up as "cat" is typed there; F4 replaces it.
+                    Func<bool[]> lit = () => new[] { "F3ReplaceButton", "F4ReplaceAllButton", "F5FindNextButton" }.Select(button => TestHost.Field<Control>(pane, button).Enabled).ToArray();
+                    s.TypeInto(TestHost.Field<TextBoxEx>(pane, "findText2"), "fox");
+                    Assert.Equal(new[] { false, false, false }, lit());
+                    s.TypeInto(TestHost.Field<TextBoxEx>(pane, "replaceText"), "cat");
+                    Assert.Equal(new[] { true, true, true }, lit());
+                    // Word's note of how many were replaced is acknowledged.
+                    WordSession.Play(() => s.Press(Keys.F4), WordSession.When("MessageBoxForm", box => box.Close()));
+                    Assert.Equal("The quick brown cat.\rA lazy dog saw the cat.\r", s.Document.Content.Text);
+                    Close(s, "BriraLin.Word.Replace", pane);
+                }
+            });
         }
 
         /// <summary>The Go To section: F1 lists what to go to, the user clicks it (Bookmark, Page) and types its name or number.</summary>

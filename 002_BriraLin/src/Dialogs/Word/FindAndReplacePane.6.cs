@@ -289,6 +289,7 @@ namespace BriraLin.Dialogs.Word
             this.replaceText.Tag = "ReplaceText";
             this.replaceText.OnApplyText += new BriraLin.Controls.OnApplyText_EventHandler(this.TextBox_OnApplyText);
             this.replaceText.OnResetText += new BriraLin.Controls.OnResetText_EventHandler(this.TextBox_OnResetText);
+            this.replaceText.TextChanged += delegate { UpdateReplaceButtons(); };
             // 
             // F1FindButton2
             // 

@@ -251,13 +251,13 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// F3 Replace, F4 Replace All and F5 Find Next (Replace section) are enabled while there is
-        /// text to find.
+        /// text to find and text to replace it with.
         /// </summary>
         private void UpdateReplaceButtons()
         {
             if (!lockControlsUpdate && theme != null)
             {
-                bool enabled = !string.IsNullOrEmpty(findText2.Text);
+                bool enabled = !string.IsNullOrEmpty(findText2.Text) && !string.IsNullOrEmpty(replaceText.Text);
                 Font font = new Font(theme.Font.FontFamily, theme.Font.Size + 1f, FontStyle.Bold);
                 if (F3ReplaceButton.Enabled != enabled || !loaded)
                     InitializeButton2(F3ReplaceButton, font, enabled);
