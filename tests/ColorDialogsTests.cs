@@ -121,18 +121,22 @@ namespace BriraLin.Tests
                             Assert.True(Math.Abs(shown.GetPixel(label.Width - 4, label.Height / 2).GetBrightness() - label.ForeColor.GetBrightness()) > 0.4f);
                         s.Press(Keys.Escape);
                     }));
-                    // So does the Font dialog's Change Case list on the light face its designer gives the rows.
-                    WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"), WordSession.When("FontDialog", font =>
+                    // So do the Font dialog's Change Case list and the Paragraph dialog's alignment list on the light
+                    // face their designers give the rows.
+                    Action<Form, string> rowReads = (dialog, name) =>
                     {
-                        DialogListsTests.Ready(s, font);
-                        Control row = TestHost.Field<Control>(font, "changeCaseLabel1");
+                        DialogListsTests.Ready(s, dialog);
+                        Control row = TestHost.Field<Control>(dialog, name);
+                        WordSession.RunUntil(() => row.Enabled);    // the selection has been read
                         using (Bitmap shown = Drawn(row))
                         {
                             float face = shown.GetPixel(3, row.Height / 2).GetBrightness();
                             Assert.True(Enumerable.Range(0, row.Width).Any(x => Math.Abs(shown.GetPixel(x, row.Height / 2).GetBrightness() - face) > 0.4f));
                         }
                         s.Press(Keys.Escape);
-                    }));
+                    };
+                    WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"), WordSession.When("FontDialog", font => rowReads(font, "changeCaseLabel1")));
+                    WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"), WordSession.When("ParagraphDialog", paragraph => rowReads(paragraph, "alignmentLabel2")));
                 }
             });
         }
