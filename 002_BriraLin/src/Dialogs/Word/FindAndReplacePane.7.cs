@@ -181,7 +181,8 @@ namespace BriraLin.Dialogs.Word
 
             findInOptions.ApplyTheme(theme);
             gotoCommentLabel.Font = new Font(theme.Font.FontFamily, theme.Font.Size, FontStyle.Regular);
-            gotoCommentLabel.ForeColor = controlForeColor;
+            // The hint sits on the pane's face, as the Go To box's caption does; ControlFore is the buttons' text.
+            gotoCommentLabel.ForeColor = theme.GetColorOf(ThemePartNames.dialogForegroundColor);
 
             foreach (TextBoxEx textBox in new TextBoxEx[] { findText1, findText2, replaceText, gotoActionText })
             {

@@ -305,8 +305,13 @@ namespace BriraLin.Dialogs.Word
         {
             base.ApplyTheme(theme);
             this.theme = theme;
-            activePanelColor = theme.GetColorOf(ThemePartNames.dialogBackgroundColor);
+            // The side labels sit on the active and on the inactive face in turn, so the active face is the general
+            // background, dark in Dark Gray as the inactive one, and not the dialog background, which is light there
+            // under the dark dialog text that the key buttons' light faces also take.
+            activePanelColor = theme.GetColorOf(ThemePartNames.backgroundColor);
             inactivePanelColor = theme.GetColorOf(ThemePartNames.dialogControlInactiveBackgroundStartColor);
+            foreach (Control label in new Control[] { newColorLabelL, currentColorLabelL, colorModellabelR, newColorLabelR, currentColorLabelR, textBoxRedR, textBoxGreenR, textBoxBlueR })
+                label.ForeColor = theme.GetColorOf(ThemePartNames.foregroundColor);
         }
 
         private void WordPrintDialog_Load(object sender, EventArgs e)
