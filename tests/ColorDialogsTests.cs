@@ -92,6 +92,7 @@ namespace BriraLin.Tests
                     s.Pane.OnThemeSelected += (sender, name) => asked.Add(name);
                     int before = s.Pane.BackColor.ToArgb();
                     UIItemInfo themes = s.Pane.Manager.AllInfos.Values.OfType<UIItemInfo>().First(info => info.UICommand is ColorThemesMenuImpl);
+                    TaskPanesTests.Close(s, "BriraLin.Word.Find", TaskPanesTests.Open(s, "BriraLin.Word.Find", "FindAndReplacePane"));
                     for (int choice = 0; choice < 2; choice++)
                     {
                         s.Press(Keys.Escape);
@@ -109,6 +110,9 @@ namespace BriraLin.Tests
                     Assert.Same(s.Pane.Manager.Themes["Dark Gray"], s.Pane.CurrentTheme);
                     Assert.NotEqual(before, s.Pane.BackColor.ToArgb());
                     Assert.Equal(s.Pane.CurrentTheme.GetColorOf(ThemePartNames.backgroundColor).ToArgb(), s.Pane.BackColor.ToArgb());
+                    // The Find pane, made before, takes the theme, its greyed F3 Find Next (an empty find box) too.
+                    Form find = TaskPanesTests.Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
+                    Assert.Equal(s.Pane.CurrentTheme.GetColorOf(ThemePartNames.ControlInactiveBackStart), TestHost.Field<BriraLin.Controls.SharpButton>(find, "F3FindNextButton").ColorFillBlend.iColor[0]);
                 }
                 using (WordSession s = new WordSession("Document"))
                 {

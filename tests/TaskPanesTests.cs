@@ -28,7 +28,7 @@ namespace BriraLin.Tests
         }
 
         /// <summary>Runs the command and waits for its pane to be shown and loaded; the pane lies in the Word window.</summary>
-        private static Form Open(WordSession s, string command, string pane)
+        internal static Form Open(WordSession s, string command, string pane)
         {
             Form form = null;
             Do(() => s.Run(command), () => (form = Shown(pane)) != null && TestHost.Field<bool>(form, "loaded"));
@@ -38,7 +38,7 @@ namespace BriraLin.Tests
         }
 
         /// <summary>Running the command again hides its pane.</summary>
-        private static void Close(WordSession s, string command, Form pane)
+        internal static void Close(WordSession s, string command, Form pane)
         {
             Do(() => s.Run(command), () => !pane.Visible);
             Assert.False(pane.Visible);

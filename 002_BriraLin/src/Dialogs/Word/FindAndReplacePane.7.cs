@@ -195,9 +195,9 @@ namespace BriraLin.Dialogs.Word
             if (rollFormGoto != null) rollFormGoto.ApplyTheme(theme);
             if (rollFormGotoDropdown != null) rollFormGotoDropdown.ApplyTheme(theme);
 
-            // The enabled state of the find and replace buttons follows the text boxes.
-            UpdateFindInButtons();
-            UpdateReplaceButtons();
+            // The enabled state of the find and replace buttons follows the text boxes; they take the new theme too.
+            UpdateFindInButtons(true);
+            UpdateReplaceButtons(true);
         }
 
         /// <summary>
@@ -238,14 +238,15 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// F3 Find Next (Find section) is enabled while there is text to find.
+        /// F3 Find Next (Find section) is enabled while there is text to find. The button is restyled when its
+        /// state changes, before the pane has loaded, or on <paramref name="restyle"/> (a theme applied).
         /// </summary>
-        private void UpdateFindInButtons()
+        private void UpdateFindInButtons(bool restyle = false)
         {
             if (!lockControlsUpdate && theme != null)
             {
                 bool enabled = !string.IsNullOrEmpty(findText1.Text);
-                if (F3FindNextButton.Enabled != enabled || !loaded)
+                if (F3FindNextButton.Enabled != enabled || !loaded || restyle)
                     InitializeButton2(F3FindNextButton, new Font(theme.Font.FontFamily, theme.Font.Size + 1f, FontStyle.Bold), enabled);
             }
         }
@@ -254,17 +255,17 @@ namespace BriraLin.Dialogs.Word
         /// F3 Replace, F4 Replace All and F5 Find Next (Replace section) are enabled while there is
         /// text to find and text to replace it with.
         /// </summary>
-        private void UpdateReplaceButtons()
+        private void UpdateReplaceButtons(bool restyle = false)
         {
             if (!lockControlsUpdate && theme != null)
             {
                 bool enabled = !string.IsNullOrEmpty(findText2.Text) && !string.IsNullOrEmpty(replaceText.Text);
                 Font font = new Font(theme.Font.FontFamily, theme.Font.Size + 1f, FontStyle.Bold);
-                if (F3ReplaceButton.Enabled != enabled || !loaded)
+                if (F3ReplaceButton.Enabled != enabled || !loaded || restyle)
                     InitializeButton2(F3ReplaceButton, font, enabled);
-                if (F4ReplaceAllButton.Enabled != enabled || !loaded)
+                if (F4ReplaceAllButton.Enabled != enabled || !loaded || restyle)
                     InitializeButton2(F4ReplaceAllButton, font, enabled);
-                if (F5FindNextButton.Enabled != enabled || !loaded)
+                if (F5FindNextButton.Enabled != enabled || !loaded || restyle)
                     InitializeButton2(F5FindNextButton, font, enabled);
             }
         }
