@@ -305,9 +305,9 @@ namespace BriraLin.Dialogs.Word
         {
             base.ApplyTheme(theme);
             this.theme = theme;
-            // The side labels sit on the active and on the inactive face in turn, so the active face is the general
-            // background, dark in Dark Gray as the inactive one, and not the dialog background, which is light there
-            // under the dark dialog text that the key buttons' light faces also take.
+            // The side labels sit on the active and on the inactive face in turn: the active face is the general
+            // background and the labels take its text, which reads on the inactive face too (the dialog background is
+            // light in Dark Gray, under dark dialog text).
             activePanelColor = theme.GetColorOf(ThemePartNames.backgroundColor);
             inactivePanelColor = theme.GetColorOf(ThemePartNames.dialogControlInactiveBackgroundStartColor);
             foreach (Control label in new Control[] { newColorLabelL, currentColorLabelL, colorModellabelR, newColorLabelR, currentColorLabelR, textBoxRedR, textBoxGreenR, textBoxBlueR })
