@@ -24,8 +24,6 @@ namespace BriraLin.Dialogs.Word
 
             Color forePanelActiveColor = theme.GetColorOf(ThemePartNames.Label3DForeColor);
             Color backPanelActiveColor = theme.GetColorOf(ThemePartNames.MenuItemBack);
-            // The option labels and the scale header keep their designer's light faces in every theme: their text is a list row's.
-            Color foreOptionColor = theme.GetColorOf(ThemePartNames.popupItemForegroundColor);
 
             activePanelColor = theme.GetColorOf(ThemePartNames.FormBorderColorOutter);
             inactivePanelColor = theme.GetColorOf(ThemePartNames.FormBorderColorInner);
@@ -82,7 +80,7 @@ namespace BriraLin.Dialogs.Word
                         SimpleLabel label = item as SimpleLabel;
                         if (label == null)
                             continue;
-                        label.ForeColor = foreOptionColor;
+                        label.ForeColor = forePanelActiveColor;
                         label.Font = labelFont;
                         label.BorderSize = BorderSize.Normal;
                         label.OuterBorderColor = controlBorderOuterColor;
@@ -90,7 +88,7 @@ namespace BriraLin.Dialogs.Word
                     }
                 }
             }
-            selectedFontLabel.ForeColor = foreOptionColor;
+            selectedFontLabel.ForeColor = forePanelActiveColor;
             selectedFontLabel.Font = labelFont;
 
             // Text boxes: Font theme size plus 2, TextFont theme size plus 1.
@@ -105,7 +103,7 @@ namespace BriraLin.Dialogs.Word
                 label.ForeColor = forePanelActiveColor;
                 label.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Regular);
             }
-            scaleHeader.ForeColor = foreOptionColor;
+            scaleHeader.ForeColor = forePanelActiveColor;
             scaleHeader.Font = new Font(theme.Font.FontFamily, theme.Font.Size + 2, FontStyle.Bold);
 
             // Every tab starts inactive; the current one is coloured again once the dialog shows.
