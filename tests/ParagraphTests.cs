@@ -83,6 +83,53 @@ namespace BriraLin.Tests
             }
         }
 
+        // Opened, the dialog shows the paragraph's special indent chosen with its value; a By value typed under (none)
+        // becomes a first-line indent of that value.
+        [Fact]
+        public void ParagraphDialogShowsTheSpecialIndentAndKeepsATypedByValue()
+        {
+            using (WordSession s = new WordSession("Hanging\rPlain"))
+            {
+                Word.ParagraphFormat hanging = s.Document.Paragraphs[1].Format;
+                hanging.LeftIndent = 27f;
+                hanging.FirstLineIndent = -27f;
+                string[] shown = new string[2];
+                bool[] chosen = new bool[2];
+                string defaulted = null;
+                for (int paragraph = 1; paragraph <= 2; paragraph++)
+                {
+                    Select(s, paragraph, paragraph);
+                    int i = paragraph - 1;
+                    WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
+                        WordSession.When("ParagraphDialog", dialog =>
+                        {
+                            DialogListsTests.Ready(s, dialog);
+                            WordSession.RunUntil(() => !dialog.UseWaitCursor);
+                            // Hanging is the third row, (none) the first
+                            chosen[i] = TestHost.Field<Control>(dialog, i == 0 ? "specialPanel3" : "specialPanel1").BackColor == System.Drawing.Color.Yellow;
+                            BriraLin.Controls.TextBoxEx by = TestHost.Field<BriraLin.Controls.TextBoxEx>(dialog, "textBoxSpecial");
+                            shown[i] = by.Text;
+                            if (i == 1)
+                            {
+                                s.Press(Keys.F9);       // First line, chosen by its key, takes the 36 pt default
+                                defaulted = by.Text;
+                                s.Press(Keys.F9);       // Hanging, then (none) again
+                                s.Press(Keys.F9);
+                                s.TypeInto(by, "12");
+                                s.Press(Keys.Enter);    // leaves the box
+                            }
+                            s.Press(Keys.Enter);
+                        }));
+                }
+
+                Assert.Equal(new[] { true, true }, chosen);
+                Assert.Equal(new[] { "27", "" }, shown);
+                Assert.Equal("36", defaulted);
+                Assert.Equal(-27f, s.Document.Paragraphs[1].Format.FirstLineIndent);
+                Assert.Equal(12f, s.Document.Paragraphs[2].Format.FirstLineIndent);
+            }
+        }
+
         // The Bullets list offers the bullets used in the document, also one used only in its last paragraph.
         [Fact]
         public void BulletOfTheLastParagraphIsOfferedAndApplied()

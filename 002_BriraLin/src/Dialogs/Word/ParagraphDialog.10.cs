@@ -76,7 +76,7 @@ namespace BriraLin.Dialogs.Word
                 UpdateIndentLabels();
                 F3CollapsedByDefaultCheck.CheckState = ToCheckState(Model.CurrentCollapsedByDefaultState);
                 F4MirrorIndentsCheck.CheckState = ToCheckState(Model.CurrentMirrorIndentsState);
-                UpdateSpecial(Model.CurrentSpecialIndex, true, true);
+                SelectSpecial(Model.CurrentSpecialIndex, false, true);
 
                 UpdateParagraphSpacing(1);
                 UpdateParagraphSpacing(2);

@@ -526,10 +526,10 @@ namespace BriraLin.Dialogs.Word
                 bool specialIndexChanged = false;
 
                 // Moving from (none) to First line or Hanging is flagged, so a fresh default can
-                // be applied below.
+                // be applied below; a value typed under (none) is kept.
                 if (index < 3)
                 {
-                    if (model.CurrentSpecialIndex == 0 && index != 0)
+                    if (model.CurrentSpecialIndex == 0 && index != 0 && model.CurrentSpecial <= 0.0F)
                         specialIndexChanged = true;
 
                     model.CurrentSpecialIndex = index;
