@@ -231,7 +231,6 @@ namespace BriraLin.AppContainer.Commands
 
                     menuItem.DropDown.Visible = false;
                     menuItem.DropDown.Location = this.Bounds.Location;
-                    menuItem.DropDown.Visible = true;
 
                     suspendLayout = false;
                 }
@@ -489,7 +488,8 @@ namespace BriraLin.AppContainer.Commands
                         // An explicit auto-select wins only when the requested level matches this
                         // popup's level. Otherwise keyboard users get the stored default item and
                         // mouse users get no selection.
-                        if (autoSelectItemIndex >= 0 && level >= 1 && popupInfo.Level == level)
+                        if (autoSelectItemIndex >= 0 && autoSelectItemIndex < menuItem.DropDownItems.Count &&
+                            level >= 1 && popupInfo.Level == level)
                         {
                             popupInfo.DefaultSelectedItemIndex = autoSelectItemIndex;
                             SelectDropDownItem(popupInfo.DefaultSelectedItemIndex);
@@ -1075,9 +1075,9 @@ namespace BriraLin.AppContainer.Commands
 
                         Rectangle itemBounds = parentToolstripBounds;
 
-                        // Starts at 1 to count the stage already open, then adds one for each
-                        // chained stage that fits.
-                        int visibleRowMenuCount = 1;
+                        // Starts at 0, then adds one for each stage that fits, the stage already
+                        // open included.
+                        int visibleRowMenuCount = 0;
 
                         Rectangle workArea = XmlUIManager.PopupWorkArea(Container, parentToolstripBounds);
                         
