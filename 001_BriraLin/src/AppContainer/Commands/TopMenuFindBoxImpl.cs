@@ -608,10 +608,10 @@ namespace BriraLin.AppContainer.Commands
                             if (!String.IsNullOrEmpty(info.KeyPath))
                             {
                                 // A key path such as "F2 -> F5" splits on spaces, "->" and ">",
-                                // which leaves empty entries between separators. Index
+                                // with empty entries between separators removed. Index
                                 // depthFilterLevel is compared as is, so the levels here must line
                                 // up with how FilterResults splits the same string.
-                                string[] keyPaths = info.KeyPath.Split(new string[] { " ", "->", ">" }, StringSplitOptions.None);
+                                string[] keyPaths = info.KeyPath.Split(new string[] { " ", "->", ">" }, StringSplitOptions.RemoveEmptyEntries);
                                 if ((keyPaths.Length > 0) && (depthFilterLevel < keyPaths.Length))
                                 {
                                     // Keys.ToString() gives names like "F5", so key path segments
@@ -992,7 +992,7 @@ namespace BriraLin.AppContainer.Commands
                                 // key at nextDepthLevel, and SearchCommand later filters at that
                                 // same index, so any difference would accept keys that then filter
                                 // nothing.
-                                string[] keyPaths = info.KeyPath.Split(new string[] { " ", "->", ">" }, StringSplitOptions.None);
+                                string[] keyPaths = info.KeyPath.Split(new string[] { " ", "->", ">" }, StringSplitOptions.RemoveEmptyEntries);
                                 if ((keyPaths.Length > 0) && (nextDepthLevel < keyPaths.Length))
                                 {
                                     if (keyData.ToString() == keyPaths[nextDepthLevel].Trim())
