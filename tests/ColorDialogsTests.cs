@@ -223,6 +223,27 @@ namespace BriraLin.Tests
                 Directory.Delete(folder, true);
         }
 
+        // A theme file in the themes folder that carries an XML comment among its parts loads as any other.
+        [Fact]
+        public void AThemeFileWithACommentAmongItsPartsLoads()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "BriraLinThemes-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Mine.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
+                "<theme xmlns=\"http://bondinterface.org/customui\" name=\"Mine\" font=\"Segoe UI\">" +
+                "<!-- my colours --><part name=\"backgroundColor\" value=\"#383838\" /></theme>\n");
+            OnFreshProfile(() =>
+            {
+                using (WordSession s = new WordSession("Themed document"))
+                {
+                    s.Pane.SetThemesFolder(folder);
+                    Assert.True(s.Pane.Manager.Themes.ContainsKey("Mine"));
+                    Assert.Equal(Color.FromArgb(0x38, 0x38, 0x38).ToArgb(), s.Pane.Manager.Themes["Mine"].GetColorOf(ThemePartNames.backgroundColor).ToArgb());
+                }
+            });
+            Directory.Delete(folder, true);
+        }
+
         [Fact]
         public void FontColoursChosenByKeyAndInMoreColorsColourTheSelection()
         {

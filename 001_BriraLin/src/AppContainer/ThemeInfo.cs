@@ -377,7 +377,7 @@ namespace BriraLin.AppContainer
                                 themeInfo.InnerThemes.Add(attr.Value, theme);
                             }
                         }
-                        else
+                        else if (childNode.Attributes != null)
                         {
                             nm = string.Empty;
                             val = string.Empty;
