@@ -166,6 +166,34 @@ namespace BriraLin.Tests
             }
         }
 
+        // A user's customisation that renames a KDDM toolbar item and carries an XML comment among its drop-downs
+        // is read at the start and kept, not deleted as a file that failed to merge.
+        [Fact]
+        public void ACustomKddmWithACommentAmongItsDropDownsIsKept()
+        {
+            System.Text.StringBuilder xml = new System.Text.StringBuilder();
+            xml.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<customUI xmlns=\"http://bondinterface.org/customui\"><topUI><menus>");
+            xml.Append("<kddm id=\"kddMenu\" title=\"KDDM\" showEsc=\"false\">");
+            xml.Append("<menuItem id=\"kddm_item1\" label=\"File\" shortLabel=\"File\" commandId=\"BriraLin.KDDMMenuItem1\" fkey=\"F1\" />");
+            xml.Append("<menuItem id=\"kddm_item2\" label=\"Paste Board\" shortLabel=\"Paste Board\" commandId=\"BriraLin.KDDMMenuItem2\" fkey=\"F2\" />");
+            xml.Append("</kddm></menus><dropdowns><!-- my clipboard entries -->");
+            xml.Append("<dropdownMenu id=\"dd_kddm_item2\" kddmId=\"kddm_item2\">");
+            xml.Append("<menuItem id=\"dd2_Paste\" label=\"Paste\" shortLabel=\"Paste\" commandId=\"BriraLin.Word.Paste\" />");
+            xml.Append("</dropdownMenu></dropdowns></topUI></customUI>\n");
+            KeepingCustomUI(customFile =>
+            {
+                using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
+                {
+                    Assert.True(File.Exists(customFile));
+                    s.Press(Keys.F1);
+                    s.Press(Keys.F3);
+                    WordSession.RunUntil(() => s.Pane.MenuMode == HostUIContainer.MenuModes.KDDM);
+                    ToolStrip kddm = (ToolStrip)s.Pane.Manager.KDDMInfo.UICommand.Control;
+                    Assert.Contains("F2 Paste Board", kddm.Items.Cast<ToolStripItem>().Select(item => item.Text));
+                }
+            }, xml.ToString());
+        }
+
         [Fact]
         public void QcbSelectAndCreateDialogsMakeANamedBar()
         {

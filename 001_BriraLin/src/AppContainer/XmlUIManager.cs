@@ -2748,6 +2748,9 @@ namespace BriraLin.AppContainer
                         {
                             foreach (XmlNode nKDDMChildNode in dropDowns)
                             {
+                                if (nKDDMChildNode.NodeType != XmlNodeType.Element)
+                                    continue;
+
                                 att = nKDDMChildNode.Attributes["id"];
                                 if (att == null)
                                 {
@@ -3505,6 +3508,9 @@ namespace BriraLin.AppContainer
 
                     foreach (XmlNode menuNode in menuSection.ChildNodes)
                     {
+                        if (menuNode.NodeType != XmlNodeType.Element)
+                            continue;
+
                         att = menuNode.Attributes["id"];
                         if (att == null)
                             continue;
@@ -3812,6 +3818,9 @@ namespace BriraLin.AppContainer
 
                 foreach (XmlNode menuNode in menuSection.ChildNodes)
                 {
+                    if (menuNode.NodeType != XmlNodeType.Element)
+                        continue;
+
                     att = menuNode.Attributes["id"];
                     if (att == null)
                         continue;
@@ -4008,6 +4017,9 @@ namespace BriraLin.AppContainer
 
                     foreach (XmlNode menuNode in itemsNode.ChildNodes)
                     {
+                        if (menuNode.NodeType != XmlNodeType.Element)
+                            continue;
+
                         att = menuNode.Attributes["id"];
                         if (att == null)
                             continue;
@@ -4938,7 +4950,7 @@ namespace BriraLin.AppContainer
                                                                 // the existing per-item commands can be found.
                                                                 string originalKddmId = kddmId.Replace("_new", String.Empty);
 
-                                                                string temporalCommandId = command + originalKddmId + name;
+                                                                string temporalCommandId = command + originalKddmId + id;
                                                                 if (Container.Commands.ContainsKey(temporalCommandId) &&
                                                                     (Container.Commands[temporalCommandId] is HostUICommand))
                                                                 {
@@ -4960,7 +4972,7 @@ namespace BriraLin.AppContainer
                                                                 {
                                                                     if (allCommands.ContainsKey(command))
                                                                     {
-                                                                        UIItemInfo itemInfo = allCommands[temporalCommandId] as UIItemInfo;
+                                                                        UIItemInfo itemInfo = allCommands[command] as UIItemInfo;
                                                                         if (itemInfo != null)
                                                                         {
                                                                             hostCommand = itemInfo.UICommand;
