@@ -1313,9 +1313,9 @@ namespace BriraLin.Common.GraphicLib.Controls
 
                 if (colorIndex >= 0)
                 {
-                    // Passes the active row rather than 7. SelectColorSet enables these buttons
-                    // only when row 7 is active.
-                    WordColorSection_OnColorSelected(activeColorSetIndex, colorIndex);
+                    // These buttons always belong to the standard row, so row 7 is passed
+                    // whichever row is active.
+                    WordColorSection_OnColorSelected(7, colorIndex);
                 }
             }
         }
