@@ -53,7 +53,7 @@ namespace BriraLin.Common {
 		int Handle { [return: ComAliasName("stdole.OLE_HANDLE")] get; }
 
 		[DispId(0x60010001), ComAliasName("stdole.OLE_HANDLE")]
-		int hPal { [return: ComAliasName("stdole.OLE_HANDLE")] get; [param: In, ComAliasName("stdole.OLE_HANDLE")] set; }
+		int hPal { [return: ComAliasName("stdole.OLE_HANDLE")] get; }
 
 		[DispId(0x60010002)]
 		short Type { get; }
@@ -65,6 +65,8 @@ namespace BriraLin.Common {
 		int Height { [return: ComAliasName("stdole.OLE_YSIZE_HIMETRIC")] get; }
 
 		void Render([In] int hdc, [In] int x, [In] int y, [In] int cx, [In] int cy, [In, ComAliasName("stdole.OLE_XPOS_HIMETRIC")] int xSrc, [In, ComAliasName("stdole.OLE_YPOS_HIMETRIC")] int ySrc, [In, ComAliasName("stdole.OLE_XSIZE_HIMETRIC")] int cxSrc, [In, ComAliasName("stdole.OLE_YSIZE_HIMETRIC")] int cySrc, [In] IntPtr prcWBounds);
+
+		void SetHPal([In, ComAliasName("stdole.OLE_HANDLE")] int hPal);
 
 		[DispId(0x60010007)]
 		int CurDC { get; }
