@@ -26,6 +26,7 @@ namespace BriraLin.Controls.Design
 		{
 			if (disposing)
 			{
+				OwnerControl = null;
 				Parent = null;
 				if (components != null)
 					components.Dispose();
