@@ -276,6 +276,8 @@ namespace BriraLin.Controls
             foreach (PictureBox pb in pages) pb.Dispose();
             pages.Clear();
             pageSizes.Clear();
+            maxDocWidth = 0;
+            maxDocHeight = 0;
         }
         public void NoPreviewAvailable()
         {
