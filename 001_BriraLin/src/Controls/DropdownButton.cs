@@ -397,6 +397,8 @@ namespace BriraLin.Controls
                         FKeyButton.Refresh();
                         LabelParent.Refresh();
                     }
+                    else
+                        return false;
                 }
                 return true;
             }
