@@ -285,14 +285,14 @@ namespace BriraLin.Controls
                 case Common.FillStyle.RadialGradient:
                     GraphicsPath radialPath = new GraphicsPath();
                     // A unit circle centred on the origin, later scaled by the radius and then
-                    // moved by half the bounds' width and height.
+                    // moved to the centre of the bounds.
                     radialPath.AddEllipse(-1, -1, 2, 2);
                     pathGrBrush = new PathGradientBrush(radialPath);
                     // The radius is half the bounds' diagonal, so the circle reaches the corners:
                     // a 60x80 shape gives sqrt(30² + 40²) = 50.
                     float radius = (float)Math.Sqrt(Math.Pow(gpRect.Width / 2.0F, 2) + Math.Pow(gpRect.Height / 2.0F, 2));
                     pathGrBrush.ScaleTransform(radius, radius, MatrixOrder.Append);
-                    pathGrBrush.TranslateTransform(gpRect.Width / 2, gpRect.Height / 2, MatrixOrder.Append);
+                    pathGrBrush.TranslateTransform(gpRect.X + gpRect.Width / 2, gpRect.Y + gpRect.Height / 2, MatrixOrder.Append);
                     break;
                 case Common.FillStyle.RectangularGradient:
                     GraphicsPath rectPath = new GraphicsPath();
