@@ -228,10 +228,10 @@ namespace BriraLin.Controls
             int textWidth = 10;
             int statusWidth = 10;
 
-            // Texts are measured only when both caption and status are non-empty; otherwise both
+            // Texts are measured when the caption or the status is non-empty; otherwise both
             // widths stay at the 10 px margin. The status width counts only while the status line
             // is visible.
-            if (!string.IsNullOrEmpty(ItemText.Text) && !string.IsNullOrEmpty(StatusText.Text))
+            if (!string.IsNullOrEmpty(ItemText.Text) || !string.IsNullOrEmpty(StatusText.Text))
             {
                 using (Graphics g = this.CreateGraphics())
                 {

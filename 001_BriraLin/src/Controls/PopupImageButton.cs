@@ -307,12 +307,12 @@ namespace BriraLin.Controls
 
         public override System.Drawing.Size AdjustControlSize(bool resize)
         {
-            // Both widths start at 10 as a margin. They are only measured when both the caption
-            // and the status text are non-empty; otherwise both stay 10.
+            // Both widths start at 10 as a margin. They are measured when the caption or the
+            // status text is non-empty; otherwise both stay 10.
             int textWidth = 10;
             int statusWidth = 10;
 
-            if (!string.IsNullOrEmpty(ItemText.Text) && !string.IsNullOrEmpty(StatusText.Text))
+            if (!string.IsNullOrEmpty(ItemText.Text) || !string.IsNullOrEmpty(StatusText.Text))
             {
                 using (System.Drawing.Graphics g = CreateGraphics())
                 {
