@@ -245,6 +245,8 @@ namespace BriraLin.Controls
 
                         InnerBorderColor = Color.Transparent;
                         OuterBorderColor = Color.Transparent;
+                        RightPanel.InnerBorderColor = Color.Transparent;
+                        RightPanel.OuterBorderColor = Color.Transparent;
                     }
                 }
                 return true;
