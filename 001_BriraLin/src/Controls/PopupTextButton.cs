@@ -198,6 +198,8 @@ namespace BriraLin.Controls
 
                         this.InnerBorderColor = Color.Transparent;
                         this.OuterBorderColor = Color.Transparent;
+                        this.RightPanel.InnerBorderColor = Color.Transparent;
+                        this.RightPanel.OuterBorderColor = Color.Transparent;
                     }
                 }
                 return true;
