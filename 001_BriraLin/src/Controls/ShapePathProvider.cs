@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace BriraLin.Controls
@@ -160,9 +161,9 @@ namespace BriraLin.Controls
             Match m = pathParser.Match(pathMarkup);
             if (!m.Success)
                 throw new ArgumentException("Invalid path markup syntax.", "pathMarkup");
-            // float.Parse uses the current culture, so decimal points in the markup depend on the
-            // machine's locale.
-            PointF cur = new PointF(float.Parse(m.Groups["startX"].Value), float.Parse(m.Groups["startY"].Value));
+            // Numbers are parsed with the invariant culture, so the decimal point in the markup
+            // does not depend on the machine's locale.
+            PointF cur = new PointF(float.Parse(m.Groups["startX"].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups["startY"].Value, CultureInfo.InvariantCulture));
             // i indexes the shared lineX/lineY captures across all L elements, and j indexes the
             // arc captures.
             int i = 0, j = 0;
@@ -172,14 +173,14 @@ namespace BriraLin.Controls
                 switch (elem.Value[0])
                 {
                     case 'A': case 'a':
-                        float arcW = float.Parse(m.Groups["arcW"].Captures[j].Value);
-                        float arcH = float.Parse(m.Groups["arcH"].Captures[j].Value);
-                        float rot = float.Parse(m.Groups["arcRot"].Captures[j].Value);
+                        float arcW = float.Parse(m.Groups["arcW"].Captures[j].Value, CultureInfo.InvariantCulture);
+                        float arcH = float.Parse(m.Groups["arcH"].Captures[j].Value, CultureInfo.InvariantCulture);
+                        float rot = float.Parse(m.Groups["arcRot"].Captures[j].Value, CultureInfo.InvariantCulture);
                         // The arc uses cur as its bounding-box corner with a start angle of 0, and
                         // the arcRot value is taken as the sweep angle; the large-arc and sweep
                         // flags are not read.
                         p.AddArc(cur.X, cur.Y, arcW, arcH, 0f, rot);
-                        cur = new PointF(float.Parse(m.Groups["arcEndX"].Captures[j].Value), float.Parse(m.Groups["arcEndY"].Captures[j].Value));
+                        cur = new PointF(float.Parse(m.Groups["arcEndX"].Captures[j].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups["arcEndY"].Captures[j].Value, CultureInfo.InvariantCulture));
                         j++;
                         break;
                     case 'L': case 'l':
@@ -188,7 +189,7 @@ namespace BriraLin.Controls
                         int regionEnd = elem.Index + elem.Length - 1;
                         while (i < m.Groups["lineX"].Captures.Count && m.Groups["lineX"].Captures[i].Index < regionEnd)
                         {
-                            PointF x = new PointF(float.Parse(m.Groups["lineX"].Captures[i].Value), float.Parse(m.Groups["lineY"].Captures[i].Value));
+                            PointF x = new PointF(float.Parse(m.Groups["lineX"].Captures[i].Value, CultureInfo.InvariantCulture), float.Parse(m.Groups["lineY"].Captures[i].Value, CultureInfo.InvariantCulture));
                             p.AddLine(cur, x);
                             cur = x;
                             i++;
