@@ -893,7 +893,9 @@ namespace BriraLin.Controls
             try
             {
             //checking whether entered value is within specified borders
-            float value = Single.Parse(String.IsNullOrEmpty(text) ? "0" : text);
+            float value;
+            if (!Single.TryParse(String.IsNullOrEmpty(text) ? "0" : text, out value))
+                value = 0;
             if (value < minNumber)
                 value = minNumber;
             else if (value > maxNumber)
