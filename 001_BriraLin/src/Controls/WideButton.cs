@@ -215,6 +215,11 @@ namespace BriraLin.Controls
         base.Enabled = value;
         this.fkeyButtonHighlighted = false; // Required for a weird case to occur
         this.fkeyButtonHighlightedWith = UserActivityType.Unknown;
+        FKeyButton.TextVertOffset = 0;
+        FKeyButton.ShowLeft3DBorder = true;
+        LabelButton.TextVertOffset = 0;
+        LabelButton.ShowLeft3DBorder = true;
+        DoControlStateChanged(null);
       }
       get { return base.Enabled; }
     }
@@ -423,6 +428,8 @@ namespace BriraLin.Controls
           FKeyButton.Refresh();
           LabelButton.Refresh();
         }
+        else
+          return false;
 
         // True means the highlight state changed. The mouse-move hook passes this value on as
         // "handled".
