@@ -177,9 +177,9 @@ namespace BriraLin.Dialogs
 
         public override void ShowPopup(IDialogBase ownerDialog)
         {
-            // Brings the selected row onto the first visible page that holds it. The last row is
-            // excluded, so selecting it scrolls back to the top.
-            if (SelectedItemIndex >= 0 && SelectedItemIndex < ItemList.Count - 1)
+            // Brings the selected row onto the first visible page that holds it. Without a
+            // selection the view scrolls back to the top.
+            if (SelectedItemIndex >= 0 && SelectedItemIndex < ItemList.Count)
             {
                 // Scroll positions are 1-based, so the selected row's position is its index plus
                 // one.
