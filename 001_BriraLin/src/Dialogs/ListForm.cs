@@ -495,7 +495,7 @@ namespace BriraLin.Dialogs
             // GetValue returns null when nothing is selected or the index is out of range.
             if (SelectedItemIndex >= 0 && SelectedItemIndex < ItemList.Count)
             {
-                PopupItemBase val = (PopupItemBase)ItemList[SelectedItemIndex];
+                InternalListBoxItem val = (InternalListBoxItem)ItemList[SelectedItemIndex];
                 if (val != null)
                     retVal = val.Tag;
             }
@@ -1166,8 +1166,8 @@ namespace BriraLin.Dialogs
                     {
                         {
                             // At the last item, Down only makes sure the final page is shown. With
-                            // fewer items than a page this value is negative.
-                            vScrollBar.Value = ItemList.Count - itemOnPageCount;
+                            // fewer items than a page the top stays at 0.
+                            vScrollBar.Value = Math.Max(0, ItemList.Count - itemOnPageCount);
                             endPageIndex = vScrollBar.Value + itemOnPageCount - 1;
                         }
                     }
@@ -1800,7 +1800,7 @@ namespace BriraLin.Dialogs
                 int index = IndexFromPoint(this.PointToClient(point));
                 // The previous highlight is cleared before the new one is set, so at most one item
                 // is highlighted at a time.
-                if (prevHighlightedIndex >= 0)
+                if (prevHighlightedIndex >= 0 && prevHighlightedIndex < Items.Count)
                 {
                     if (index != prevHighlightedIndex)
                     {
@@ -1826,7 +1826,7 @@ namespace BriraLin.Dialogs
                 base.OnMouseLeave(e);
 
                 // The hover highlight is cleared when the pointer leaves the list.
-                if (prevHighlightedIndex >= 0)
+                if (prevHighlightedIndex >= 0 && prevHighlightedIndex < Items.Count)
                 {
                     ((InternalListBoxItem)Items[prevHighlightedIndex]).Highlighted = false;
                     Invalidate(GetItemRectangle(prevHighlightedIndex), false);
