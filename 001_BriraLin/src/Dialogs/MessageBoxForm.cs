@@ -255,7 +255,7 @@ namespace BriraLin.Dialogs
                         }
                 }
             }
-            return false;
+            return true;
         }
         #endregion
 

@@ -189,7 +189,8 @@ namespace BriraLin.Dialogs.Word {
         public override BriraLin.Controls.DialogCaption EscapeCaption => activeSide == ActiveSides.Right ? null : base.EscapeCaption;
 
         public override bool ProcessKeyDown(Keys keyData, bool stillPressed) {
-            if (!base.ProcessKeyDown(keyData, stillPressed)) {
+            bool handled = base.ProcessKeyDown(keyData, stillPressed);
+            if (!handled) {
                 switch (keyData) {
                     case Keys.Escape:
                         if (!stillPressed) {
@@ -394,7 +395,7 @@ namespace BriraLin.Dialogs.Word {
                         return true;
                 }
             }
-            return false;
+            return handled;
         }
 
         public override bool ProcessKeyUp(Keys keyData) {
