@@ -320,6 +320,37 @@ namespace BriraLin.Tests
             });
         }
 
+        [Fact]
+        public void TheCreateDialogLeftWhileASlotFlashesClosesAtOnce()
+        {
+            KeepingCustomUI(customFile =>
+            {
+                using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
+                {
+                    // In the create dialog F2 opens a slot, which flashes; Escape lets the slot go and a second Escape
+                    // leaves the dialog while it still flashes. Enter leaves the select dialog.
+                    Form create = null;
+                    bool flashing = false;
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
+                        WordSession.When("QCBSelectForm", select =>
+                        {
+                            s.Press(Keys.F1 + s.Pane.QCBList.Count);
+                            WordSession.RunUntil(() => create != null && create.IsDisposed);
+                            s.Press(Keys.Return);
+                        }),
+                        WordSession.When("QCBCreateForm", form =>
+                        {
+                            s.Press(Keys.F2);
+                            s.Press(Keys.Escape);
+                            s.Press(Keys.Escape);
+                            flashing = TestHost.Field<System.ComponentModel.BackgroundWorker>(form, "toolStripItemFlasher").IsBusy;
+                            create = form;
+                        }));
+                    Assert.True(flashing);
+                }
+            });
+        }
+
         /// <summary>The Word commands of the named QCB, each after its function key.</summary>
         private static string[] SlotsOf(HostUIContainer pane, string title)
         {

@@ -2264,21 +2264,15 @@ namespace BriraLin.Dialogs
         {
             if (toolStripItemFlasher != null)
             {
+                // The workers are not waited for: their end is posted to this thread. What they still
+                // report goes nowhere once the form's handle is gone.
                 toolStripItemFlasher.CancelAsync();
-
-                while (toolStripItemFlasher.IsBusy)
-                    Thread.Sleep(50);
-
                 toolStripItemFlasher.Dispose();
             }
 
             if (menuFlasher != null)
             {
                 menuFlasher.CancelAsync();
-
-                while (menuFlasher.IsBusy)
-                    Thread.Sleep(50);
-
                 menuFlasher.Dispose();
             }
         }
