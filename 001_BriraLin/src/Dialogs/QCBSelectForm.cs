@@ -30,6 +30,10 @@ namespace BriraLin.Dialogs
         /// </summary>
         private List<QCBSelector> qcbDeletedList = new List<QCBSelector>();
         /// <summary>
+        /// Check state of each selector as it was when the dialog was loaded.
+        /// </summary>
+        private Dictionary<QCBSelector, bool> qcbCheckStates = new Dictionary<QCBSelector, bool>();
+        /// <summary>
         /// Keyed by menu Id. Each entry is the cloned MenuInfo that edits are written into, so the
         /// list shown to the user is kept apart from the container's own MenuInfo until Apply. An
         /// Id is present once its bar has been cloned or created in this session.
@@ -431,11 +435,14 @@ namespace BriraLin.Dialogs
                     }
                 }
                 refreshContent = false;
+                qcbCheckStates.Clear();
+                foreach (QCBSelector selector in qcbSelectorList)
+                    qcbCheckStates[selector] = selector.IsChecked;
                 // Always start at the top. The scroll bar is one-based, with value 1 meaning row 1
                 // is first on the page.
                 scrollableList.SetScrollPosition(1, false, false, false);
                 vScrollBar.Value = 1;
-                ShowQCB(endQCBIndex);
+                ShowQCB(qcbOnPageCount);
                 BackPanel.Select();
             }
             finally
@@ -1450,6 +1457,8 @@ namespace BriraLin.Dialogs
                 }
 
                 RefreshContent(false);
+                foreach (KeyValuePair<QCBSelector, bool> kvp in qcbCheckStates)
+                    kvp.Key.SetCheckState(kvp.Value);
                 qcbDeletedList.Clear();
             }
         }
