@@ -456,16 +456,16 @@ namespace BriraLin.Dialogs
                         if (newLength < 3)
                             newLength = 3;
 
-                        // This uses FunctionKeyInfo without a null check, unlike the first loop,
-                        // so every item reaching this point is expected to have function-key info.
-                        funcStatement = itemInfo.FunctionKeyInfo.FKeyName + " " + itemInfo.Label;
+                        // Items without function-key info use an empty key name, as in the first loop.
+                        string fKeyName = (itemInfo.FunctionKeyInfo != null) ? itemInfo.FunctionKeyInfo.FKeyName : string.Empty;
+                        funcStatement = fKeyName + " " + itemInfo.Label;
                         if (newLength > funcStatement.Length)
                             newLength = funcStatement.Length;
 
                         string testStatement = funcStatement.Substring(0, newLength);
                         // The label part is the cut text minus the key name, and is used to spot
                         // items that now read the same.
-                        label = testStatement.Substring(itemInfo.FunctionKeyInfo.FKeyName.Length).Trim();
+                        label = testStatement.Substring(fKeyName.Length).Trim();
 
                         count = 0;
                         // Counts earlier items whose shortened label matches this one. A match
