@@ -36,7 +36,13 @@ namespace BriraLin.Menus
 			settings.RowCount = 8;
 			
 			//use reflection to populate color list
-			Array colors = Enum.GetValues(typeof(KnownColor));
+			System.Collections.ArrayList namedColors = new System.Collections.ArrayList();
+			foreach (KnownColor knownColor in Enum.GetValues(typeof(KnownColor))) {
+				if (!Color.FromKnownColor(knownColor).IsSystemColor) {
+					namedColors.Add(knownColor);
+				}
+			}
+			Array colors = namedColors.ToArray();
 			ToolStripItem colorItem;
 			for (int i = 0; i < settings.ColumnCount; i++) {
 				for (int j = 0; j < settings.RowCount; j++) {
@@ -87,7 +93,12 @@ namespace BriraLin.Menus
 		private void moreColorsItem_Click(object sender, EventArgs e)
 		{
 			using (ColorDialog dialog = new ColorDialog()){
-				dialog.ShowDialog();
+				if (dialog.ShowDialog() == DialogResult.OK) {
+					//report the chosen color like a grid item: name in text, color in tag
+					ToolStripItem customItem = new ToolStripMenuItem(dialog.Color.Name);
+					customItem.Tag = dialog.Color;
+					this.OnItemClicked(new ToolStripItemClickedEventArgs(customItem));
+				}
 			}
 		}
 
