@@ -330,7 +330,7 @@ namespace BriraLin.Menus
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            // Snaps the preferred height to whole rows of ToolbarHeight minus the vertical
+            // Snaps the preferred height to whole rows of the toolbar height minus the vertical
             // padding. For example, base height 60, padding 4 and ToolbarHeight 27 give rows of
             // 23: 56 / 23 = 2, so the height becomes 46 + 4 = 50.
             Size size = base.GetPreferredSize(proposedSize);
@@ -347,12 +347,12 @@ namespace BriraLin.Menus
                         toolbarHeight = info.ItemInfo.Manager.Container.ToolbarHeight;
 
                     int Padding2 = this.Padding.Top + this.Padding.Bottom;
-                    int yukseklik = (size.Height - Padding2) / (info.ItemInfo.Manager.Container.ToolbarHeight - Padding2);
+                    int yukseklik = (size.Height - Padding2) / (toolbarHeight - Padding2);
                     // If the base height is less than one row, yukseklik is 0 and the base height
                     // is kept unchanged.
                     if (yukseklik > 0)
                     {
-                        size.Height = yukseklik * (info.ItemInfo.Manager.Container.ToolbarHeight - Padding2);
+                        size.Height = yukseklik * (toolbarHeight - Padding2);
                         size.Height += Padding2;
                     }
                 }
