@@ -131,7 +131,7 @@ namespace BriraLin.Menus
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint (e);
-            DrawSeparator(e.Graphics, e.ClipRectangle, separatorColor, showQCBSeparator);
+            DrawSeparator(e.Graphics, this.ClientRectangle, separatorColor, showQCBSeparator);
         }
         private void CalculateInternalPadding()
         {
