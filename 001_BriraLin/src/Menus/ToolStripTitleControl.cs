@@ -40,6 +40,7 @@ namespace BriraLin.Menus
         labelText = value;
         // Setting the title resizes the control at once.
         UpdateControlSize();
+        Invalidate();
       }
     }
 
@@ -203,9 +204,9 @@ namespace BriraLin.Menus
         // Has to fit in remaining labelRect.
         RectangleF labelRect = new RectangleF(
           separatorSize,
-          e.ClipRectangle.Top,
+          ClientRectangle.Top,
           titleWidth,
-          e.ClipRectangle.Height);
+          ClientRectangle.Height);
 
         StringFormat stringFormat = new StringFormat();
         // With NoWrap and no trimming, a caption wider than labelRect is cut at its edge instead
