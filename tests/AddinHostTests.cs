@@ -233,5 +233,16 @@ namespace BriraLin.Tests
                 Assert.Equal(new[] { "ObjectsAlignLeftSmart" }, s.Addin.ExecutedRibbonControls);
             }
         }
+
+        [Fact]
+        public void LastRecordRunsWordsGoToLastRecordCommand()
+        {
+            using (WordSession s = new WordSession("Dear customer"))
+            {
+                s.Run("BriraLin.Word.LastRecord");
+                WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
+                Assert.Equal(new[] { "MailMergeGoToLastRecord" }, s.Addin.ExecutedRibbonControls);
+            }
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace BriraLin.AppContainer.Commands.Word
 	{
 		public override string Id => "BriraLin.Word.LastRecord";
 
-		public override string Alias => "MailMergeGotToLastRecord";
+		public override string Alias => "MailMergeGoToLastRecord";
 
 		public override HostUICommandTypes Type => HostUICommandTypes.EVENT;
 
