@@ -43,7 +43,7 @@ namespace BriraLin.AppContainer.Commands.Word
                 {
                     // The walk climbs parent by parent and stops at the first ancestor with id
                     // "topMenu" or a quick-command menu.
-                    for (UIItemInfo i = ItemInfo.ParentInfo; i != Manager.TopMenuInfo || i != null; i = i.ParentInfo)
+                    for (UIItemInfo i = ItemInfo.ParentInfo; i != null; i = i.ParentInfo)
                     {
                         if (i.Id == "topMenu" || i is MenuInfo && ((MenuInfo)i).IsQCB)
                         {
