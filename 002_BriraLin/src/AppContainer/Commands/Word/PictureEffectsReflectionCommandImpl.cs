@@ -19,7 +19,7 @@ namespace BriraLin.AppContainer.Commands.Word
 
 		public override string ExecuteCommand
 		{
-			get{ return "%(jpfs)";}
+			get{ return "%(jpfr)";}
 		}
 
 		public override HostUICommandTypes Type
