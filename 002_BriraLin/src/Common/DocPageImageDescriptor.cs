@@ -22,6 +22,7 @@ namespace BriraLin.Common
     private int height;
     private bool dispose = false;
     private bool threadStopped = false;
+    private readonly object syncRoot = new object();
 
     /// <summary>
     /// With autoLoad set, loading starts on a thread-pool worker before the constructor returns, so
@@ -40,6 +41,7 @@ namespace BriraLin.Common
 
     public void Dispose()
     {
+      lock (syncRoot)
       if (!dispose)
       {
         // Setting the flag first makes a second Dispose call skip the release of the image and the
@@ -47,7 +49,8 @@ namespace BriraLin.Common
         dispose = true;
         try
         {
-          // This only raises a flag; a load already running on a worker is not waited for.
+          // This only raises a flag; a load already running on a worker drops the image it reads and
+          // releases the page it took.
           StopThread();
           if (image != null)
             Image.Dispose();
@@ -133,8 +136,16 @@ namespace BriraLin.Common
     private void LoaderImage()
     {
       // After Dispose has raised the stop flag, a queued load leaves both the image and the page
-      // untouched.
-      if (!threadStopped)
+      // untouched. The page is taken under the lock, so only one load reads and releases it; the
+      // lock is not held while the page is read, as that call goes to Word's thread.
+      object page = null;
+      lock (syncRoot)
+        if (!threadStopped)
+        {
+          page = this.page;
+          this.page = null;
+        }
+      if (page != null)
       {
         try
         {
@@ -152,8 +163,15 @@ namespace BriraLin.Common
                , null);
               using (MemoryStream ms = new MemoryStream((byte[])retObject))
               {
-                Image = Image.FromStream(ms);
-                loaded = true;
+                Image pageImage = Image.FromStream(ms);
+                lock (syncRoot)
+                  if (threadStopped)
+                    pageImage.Dispose();
+                  else
+                  {
+                    Image = pageImage;
+                    loaded = true;
+                  }
               }
             }
             catch (Exception ex)
