@@ -181,7 +181,7 @@ namespace BriraLin.Dialogs.Word
 	            pageBorderStyleLabel1.Image = BordersStyleDialog.GetItemImage(Model.CurrentPageBordersStyleIndex, currentAllPageBordersColor);
 
                 if (Model.CurrentPageBordersColor != -1)
-                    UpdateBitmap(F3PageBorderColorButton, (Image)bordersColorImage.Clone(), 
+                    UpdateBitmap(F3PageBorderColorButton, (Image)pageBorderColorImage.Clone(), 
 		            GetFontColorFromWordColor(Model.CurrentPageBordersColor));
 
 	            if (Model.CurrentPageBordersWidthIndex >= 0)
