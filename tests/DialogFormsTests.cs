@@ -63,6 +63,8 @@ namespace BriraLin.Tests
                 WordSession.Play(() => s.Run("BriraLin.Word.BordersAndShading1Dialog"),
                     DialogListsTests.Pressing(s, "BordersAndShadingDialog", Keys.F1, Keys.F3),    // None -> Box; colours
                     DialogListsTests.Pressing(s, "ColorDialog", Keys.F8, Keys.F3),
+                    DialogListsTests.Pressing(s, "BordersAndShadingDialog", Keys.F4),             // widths: F1 the thinnest
+                    DialogListsTests.Pressing(s, "BordersWidthDialog", Keys.F1),
                     WordSession.When("BordersAndShadingDialog", dialog =>
                     {
                         // F12 goes on to the Page Border tab, where ESC goes back (it closes only on the Borders tab).
@@ -80,6 +82,7 @@ namespace BriraLin.Tests
                 Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderTop].LineStyle);
                 Assert.NotEqual(Word.WdLineStyle.wdLineStyleNone, borders[Word.WdBorderType.wdBorderLeft].LineStyle);
                 Assert.Equal(BriraLin.Common.GraphicLib.Controls.ColorSelector.WordStandardColors[2], (int)borders[Word.WdBorderType.wdBorderTop].Color);
+                Assert.Equal(Word.WdLineWidth.wdLineWidth025pt, borders[Word.WdBorderType.wdBorderTop].LineWidth);
                 Assert.Equal(Word.WdLineStyle.wdLineStyleNone, s.Document.Range(17, 20).Borders[Word.WdBorderType.wdBorderTop].LineStyle);
             }
         }

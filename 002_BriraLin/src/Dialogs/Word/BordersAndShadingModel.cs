@@ -2499,14 +2499,16 @@ namespace BriraLin.Dialogs.Word
         }
 
         /// <summary>
-        /// This is the reverse of GetLineWidthIndex, except for index 0. Index 0, -1 and anything
-        /// out of range use Word's default border width instead of 0.25 pt. Example: an unset side
+        /// This is the reverse of GetLineWidthIndex. Index -1 and anything out of range use Word's
+        /// default border width. Example: an unset side
         /// with width index -1 is written with the application default.
         /// </summary>
         private WdLineWidth GetLineWidth(int index)
         {
             switch (index)
             {
+                case 0:
+                    return WdLineWidth.wdLineWidth025pt;
                 case 1:
                     return WdLineWidth.wdLineWidth050pt;
                 case 2:
