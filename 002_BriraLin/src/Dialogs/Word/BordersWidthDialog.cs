@@ -65,7 +65,7 @@ namespace BriraLin.Dialogs.Word
             get
             {
                 if (SelectedItemIndex >= 0)
-                    return GetWidthImage(SelectedItemIndex, currentStyleIndex, 150, 38, true, currentBordersColor);
+                    return GetWidthImage((int)((PopupFunctionButton)this.ItemList[SelectedItemIndex]).Tag - 1, currentStyleIndex, 150, 38, true, currentBordersColor);
                 else
                     return null;
             }
@@ -172,11 +172,11 @@ namespace BriraLin.Dialogs.Word
             if (prevSelectedIndex >= 0)
             {
                 btn = (PopupFunctionButton)this.ItemList[prevSelectedIndex];
-                btn.ImagePictureBox.Image = GetWidthImage(prevSelectedIndex, currentStyleIndex, btn.ImagePictureBox.Width, btn.ImagePictureBox.Height, false, this.currentBordersColor);
+                btn.ImagePictureBox.Image = GetWidthImage((int)btn.Tag - 1, currentStyleIndex, btn.ImagePictureBox.Width, btn.ImagePictureBox.Height, false, this.currentBordersColor);
             }
 
             btn = (PopupFunctionButton)this.ItemList[index];
-            btn.ImagePictureBox.Image = GetWidthImage(index, currentStyleIndex, btn.ImagePictureBox.Width, btn.ImagePictureBox.Height, true, this.currentBordersColor);
+            btn.ImagePictureBox.Image = GetWidthImage((int)btn.Tag - 1, currentStyleIndex, btn.ImagePictureBox.Width, btn.ImagePictureBox.Height, true, this.currentBordersColor);
 
             // Taken from SelectedItemIndex rather than index, so the next change un-highlights
             // whatever the base now reports as selected.
