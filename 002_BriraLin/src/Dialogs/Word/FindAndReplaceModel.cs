@@ -1075,12 +1075,13 @@ namespace BriraLin.Dialogs.Word
                                         try
                                         {
                                             // Locates ranges inside this comment
-                                            int foundIdx = foundRanges.FindIndex(r => r.Start >= commentRange.Start && r.End <= commentRange.End);
-                                            if (foundIdx >= 0)
+                                            for (int foundIdx = 0; foundIdx < foundRanges.Count; foundIdx++)
                                             {
-                                                if (foundRanges[foundIdx].InCommentPane)
+                                                if (foundRanges[foundIdx].InCommentPane && foundRanges[foundIdx].EndInComment == 0 &&
+                                                    foundRanges[foundIdx].Start >= commentRange.Start && foundRanges[foundIdx].End <= commentRange.End)
                                                 {
-                                                    range = comment.Scope;
+                                                    if (range == null)
+                                                        range = comment.Scope;
 
                                                     foundRanges[foundIdx] = new FoundRangeInfo
                                                     {
@@ -3165,7 +3166,14 @@ namespace BriraLin.Dialogs.Word
 
                 try
                 {
-                    hf = sel.HeaderFooter;
+                    try
+                    {
+                        hf = sel.HeaderFooter;
+                    }
+                    catch (Exception ex)
+                    {
+                        AppLogger.Warn("Suppressed exception", ex);
+                    }
                     if (hf != null)
                     {
                         headerFooterExists = hf.Exists;
