@@ -885,9 +885,9 @@ public class QCBViewPortForm : MyFormBase<QCBViewPortModel>, IQCBViewPortView {
             // and base.WndProc is skipped for it.
             case 21131:
 
-                // Reads the string from the pointer sent with the message. Its memory is not freed
-                // here.
+                // Reads the string from the pointer sent with the message and frees its memory.
                 string task = Marshal.PtrToStringUni(m.WParam);
+                Marshal.FreeCoTaskMem(m.WParam);
 
                 switch (task) {
 

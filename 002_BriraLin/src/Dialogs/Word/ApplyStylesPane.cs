@@ -703,6 +703,7 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 break;
                         }
+                        Marshal.FreeCoTaskMem(m.WParam);
 
                         m.Result = new System.IntPtr(1);
                     }
@@ -746,8 +747,7 @@ namespace BriraLin.Dialogs.Word
             if (sender is SharpButton)
                 (sender as SharpButton).Highlight(false, EventSource.KeyboardTimerStart);
 
-            // The string is allocated with StringToCoTaskMemUni and only read back in WndProc
-            // through PtrToStringUni; that memory is not released anywhere in this class.
+            // The string is allocated with StringToCoTaskMemUni; WndProc reads it back and frees it.
             Win32.PostMessage(dialogHandle,
                        WM_USERPANECLICK,
                        Marshal.StringToCoTaskMemUni("STYLESLIST"),

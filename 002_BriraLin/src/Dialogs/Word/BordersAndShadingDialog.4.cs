@@ -35,6 +35,7 @@ namespace BriraLin.Dialogs.Word
                     // command, so the sender must keep that buffer alive until this call returns.
                     // LParam carries an extra selector used only by MORECOLORS.
                     string controlName = Marshal.PtrToStringUni(m.WParam);
+                    Marshal.FreeCoTaskMem(m.WParam);
                     switch (controlName)
                     {
                         case "ENTER":

@@ -473,6 +473,7 @@ namespace BriraLin.Dialogs.Word
                                 }
                                 break;
                         }
+                        Marshal.FreeCoTaskMem(m.WParam);
 
                         return;
                     }

@@ -247,6 +247,7 @@ namespace BriraLin.Dialogs.Word
 			{
 				case WM_EAFNOTIFY:
 					string param = Marshal.PtrToStringUni(m.WParam);
+					Marshal.FreeCoTaskMem(m.WParam);
 					switch (param)
 					{
 						case "ENTER":
@@ -282,7 +283,8 @@ namespace BriraLin.Dialogs.Word
 								// shown as it is. screenWorkingHeight is one field shared by all
 								// three lists, so a rebuild in one list updates the height the
 								// others compare against.
-								if (this.dirty || currentscreenworkingheight != this.screenWorkingHeight)
+								if (this.dirty || currentscreenworkingheight != this.screenWorkingHeight ||
+									!Equals(rollFormFind.Tag, m.LParam.ToInt32() == 1 ? "FindText1" : "FindText2"))
 								{
 									this.screenWorkingHeight = UIContainer.GetScreenWorkingHeight(this);
 

@@ -20,6 +20,7 @@ namespace BriraLin.Dialogs.Word {
 				// read with PtrToStringUni. LParam is used only by some commands.
 				case 21131: {
 						string cmdId = Marshal.PtrToStringUni(m.WParam);
+						Marshal.FreeCoTaskMem(m.WParam);
 						
 						switch(cmdId) {
 							case "NUMBERSPACING": {

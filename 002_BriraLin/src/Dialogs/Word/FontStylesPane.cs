@@ -689,6 +689,7 @@ namespace BriraLin.Dialogs.Word
             // WParam is read as a null-terminated UTF-16 string, matching what
             // Marshal.StringToCoTaskMemUni produced on the posting side.
             string actionString = Marshal.PtrToStringUni(m.WParam);
+            Marshal.FreeCoTaskMem(m.WParam);
 
             switch (actionString)
             {

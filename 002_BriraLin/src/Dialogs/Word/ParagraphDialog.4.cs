@@ -34,6 +34,7 @@ namespace BriraLin.Dialogs.Word
                     // when the message is processed. A zero pointer yields null, which matches no
                     // case and is ignored.
                     string messageText = Marshal.PtrToStringUni(m.WParam);
+                    Marshal.FreeCoTaskMem(m.WParam);
                     switch (messageText)
                     {
                         // INIT loads the bullet and numbering lists before the controls are built,

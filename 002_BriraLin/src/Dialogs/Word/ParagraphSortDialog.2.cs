@@ -621,6 +621,7 @@ namespace BriraLin.Dialogs.Word
                 case WmCustomUser:
 
                     string text = Marshal.PtrToStringUni(m.WParam);
+                    Marshal.FreeCoTaskMem(m.WParam);
 
                     switch(text)
                     {

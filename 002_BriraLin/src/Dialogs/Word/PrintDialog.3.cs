@@ -142,6 +142,7 @@ namespace BriraLin.Dialogs.Word
                             break;
                         }
                     }
+                    Marshal.FreeCoTaskMem(m.WParam);
                     m.Result = new IntPtr(1);
                     break;
                 case MsgHotkeyPressed:
@@ -256,6 +257,7 @@ namespace BriraLin.Dialogs.Word
                             }
                             break;
                     }
+                    Marshal.FreeCoTaskMem(m.WParam);
                     // Any hotkey, handled or not, clears the remembered clicked button.
                     clickedButton = null;
                     m.Result = new IntPtr(1);

@@ -1746,8 +1746,7 @@ namespace BriraLin.Dialogs.Word
 				}
 				case WM_LOCAL_COMMAND:
 				{
-					// The CoTaskMem strings allocated for WParam and LParam are read here, but
-					// nothing in this class frees them.
+					// The CoTaskMem strings allocated for WParam and LParam are freed here once read.
 					switch (Marshal.PtrToStringUni(m.WParam))
 					{
 						case "OPTIONS":
@@ -1831,6 +1830,7 @@ namespace BriraLin.Dialogs.Word
 						case "COMMENTS":
 						{
 							ExecuteSearch(5, m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null);
+							Marshal.FreeCoTaskMem(m.LParam);
 							lastOptionsKeyPressed = Keys.None;
 							break;
 						}
@@ -1842,6 +1842,7 @@ namespace BriraLin.Dialogs.Word
 							try
 							{
 								string value = m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null;
+								Marshal.FreeCoTaskMem(m.LParam);
 
 								if (!string.IsNullOrEmpty(value))
 								{
@@ -1867,6 +1868,7 @@ namespace BriraLin.Dialogs.Word
 							try
 							{
 								string value = m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null;
+								Marshal.FreeCoTaskMem(m.LParam);
 
 								if (!string.IsNullOrEmpty(value))
 								{
@@ -1898,6 +1900,7 @@ namespace BriraLin.Dialogs.Word
 							try
 							{
 								string value = m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null;
+								Marshal.FreeCoTaskMem(m.LParam);
 
 								if (!string.IsNullOrEmpty(value))
 								{
@@ -1920,6 +1923,7 @@ namespace BriraLin.Dialogs.Word
 							try
 							{
 								string value = m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null;
+								Marshal.FreeCoTaskMem(m.LParam);
 
 								if (!string.IsNullOrEmpty(value))
 								{
@@ -1951,6 +1955,7 @@ namespace BriraLin.Dialogs.Word
 							try
 							{
 								string value = m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null;
+								Marshal.FreeCoTaskMem(m.LParam);
 
 								if (!string.IsNullOrEmpty(value))
 								{
@@ -1973,6 +1978,7 @@ namespace BriraLin.Dialogs.Word
 							try
 							{
 								string value = m.LParam != IntPtr.Zero ? Marshal.PtrToStringUni(m.LParam) : null;
+								Marshal.FreeCoTaskMem(m.LParam);
 
 								if (!string.IsNullOrEmpty(value))
 								{
@@ -2035,6 +2041,7 @@ namespace BriraLin.Dialogs.Word
 							break;
 						}
 					}
+					Marshal.FreeCoTaskMem(m.WParam);
 
 					m.Result = (IntPtr)1;
 					break;

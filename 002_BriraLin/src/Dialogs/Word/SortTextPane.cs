@@ -898,6 +898,7 @@ namespace BriraLin.Dialogs.Word
                             }
                             break;
                     }
+                    Marshal.FreeCoTaskMem(m.WParam);
                     // Every MID_UPDATECOMMAND string is marked handled, unknown ones included, so
                     // none of them reach base.WndProc.
                     m.Result = (IntPtr)1;
