@@ -356,12 +356,16 @@ namespace BriraLin.Dialogs.Word
                             }
                             break;
                         case "Kerning":
-                            // Setting Checked here is not done under lockControlsUpdate, so it
-                            // also raises the kerning change for the new check state.
+                            // Checking the box is done under lockControlsUpdate, so the kerning
+                            // just typed is not replaced by 8; clearing it still raises 0 (off).
                             if (Model.CurrentCharactersKerning == -1)
                                 F8KerningCheck.Checked = false;
                             else
+                            {
+                                lockControlsUpdate = true;
                                 F8KerningCheck.Checked = true;
+                                lockControlsUpdate = false;
+                            }
                             break;
                     }
                 }
