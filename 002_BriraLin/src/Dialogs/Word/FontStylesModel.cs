@@ -200,6 +200,11 @@ namespace BriraLin.Dialogs.Word
                     {
                         UndoRecord undoRecord = null;
                         Style selStyle = sel.Style as Style;
+                        if (selStyle == null && Styles[0].Type != WdStyleType.wdStyleTypeCharacter)
+                        {
+                            BriraLin.Common.ComObjects.Release(Styles[0]);
+                            return;
+                        }
 
                         try
                         {
