@@ -564,7 +564,7 @@ namespace BriraLin.Dialogs.Word
                 {
                   // enterButtonPressed swallows one Enter or Escape release after a list pick; it
                   // is cleared here either way, so the next Enter applies.
-                  if (enterButtonPressed == false)
+                  if (enterButtonPressed == false && keyData == Keys.Enter)
                   {
                     F6ApplyButton.Highlight(false, EventSource.Keyboard);
                     F6ApplyButton.PerformClick();
