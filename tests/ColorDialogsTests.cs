@@ -279,6 +279,27 @@ namespace BriraLin.Tests
 
                 Assert.Equal(Rgb(chosen), (int)s.Document.Range(0, 8).Font.Color);
                 Assert.NotEqual(Rgb(chosen), (int)s.Document.Range(15, 20).Font.Color);
+
+                // Black, typed as the custom colour (F12) over the red of a dark red text.
+                s.Word.Selection.Font.Color = (Word.WdColor)0x80;
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
+                    WordSession.When("FontDialog", font =>
+                    {
+                        DialogListsTests.Ready(s, font);
+                        s.Press(Keys.F5);
+                        WordSession.RunUntil(() => s.Pane.ActiveDialog != null && !ReferenceEquals(s.Pane.ActiveDialog, font));
+                        s.Press(Keys.F9);
+                    }),
+                    WordSession.When("MoreColorsDialog", moreColors =>
+                    {
+                        s.Press(Keys.F12);
+                        s.TypeInto(TestHost.Field<BriraLin.Controls.TextBoxEx>(moreColors, "textBoxRedR"), "0");
+                        s.Press(Keys.Return);
+                        Assert.Equal(Color.Black.ToArgb(), Property<Color>(moreColors, "SelectedColor").ToArgb());
+                        s.Press(Keys.Return);
+                    }),
+                    WordSession.When("FontDialog", font => s.Press(Keys.Return)));
+                Assert.Equal(Word.WdColor.wdColorBlack, s.Document.Range(0, 8).Font.Color);
                 Assert.Empty(s.Addin.ReportedErrors);
             }
         }

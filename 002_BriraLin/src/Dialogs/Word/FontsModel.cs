@@ -103,6 +103,7 @@ namespace BriraLin.Dialogs.Word
         private int currentCharactersScaling = -1;
         private int currentContextualAlternates = -1;
         private int currentFontColor = 0;
+        private bool fontColorSet = false;
         private int currentUnderlineColor = 0;
         private int currentTextHighlightColorIndex = -1; 
         private int currentGradientColorIndex = -1;
@@ -524,6 +525,7 @@ namespace BriraLin.Dialogs.Word
                 if (currentFontColor != value)
                 {
                     currentFontColor = value;
+                    fontColorSet = true;
                     this.dirty = true;
                 }
             }
@@ -1169,7 +1171,7 @@ namespace BriraLin.Dialogs.Word
                         }
 
                         //Colors
-                        if(currentFontColor != 0)
+                        if(currentFontColor != 0 || fontColorSet)
                         {
                             selection.Font.Color = (WdColor)currentFontColor;
                         }
