@@ -50,6 +50,12 @@ namespace BriraLin.Tests
                 Assert.Equal(-1, s.Document.Range(0, 5).Font.Bold);
                 Assert.Equal(size + 1, s.Document.Range(0, 5).Font.Size);
                 Assert.Equal(1, s.Document.Range(0, 5).Font.Position);
+
+                // At 72 pt, the largest size the dialog takes, F4 keeps the size.
+                s.Word.Selection.Font.Size = 72;
+                WordSession.Play(() => s.Run("BriraLin.Word.FontStyleDialog"),
+                    DialogListsTests.Pressing(s, "FontDialog", Keys.F4, Keys.Return));
+                Assert.Equal(72, s.Document.Range(0, 5).Font.Size);
             }
         }
 

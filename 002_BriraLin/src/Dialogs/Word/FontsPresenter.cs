@@ -117,12 +117,12 @@ namespace BriraLin.Dialogs.Word
 		{
 			if (loaded)
 			{
-				// Steps by 1 within 8..72. Any size below 8 or at 72 and above resets to 8, so
-				// stepping up from 72 gives 8 and stepping up from 5.5 gives 8.
+				// Steps by 1 within 8..72. Any size below 8 resets to 8 and a size at 72 and above
+				// stays as it is, so stepping up from 5.5 gives 8.
 				float currentFontSize = model.CurrentFontSize;
 				if (currentFontSize < 72 && currentFontSize >= 8)
 					currentFontSize++;
-				else
+				else if (currentFontSize < 8)
 					currentFontSize = 8;
 
 				// The view is refreshed only when the size really changed.
