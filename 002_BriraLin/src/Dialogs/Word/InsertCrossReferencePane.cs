@@ -784,6 +784,7 @@ namespace BriraLin.Dialogs.Word
                         if (this.numberedItemsList.SelectedItemIndex > 0)
                         {
                             this.numberedItemsList.SelectPreviousItem();
+                            this.Model.SelectedItemIndex = this.numberedItemsList.SelectedItemIndex;
                             if (!this.F9InsertButton.Enabled)
                                 // inserttion allowed
                                 this.InitializeButton(this.F9InsertButton, new System.Drawing.Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold), true);
@@ -798,6 +799,7 @@ namespace BriraLin.Dialogs.Word
                         if (this.numberedItemsList.SelectedItemIndex <= this.numberedItemsList.ItemList.Count - 1)
                         {
                             this.numberedItemsList.SelectNextItem();
+                            this.Model.SelectedItemIndex = this.numberedItemsList.SelectedItemIndex;
                             if (!this.F9InsertButton.Enabled)
                                 // inserttion allowed
                                 this.InitializeButton(this.F9InsertButton, new System.Drawing.Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Bold), true);
@@ -1016,6 +1018,7 @@ namespace BriraLin.Dialogs.Word
                 // not shown or selectable while loading.
                 this.numberedItemsList.RemoveAll(true);
                 this.numberedItemsList.Update();
+                this.Model.InsertRefsIndex = insertRefsIndex;
                 this.RunAsyncOperation(d, sender);
             }
             else
