@@ -74,6 +74,7 @@ namespace BriraLin.Dialogs.Word
             this.loaded = true;
             // remember the form
             this.parentForm = (Form)sender;
+            this.parentFormHandle = this.parentForm.Handle;
             // init the model internal data
             this.View.Model.InitializeInternalData();
         }
@@ -152,6 +153,7 @@ namespace BriraLin.Dialogs.Word
                 try
                 {
                     this.View.Model.InitializeInternalData();
+                    result = true;
                 }
                 catch (System.Exception error)
                 {
