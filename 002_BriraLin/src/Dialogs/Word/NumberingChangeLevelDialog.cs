@@ -70,14 +70,15 @@ namespace BriraLin.Dialogs.Word
             BeginLayout();
             try
             {
+                int addedCount = 0;
+                int selectedPosition = -1;
                 for (int i = 0; i < numberings.Length; i++)
                 {
 
                     // Math.Min never changes i here, since the loop already keeps i below Length.
                     NumberingInfo numbering = numberings[Math.Min(i, numberings.Length - 1)];
-                    // Entries with null text get no button, so later buttons move up one place and
-                    // the highlight drawn for index can fall on a different button from
-                    // SelectedItemIndex.
+                    // Entries with null text get no button, so later buttons move up one place;
+                    // the button position of the entry at index is kept for SelectedItemIndex.
                     if (numbering.text != null)
                     {
                         PopupImageButton item = new PopupImageButton();
@@ -108,14 +109,17 @@ namespace BriraLin.Dialogs.Word
                         item.ApplyTheme(theme);
                         item.BackColor = MainPanel.BackColor;
 
+                        if (i == index)
+                            selectedPosition = addedCount;
                         AddItem(item);
+                        addedCount++;
                     }
                 }
 
                 // A negative index leaves the selection unset, and no image is highlighted either.
-                if (index >= 0)
+                if (index >= 0 && selectedPosition >= 0)
                 {
-                    this.SelectedItemIndex = index;
+                    this.SelectedItemIndex = selectedPosition;
                 }
             }
             finally
