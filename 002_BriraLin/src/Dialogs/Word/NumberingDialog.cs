@@ -73,14 +73,15 @@ namespace BriraLin.Dialogs.Word
             BeginLayout();
             try
             {
+                int buttonIndex = 0;
+                int selectedPosition = -1;
                 for (int i = 0; i < numberings.Length; i++)
                 {
                     // The conditional never applies here, since the loop already keeps i below
                     // Length.
                     NumberingInfo numbering = numberings[(i >= numberings.Length) ? (numberings.Length - 1) : i];
-                    // Entries with null text get no button, so later buttons move up one place and
-                    // the highlight drawn for index can fall on a different button from
-                    // SelectedItemIndex.
+                    // Entries with null text get no button, so later buttons move up one place;
+                    // the button position of the entry at index is kept for SelectedItemIndex.
                     if (numbering.text != null)
                     {
                         PopupImageButton item = new PopupImageButton();
@@ -106,14 +107,17 @@ namespace BriraLin.Dialogs.Word
                         item.ApplyTheme(theme);
                         item.BackColor = MainPanel.BackColor;
 
+                        if (i == index)
+                            selectedPosition = buttonIndex;
                         AddItem(item);
+                        buttonIndex++;
                     }
                 }
 
                 // A negative index leaves the selection unset, and no image is highlighted either.
-                if (index >= 0)
+                if (index >= 0 && selectedPosition >= 0)
                 {
-                    this.SelectedItemIndex = index;
+                    this.SelectedItemIndex = selectedPosition;
                 }
             }
             finally
