@@ -195,6 +195,7 @@ namespace BriraLin.Dialogs.Word
 			var height = (int) (paperSize.Height*100f);
 
 			var printer = currentPrintSettings.ActivePrinter;
+			if (printer == null) return "Custom size";
 			var paperSizes = printer.PaperSizes;
 
 			for (var i = 0; i < paperSizes.Count; i++)

@@ -384,6 +384,7 @@ namespace BriraLin.Dialogs.Word
             standardSize = new System.Drawing.SizeF(x, y);
             // Needs an active printer. With none found at initialization, p is null.
             PrintSetup.Printer p = currentPrintSettings.ActivePrinter;
+            if (p == null) return "Custom size";
             List<System.Drawing.Printing.PaperSize> paperSizes = p.PaperSizes;
             PaperSize ps;
             for (int i = 0; i < paperSizes.Count; i++)
