@@ -130,6 +130,30 @@ namespace BriraLin.Tests
             }
         }
 
+        // (none) chosen for a hanging indent clears it; the lines stay at the left indent.
+        [Fact]
+        public void ParagraphDialogClearsAHangingIndentWithNone()
+        {
+            using (WordSession s = new WordSession("Hanging\rPlain"))
+            {
+                Word.ParagraphFormat hanging = s.Document.Paragraphs[1].Format;
+                hanging.LeftIndent = 27f;
+                hanging.FirstLineIndent = -27f;
+                Select(s, 1, 1);
+                WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
+                    WordSession.When("ParagraphDialog", dialog =>
+                    {
+                        DialogListsTests.Ready(s, dialog);
+                        WordSession.RunUntil(() => !dialog.UseWaitCursor);
+                        s.Press(Keys.F9);       // Hanging -> (none)
+                        s.Press(Keys.Enter);
+                    }));
+
+                Assert.Equal(0f, s.Document.Paragraphs[1].Format.FirstLineIndent);
+                Assert.Equal(27f, s.Document.Paragraphs[1].Format.LeftIndent);
+            }
+        }
+
         // The Bullets list offers the bullets used in the document, also one used only in its last paragraph.
         [Fact]
         public void BulletOfTheLastParagraphIsOfferedAndApplied()

@@ -939,11 +939,16 @@ namespace BriraLin.Dialogs.Word
                             }
                         }
 
-                        // A "none" selection (index 0) writes nothing, so an existing first line
-                        // or hanging indent is kept.
+                        // A "none" selection (index 0) clears any existing first line or hanging
+                        // indent.
                         if (currentSpecial != -1 && currentSpecialIndex != -1)
                         {
-                            if (currentSpecialIndex == 1) // First Line is selected.
+                            if (currentSpecialIndex == 0) // None is selected.
+                            {
+                                if (pf.FirstLineIndent != 0)
+                                    pf.FirstLineIndent = 0;
+                            }
+                            else if (currentSpecialIndex == 1) // First Line is selected.
                             {
                                 if (pf.FirstLineIndent != currentSpecial)
                                     pf.FirstLineIndent = currentSpecial;
