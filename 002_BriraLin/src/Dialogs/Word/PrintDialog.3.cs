@@ -119,7 +119,7 @@ namespace BriraLin.Dialogs.Word
                         {
                             // Matches the active printer by name against the printer list. If it
                             // is not in the list, nothing is opened.
-                            var printer = Model.Printers.Find(x => x.Name == Model.ActivePrinter.Name);
+                            var printer = Model.ActivePrinter == null ? null : Model.Printers.Find(x => x.Name == Model.ActivePrinter.Name);
                             if (printer == null)
                             {
                                 break;

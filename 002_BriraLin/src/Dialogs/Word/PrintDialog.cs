@@ -105,7 +105,7 @@ namespace BriraLin.Dialogs.Word
                                 // index in the popup. This only holds because printers are added
                                 // first, into a list that was just cleared. If nothing matches the
                                 // active printer, the selection is left unchanged.
-                                if (Model.ActivePrinter.Name == p.Name)
+                                if (Model.ActivePrinter != null && Model.ActivePrinter.Name == p.Name)
                                     dropdownFormPrinters.SelectedItemIndex = idx;
                             }
 
