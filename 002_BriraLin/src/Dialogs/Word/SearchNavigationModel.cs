@@ -241,7 +241,7 @@ namespace BriraLin.Dialogs.Word
                             tStart = TimingNow;
                             bool bFoundAnywhere = FindAnywhere(doc, currentFindValue);
                             timingFindAnywhere = TimingNow - tStart;
-                            if (bFoundAnywhere)
+                            if (bFoundAnywhere && foundRanges.Count > 0)
                             {
                                 lastFindValue = currentFindValue;
                                 found = true;
@@ -476,9 +476,9 @@ namespace BriraLin.Dialogs.Word
 
         public int GetPageByHeadingIndex(int index)
         {
-            if (index >= 0 && index < foundRanges.Count)
+            if (index >= 0 && index < foundHeadings.Count)
             {
-                return foundRanges[index].Page;
+                return foundHeadings[index].Page;
             }
             return -1;
         }
@@ -878,6 +878,7 @@ namespace BriraLin.Dialogs.Word
                                         StartInFrame = fnRangeRefer.Start,
                                         EndInFrame = fnRangeRefer.End,
                                         Type = WdStoryType.wdFootnotesStory,
+                                        Page = foundRanges[pos].Page,
                                         Index = i,
                                         StartTextPos = foundRanges[pos].StartTextPos,
                                         EndTextPos = foundRanges[pos].EndTextPos,
@@ -944,6 +945,7 @@ namespace BriraLin.Dialogs.Word
                                         StartInFrame = enRangeRefer.Start,
                                         EndInFrame = enRangeRefer.End,
                                         Type = WdStoryType.wdEndnotesStory,
+                                        Page = foundRanges[pos].Page,
                                         Index = i,
                                         StartTextPos = foundRanges[pos].StartTextPos,
                                         EndTextPos = foundRanges[pos].EndTextPos,
