@@ -512,6 +512,23 @@ namespace BriraLin.Dialogs.Word
 
 			try
 			{
+				if (topMenu != null)
+				{
+					topMenuPanel.Controls.Remove(topMenu);
+				}
+
+				if (uiManager != null)
+				{
+					uiManager.Dispose();
+					uiManager = null;
+				}
+
+				if (topMenu != null)
+				{
+					topMenu.Dispose();
+					topMenu = null;
+				}
+
 				uiManager = new XmlUIManager(UIContainer, "wdSearchNavigationUI.xml", "Search");
 				uiManager.OnItemInfoAfterExecute += uiManager_OnItemInfoAfterExecute;
 				uiManager.GenerateUITree();
@@ -1021,6 +1038,17 @@ namespace BriraLin.Dialogs.Word
 					{
 						updateDefaultSettings = false;
 
+						defaultMatchCase = matchCaseState;
+						defaultFindWholeWords = findWholeWordsState;
+						defaultUseWildcards = useWildcardsState;
+						defaultSoundsLike = soundsLikeState;
+						defaultFindAllWord = findAllWordState;
+						defaultHighlightAll = highlightAllState;
+						defaultMatchPrefix = matchPrefix;
+						defaultMatchSuffix = matchSuffix;
+						defaultIgnorePunctuations = ignorePunctuations;
+						defaultIgnoreWhiteSpaces = ignoreWhiteSpaces;
+
 						writer.WriteLine("MatchCaseValue");
 						writer.WriteLine(matchCaseState ? 1 : 0);
 						writer.WriteLine("FindWholeWords");
@@ -1498,7 +1526,7 @@ namespace BriraLin.Dialogs.Word
 											}
 										case Keys.F2:
 											{
-												uiManager.OnKeyDown(keyData, stillPressed, ref handled);
+												if (uiManager != null) uiManager.OnKeyDown(keyData, stillPressed, ref handled);
 												break;
 											}
 										case Keys.F3:
