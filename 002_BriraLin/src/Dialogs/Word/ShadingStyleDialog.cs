@@ -102,6 +102,8 @@ namespace BriraLin.Dialogs.Word
         {
             // The busy cursor covers the 37 items, since each one draws its own preview bitmap.
             HourGlass.Enabled = true;
+            this.background = background;
+            this.foreground = foreground;
             BeginLayout();
 
             try
