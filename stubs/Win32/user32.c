@@ -133,3 +133,4 @@ HANDLE GetClipboardData(UINT f) { return NULL; }
 HANDLE SetClipboardData(UINT f, HANDLE h) { return NULL; }
 int GetClipboardFormatNameW(UINT f, WCHAR *buf, int n) { if (n > 0) buf[0] = 0; return 0; }
 int GetClipboardFormatNameA(UINT f, char *buf, int n) { if (n > 0) buf[0] = 0; return 0; }
+UINT RegisterClipboardFormatW(const WCHAR *name) { return 0; }

@@ -16,6 +16,9 @@ namespace BriraLin.Utils
             return Win32ClipboardAPI.EmptyClipboard();
         }
 
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        private static extern uint RegisterClipboardFormat(string lpszFormat);
+
         /// <summary>
         /// Returns false only when the clipboard cannot be opened. Clips are placed back in the
         /// order they were captured.
@@ -46,7 +49,14 @@ namespace BriraLin.Utils
                 // The block must be unlocked before SetClipboardData takes it over.
                 Win32MemoryAPI.GlobalUnlock(hGlob);
 
-                Win32ClipboardAPI.SetClipboardData(clip.Format, hGlob);
+                uint format = clip.Format;
+                if (format > 14 && !string.IsNullOrEmpty(clip.FormatName) && clip.FormatName != "0")
+                {
+                    uint registered = RegisterClipboardFormat(clip.FormatName);
+                    if (registered != 0)
+                        format = registered;
+                }
+                Win32ClipboardAPI.SetClipboardData(format, hGlob);
             }
             Win32ClipboardAPI.CloseClipboard();
             return true;
