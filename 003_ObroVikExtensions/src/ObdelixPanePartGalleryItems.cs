@@ -169,11 +169,12 @@ namespace ObroVik.Extensions
                             break;
                     }
                     // A part under 17 pixels on either side is removed and disposed instead of
-                    // drawn. Removing it while indexing forward makes the loop skip the next part.
+                    // drawn. The index steps back after a removal so the next part is still laid out.
                     if (bounds.Width < 17 || bounds.Height < 17)
                     {
                         fParts.Remove(part);
                         part.Dispose();
+                        i--;
                     }
                     else
                         part.Bounds = bounds;
