@@ -219,8 +219,8 @@ namespace BriraLin.AppContainer.Commands
                 }
             }
 
-            // This keeps the theme's own Font object, which Dispose releases, so the theme's font
-            // is disposed along with this menu.
+            // ThemeInfo.Font makes a new Font on each read, so this menu keeps its own copy, which
+            // Dispose releases.
             font = theme.Font;
 
             if (menu != null)
