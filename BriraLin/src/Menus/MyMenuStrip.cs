@@ -347,12 +347,12 @@ namespace BriraLin.Menus
                         toolbarHeight = info.ItemInfo.Manager.Container.ToolbarHeight;
 
                     int Padding2 = this.Padding.Top + this.Padding.Bottom;
-                    int yukseklik = (size.Height - Padding2) / (toolbarHeight - Padding2);
-                    // If the base height is less than one row, yukseklik is 0 and the base height
+                    int rowCount = (size.Height - Padding2) / (toolbarHeight - Padding2);
+                    // If the base height is less than one row, rowCount is 0 and the base height
                     // is kept unchanged.
-                    if (yukseklik > 0)
+                    if (rowCount > 0)
                     {
-                        size.Height = yukseklik * (toolbarHeight - Padding2);
+                        size.Height = rowCount * (toolbarHeight - Padding2);
                         size.Height += Padding2;
                     }
                 }

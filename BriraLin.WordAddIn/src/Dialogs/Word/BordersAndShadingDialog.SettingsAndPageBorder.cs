@@ -31,32 +31,32 @@ namespace BriraLin.Dialogs.Word
                         return BordersAndShadowPreviewStyle.Box | BordersAndShadowPreviewStyle.Vert;
                     // With no inner borders enabled, settings index 2 adds a shadow and index 3 a
                     // 3-D look; any other index leaves a plain box.
-                    BordersAndShadowPreviewStyle temp = BordersAndShadowPreviewStyle.Box;
+                    BordersAndShadowPreviewStyle tableStyle = BordersAndShadowPreviewStyle.Box;
                     if (Model.CurrentBordersSettingsIndex == 2)
-                        temp = temp | BordersAndShadowPreviewStyle.ShowShadow;
+                        tableStyle = tableStyle | BordersAndShadowPreviewStyle.ShowShadow;
                     if (Model.CurrentBordersSettingsIndex == 3)
-                        temp = temp | BordersAndShadowPreviewStyle.Show3D;
-                    return temp | BordersAndShadowPreviewStyle.TableContext;
+                        tableStyle = tableStyle | BordersAndShadowPreviewStyle.Show3D;
+                    return tableStyle | BordersAndShadowPreviewStyle.TableContext;
                 case BordersAndShadingModel.BordersApplyTo.Text:
                     // Text mode starts from the Text flag instead of Box, so the preview is drawn
                     // around the text rather than as a box.
-                    BordersAndShadowPreviewStyle temp2 = BordersAndShadowPreviewStyle.Text;
+                    BordersAndShadowPreviewStyle textStyle = BordersAndShadowPreviewStyle.Text;
                     if (Model.CurrentBordersSettingsIndex == 2)
-                        temp2 = temp2 | BordersAndShadowPreviewStyle.ShowShadow;
+                        textStyle = textStyle | BordersAndShadowPreviewStyle.ShowShadow;
                     if (Model.CurrentBordersSettingsIndex == 3)
-                        temp2 = temp2 | BordersAndShadowPreviewStyle.Show3D;
-                    return temp2;
+                        textStyle = textStyle | BordersAndShadowPreviewStyle.Show3D;
+                    return textStyle;
                 case BordersAndShadingModel.BordersApplyTo.Paragraph:
-                    BordersAndShadowPreviewStyle temp3 = BordersAndShadowPreviewStyle.Box;
+                    BordersAndShadowPreviewStyle paragraphStyle = BordersAndShadowPreviewStyle.Box;
                     if (Model.CurrentBordersSettingsIndex == 2)
-                        temp3 = temp3 | BordersAndShadowPreviewStyle.ShowShadow;
+                        paragraphStyle = paragraphStyle | BordersAndShadowPreviewStyle.ShowShadow;
                     if (Model.CurrentBordersSettingsIndex == 3)
-                        temp3 = temp3 | BordersAndShadowPreviewStyle.Show3D;
+                        paragraphStyle = paragraphStyle | BordersAndShadowPreviewStyle.Show3D;
                     // Paragraphs is added only when paragraphs are selected, after the shadow/3-D
                     // flags, so both can be combined.
                     if(Model.IsParagraphsSelected == true)
-                        temp3 = temp3 | BordersAndShadowPreviewStyle.Paragraphs;
-                    return temp3;
+                        paragraphStyle = paragraphStyle | BordersAndShadowPreviewStyle.Paragraphs;
+                    return paragraphStyle;
             }
             return BordersAndShadowPreviewStyle.None;
         }
