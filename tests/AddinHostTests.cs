@@ -106,7 +106,7 @@ namespace BriraLin.Tests
         /// <summary>Where the × of a task pane's caption lies in the pane's frame.</summary>
         private static Rectangle CloseButton(object part)
         {
-            if (part.GetType().Name == "ObdelixPanePartCloseButton")
+            if (part.GetType().Name == "AdxPanePartCloseButton")
                 return TestHost.Field<Rectangle>(part, "fBounds");
             foreach (object child in TestHost.Field<System.Collections.IList>(part, "fParts"))
             {

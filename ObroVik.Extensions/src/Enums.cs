@@ -3,7 +3,7 @@ using System;
 namespace ObroVik.Extensions
 {
     /// <summary>Side of the host window a pane is docked to.</summary>
-    public enum OBDELIXWindowLayout
+    public enum ADXWindowLayout
     {
         Unknown = 0,
         Left = 1,
@@ -46,7 +46,7 @@ namespace ObroVik.Extensions
         v2016 = 16
     }
 
-    public enum OBDELIXHostType
+    public enum ADXHostType
     {
         Unknown = 0,
         Word = 1,
@@ -55,7 +55,7 @@ namespace ObroVik.Extensions
         Outlook = 4
     }
 
-    public enum OBDELIXDrawControlState
+    public enum ADXDrawControlState
     {
         Up = 0,
         Focused = 1,
@@ -64,7 +64,7 @@ namespace ObroVik.Extensions
         Disabled = 4
     }
 
-    public enum OBDELIXDrawControlType
+    public enum ADXDrawControlType
     {
         None = 0,
         Close = 1,
@@ -77,7 +77,7 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>Kind of host area a pane is embedded into.</summary>
-    public enum ObdelixItemType
+    public enum AdxItemType
     {
         OlUnknown = 0,
         OlNavigationPane = 1,
@@ -97,7 +97,7 @@ namespace ObroVik.Extensions
         Shadow = 4
     }
 
-    public enum ObdelixPaneLayout
+    public enum AdxPaneLayout
     {
         plVertical = 0,
         plHorizontal = 1
@@ -137,7 +137,7 @@ namespace ObroVik.Extensions
         Separator
     }
 
-    public enum ObdelixInternalRegionState
+    public enum AdxInternalRegionState
     {
         ssUnknown = 0,
         ssNormal = 1,
@@ -166,7 +166,7 @@ namespace ObroVik.Extensions
         All = Left | Top | Right | Bottom
     }
 
-    public enum OBDELIXEnabledHooks
+    public enum ADXEnabledHooks
     {
         keyboard = 0,
         callWndProc = 1,
@@ -181,12 +181,12 @@ namespace ObroVik.Extensions
         DeleteFormsByHostHandle = 2
     }
 
-    public enum OBDELIXCommand
+    public enum ADXCommand
     {
         actFocused = 100
     }
 
-    public enum OBDELIXAdvCommand
+    public enum ADXAdvCommand
     {
         None = 0
     }

@@ -6,14 +6,14 @@ using System.Windows.Forms;
 namespace ObroVik.Extensions
 {
     [ComVisible(false)]
-    public class ADXContainerControlXL : OBDELIXContainerControl
+    public class ADXContainerControlXL : ADXContainerControl
     {
         protected ADXContainerControlXL()
             : base()
         {
         }
 
-        internal ADXContainerControlXL(OBDELIXForm owner)
+        internal ADXContainerControlXL(ADXForm owner)
             : base(owner)
         {
         }
@@ -103,31 +103,31 @@ namespace ObroVik.Extensions
                     if (this.Painter != null && this.Painter.isFluent && this.IsSupportFluent())
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 // The fluent skin puts the wide offsets[7] inset on the outer edge
                                 // and the narrower offsets[4] inset on the inner and bottom edges;
                                 // Right mirrors this.
                                 return new Padding(this.offsets[7], 0, this.offsets[4], this.offsets[4]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(this.offsets[4], 0, this.offsets[7], this.offsets[4]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 // Multiplying by o.Left and o.Right drops the side inset where a
                                 // neighbouring pane already borders this one. With offsets[7] = 6
                                 // and a pane on the left only, this gives (0, 0, 6, offsets[4]).
                                 return new Padding(this.offsets[7] * o.Left, 0, this.offsets[7] * o.Right, this.offsets[4]);
-                            case OBDELIXWindowLayout.Bottom:
+                            case ADXWindowLayout.Bottom:
                                 return new Padding(this.offsets[7] * o.Left, this.offsets[4], this.offsets[7] * o.Right, this.offsets[4]);
                         }
                     else
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 return new Padding(this.offsets[2], this.offsets[2], this.offsets[2], this.offsets[2]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(this.offsets[2], this.offsets[2], this.offsets[2], this.offsets[2]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 return new Padding(this.offsets[2] * o.Left, this.offsets[2], this.offsets[2] * o.Right, this.offsets[2]);
-                            case OBDELIXWindowLayout.Bottom:
+                            case ADXWindowLayout.Bottom:
                                 return new Padding(this.offsets[2] * o.Left, this.offsets[2], this.offsets[2] * o.Right, this.offsets[2]);
                         }
 
@@ -144,19 +144,19 @@ namespace ObroVik.Extensions
 
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 return new Padding(this.offsets[5], this.offsets[5], this.offsets[2], this.offsets[6]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(this.offsets[2], this.offsets[5], this.offsets[5], this.offsets[6]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 return new Padding(this.offsets[5], this.offsets[5], this.offsets[5], this.offsets[2]);
-                            case OBDELIXWindowLayout.Bottom: //container on the bottom pane
+                            case ADXWindowLayout.Bottom: //container on the bottom pane
                                 return new Padding(this.offsets[5], this.offsets[2], this.offsets[5], this.offsets[6]);
                             default:
                                 return new Padding(0, 0, 0, 0);
                         }
                     }
-                    else if (AppVersion < ADXHostVersion.v2007 && FormLayout != OBDELIXWindowLayout.Bottom)
+                    else if (AppVersion < ADXHostVersion.v2007 && FormLayout != ADXWindowLayout.Bottom)
                         return new Padding(0, this.offsets[2], 0, 0);
 
                     return base.Padding;
@@ -188,14 +188,14 @@ namespace ObroVik.Extensions
             {
                 switch (FormLayout)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         // Moving the pane right by one while shifting the host's left edge right
                         // and shrinking it by one keeps the host's right edge where it was.
                         ScreenPos.x++;
                         AppWindow.ScreenPos.x += 1;
                         AppWindow.ScreenPos.cx -= 1;
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         // On v2007, Right and Top are adjusted only while the pane is hidden;
                         // Bottom is never adjusted.
                         if (this.IsHiddenState())
@@ -204,7 +204,7 @@ namespace ObroVik.Extensions
                             AppWindow.ScreenPos.cx -= 1;
                         }
                         break;
-                    case OBDELIXWindowLayout.Top: //container on the top pane
+                    case ADXWindowLayout.Top: //container on the top pane
                         if (this.IsHiddenState())
                         {
                             ScreenPos.y++;
@@ -218,7 +218,7 @@ namespace ObroVik.Extensions
             {
                 switch (FormLayout)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         // On v2010 the pane grows one pixel past both its top and bottom edges (y
                         // - 1, cy + 2), and the host widens by one to cover the column the pane
                         // gave up.
@@ -228,18 +228,18 @@ namespace ObroVik.Extensions
                         ScreenPos.y -= 1;
                         ScreenPos.cy = ScreenPos.cy + 2;
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         ScreenPos.x++;
                         AppWindow.ScreenPos.cx += 1;
                         ScreenPos.y -= 1;
                         ScreenPos.cy = ScreenPos.cy + 2;
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         ScreenPos.y--;
                         AppWindow.ScreenPos.y -= 1;
                         AppWindow.ScreenPos.cy += 1;
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         ScreenPos.y++;
                         AppWindow.ScreenPos.cy += 1;
                         break;
@@ -250,23 +250,23 @@ namespace ObroVik.Extensions
                 // This branch covers every version below v2013 except v2007 and v2010.
                 switch (FormLayout)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         ScreenPos.x++;
                         ScreenPos.y += 1;
                         ScreenPos.cy -= 1;
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         ScreenPos.x--;
                         AppWindow.ScreenPos.cx -= 1;
                         ScreenPos.y += 1;
                         ScreenPos.cy -= 1;
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         ScreenPos.x++;
                         ScreenPos.cx = ScreenPos.cx - 1;
                         ScreenPos.y++;
                         break;
-                    case OBDELIXWindowLayout.Bottom: //container on the bottom pane
+                    case ADXWindowLayout.Bottom: //container on the bottom pane
                         ScreenPos.x++;
                         ScreenPos.cx = ScreenPos.cx - 1;
                         break;
@@ -296,7 +296,7 @@ namespace ObroVik.Extensions
                     case AdxSkinPartKind.Header:
                         // Both arms of this conditional give the same point, so the horizontal and
                         // vertical layouts share one header offset.
-                        return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(this.offsets[2], this.offsets[2]) : new Point(this.offsets[2], this.offsets[2]);
+                        return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(this.offsets[2], this.offsets[2]) : new Point(this.offsets[2], this.offsets[2]);
                     case AdxSkinPartKind.MainArea:
                         return this.Painter != null && this.Painter.isFluent && this.IsSupportFluent() ? new Point(this.offsets[4], this.offsets[4]) : new Point(0, 0);
                 }
@@ -304,7 +304,7 @@ namespace ObroVik.Extensions
             if (AppVersion >= ADXHostVersion.v2013)
             {
                 if (kind == AdxSkinPartKind.Header)
-                    return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
+                    return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
             }
 
             return base.GetSkinPartOffset(kind);
@@ -345,14 +345,14 @@ namespace ObroVik.Extensions
     }
 
     [ComVisible(false)]
-    public class ADXContainerControlPP : OBDELIXContainerControl
+    public class ADXContainerControlPP : ADXContainerControl
     {
         protected ADXContainerControlPP()
             : base()
         {
         }
 
-        public ADXContainerControlPP(OBDELIXForm owner)
+        public ADXContainerControlPP(ADXForm owner)
             : base(owner)
         {
         }
@@ -423,29 +423,29 @@ namespace ObroVik.Extensions
                     if (this.Painter != null && this.Painter.isFluent && this.IsSupportFluent())
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 // Unlike the spreadsheet pane, fluent presentation and
                                 // word-processing panes use offsets[8] on the outer edge and
                                 // offsets[5] on top.
                                 return new Padding(this.offsets[8], this.offsets[5], this.offsets[4], this.offsets[4]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(this.offsets[4], this.offsets[5], this.offsets[8], this.offsets[4]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 return new Padding(this.offsets[8] * o.Left, this.offsets[5], this.offsets[8] * o.Right, this.offsets[4]);
-                            case OBDELIXWindowLayout.Bottom:
+                            case ADXWindowLayout.Bottom:
                                 return new Padding(this.offsets[8] * o.Left, this.offsets[4], this.offsets[8] * o.Right, this.offsets[4]);
                     }
                     else
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 // Non-fluent v2016 panes use offsets[7] for the top inset.
                                 return new Padding(this.offsets[2], this.offsets[7], isNormalState ? 0 : this.offsets[2], this.offsets[2]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(isNormalState ? 0 : this.offsets[2], this.offsets[7], this.offsets[2], this.offsets[2]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 return new Padding(this.offsets[2] * o.Left, this.offsets[7], this.offsets[2] * o.Right, isNormalState ? 0 : this.offsets[2]);
-                            case OBDELIXWindowLayout.Bottom:
+                            case ADXWindowLayout.Bottom:
                                 return new Padding(this.offsets[2] * o.Left, isNormalState ? 0 : this.offsets[2], this.offsets[2] * o.Right, this.offsets[2]);
                         }
 
@@ -460,22 +460,22 @@ namespace ObroVik.Extensions
 
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left: //container on the left pane
+                            case ADXWindowLayout.Left: //container on the left pane
                                 return new Padding(this.offsets[5], this.offsets[5], this.offsets[2], this.offsets[6]);
-                            case OBDELIXWindowLayout.Right: //container on the right pane
+                            case ADXWindowLayout.Right: //container on the right pane
                                 // Unlike the spreadsheet pane, the bottom inset here is
                                 // offsets[5], not offsets[6].
                                 return new Padding(this.offsets[2], this.offsets[5], this.offsets[5], this.offsets[5]);
-                            case OBDELIXWindowLayout.Top: //container on the top pane
+                            case ADXWindowLayout.Top: //container on the top pane
                                 return new Padding(this.offsets[5], this.offsets[5], this.offsets[5], this.offsets[2]);
-                            case OBDELIXWindowLayout.Bottom: //container on the bottom pane
+                            case ADXWindowLayout.Bottom: //container on the bottom pane
                                 return new Padding(this.offsets[5], this.offsets[2], this.offsets[5], this.offsets[5]);
                             default:
                                 return new Padding(0, 0, 0, 0);
 
                         }
                     }
-                    else if (AppVersion < ADXHostVersion.v2007 && FormLayout != OBDELIXWindowLayout.Bottom)
+                    else if (AppVersion < ADXHostVersion.v2007 && FormLayout != ADXWindowLayout.Bottom)
                         return new Padding(0, this.offsets[2], 0, 0);
 
                     return base.Padding;
@@ -524,7 +524,7 @@ namespace ObroVik.Extensions
                 switch (kind)
                 {
                     case AdxSkinPartKind.Header:
-                        return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(this.offsets[2], this.offsets[2]) : new Point(this.offsets[2], this.offsets[2]);
+                        return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(this.offsets[2], this.offsets[2]) : new Point(this.offsets[2], this.offsets[2]);
                     case AdxSkinPartKind.MainArea:
                         // Uses IsFluent here, whereas the other panes use Painter.isFluent.
                         return this.IsFluent && this.IsSupportFluent() ? new Point(this.offsets[4], this.offsets[4]) : new Point(0, 0);
@@ -533,7 +533,7 @@ namespace ObroVik.Extensions
             if (AppVersion >= ADXHostVersion.v2013)
             {
                 if (kind == AdxSkinPartKind.Header)
-                    return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
+                    return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
             }
 
             return base.GetSkinPartOffset(kind);
@@ -554,14 +554,14 @@ namespace ObroVik.Extensions
     }
     
     [ComVisible(false)]
-    public class ADXContainerControlWD : OBDELIXContainerControl
+    public class ADXContainerControlWD : ADXContainerControl
     {
         protected ADXContainerControlWD()
             : base()
         {
         }
 
-        public ADXContainerControlWD(OBDELIXForm owner)
+        public ADXContainerControlWD(ADXForm owner)
             : base(owner)
         {
         }
@@ -624,25 +624,25 @@ namespace ObroVik.Extensions
                     if (this.Painter != null && this.Painter.isFluent && this.IsSupportFluent())
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 return new Padding(this.offsets[8], this.offsets[5], this.offsets[4], this.offsets[4]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(this.offsets[4], this.offsets[5], this.offsets[8], this.offsets[4]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 return new Padding(this.offsets[8] * o.Left, this.offsets[5], this.offsets[8] * o.Right, this.offsets[4]);
-                            case OBDELIXWindowLayout.Bottom:
+                            case ADXWindowLayout.Bottom:
                                 return new Padding(this.offsets[8] * o.Left, this.offsets[4], this.offsets[8] * o.Right, this.offsets[4]);
                     }
                     else
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left:
+                            case ADXWindowLayout.Left:
                                 return new Padding(this.offsets[2], this.offsets[7], isNormalState ? 0 : this.offsets[2], this.offsets[2]);
-                            case OBDELIXWindowLayout.Right:
+                            case ADXWindowLayout.Right:
                                 return new Padding(isNormalState ? 0 : this.offsets[2], this.offsets[7], this.offsets[2], this.offsets[2]);
-                            case OBDELIXWindowLayout.Top:
+                            case ADXWindowLayout.Top:
                                 return new Padding(this.offsets[2] * o.Left, this.offsets[7], this.offsets[2] * o.Right, isNormalState ? 0 : this.offsets[2]);
-                            case OBDELIXWindowLayout.Bottom:
+                            case ADXWindowLayout.Bottom:
                                 return new Padding(this.offsets[2] * o.Left, isNormalState ? 0 : this.offsets[2], this.offsets[2] * o.Right, this.offsets[2]);
                         }
 
@@ -657,20 +657,20 @@ namespace ObroVik.Extensions
 
                         switch (FormLayout)
                         {
-                            case OBDELIXWindowLayout.Left: //container on the left pane
+                            case ADXWindowLayout.Left: //container on the left pane
                                 return new Padding(this.offsets[5], this.offsets[5], this.offsets[2], this.offsets[6]);
-                            case OBDELIXWindowLayout.Right: //container on the right pane
+                            case ADXWindowLayout.Right: //container on the right pane
                                 return new Padding(this.offsets[2], this.offsets[5], this.offsets[5], this.offsets[5]);
-                            case OBDELIXWindowLayout.Top: //container on the top pane
+                            case ADXWindowLayout.Top: //container on the top pane
                                 return new Padding(this.offsets[5], this.offsets[5], this.offsets[5], this.offsets[2]);
-                            case OBDELIXWindowLayout.Bottom: //container on the bottom pane
+                            case ADXWindowLayout.Bottom: //container on the bottom pane
                                 return new Padding(this.offsets[5], this.offsets[2], this.offsets[5], this.offsets[5]);
 
                             default:
                                 return new Padding(0, 0, 0, 0);
                         }
                     }
-                    else if (AppVersion < ADXHostVersion.v2007 && FormLayout != OBDELIXWindowLayout.Bottom)
+                    else if (AppVersion < ADXHostVersion.v2007 && FormLayout != ADXWindowLayout.Bottom)
                         return new Padding(0, 2, 0, 0);
 
                     return base.Padding;
@@ -702,7 +702,7 @@ namespace ObroVik.Extensions
             {
                 if (m.Msg == (int)WindowsAPI.MessagesEnum.WM_WINDOWPOSCHANGING)
                 {
-                    WindowsAPI.WINDOWPOS wp = ObdelixMarshal.PtrToWINDOWPOS(m.LParam);
+                    WindowsAPI.WINDOWPOS wp = AdxMarshal.PtrToWINDOWPOS(m.LParam);
                     // On a v2010 host, strips SWP_SHOWWINDOW from positioning requests while the
                     // owner form is invisible, so the host cannot show the pane on its own.
                     bool flagIsOn = (wp.flags & (int)WindowsAPI.SetWindowPosFlags.SWP_SHOWWINDOW) > 0;
@@ -744,7 +744,7 @@ namespace ObroVik.Extensions
                 switch (kind)
                 {
                     case AdxSkinPartKind.Header:
-                        return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(this.offsets[2], this.offsets[2]) : new Point(this.offsets[2], this.offsets[2]);
+                        return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(this.offsets[2], this.offsets[2]) : new Point(this.offsets[2], this.offsets[2]);
                     case AdxSkinPartKind.MainArea:
                         return this.Painter != null && this.Painter.isFluent && this.IsSupportFluent() ? new Point(this.offsets[4], this.offsets[4]) : new Point(0, 0);
                 }
@@ -752,7 +752,7 @@ namespace ObroVik.Extensions
             if (AppVersion >= ADXHostVersion.v2013)
             {
                 if (kind == AdxSkinPartKind.Header)
-                    return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
+                    return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
             }
 
             return base.GetSkinPartOffset(kind);

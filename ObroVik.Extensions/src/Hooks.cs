@@ -8,19 +8,19 @@ namespace ObroVik.Extensions
     /// The thread keyboard hook of the host: passes every key on, and lets the add-in module
     /// deliver keys through its own unmanaged hook when it offers one.
     /// </summary>
-    internal class OBDELIXKeyboardHook
+    internal class ADXKeyboardHook
     {
         internal readonly WindowsAPI.HookType HookType = WindowsAPI.HookType.WH_KEYBOARD;
         protected WindowsAPI.HookProc CallbackDelegate = null;
         protected IntPtr HookHandle = IntPtr.Zero;
-        protected OBDELIXCustomHostHook fParent = null;
+        protected ADXCustomHostHook fParent = null;
 
-        internal OBDELIXKeyboardHook(OBDELIXCustomHostHook parent)
+        internal ADXKeyboardHook(ADXCustomHostHook parent)
         {
             fParent = parent;
         }
 
-        internal OBDELIXCustomHostHook Parent
+        internal ADXCustomHostHook Parent
         {
             get { return fParent; }
         }
@@ -55,7 +55,7 @@ namespace ObroVik.Extensions
     /// The custom task panes registered with the host (Office 2007 and later): kept by position so
     /// that they can be updated and deleted.
     /// </summary>
-    internal class OBDELIXIntResource
+    internal class ADXIntResource
     {
         private const int Done = 0;
         private const int ErrAdd = 1;
@@ -101,9 +101,9 @@ namespace ObroVik.Extensions
             return Done;
         }
 
-        internal int DoAdvancedCommand(OBDELIXAdvCommand cfunc, IntPtr pcParam)
+        internal int DoAdvancedCommand(ADXAdvCommand cfunc, IntPtr pcParam)
         {
-            return cfunc == OBDELIXAdvCommand.None ? Done : ErrAdd;
+            return cfunc == ADXAdvCommand.None ? Done : ErrAdd;
         }
 
         internal int Count

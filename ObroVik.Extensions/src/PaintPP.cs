@@ -13,7 +13,7 @@ namespace ObroVik.Extensions
     {
 
         #region SkinPainterPP
-        internal SkinPainterPP(OBDELIXContainerControl owner) : base(owner)
+        internal SkinPainterPP(ADXContainerControl owner) : base(owner)
         {
         }
 
@@ -60,7 +60,7 @@ namespace ObroVik.Extensions
     {
 
         #region SkinPainterPP2013
-        internal SkinPainterPP2013(OBDELIXContainerControl owner) : base (owner)
+        internal SkinPainterPP2013(ADXContainerControl owner) : base (owner)
         {
         }
 
@@ -104,7 +104,7 @@ namespace ObroVik.Extensions
             int index = menuItem.Index;
             // Each early return disposes the brush, and the background is already painted.
             if (index < 0) { textBrush.Dispose(); return; }
-            OBDELIXContainerItem item = pane.ContainerForm[index];
+            ADXContainerItem item = pane.ContainerForm[index];
             if (item.Param.AppHandle == IntPtr.Zero) { textBrush.Dispose(); return; }
 
             if (item.Icon != null)
@@ -135,15 +135,15 @@ namespace ObroVik.Extensions
         {
         }
 
-        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
+        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, ADXContainerItem item, ADXDrawControlState state, float alpha)
         {
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, rect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Down:
-                case OBDELIXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
                     FillColor(dc, rect, BtnColor.SelectedBegin);
                     break;
                 default:
@@ -152,25 +152,25 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal override void DrawPaneButton(Graphics dc, Rectangle btnRect, OBDELIXDrawControlType btnImage, OBDELIXDrawControlState state, float alpha)
+        internal override void DrawPaneButton(Graphics dc, Rectangle btnRect, ADXDrawControlType btnImage, ADXDrawControlState state, float alpha)
         {
-            if (btnImage == OBDELIXDrawControlType.Splitter)
+            if (btnImage == ADXDrawControlType.Splitter)
             {
                 DrawSplitterButton(dc, btnRect, state);
                 return;
             }
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, btnRect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Down:
-                case OBDELIXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
                     FillColor(dc, btnRect, BtnColor.SelectedBegin);
                     break;
             }
             Rectangle rectImg = GetSkinRect(btnImage, state);
-            if (state == OBDELIXDrawControlState.Disabled)
+            if (state == ADXDrawControlState.Disabled)
                 DrawImage(dc, GetImageRect(btnRect, rectImg), rectImg, 0.5f);
             else
                 DrawImage(dc, GetImageRect(btnRect, rectImg), rectImg);
@@ -196,13 +196,13 @@ namespace ObroVik.Extensions
             bool rslt = false;
             Color clr = pane.BackColor;
 
-            Rectangle resRect = GetSkinRect(AdxSkinPartKind.BackGround, OBDELIXDrawControlState.Up);
+            Rectangle resRect = GetSkinRect(AdxSkinPartKind.BackGround, ADXDrawControlState.Up);
             switch (pane.FormLayout)
             {
-                case OBDELIXWindowLayout.Top:
+                case ADXWindowLayout.Top:
                     clr = SkinResourceBitmap.GetPixel(resRect.X + dist, resRect.Y);
                     break;
-                case OBDELIXWindowLayout.Bottom:
+                case ADXWindowLayout.Bottom:
                     clr = SkinResourceBitmap.GetPixel(resRect.X + dist, resRect.Bottom - 1);
                     break;
                 default:
@@ -230,7 +230,7 @@ namespace ObroVik.Extensions
     {
 
         #region SkinPainterPP2016
-        internal SkinPainterPP2016(OBDELIXContainerControl owner) : base(owner)
+        internal SkinPainterPP2016(ADXContainerControl owner) : base(owner)
         {
         }
 
@@ -245,7 +245,7 @@ namespace ObroVik.Extensions
             {
                 //Office 2016
                 case ThemeColorIndex.Office2016_DarkGray:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("powerpoint");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("powerpoint");
                     BtnColor.FocusedBegin = Color.FromArgb(210, 71, 38);
                     BtnColor.FocusedEnd = Color.FromArgb(210, 71, 38);
 
@@ -259,7 +259,7 @@ namespace ObroVik.Extensions
                     WndColor.Border = OfficeColor.cl2016DarkWndBorder;
                     break;
                 case ThemeColorIndex.Office2016_Black:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("powerpoint");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("powerpoint");
                     BtnColor.FocusedBegin = Color.FromArgb(210, 71, 38);
                     BtnColor.FocusedEnd = Color.FromArgb(210, 71, 38);
 
@@ -272,7 +272,7 @@ namespace ObroVik.Extensions
                     WndColor.Border = OfficeColor.cl2016BlackWndBorder;
                     break;
                 case ThemeColorIndex.Office2016_White:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("powerpoint");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("powerpoint");
                     BtnColor.FocusedBegin = Color.FromArgb(252, 228, 220);
                     BtnColor.FocusedEnd = Color.FromArgb(252, 228, 220);
 
@@ -284,7 +284,7 @@ namespace ObroVik.Extensions
                     WndColor.Border = OfficeColor.cl2016WhiteWndBorder;
                     break;
                 default:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("powerpoint");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("powerpoint");
                     BtnColor.FocusedBegin = Color.FromArgb(252, 228, 220);
                     BtnColor.FocusedEnd = Color.FromArgb(252, 228, 220);
 
@@ -312,27 +312,27 @@ namespace ObroVik.Extensions
             else
             {
                 FillColor(dc, rect, pane.BackColor);
-                OBDELIXWindowLayout layout = pane.FormLayout;
+                ADXWindowLayout layout = pane.FormLayout;
                 Pen p = new Pen(WndColor.Border);
                 switch (layout)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         // Right - 1 is the last pixel column inside rect.
                         dc.DrawLine(p, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Left, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         dc.DrawLine(p, rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.LeftRight:
+                    case ADXWindowLayout.LeftRight:
                         break;
                 }
                 p.Dispose();
@@ -341,7 +341,7 @@ namespace ObroVik.Extensions
         /// <summary>
         /// state is ignored; themes not listed fall back to black.
         /// </summary>
-        internal override Color GetPaneTextColor(OBDELIXDrawControlState state)
+        internal override Color GetPaneTextColor(ADXDrawControlState state)
         {
             Color clr = Color.Black;
             switch (pane.ThemeIndex)

@@ -12,7 +12,7 @@ namespace ObroVik.Extensions
     {
 
         #region SkinPainterWD2013
-        internal SkinPainterWD2013(OBDELIXContainerControl owner) : base (owner)
+        internal SkinPainterWD2013(ADXContainerControl owner) : base (owner)
         {
         }
 
@@ -64,7 +64,7 @@ namespace ObroVik.Extensions
             // host window still shows a blank row; the brush is disposed on each exit.
             int index = menuItem.Index;
             if (index < 0) { textBrush.Dispose(); return; }
-            OBDELIXContainerItem item = pane.ContainerForm[index];
+            ADXContainerItem item = pane.ContainerForm[index];
             if (item.Param.AppHandle == IntPtr.Zero) { textBrush.Dispose(); return; }
 
             if (item.Icon != null)
@@ -104,15 +104,15 @@ namespace ObroVik.Extensions
         /// Only state and highlight choose a fill; when neither applies nothing is painted, so the
         /// background underneath shows through.
         /// </summary>
-        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
+        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, ADXContainerItem item, ADXDrawControlState state, float alpha)
         {
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, rect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Down:
-                case OBDELIXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
                     FillColor(dc, rect, BtnColor.SelectedBegin);
                     break;
                 default:
@@ -121,27 +121,27 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal override void DrawPaneButton(Graphics dc, Rectangle btnRect, OBDELIXDrawControlType btnImage, OBDELIXDrawControlState state, float alpha)
+        internal override void DrawPaneButton(Graphics dc, Rectangle btnRect, ADXDrawControlType btnImage, ADXDrawControlState state, float alpha)
         {
             // The splitter has its own drawing and skips the fill and image steps.
-            if (btnImage == OBDELIXDrawControlType.Splitter)
+            if (btnImage == ADXDrawControlType.Splitter)
             {
                 DrawSplitterButton(dc, btnRect, state);
                 return;
             }
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, btnRect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Down:
-                case OBDELIXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
                     FillColor(dc, btnRect, BtnColor.SelectedBegin);
                     break;
             }
             Rectangle rectImg = GetSkinRect(btnImage, state);
             // Disabled buttons reuse the skin image drawn at half opacity.
-            if (state == OBDELIXDrawControlState.Disabled)
+            if (state == ADXDrawControlState.Disabled)
                 DrawImage(dc, GetImageRect(btnRect, rectImg), rectImg, 0.5f);
             else
                 DrawImage(dc, GetImageRect(btnRect, rectImg), rectImg);
@@ -180,7 +180,7 @@ namespace ObroVik.Extensions
     {
 
         #region SkinPainterWD2016
-        internal SkinPainterWD2016(OBDELIXContainerControl owner) : base(owner)
+        internal SkinPainterWD2016(ADXContainerControl owner) : base(owner)
         {
         }
 
@@ -196,7 +196,7 @@ namespace ObroVik.Extensions
                 //Office 2016
                 case ThemeColorIndex.Office2016_DarkGray:
 
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("word");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("word");
 
                     BtnColor.FocusedBegin = Color.FromArgb(43, 87, 154);
                     BtnColor.FocusedEnd = Color.FromArgb(43, 87, 154);
@@ -213,7 +213,7 @@ namespace ObroVik.Extensions
                     WndColor.Border = OfficeColor.cl2016DarkWndBorder;
                     break;
                 case ThemeColorIndex.Office2016_Black:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("word");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("word");
 
                     BtnColor.FocusedBegin = Color.FromArgb(43, 87, 154);
                     BtnColor.FocusedEnd = Color.FromArgb(43, 87, 154);
@@ -227,7 +227,7 @@ namespace ObroVik.Extensions
                     WndColor.Border = OfficeColor.cl2016BlackWndBorder;
                     break;
                 case ThemeColorIndex.Office2016_White:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("word");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("word");
 
                     BtnColor.FocusedBegin = Color.FromArgb(213, 225, 242);
                     BtnColor.FocusedEnd = Color.FromArgb(213, 225, 242);
@@ -241,7 +241,7 @@ namespace ObroVik.Extensions
                     break;
                 // Colorful, medium gray and any other theme share the light palette.
                 default:
-                    isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("word");
+                    isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("word");
                     BtnColor.FocusedBegin = Color.FromArgb(213, 225, 242);
                     BtnColor.FocusedEnd = Color.FromArgb(213, 225, 242);
 
@@ -270,29 +270,29 @@ namespace ObroVik.Extensions
             else
             {
                 FillColor(dc, rect, pane.BackColor);
-                OBDELIXWindowLayout layout = pane.FormLayout;
+                ADXWindowLayout layout = pane.FormLayout;
                 Pen p = new Pen(WndColor.Border);
                 switch (layout)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         // Right - 1 keeps the line inside rect, since the last pixel column is
                         // Right - 1.
                         dc.DrawLine(p, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Left, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         dc.DrawLine(p, rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
                     // LeftRight gets no border lines.
-                    case OBDELIXWindowLayout.LeftRight:
+                    case ADXWindowLayout.LeftRight:
                         break;
                 }
                 p.Dispose();
@@ -301,7 +301,7 @@ namespace ObroVik.Extensions
         /// <summary>
         /// state is not used; the colour depends only on theme, with black for themes not listed.
         /// </summary>
-        internal override Color GetPaneTextColor(OBDELIXDrawControlState state)
+        internal override Color GetPaneTextColor(ADXDrawControlState state)
         {
             Color clr = Color.Black;
             switch (pane.ThemeIndex)

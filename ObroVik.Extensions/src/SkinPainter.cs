@@ -42,14 +42,14 @@ namespace ObroVik.Extensions
     /// <summary>What a pane part hands to its owner's draw handlers.</summary>
     internal class DrawArgs : EventArgs
     {
-        internal DrawArgs(ObdelixPanePart part, Graphics dc, Rectangle bounds)
+        internal DrawArgs(AdxPanePart part, Graphics dc, Rectangle bounds)
         {
             this.Part = part;
             this.Graphics = dc;
             this.Bounds = bounds;
         }
 
-        internal ObdelixPanePart Part { get; private set; }
+        internal AdxPanePart Part { get; private set; }
         internal Graphics Graphics { get; private set; }
         internal Rectangle Bounds { get; private set; }
         internal bool Handled { get; set; }
@@ -57,7 +57,7 @@ namespace ObroVik.Extensions
 
     internal class DrawControlArgs : DrawArgs
     {
-        internal DrawControlArgs(ObdelixPanePart part, Graphics dc, Rectangle bounds, OBDELIXDrawControlType controlType, OBDELIXDrawControlState state, float alpha)
+        internal DrawControlArgs(AdxPanePart part, Graphics dc, Rectangle bounds, ADXDrawControlType controlType, ADXDrawControlState state, float alpha)
             : base(part, dc, bounds)
         {
             this.ControlType = controlType;
@@ -65,14 +65,14 @@ namespace ObroVik.Extensions
             this.Alpha = alpha;
         }
 
-        internal OBDELIXDrawControlType ControlType { get; private set; }
-        internal OBDELIXDrawControlState State { get; private set; }
+        internal ADXDrawControlType ControlType { get; private set; }
+        internal ADXDrawControlState State { get; private set; }
         internal float Alpha { get; private set; }
     }
 
     internal class DrawContainerControlArgs : DrawArgs
     {
-        internal DrawContainerControlArgs(ObdelixPanePart part, Graphics dc, Rectangle bounds, Rectangle clientBounds)
+        internal DrawContainerControlArgs(AdxPanePart part, Graphics dc, Rectangle bounds, Rectangle clientBounds)
             : base(part, dc, bounds)
         {
             this.ClientBounds = clientBounds;
@@ -83,7 +83,7 @@ namespace ObroVik.Extensions
 
     internal class DrawContainerItemArgs : DrawArgs
     {
-        internal DrawContainerItemArgs(ObdelixPanePart part, Graphics dc, Rectangle bounds, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
+        internal DrawContainerItemArgs(AdxPanePart part, Graphics dc, Rectangle bounds, ADXContainerItem item, ADXDrawControlState state, float alpha)
             : base(part, dc, bounds)
         {
             this.Item = item;
@@ -91,8 +91,8 @@ namespace ObroVik.Extensions
             this.Alpha = alpha;
         }
 
-        internal OBDELIXContainerItem Item { get; private set; }
-        internal OBDELIXDrawControlState State { get; private set; }
+        internal ADXContainerItem Item { get; private set; }
+        internal ADXDrawControlState State { get; private set; }
         internal float Alpha { get; private set; }
     }
 
@@ -106,7 +106,7 @@ namespace ObroVik.Extensions
         /// <summary>Size of one cell of the skin bitmap (at 96 dpi).</summary>
         protected const int SkinCell = 16;
 
-        protected OBDELIXContainerControl pane;
+        protected ADXContainerControl pane;
         protected ADXHostVersion appVersion = ADXHostVersion.vUnknown;
         protected bool newDesign = false;
         internal bool isFluent = false;
@@ -117,7 +117,7 @@ namespace ObroVik.Extensions
         internal MenuColor MenuColor = new MenuColor();
         internal ItemColor ItemColor = new ItemColor();
 
-        internal SkinPainter(OBDELIXContainerControl owner)
+        internal SkinPainter(ADXContainerControl owner)
         {
             this.pane = owner;
             if (owner != null)
@@ -127,7 +127,7 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal OBDELIXContainerControl Pane
+        internal ADXContainerControl Pane
         {
             get { return pane; }
         }
@@ -177,9 +177,9 @@ namespace ObroVik.Extensions
             }
         }
 
-        private static readonly OBDELIXDrawControlType[] glyphs = {
-            OBDELIXDrawControlType.Close, OBDELIXDrawControlType.Minimize, OBDELIXDrawControlType.Previous,
-            OBDELIXDrawControlType.Next, OBDELIXDrawControlType.Splitter, OBDELIXDrawControlType.Menu };
+        private static readonly ADXDrawControlType[] glyphs = {
+            ADXDrawControlType.Close, ADXDrawControlType.Minimize, ADXDrawControlType.Previous,
+            ADXDrawControlType.Next, ADXDrawControlType.Splitter, ADXDrawControlType.Menu };
 
         protected virtual Bitmap CreateSkinBitmap()
         {
@@ -190,7 +190,7 @@ namespace ObroVik.Extensions
                 g.Clear(Color.Transparent);
                 for (int s = 0; s < states; s++)
                 {
-                    Color c = s == (int)OBDELIXDrawControlState.Disabled ? Color.Gray : Color.FromArgb(68, 68, 68);
+                    Color c = s == (int)ADXDrawControlState.Disabled ? Color.Gray : Color.FromArgb(68, 68, 68);
                     using (Pen p = new Pen(c, 1.5f))
                     {
                         for (int i = 0; i < glyphs.Length; i++)
@@ -203,57 +203,57 @@ namespace ObroVik.Extensions
             return bmp;
         }
 
-        private static void DrawGlyph(Graphics g, Pen p, Rectangle cell, OBDELIXDrawControlType type)
+        private static void DrawGlyph(Graphics g, Pen p, Rectangle cell, ADXDrawControlType type)
         {
             Rectangle r = Rectangle.Inflate(cell, -4, -4);
             int cx = r.Left + r.Width / 2, cy = r.Top + r.Height / 2;
             switch (type)
             {
-                case OBDELIXDrawControlType.Close:
+                case ADXDrawControlType.Close:
                     g.DrawLine(p, r.Left, r.Top, r.Right, r.Bottom);
                     g.DrawLine(p, r.Left, r.Bottom, r.Right, r.Top);
                     break;
-                case OBDELIXDrawControlType.Minimize:
+                case ADXDrawControlType.Minimize:
                     g.DrawLine(p, r.Left, r.Bottom, r.Right, r.Bottom);
                     break;
-                case OBDELIXDrawControlType.Previous:
+                case ADXDrawControlType.Previous:
                     g.DrawLines(p, new Point[] { new Point(cx + 2, r.Top), new Point(cx - 2, cy), new Point(cx + 2, r.Bottom) });
                     break;
-                case OBDELIXDrawControlType.Next:
+                case ADXDrawControlType.Next:
                     g.DrawLines(p, new Point[] { new Point(cx - 2, r.Top), new Point(cx + 2, cy), new Point(cx - 2, r.Bottom) });
                     break;
-                case OBDELIXDrawControlType.Splitter:
+                case ADXDrawControlType.Splitter:
                     for (int i = -1; i <= 1; i++)
                         g.FillRectangle(p.Brush, cx - 1 + i * 3, cy - 1, 2, 2);
                     break;
-                case OBDELIXDrawControlType.Menu:
+                case ADXDrawControlType.Menu:
                     g.DrawLines(p, new Point[] { new Point(r.Left, cy - 2), new Point(cx, cy + 2), new Point(r.Right, cy - 2) });
                     break;
             }
         }
 
-        internal Rectangle GetSkinRect(OBDELIXDrawControlType type, OBDELIXDrawControlState state)
+        internal Rectangle GetSkinRect(ADXDrawControlType type, ADXDrawControlState state)
         {
             int column = Array.IndexOf(glyphs, type);
             if (column < 0)
                 return Rectangle.Empty;
-            int row = state == OBDELIXDrawControlState.Disabled ? (int)OBDELIXDrawControlState.Disabled : 0;
+            int row = state == ADXDrawControlState.Disabled ? (int)ADXDrawControlState.Disabled : 0;
             return new Rectangle(column * SkinCell, row * SkinCell, SkinCell, SkinCell);
         }
 
-        internal Rectangle GetSkinRect(AdxSkinPartKind kind, OBDELIXDrawControlState state)
+        internal Rectangle GetSkinRect(AdxSkinPartKind kind, ADXDrawControlState state)
         {
             Rectangle actual;
             return GetSkinRect(kind, state, out actual);
         }
 
-        internal Rectangle GetSkinRect(AdxSkinPartKind kind, OBDELIXDrawControlState state, out Rectangle actualSrc)
+        internal Rectangle GetSkinRect(AdxSkinPartKind kind, ADXDrawControlState state, out Rectangle actualSrc)
         {
             Rectangle r;
             switch (kind)
             {
                 case AdxSkinPartKind.ButtonMinimize:
-                    r = GetSkinRect(OBDELIXDrawControlType.Minimize, state);
+                    r = GetSkinRect(ADXDrawControlType.Minimize, state);
                     break;
                 case AdxSkinPartKind.BackGround:
                     r = new Rectangle(0, 5 * SkinCell, SkinCell * (glyphs.Length + 1), SkinCell);
@@ -343,7 +343,7 @@ namespace ObroVik.Extensions
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return false;
-            bool vertical = pane == null || pane.PaneLayout == ObdelixPaneLayout.plVertical;
+            bool vertical = pane == null || pane.PaneLayout == AdxPaneLayout.plVertical;
             using (LinearGradientBrush b = new LinearGradientBrush(rect, ControlPaint.Light(WndColor.Background), WndColor.Background,
                 vertical ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical))
                 dc.FillRectangle(b, rect);
@@ -368,7 +368,7 @@ namespace ObroVik.Extensions
             Bitmap bmp = SkinResourceBitmap;
             if (bmp == null || rect.Width <= 0 || rect.Height <= 0)
                 return false;
-            Rectangle src = GetSkinRect(AdxSkinPartKind.BackGround, OBDELIXDrawControlState.Up);
+            Rectangle src = GetSkinRect(AdxSkinPartKind.BackGround, ADXDrawControlState.Up);
             int x = Math.Max(src.Left, Math.Min(src.Right - 1, src.Left + offset));
             FillColor(dc, rect, bmp.GetPixel(x, src.Top + src.Height / 2));
             return true;
@@ -434,13 +434,13 @@ namespace ObroVik.Extensions
             FillColor(dc, rect, pane != null ? pane.BackColor : WndColor.Background);
         }
 
-        internal virtual void DrawSplitterButton(Graphics dc, Rectangle rect, OBDELIXDrawControlState state)
+        internal virtual void DrawSplitterButton(Graphics dc, Rectangle rect, ADXDrawControlState state)
         {
-            if (state == OBDELIXDrawControlState.Focused)
+            if (state == ADXDrawControlState.Focused)
                 FillColor(dc, rect, BtnColor.FocusedBegin);
-            else if (state == OBDELIXDrawControlState.Down || state == OBDELIXDrawControlState.Selected)
+            else if (state == ADXDrawControlState.Down || state == ADXDrawControlState.Selected)
                 FillColor(dc, rect, BtnColor.SelectedBegin);
-            Rectangle src = GetSkinRect(OBDELIXDrawControlType.Splitter, state);
+            Rectangle src = GetSkinRect(ADXDrawControlType.Splitter, state);
             DrawImage(dc, GetImageRect(rect, src), src);
         }
 
@@ -455,41 +455,41 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal virtual void DrawPaneButton(Graphics dc, Rectangle btnRect, OBDELIXDrawControlType btnImage, OBDELIXDrawControlState state, float alpha)
+        internal virtual void DrawPaneButton(Graphics dc, Rectangle btnRect, ADXDrawControlType btnImage, ADXDrawControlState state, float alpha)
         {
-            if (btnImage == OBDELIXDrawControlType.Splitter)
+            if (btnImage == ADXDrawControlType.Splitter)
             {
                 DrawSplitterButton(dc, btnRect, state);
                 return;
             }
-            if (btnImage == OBDELIXDrawControlType.Separator)
+            if (btnImage == ADXDrawControlType.Separator)
             {
                 DrawSeparator(dc, btnRect);
                 return;
             }
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, btnRect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Down:
-                case OBDELIXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
                     FillColor(dc, btnRect, BtnColor.SelectedBegin);
                     break;
             }
             Rectangle src = GetSkinRect(btnImage, state);
-            DrawImage(dc, GetImageRect(btnRect, src), src, state == OBDELIXDrawControlState.Disabled ? 0.5f * alpha : alpha);
+            DrawImage(dc, GetImageRect(btnRect, src), src, state == ADXDrawControlState.Disabled ? 0.5f * alpha : alpha);
         }
 
-        internal virtual void DrawGalleryItem(Graphics dc, Rectangle rect, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
+        internal virtual void DrawGalleryItem(Graphics dc, Rectangle rect, ADXContainerItem item, ADXDrawControlState state, float alpha)
         {
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, rect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Down:
-                case OBDELIXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
                     FillColor(dc, rect, BtnColor.SelectedBegin);
                     break;
             }
@@ -517,9 +517,9 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal virtual Color GetPaneTextColor(OBDELIXDrawControlState state)
+        internal virtual Color GetPaneTextColor(ADXDrawControlState state)
         {
-            return state == OBDELIXDrawControlState.Disabled ? SystemColors.GrayText : SystemColors.ControlText;
+            return state == ADXDrawControlState.Disabled ? SystemColors.GrayText : SystemColors.ControlText;
         }
 
         /// <summary>Draws the icon of item index (-1: the pane's own icon).</summary>
@@ -533,7 +533,7 @@ namespace ObroVik.Extensions
         }
 
         /// <summary>Draws the caption of item index (-1: the pane's own caption).</summary>
-        internal virtual void DrawPaneTextIndex(Graphics dc, Rectangle rect, int index, OBDELIXDrawControlState state)
+        internal virtual void DrawPaneTextIndex(Graphics dc, Rectangle rect, int index, ADXDrawControlState state)
         {
             if (pane == null || rect.Width <= 0 || rect.Height <= 0)
                 return;

@@ -8,7 +8,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterOL : SkinPainter
     {
-        internal SkinPainterOL(OBDELIXContainerControl owner) : base(owner) { }
+        internal SkinPainterOL(ADXContainerControl owner) : base(owner) { }
 
         internal override void DrawHeaderBorder(Graphics dc, Rectangle rect, int width)
         {
@@ -32,12 +32,12 @@ namespace ObroVik.Extensions
             return;
         }
 
-        internal override void DrawPaneButton(System.Drawing.Graphics dc, System.Drawing.Rectangle btnRect, OBDELIXDrawControlType btnImage,
-                                                OBDELIXDrawControlState state, float alpha)
+        internal override void DrawPaneButton(System.Drawing.Graphics dc, System.Drawing.Rectangle btnRect, ADXDrawControlType btnImage,
+                                                ADXDrawControlState state, float alpha)
         {
-            if (btnImage == OBDELIXDrawControlType.Splitter)
+            if (btnImage == ADXDrawControlType.Splitter)
                 DrawSplitterButton(dc, btnRect, state);
-            else if (btnImage == OBDELIXDrawControlType.Separator)
+            else if (btnImage == ADXDrawControlType.Separator)
                 DrawSeparator(dc, btnRect);
             else
             {
@@ -52,14 +52,14 @@ namespace ObroVik.Extensions
                     {
                         switch (pane.FormLayout)
                         {
-                            case OBDELIXWindowLayout.DockLeft:
-                            case OBDELIXWindowLayout.DockRight:
+                            case ADXWindowLayout.DockLeft:
+                            case ADXWindowLayout.DockRight:
                                 // One pixel off width and height keeps the drawn skin inside the
                                 // button rectangle.
                                 Rectangle r = new Rectangle(btnRect.Left, btnRect.Top, btnRect.Width - 1, btnRect.Height - 1);
                                 Rectangle rActualSrc;
                                 DrawImageByParts(dc, r, GetSkinRect(AdxSkinPartKind.ButtonMinimize,
-                                    OBDELIXDrawControlState.Up, out rActualSrc), rActualSrc, alpha);
+                                    ADXDrawControlState.Up, out rActualSrc), rActualSrc, alpha);
                                 drawCustomButton = true;
                                 break;
                         }
@@ -90,27 +90,27 @@ namespace ObroVik.Extensions
 
             if (appVersion == ADXHostVersion.v2007) 
             {
-                ObdelixItemType itemType = pane.FormItemType;
+                AdxItemType itemType = pane.FormItemType;
 
                 // On 2007 and 2010 a custom task pane uses the CTP background; non-inspector forms
                 // try the gradient, whose result decides whether the base still paints.
-                if (itemType == ObdelixItemType.OfficeTaskPane)
+                if (itemType == AdxItemType.OfficeTaskPane)
                     drawCustomBack = DrawCTPBackground(dc, new Rectangle(rect.Left, rect.Top, rect.Width, rect.Height));
                 else if (!pane.IsInspectorForm())
                     drawCustomBack =  DrawGradient(dc, rect);
             }
             else if (appVersion == ADXHostVersion.v2010)
             {
-                ObdelixItemType itemType = pane.FormItemType;
+                AdxItemType itemType = pane.FormItemType;
 
-                if (itemType == ObdelixItemType.OfficeTaskPane)
+                if (itemType == AdxItemType.OfficeTaskPane)
                     drawCustomBack = DrawCTPBackground(dc, new Rectangle(rect.Left, rect.Top, rect.Width, rect.Height));
-                else if (itemType == ObdelixItemType.OlNavigationPane)
+                else if (itemType == AdxItemType.OlNavigationPane)
                 {
                     FillColor(dc, rect, WndColor.Shadow);
                     drawCustomBack = true;
                 }
-                else if (itemType == ObdelixItemType.OlReadingPane)
+                else if (itemType == AdxItemType.OlReadingPane)
                 {
                     FillColor(dc, rect, Color.White);
                     drawCustomBack = true;
@@ -137,7 +137,7 @@ namespace ObroVik.Extensions
                 DrawFrame(dc, rect, depth, ItemColor.Border);
             else
             {
-                if (appVersion == ADXHostVersion.v2010 && pane.FormItemType == ObdelixItemType.OlReadingPane) return;
+                if (appVersion == ADXHostVersion.v2010 && pane.FormItemType == AdxItemType.OlReadingPane) return;
                 else
                     base.DrawBorder(dc, rect, depth);
             }

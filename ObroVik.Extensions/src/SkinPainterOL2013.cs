@@ -11,7 +11,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterOL2013 : SkinPainterOL
     {
-        internal SkinPainterOL2013(OBDELIXContainerControl owner) : base(owner) { }
+        internal SkinPainterOL2013(ADXContainerControl owner) : base(owner) { }
 
         #region Color of UI  (Hover\Pressed)
         /// <summary>
@@ -55,7 +55,7 @@ namespace ObroVik.Extensions
             int index = menuItem.Index;
             if (index >= 0)
             {
-                OBDELIXContainerItem item = pane.ContainerForm[index];
+                ADXContainerItem item = pane.ContainerForm[index];
                 // A negative index or a zero AppHandle leaves just the background with no icon or
                 // caption.
                 if (item.Param.AppHandle != IntPtr.Zero)
@@ -91,15 +91,15 @@ namespace ObroVik.Extensions
         /// Hover uses the focus colour, pressed and selected the selected colour, other states only
         /// when the pane highlights the item.
         /// </summary>
-        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
+        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, ADXContainerItem item, ADXDrawControlState state, float alpha)
         {
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, rect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Selected:
-                case OBDELIXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
                     FillColor(dc, rect, BtnColor.SelectedBegin);
                     break;
                 default:
@@ -110,19 +110,19 @@ namespace ObroVik.Extensions
         }
 
         internal override void DrawPaneButton(System.Drawing.Graphics dc, System.Drawing.Rectangle btnRect,
-            OBDELIXDrawControlType btnImage, OBDELIXDrawControlState state, float alpha)
+            ADXDrawControlType btnImage, ADXDrawControlState state, float alpha)
         {
-            if (btnImage == OBDELIXDrawControlType.Splitter)
+            if (btnImage == ADXDrawControlType.Splitter)
                 DrawSplitterButton(dc, btnRect, state);
             else
             {
                 switch (state)
                 {
-                    case OBDELIXDrawControlState.Focused:
+                    case ADXDrawControlState.Focused:
                         FillColor(dc, btnRect, BtnColor.FocusedBegin);
                         break;
-                    case OBDELIXDrawControlState.Down:
-                    case OBDELIXDrawControlState.Selected:
+                    case ADXDrawControlState.Down:
+                    case ADXDrawControlState.Selected:
                         FillColor(dc, btnRect, BtnColor.SelectedBegin);
                         break;
                 }
@@ -130,7 +130,7 @@ namespace ObroVik.Extensions
                 Rectangle rSkin = GetSkinRect(btnImage, state);
 
                 // Disabled buttons show their skin image at half opacity over no fill.
-                if (state == OBDELIXDrawControlState.Disabled)
+                if (state == ADXDrawControlState.Disabled)
                     DrawImage(dc, GetImageRect(btnRect, rSkin), rSkin, 0.5f);
                 else
                     DrawImage(dc, GetImageRect(btnRect, rSkin), rSkin);

@@ -12,7 +12,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterOL2016 : SkinPainterOL2013
     {
-        internal SkinPainterOL2016(OBDELIXContainerControl owner) : base(owner) { }
+        internal SkinPainterOL2016(ADXContainerControl owner) : base(owner) { }
 
         #region Color of UI  (Hover\Pressed)
         /// <summary>
@@ -80,7 +80,7 @@ namespace ObroVik.Extensions
             }
             // Here fluent does not change WndColor.Background; fluent shows only through the
             // background and main area drawing.
-            isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("outlook");
+            isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("outlook");
         }
         #endregion
 
@@ -107,7 +107,7 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal override Color GetPaneTextColor(OBDELIXDrawControlState state)
+        internal override Color GetPaneTextColor(ADXDrawControlState state)
         {
             // Themes not listed, such as those before 2016, fall back to black text.
             Color cl = Color.Black;

@@ -8,7 +8,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterWD : SkinPainter
     {
-        internal SkinPainterWD(OBDELIXContainerControl owner) : base(owner) { }
+        internal SkinPainterWD(ADXContainerControl owner) : base(owner) { }
 
         internal override void DrawHeaderBorder(Graphics dc, Rectangle rect, int width)
         {

@@ -8,7 +8,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterXL : SkinPainter
     {
-        internal SkinPainterXL(OBDELIXContainerControl owner) : base(owner) {}
+        internal SkinPainterXL(ADXContainerControl owner) : base(owner) {}
 
         /// <summary>
         /// Draws the header frame only for the older design and a positive width; the default

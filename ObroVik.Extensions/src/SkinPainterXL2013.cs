@@ -10,7 +10,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterXL2013 : SkinPainterXL
     {
-        internal SkinPainterXL2013(OBDELIXContainerControl owner) : base(owner) { }
+        internal SkinPainterXL2013(ADXContainerControl owner) : base(owner) { }
 
         #region Color of UI  (Hover\Pressed)
         /// <summary>
@@ -58,7 +58,7 @@ namespace ObroVik.Extensions
             // A negative index has no container item, so only the fill is drawn.
             if (index >= 0)
             {
-                OBDELIXContainerItem item = pane.ContainerForm[index];
+                ADXContainerItem item = pane.ContainerForm[index];
                 // Entries whose item has a zero AppHandle keep the background but get no icon or
                 // caption.
                 if (item.Param.AppHandle != IntPtr.Zero)
@@ -93,17 +93,17 @@ namespace ObroVik.Extensions
 
         internal override void DrawHeaderMinimize(Graphics dc, Rectangle rect, int BorderSize) { }
 
-        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, OBDELIXContainerItem item, OBDELIXDrawControlState state, float alpha)
+        internal override void DrawGalleryItem(Graphics dc, Rectangle rect, ADXContainerItem item, ADXDrawControlState state, float alpha)
         {
             // Focused means hover, while Selected and Down share the pressed colour; any other
             // state is filled only when the pane highlights the item.
             switch (state)
             {
-                case OBDELIXDrawControlState.Focused:
+                case ADXDrawControlState.Focused:
                     FillColor(dc, rect, BtnColor.FocusedBegin);
                     break;
-                case OBDELIXDrawControlState.Selected:
-                case OBDELIXDrawControlState.Down:
+                case ADXDrawControlState.Selected:
+                case ADXDrawControlState.Down:
                     FillColor(dc, rect, BtnColor.SelectedBegin);
                     break;
                 default:
@@ -114,21 +114,21 @@ namespace ObroVik.Extensions
         }
 
          internal override void DrawPaneButton(System.Drawing.Graphics dc, System.Drawing.Rectangle btnRect,
-            OBDELIXDrawControlType btnImage, OBDELIXDrawControlState state, float alpha)
+            ADXDrawControlType btnImage, ADXDrawControlState state, float alpha)
         {
             // The splitter keeps its own drawing; other buttons get a flat fill and then the skin
             // image on top.
-            if (btnImage == OBDELIXDrawControlType.Splitter)
+            if (btnImage == ADXDrawControlType.Splitter)
                 DrawSplitterButton(dc, btnRect, state);
             else
             {
                 switch (state)
                 {
-                    case OBDELIXDrawControlState.Focused:
+                    case ADXDrawControlState.Focused:
                         FillColor(dc, btnRect, BtnColor.FocusedBegin);
                         break;
-                    case OBDELIXDrawControlState.Down:
-                    case OBDELIXDrawControlState.Selected:
+                    case ADXDrawControlState.Down:
+                    case ADXDrawControlState.Selected:
                         FillColor(dc, btnRect, BtnColor.SelectedBegin);
                         break;
                 }
@@ -136,7 +136,7 @@ namespace ObroVik.Extensions
                 Rectangle rSkin = GetSkinRect(btnImage, state);
 
                 // Disabled buttons draw the skin image at half opacity.
-                if (state == OBDELIXDrawControlState.Disabled)
+                if (state == ADXDrawControlState.Disabled)
                     DrawImage(dc, GetImageRect(btnRect, rSkin), rSkin, 0.5f);
                 else
                     DrawImage(dc, GetImageRect(btnRect, rSkin), rSkin);
@@ -162,29 +162,29 @@ namespace ObroVik.Extensions
             // The dark gray theme gets no edge lines.
             if (pane.ThemeIndex != ThemeColorIndex.Office2016_DarkGray)
             {
-                OBDELIXWindowLayout wl = pane.FormLayout;
+                ADXWindowLayout wl = pane.FormLayout;
                 Pen p = new Pen(WndColor.Border);
 
                 switch (wl)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         // Right minus 1 keeps the line inside the rectangle, since Right is one
                         // past the last pixel column.
                         dc.DrawLine(p, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Left, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         dc.DrawLine(p, rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Undocked:
+                    case ADXWindowLayout.Undocked:
                         break;
                 }
 
@@ -194,7 +194,7 @@ namespace ObroVik.Extensions
 
         internal override void DrawBorder(Graphics dc, Rectangle rect, int depth) { }
 
-        internal override Color GetPaneTextColor(OBDELIXDrawControlState state)
+        internal override Color GetPaneTextColor(ADXDrawControlState state)
         {
             // One fixed text colour for every state and theme.
             return Color.FromArgb(64, 64, 64);

@@ -9,7 +9,7 @@ namespace ObroVik.Extensions
     //**********************************************************************
     internal class SkinPainterXL2016 : SkinPainterXL2013
     {
-        internal SkinPainterXL2016(OBDELIXContainerControl owner) : base(owner) { }
+        internal SkinPainterXL2016(ADXContainerControl owner) : base(owner) { }
 
         #region Color of UI  (Hover\Pressed)
         /// <summary>
@@ -54,7 +54,7 @@ namespace ObroVik.Extensions
 
             // Fluent is on when either check passes; the window background then takes the fluent
             // front colour, but only for panes that support fluent.
-            isFluent = Utils.IsOffice2406() || ObdelixMSOTheme.IsFluent2016("excel");
+            isFluent = Utils.IsOffice2406() || AdxMSOTheme.IsFluent2016("excel");
             if(isFluent && pane.IsSupportFluent())
                 WndColor.Background = WndColor.FluentFront;
         }
@@ -71,27 +71,27 @@ namespace ObroVik.Extensions
             else
             {
                 FillColor(dc, rect, pane.BackColor);
-                OBDELIXWindowLayout wl = pane.FormLayout;
+                ADXWindowLayout wl = pane.FormLayout;
                 Pen p = new Pen(WndColor.Border);
 
                 switch (wl)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         dc.DrawLine(p, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Left, rect.Bottom);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         dc.DrawLine(p, rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         dc.DrawLine(p, rect.Left, rect.Top, rect.Right, rect.Top);
                         break;
-                    case OBDELIXWindowLayout.Undocked:
+                    case ADXWindowLayout.Undocked:
                         break;
                 }
 
@@ -99,7 +99,7 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal override Color GetPaneTextColor(OBDELIXDrawControlState state)
+        internal override Color GetPaneTextColor(ADXDrawControlState state)
         {
             // White text on the dark gray and black themes; any other theme keeps the Excel 2013
             // colour.

@@ -104,7 +104,7 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>Marshalling helpers for the structures passed with window messages.</summary>
-    internal static class ObdelixMarshal
+    internal static class AdxMarshal
     {
         internal static WindowsAPI.WINDOWPOS PtrToWINDOWPOS(IntPtr ptr)
         {
@@ -262,12 +262,12 @@ namespace ObroVik.Extensions
         }
 
         /// <summary>True when hwnd is (inside) a pane form; pForm receives the form's handle.</summary>
-        internal static bool IsObdelixFormHandle(IntPtr hwnd, ref IntPtr pForm)
+        internal static bool IsAdxFormHandle(IntPtr hwnd, ref IntPtr pForm)
         {
             Control c = WindowsAPI.ManagedControl(hwnd);
             while (c != null)
             {
-                if (c is OBDELIXForm)
+                if (c is ADXForm)
                 {
                     pForm = c.Handle;
                     return true;
@@ -338,7 +338,7 @@ namespace ObroVik.Extensions
         public IntPtr HostHandle;
         public IntPtr ReceiverHandle;
         public int ItemType;
-        public OBDELIXWindowLayout Layout;
+        public ADXWindowLayout Layout;
     }
 
     /// <summary>
@@ -461,7 +461,7 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>The current Office theme, read from the user's Office settings.</summary>
-    internal static class ObdelixMSOTheme
+    internal static class AdxMSOTheme
     {
         /// <summary>
         /// True when the Office 2016 Fluent look is switched on for the application (HKCU
@@ -526,7 +526,7 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>Cursors shown while a pane is dragged over the drop targets.</summary>
-    internal static class ObdelixCursors
+    internal static class AdxCursors
     {
         internal static Cursor DragValid
         {

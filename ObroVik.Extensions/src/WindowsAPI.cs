@@ -593,7 +593,7 @@ namespace ObroVik.Extensions
 
     /// <summary>
     /// Delivers a message to a WinForms control of this process: its registered receivers first
-    /// (ObdelixMessageReceiver), otherwise the control's own window procedure.
+    /// (AdxMessageReceiver), otherwise the control's own window procedure.
     /// </summary>
     internal static class ManagedWindows
     {

@@ -12,7 +12,7 @@ namespace ObroVik.WD
     /// (one instance per window) as its item says.
     /// </summary>
     [ToolboxItem(false)]
-    public class ADXWordTaskPane : OBDELIXForm
+    public class ADXWordTaskPane : ADXForm
     {
         private ADXWordTaskPanesCollectionItem item;
         private IntPtr hostHandle = IntPtr.Zero;
@@ -190,7 +190,7 @@ namespace ObroVik.WD
                 return;
             ADXWordTaskPanesManager manager = Manager;
             int version = manager != null ? (int)manager.WordVersion : (int)ADXWordVersion.v2016;
-            Inject(windowHandle, hostHandle, data.Layout, ObdelixItemType.WDDocument, version, false);
+            Inject(windowHandle, hostHandle, data.Layout, AdxItemType.WDDocument, version, false);
             if (WindowsAPI.IsWindowVisible(hostHandle))
                 hostWasDisplayed = true;
             hiddenWhileShowing = false;
@@ -211,7 +211,7 @@ namespace ObroVik.WD
             Container.Visible = true;
             SetVisibleInternal(Container.IsNormalState());
             if (AppWindow != null)
-                AppWindow.ObdelixRefresh();
+                AppWindow.AdxRefresh();
             if (activate && Visible)
                 Activate();
             OnADXAfterTaskPaneShow(new ADXAfterTaskPaneShowEventArgs(hostHandle));
@@ -268,7 +268,7 @@ namespace ObroVik.WD
                 Container.Visible = true;
                 base.SetVisibleCore(Container.IsNormalState());
                 if (AppWindow != null)
-                    AppWindow.ObdelixRefresh();
+                    AppWindow.AdxRefresh();
                 OnADXAfterTaskPaneShow(new ADXAfterTaskPaneShowEventArgs(hostHandle));
             }
             else
@@ -276,7 +276,7 @@ namespace ObroVik.WD
                 base.SetVisibleCore(false);
                 Container.Visible = false;
                 if (AppWindow != null)
-                    AppWindow.ObdelixRefresh();
+                    AppWindow.AdxRefresh();
                 OnADXAfterTaskPaneHide(new ADXAfterTaskPaneHideEventArgs(hostHandle));
             }
         }
@@ -298,7 +298,7 @@ namespace ObroVik.WD
                 return;
             if (Container != null && !Container.IsDisposed)
             {
-                Container.Initialize((int)ObdelixItemType.WDDocument, hostHandle);
+                Container.Initialize((int)AdxItemType.WDDocument, hostHandle);
                 UpdateDockLayout(Container.IsNormalState());
             }
         }
@@ -307,7 +307,7 @@ namespace ObroVik.WD
 
         #region chrome from the item
 
-        internal override OBDELIXContainerControl CreateContainer()
+        internal override ADXContainerControl CreateContainer()
         {
             ADXContainerControlWD container = new ADXContainerControlWD(this);
             if (item != null && !item.UseOfficeThemeForBackground)
@@ -315,15 +315,15 @@ namespace ObroVik.WD
             return container;
         }
 
-        internal override bool IsRegionStateAllowed(ObdelixInternalRegionState state)
+        internal override bool IsRegionStateAllowed(AdxInternalRegionState state)
         {
             switch (state)
             {
-                case ObdelixInternalRegionState.ssNormal:
+                case AdxInternalRegionState.ssNormal:
                     return true;
-                case ObdelixInternalRegionState.ssMinimized:
+                case AdxInternalRegionState.ssMinimized:
                     return item == null || item.IsMinimizedStateAllowed;
-                case ObdelixInternalRegionState.ssHidden:
+                case AdxInternalRegionState.ssHidden:
                     return item == null || (item.IsHiddenStateAllowed && item.Splitter != ADXWordSplitter.None);
                 default:
                     return false;

@@ -289,9 +289,9 @@ namespace ObroVik.WD
             data.HostHandle = context.HostHandle;
             IntPtr documentWindow = Utils.FindAnyChildWindow(context.HostHandle, String.Empty, "_WwF", true);
             data.WindowHandle = documentWindow != IntPtr.Zero ? documentWindow : context.HostHandle;
-            data.ItemType = (int)ObdelixItemType.WDDocument;
+            data.ItemType = (int)AdxItemType.WDDocument;
             if (manager != null && Position != ADXWordTaskPanePosition.Unknown)
-                data.Layout = manager.GetAdxLayout(this, ObdelixItemType.WDDocument);
+                data.Layout = manager.GetAdxLayout(this, AdxItemType.WDDocument);
         }
 
         internal void HideFormsByHostHandle(IntPtr hostHandle)

@@ -463,27 +463,27 @@ namespace ObroVik.WD
 			}
 		}
 
-		internal ObroVik.Extensions.ObdelixItemType GetAdxItemType(ADXWordTaskPanesCollectionItem Item)
+		internal ObroVik.Extensions.AdxItemType GetAdxItemType(ADXWordTaskPanesCollectionItem Item)
 		{
-			return ObroVik.Extensions.ObdelixItemType.WDDocument;
+			return ObroVik.Extensions.AdxItemType.WDDocument;
 		}
 
 		/// <summary>
 		/// Unknown or any other position throws, so callers must pass an item with a docked
 		/// position.
 		/// </summary>
-		internal ObroVik.Extensions.OBDELIXWindowLayout GetAdxLayout(ADXWordTaskPanesCollectionItem Item, ObroVik.Extensions.ObdelixItemType ItemType)
+		internal ObroVik.Extensions.ADXWindowLayout GetAdxLayout(ADXWordTaskPanesCollectionItem Item, ObroVik.Extensions.AdxItemType ItemType)
 		{
 			switch (Item.Position)
 			{
 				case ADXWordTaskPanePosition.Top:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Top;
+					return ObroVik.Extensions.ADXWindowLayout.Top;
 				case ADXWordTaskPanePosition.Bottom:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Bottom;
+					return ObroVik.Extensions.ADXWindowLayout.Bottom;
 				case ADXWordTaskPanePosition.Right:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Right;
+					return ObroVik.Extensions.ADXWindowLayout.Right;
 				case ADXWordTaskPanePosition.Left:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Left;
+					return ObroVik.Extensions.ADXWindowLayout.Left;
 				default:
 					throw new Exception("GetAdxLayout: The accordance not found.");
 			}
@@ -542,7 +542,7 @@ namespace ObroVik.WD
 		/// Returns true if any allowed drop position maps to the given layout, for example Left
 		/// allowed and layout Left.
 		/// </summary>
-		internal bool CheckAllowedDropPosition(ADXWordTaskPanesCollectionItem Item, ObroVik.Extensions.OBDELIXWindowLayout WindowLayout)
+		internal bool CheckAllowedDropPosition(ADXWordTaskPanesCollectionItem Item, ObroVik.Extensions.ADXWindowLayout WindowLayout)
 		{
 			if (CompareAllowedDropPositionsAndWindowLayout(Item, WindowLayout, ADXWordAllowedDropPositions.Bottom))
 				return true;
@@ -554,13 +554,13 @@ namespace ObroVik.WD
 				return true;
 			return false;
 		}
-		internal bool CompareAllowedDropPositionsAndWindowLayout(ADXWordTaskPanesCollectionItem Item, ObroVik.Extensions.OBDELIXWindowLayout WindowLayout, ADXWordAllowedDropPositions AllowedDropPosition)
+		internal bool CompareAllowedDropPositionsAndWindowLayout(ADXWordTaskPanesCollectionItem Item, ObroVik.Extensions.ADXWindowLayout WindowLayout, ADXWordAllowedDropPositions AllowedDropPosition)
 		{
 			// AllowedDropPositions is a flag set. A position matches only when its bit is set and
 			// it maps to the requested layout.
 			if ((Item.AllowedDropPositions & AllowedDropPosition) == AllowedDropPosition)
 			{
-				ObroVik.Extensions.OBDELIXWindowLayout layout = GetADXWindowLayout(AllowedDropPosition);
+				ObroVik.Extensions.ADXWindowLayout layout = GetADXWindowLayout(AllowedDropPosition);
 				if (layout == WindowLayout)
 				{
 					return true;
@@ -569,20 +569,20 @@ namespace ObroVik.WD
 			return false;
 		}
 
-		internal ObroVik.Extensions.OBDELIXWindowLayout GetADXWindowLayout(ADXWordAllowedDropPositions AllowedDropPosition)
+		internal ObroVik.Extensions.ADXWindowLayout GetADXWindowLayout(ADXWordAllowedDropPositions AllowedDropPosition)
 		{
 			switch (AllowedDropPosition)
 			{
 				case ADXWordAllowedDropPositions.Top:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Top;
+					return ObroVik.Extensions.ADXWindowLayout.Top;
 				case ADXWordAllowedDropPositions.Bottom:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Bottom;
+					return ObroVik.Extensions.ADXWindowLayout.Bottom;
 				case ADXWordAllowedDropPositions.Right:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Right;
+					return ObroVik.Extensions.ADXWindowLayout.Right;
 				case ADXWordAllowedDropPositions.Left:
-					return ObroVik.Extensions.OBDELIXWindowLayout.Left;
+					return ObroVik.Extensions.ADXWindowLayout.Left;
 				default:
-					throw new Exception("GetAdxLayout: The OBDELIXWindowLayout is not found.");
+					throw new Exception("GetAdxLayout: The ADXWindowLayout is not found.");
 			}
 		}
 
@@ -590,20 +590,20 @@ namespace ObroVik.WD
 		/// Only WDMain items map to a position. Every other item type throws, and GetAdxItemType
 		/// always returns WDDocument.
 		/// </summary>
-		internal ADXWordTaskPanePosition GetPosition(ObroVik.Extensions.ObdelixItemType ItemType, ObroVik.Extensions.OBDELIXWindowLayout WindowLayout)
+		internal ADXWordTaskPanePosition GetPosition(ObroVik.Extensions.AdxItemType ItemType, ObroVik.Extensions.ADXWindowLayout WindowLayout)
 		{
 			switch (ItemType)
 			{
-				case ObroVik.Extensions.ObdelixItemType.WDMain:
+				case ObroVik.Extensions.AdxItemType.WDMain:
 					switch (WindowLayout)
 					{
-						case ObroVik.Extensions.OBDELIXWindowLayout.Bottom:
+						case ObroVik.Extensions.ADXWindowLayout.Bottom:
 							return ADXWordTaskPanePosition.Bottom;
-						case ObroVik.Extensions.OBDELIXWindowLayout.Left:
+						case ObroVik.Extensions.ADXWindowLayout.Left:
 							return ADXWordTaskPanePosition.Left;
-						case ObroVik.Extensions.OBDELIXWindowLayout.Right:
+						case ObroVik.Extensions.ADXWindowLayout.Right:
 							return ADXWordTaskPanePosition.Right;
-						case ObroVik.Extensions.OBDELIXWindowLayout.Top:
+						case ObroVik.Extensions.ADXWindowLayout.Top:
 							return ADXWordTaskPanePosition.Top;
 						default:
 							return ADXWordTaskPanePosition.Unknown;
@@ -622,7 +622,7 @@ namespace ObroVik.WD
 			RegistryKey rk = ADXWordTaskPanesManager.AdxRegistryKey();
 			if (rk != null)
 			{
-				sz = rk.GetValue(Position.ToString() + ObroVik.Extensions.OBDELIXForm.SizeKeyValue, 0);
+				sz = rk.GetValue(Position.ToString() + ObroVik.Extensions.ADXForm.SizeKeyValue, 0);
 				if (sz != null && sz is int) return (int)sz;
 				rk.Close();
 			}
@@ -699,7 +699,7 @@ namespace ObroVik.WD
 					ObroVik.Extensions.Log.AddinName = AddinModuleWrapper.GetAddinName(this.AddinModule);
 					// Outside Word nothing else is set up, so the receiver window, hook and event
 					// sinks stay null.
-					if (!(AddinModuleWrapper.HostType == OBDELIXHostType.Word))
+					if (!(AddinModuleWrapper.HostType == ADXHostType.Word))
 						return;
 
 					// The static state is reset on every initialization. The finally block below
@@ -1257,7 +1257,7 @@ namespace ObroVik.WD
 
 		private void CreateWordApplicationWrapper()
 		{
-			if (AddinModuleWrapper.HostType == OBDELIXHostType.Word)
+			if (AddinModuleWrapper.HostType == ADXHostType.Word)
 			{
 				Log.AddMessage("CreateWordApplicationWrapper");
 				_wordApplication = new WordApplicationWrapper(this.AddinModuleWrapper.HostApplication);

@@ -352,14 +352,14 @@ namespace ObroVik.WD
     /// The Word hooks: IME composition (from the common hooks) and Word's main windows being shown,
     /// hidden or destroyed, which are reported to the manager's receiver window.
     /// </summary>
-    internal sealed class ADXWDHook : OBDELIXCustomHostHook
+    internal sealed class ADXWDHook : ADXCustomHostHook
     {
         private const int WM_DESTROY = 0x0002;
         private const int WM_SHOWWINDOW = 0x0018;
 
         private readonly IntPtr receiver;
 
-        private sealed class WDMessageHook : OBDELIXMessageHook
+        private sealed class WDMessageHook : ADXMessageHook
         {
             private readonly ADXWDHook hook;
 
@@ -384,7 +384,7 @@ namespace ObroVik.WD
             }
         }
 
-        private sealed class WDGetMessageHook : OBDELIXGetMessageHook
+        private sealed class WDGetMessageHook : ADXGetMessageHook
         {
             internal WDGetMessageHook(ADXWDHook parent)
             {
@@ -395,7 +395,7 @@ namespace ObroVik.WD
         internal ADXWDHook(int wordVersion, IntPtr receiverHandle, bool unmanaged)
         {
             this.hostVersion = (ADXHostVersion)wordVersion;
-            this.hostType = OBDELIXHostType.Word;
+            this.hostType = ADXHostType.Word;
             this.unmanagedHook = unmanaged;
             this.receiver = receiverHandle;
             this.messageHook = new WDMessageHook(this);

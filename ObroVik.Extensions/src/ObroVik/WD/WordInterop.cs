@@ -207,7 +207,7 @@ namespace ObroVik.WD
         }
 
         /// <summary>The host the module is loaded in (its HostType, else the host application's type).</summary>
-        internal OBDELIXHostType HostType
+        internal ADXHostType HostType
         {
             get
             {
@@ -215,15 +215,15 @@ namespace ObroVik.WD
                 string name = type != null ? type.ToString() : null;
                 if (!String.IsNullOrEmpty(name))
                 {
-                    if (name.IndexOf("Word", StringComparison.OrdinalIgnoreCase) >= 0) return OBDELIXHostType.Word;
-                    if (name.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0) return OBDELIXHostType.Excel;
-                    if (name.IndexOf("PowerPoint", StringComparison.OrdinalIgnoreCase) >= 0) return OBDELIXHostType.PowerPoint;
-                    if (name.IndexOf("Outlook", StringComparison.OrdinalIgnoreCase) >= 0) return OBDELIXHostType.Outlook;
+                    if (name.IndexOf("Word", StringComparison.OrdinalIgnoreCase) >= 0) return ADXHostType.Word;
+                    if (name.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0) return ADXHostType.Excel;
+                    if (name.IndexOf("PowerPoint", StringComparison.OrdinalIgnoreCase) >= 0) return ADXHostType.PowerPoint;
+                    if (name.IndexOf("Outlook", StringComparison.OrdinalIgnoreCase) >= 0) return ADXHostType.Outlook;
                 }
                 object app = HostApplication;
                 if (app != null && app.GetType().FullName.IndexOf("Word", StringComparison.OrdinalIgnoreCase) >= 0)
-                    return OBDELIXHostType.Word;
-                return OBDELIXHostType.Unknown;
+                    return ADXHostType.Word;
+                return ADXHostType.Unknown;
             }
         }
 

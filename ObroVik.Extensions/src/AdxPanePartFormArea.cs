@@ -7,11 +7,11 @@ namespace ObroVik.Extensions
     /// Area that hosts the embedded form. It is excluded from the window region and sets the clip
     /// rectangle.
     /// </summary>
-    internal class ObdelixPanePartFormArea : ObdelixPanePart
+    internal class AdxPanePartFormArea : AdxPanePart
     {
 
         private Rectangle fClientBounds = new Rectangle(0, 0, 0, 0);
-        public ObdelixPanePartFormArea(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartFormArea(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -30,7 +30,7 @@ namespace ObroVik.Extensions
             fEnableDrag = false;
         }
 
-        internal override ObdelixPanePart FindPart(Point ACursorPos)
+        internal override AdxPanePart FindPart(Point ACursorPos)
         {
             // Returning null means hit tests never land here, so the embedded form gets the mouse.
             return null;

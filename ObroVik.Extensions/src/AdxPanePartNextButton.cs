@@ -7,9 +7,9 @@ namespace ObroVik.Extensions
     /// Navigation button that calls the owner's next-button handler; it is disabled when forward
     /// scrolling is unavailable.
     /// </summary>
-    internal class ObdelixPanePartNextButton : ObdelixPanePartButton
+    internal class AdxPanePartNextButton : AdxPanePartButton
     {
-        public ObdelixPanePartNextButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartNextButton(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -18,7 +18,7 @@ namespace ObroVik.Extensions
             base.Initialize();
             fStretching = true;
             fEnableDrag = false;
-            fPaneButton = OBDELIXDrawControlType.Next;
+            fPaneButton = ADXDrawControlType.Next;
             OnClick += ButtonClick;
             hitTest = HitTestType.NextButton;
         }

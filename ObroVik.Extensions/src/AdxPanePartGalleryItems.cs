@@ -8,11 +8,11 @@ namespace ObroVik.Extensions
     /// Container for the gallery tabs. It fits as many tabs as the available length allows,
     /// disposes the rest, and lays out the survivors along the pane layout.
     /// </summary>
-    internal class ObdelixPanePartGalleryItems : ObdelixPanePart
+    internal class AdxPanePartGalleryItems : AdxPanePart
     {
         private int fStartIndex;
         private int fEndIndex;
-        public ObdelixPanePartGalleryItems(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartGalleryItems(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -25,7 +25,7 @@ namespace ObroVik.Extensions
             int result = 0;
             for (int i = AIndex; i < fParts.Count; i++)
             {
-                ObdelixPanePart part = (ObdelixPanePart)fParts[i];
+                AdxPanePart part = (AdxPanePart)fParts[i];
                 bool flag = part.IndexOf() == fParts.Count - 1;
                 if (flag)
                 {
@@ -47,12 +47,12 @@ namespace ObroVik.Extensions
             int num = Width;
             switch (Owner.PaneLayout)
             {
-                case ObdelixPaneLayout.plVertical:
+                case AdxPaneLayout.plVertical:
                     // The inset is taken once at each end, so twice the offset. For example, a
                     // width of 200 with an offset of 4 leaves 192.
                     num -= fBoundsOffsetHeight * 2;
                     break;
-                case ObdelixPaneLayout.plHorizontal:
+                case AdxPaneLayout.plHorizontal:
                     num -= fBoundsOffsetWidth * 2;
                     break;
                 default:
@@ -65,13 +65,13 @@ namespace ObroVik.Extensions
             while (fStartIndex < Owner.StartIndex && fParts.Count > 0 && num2 > num)
             {
                 fStartIndex++;
-                (fParts[0] as ObdelixPanePart).Dispose();
+                (fParts[0] as AdxPanePart).Dispose();
                 fParts.RemoveAt(0);
             }
             int num3 = 0;
             for (int i = 0; i < fParts.Count; i++)
             {
-                ObdelixPanePart part = (ObdelixPanePart)fParts[i];
+                AdxPanePart part = (AdxPanePart)fParts[i];
                 int num4 = part.RequiredWidth;
                 // A tab that does not fit at its required width is retried at its default width.
                 // If it fits that way it becomes the last tab, and either way the scan stops.
@@ -90,7 +90,7 @@ namespace ObroVik.Extensions
             // Every tab after fEndIndex is disposed and removed from the end of the list.
             while (fParts.Count > 0 && fParts.Count - 1 > fEndIndex)
             {
-                (fParts[fParts.Count - 1] as ObdelixPanePart).Dispose();
+                (fParts[fParts.Count - 1] as AdxPanePart).Dispose();
                 fParts.RemoveAt(fParts.Count - 1);
             }
             Owner.fStartIndex = fStartIndex;
@@ -100,14 +100,14 @@ namespace ObroVik.Extensions
             {
                 for (int i = 0; i < fParts.Count; i++)
                 {
-                    ObdelixPanePart part = (ObdelixPanePart)fParts[i];
+                    AdxPanePart part = (AdxPanePart)fParts[i];
                     int width;
                     int height;
                     part.GetRequiredSize(out width, out height);
                     Rectangle bounds = new Rectangle();
                     switch (Owner.PaneLayout)
                     {
-                        case ObdelixPaneLayout.plVertical:
+                        case AdxPaneLayout.plVertical:
                             // In a vertical layout width and height are swapped, so a part's
                             // required width runs down the strip.
                             if (part.fStretching)
@@ -139,7 +139,7 @@ namespace ObroVik.Extensions
                             if (bounds.Height > 0)
                                 num6 = bounds.Bottom + fIntervalOffset;
                             break;
-                        case ObdelixPaneLayout.plHorizontal:
+                        case AdxPaneLayout.plHorizontal:
                             bounds.X = num5;
                             if (part.fStretching)
                             {
@@ -194,7 +194,7 @@ namespace ObroVik.Extensions
                 int result = 0;
                 if (fParts.Count > 0)
                 {
-                    if (Owner.PaneLayout == ObdelixPaneLayout.plVertical)
+                    if (Owner.PaneLayout == AdxPaneLayout.plVertical)
                     {
                         // Unlike a single tab, the container adds the inset at both ends.
                         result = fBoundsOffsetHeight * 2 + Parts[0].DefaultWidth;
@@ -231,19 +231,19 @@ namespace ObroVik.Extensions
         protected override void CreateParts()
         {
             base.CreateParts();
-            ObdelixContainer form = Owner.ContainerForm;
-            ObdelixPanePartGalleryItem item = null;
+            AdxContainer form = Owner.ContainerForm;
+            AdxPanePartGalleryItem item = null;
             // The priority form.Count - i gives earlier items higher priority. Null entries are
             // skipped but keep their index i.
             if (form != null && form.Count > 0)
             {
-                OBDELIXContainerItem it = null;
+                ADXContainerItem it = null;
                 for (int i = 0; i < form.Count; i++)
                 {
                     it = form[i];
                     if (it != null)
                     {
-                        item = AddPart(typeof(ObdelixPanePartGalleryItem), form.Count - i) as ObdelixPanePartGalleryItem;
+                        item = AddPart(typeof(AdxPanePartGalleryItem), form.Count - i) as AdxPanePartGalleryItem;
                         item.FormHandle = it.Param.FormHandle;
                         item.IntCreateParts(i);
                     }
@@ -253,7 +253,7 @@ namespace ObroVik.Extensions
             {
                 // With no container form, or an empty one, a single tab is built for the owner's
                 // own form at index 0.
-                item = (ObdelixPanePartGalleryItem)AddPart(typeof(ObdelixPanePartGalleryItem), 1);
+                item = (AdxPanePartGalleryItem)AddPart(typeof(AdxPanePartGalleryItem), 1);
                 item.FormHandle = Owner.FormHandle;
                 item.IntCreateParts(0);
             }
@@ -263,7 +263,7 @@ namespace ObroVik.Extensions
         {
             for (int i = 0; i < fParts.Count; i++)
             {
-                ObdelixPanePart part = (ObdelixPanePart)fParts[i];
+                AdxPanePart part = (AdxPanePart)fParts[i];
                 part.Paint(dc);
                 // A 2-pixel separator is drawn after every tab except the last, on the trailing
                 // edge for the current layout.
@@ -272,16 +272,16 @@ namespace ObroVik.Extensions
                     Rectangle r = part.Bounds;
                     switch (Owner.PaneLayout)
                     {
-                        case ObdelixPaneLayout.plVertical:
+                        case AdxPaneLayout.plVertical:
                             Utils.SetRect(ref r, r.Left, r.Bottom, r.Right, r.Bottom + 2);
                             break;
-                        case ObdelixPaneLayout.plHorizontal:
+                        case AdxPaneLayout.plHorizontal:
                             Utils.SetRect(ref r, r.Right, r.Top, r.Right + 2, r.Bottom);
                             break;
                         default:
                             break;
                     }
-                    Owner.OnDrawControl(new DrawControlArgs(this, dc, r, OBDELIXDrawControlType.Separator, OBDELIXDrawControlState.Up, 1));
+                    Owner.OnDrawControl(new DrawControlArgs(this, dc, r, ADXDrawControlType.Separator, ADXDrawControlState.Up, 1));
                 }
             }
             base.Paint(dc);

@@ -7,9 +7,9 @@ namespace ObroVik.Extensions
     /// Navigation button that calls the owner's previous-button handler; it is disabled when
     /// backward scrolling is unavailable.
     /// </summary>
-    internal class ObdelixPanePartBackButton : ObdelixPanePartButton
+    internal class AdxPanePartBackButton : AdxPanePartButton
     {
-        public ObdelixPanePartBackButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartBackButton(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -18,7 +18,7 @@ namespace ObroVik.Extensions
             base.Initialize();
             fStretching = true;
             fEnableDrag = false;
-            fPaneButton = OBDELIXDrawControlType.Previous;
+            fPaneButton = ADXDrawControlType.Previous;
             OnClick += ButtonClick;
             hitTest = HitTestType.BackButton;
         }

@@ -7,17 +7,17 @@ using ObroVik.Extensions;
 
 namespace ObroVik.Extensions
 {
-	#region OBDELIXGetMessageHook Class
+	#region ADXGetMessageHook Class
 
 	/// <summary>
 	/// WH_GETMESSAGE hook on the current thread that tracks IME composition for the parent. It can
 	/// also receive messages from an unmanaged module instead of installing its own hook.
 	/// </summary>
-	internal class OBDELIXGetMessageHook
+	internal class ADXGetMessageHook
 	{
 		public delegate bool HookHandler(IntPtr hwnd, int message, IntPtr wParam, IntPtr lParam, int time, int x, int y);
 
-		internal OBDELIXCustomHostHook Parent
+		internal ADXCustomHostHook Parent
 		{
 			get { return fParent; }
 		}
@@ -26,7 +26,7 @@ namespace ObroVik.Extensions
 		protected WindowsAPI.HookProc CallbackDelegate = null;
 		protected IntPtr HookHandle = IntPtr.Zero;
 		private WindowsAPI.MSGClass msg = new WindowsAPI.MSGClass();
-		protected OBDELIXCustomHostHook fParent = null;
+		protected ADXCustomHostHook fParent = null;
 
 		public IntPtr SetHook()
 		{
@@ -84,8 +84,8 @@ namespace ObroVik.Extensions
 					fParent.IsIMEComposition = false;
 					break;
 				// The private end-composition message ends composition only when wParam is 192,
-				// the marker posted by OBDELIXMessageHook.
-				case OBDELIXMessageHook.msgEndComposition:
+				// the marker posted by ADXMessageHook.
+				case ADXMessageHook.msgEndComposition:
 					if (message.wParam.ToInt64() == 192L) 
 						fParent.IsIMEComposition = false;
 					break;
@@ -113,7 +113,7 @@ namespace ObroVik.Extensions
 			{
 				MethodInfo SubscribeMethod = module.GetType().BaseType.GetMethod("SubscribeToUnmanagedHook", BindingFlags.Instance | BindingFlags.NonPublic);
 				if (SubscribeMethod != null)
-					SubscribeMethod.Invoke(module, new object[] { this.HookType, new OBDELIXGetMessageHook.HookHandler(CallHook), messages.ToArray() });
+					SubscribeMethod.Invoke(module, new object[] { this.HookType, new ADXGetMessageHook.HookHandler(CallHook), messages.ToArray() });
 			}
 		}
 
@@ -122,7 +122,7 @@ namespace ObroVik.Extensions
 			return new List<int>(new int[] {
 				(int)WindowsMessagesConstants.WM_IME_STARTCOMPOSITION,
 				(int)WindowsMessagesConstants.WM_IME_ENDCOMPOSITION,
-				OBDELIXMessageHook.msgEndComposition,
+				ADXMessageHook.msgEndComposition,
 			});
 		}
 

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using System.Reflection;
 
 namespace ObroVik.Extensions {
-  #region ObdelixRegionDragPanel
-  internal class ObdelixRegionDragPanel : ObdelixRegionShadowForm {
-    private ObdelixRegionDragContainer dragContainer = null;
+  #region AdxRegionDragPanel
+  internal class AdxRegionDragPanel : AdxRegionShadowForm {
+    private AdxRegionDragContainer dragContainer = null;
 
-    public ObdelixRegionDragPanel(ObdelixRegionDragContainer AContainer) {
+    public AdxRegionDragPanel(AdxRegionDragContainer AContainer) {
       this.dragContainer = AContainer;
       this.BackColor = System.Drawing.Color.FromArgb(77, 122, 209);
       this.Opacity = 0.4;
@@ -20,22 +20,22 @@ namespace ObroVik.Extensions {
       // The first call passes zero geometry and the second applies the real rectangle. Both place
       // the panel relative to the container window, so the preview keeps its z-order against the
       // overlay.
-      WindowsAPI.SetWindowPosAndRestoreStyle(this.ObdelixHandle, this.dragContainer.ObdelixHandle, 0, 0, 0, 0, 0x92);
-      WindowsAPI.SetWindowPosAndRestoreStyle(this.ObdelixHandle, this.dragContainer.ObdelixHandle, ALeft, ATop, AWidth, AHeight, 0x50);        
+      WindowsAPI.SetWindowPosAndRestoreStyle(this.AdxHandle, this.dragContainer.AdxHandle, 0, 0, 0, 0, 0x92);
+      WindowsAPI.SetWindowPosAndRestoreStyle(this.AdxHandle, this.dragContainer.AdxHandle, ALeft, ATop, AWidth, AHeight, 0x50);        
     }    
   }
-  #endregion ObdelixRegionDragPanel
+  #endregion AdxRegionDragPanel
 
-  #region ObdelixRegionDragContainer
+  #region AdxRegionDragContainer
   /// <summary>
   /// A transparent overlay laid over the host window that draws the drop buttons. It hit-tests the
   /// cursor against them, shows the preview panel for the focused button and posts the chosen drop
   /// target to the form.
   /// </summary>
-  internal class ObdelixRegionDragContainer : ObdelixRegionShadowForm {
-    private ObdelixRegionDragPanel dragPanel = null;
-    private ObdelixDragCustomControl dragControls = null;
-    private OBDELIXContainerControl ContainerPane = null;
+  internal class AdxRegionDragContainer : AdxRegionShadowForm {
+    private AdxRegionDragPanel dragPanel = null;
+    private AdxDragCustomControl dragControls = null;
+    private ADXContainerControl ContainerPane = null;
     private Rectangle dragRect = new Rectangle();
     private Cursor oldCursor = null;
     private int updateCount = 0;
@@ -46,7 +46,7 @@ namespace ObroVik.Extensions {
     private ADXHostVersion hostVersion = ADXHostVersion.vUnknown;
     internal IntPtr currentPaneHandle = IntPtr.Zero;
     internal IntPtr currentAppHandle = IntPtr.Zero;
-    internal OBDELIXWindowLayout currentLayout = OBDELIXWindowLayout.Left;
+    internal ADXWindowLayout currentLayout = ADXWindowLayout.Left;
     internal int currentItemsCount = 0;
     internal WindowsAPI.WINDOWPOS currentScreenPos = new WindowsAPI.WINDOWPOS();
 
@@ -82,15 +82,15 @@ namespace ObroVik.Extensions {
     #endregion HostHandle
 
     #region SelectedControl
-    private ObdelixDragCustomControl fSelectedControl = null;
-    internal ObdelixDragCustomControl SelectedControl {
+    private AdxDragCustomControl fSelectedControl = null;
+    internal AdxDragCustomControl SelectedControl {
       get { return this.fSelectedControl; }
       set {
         // Only a real change resets the old button to Up, which also marks the canvas dirty. The
         // new button is not touched here; MousePassing sets it to Focused.
         if (this.fSelectedControl != value) {
           if (this.fSelectedControl != null) {
-            this.fSelectedControl.State = OBDELIXDrawControlState.Up;
+            this.fSelectedControl.State = ADXDrawControlState.Up;
           }
           this.fSelectedControl = value;
         }        
@@ -104,45 +104,45 @@ namespace ObroVik.Extensions {
     /// by pane DPI: 192 and above, 144 and above, or the base set. A layout with no case gets an
     /// empty rectangle.
     /// </summary>
-    internal System.Drawing.Rectangle GetResourceBitmapRect(OBDELIXWindowLayout layout) {
+    internal System.Drawing.Rectangle GetResourceBitmapRect(ADXWindowLayout layout) {
       int dpi = ContainerPane.DPI;
       if (dpi >= 192) {
         switch (layout) {
-          case OBDELIXWindowLayout.Client:
+          case ADXWindowLayout.Client:
             return new System.Drawing.Rectangle(470, 0, 176, 176);
-          case OBDELIXWindowLayout.Left:
+          case ADXWindowLayout.Left:
             return new System.Drawing.Rectangle(656, 0, 64, 60);
-          case OBDELIXWindowLayout.Right:
+          case ADXWindowLayout.Right:
             return new System.Drawing.Rectangle(730, 0, 64, 60);
-          case OBDELIXWindowLayout.Top:
+          case ADXWindowLayout.Top:
             return new System.Drawing.Rectangle(656, 70, 60, 64);
-          case OBDELIXWindowLayout.Bottom:
+          case ADXWindowLayout.Bottom:
             return new System.Drawing.Rectangle(730, 70, 60, 64);
         }
       } else if (dpi >= 144) {
         switch (layout) {
-          case OBDELIXWindowLayout.Client:
+          case ADXWindowLayout.Client:
             return new System.Drawing.Rectangle(192, 0, 132, 132);
-          case OBDELIXWindowLayout.Left:
+          case ADXWindowLayout.Left:
             return new System.Drawing.Rectangle(339, 0, 48, 44);
-          case OBDELIXWindowLayout.Right:
+          case ADXWindowLayout.Right:
             return new System.Drawing.Rectangle(403, 0, 48, 44);
-          case OBDELIXWindowLayout.Top:
+          case ADXWindowLayout.Top:
             return new System.Drawing.Rectangle(339, 59, 44, 48);
-          case OBDELIXWindowLayout.Bottom:
+          case ADXWindowLayout.Bottom:
             return new System.Drawing.Rectangle(402, 59, 44, 48);
         }
       } else {
         switch (layout) {
-          case OBDELIXWindowLayout.Client:
+          case ADXWindowLayout.Client:
             return new System.Drawing.Rectangle(0, 0, 88, 88);
-          case OBDELIXWindowLayout.Left:
+          case ADXWindowLayout.Left:
             return new System.Drawing.Rectangle(97, 0, 33, 30);
-          case OBDELIXWindowLayout.Right:
+          case ADXWindowLayout.Right:
             return new System.Drawing.Rectangle(139, 0, 32, 29);
-          case OBDELIXWindowLayout.Top:
+          case ADXWindowLayout.Top:
             return new System.Drawing.Rectangle(97, 40, 31, 33);
-          case OBDELIXWindowLayout.Bottom:
+          case ADXWindowLayout.Bottom:
             return new System.Drawing.Rectangle(140, 40, 31, 33);
         }
       }
@@ -179,11 +179,11 @@ namespace ObroVik.Extensions {
     /// Copies the pane state it needs when it is created; later changes to the pane are not seen.
     /// The overlay is sized to the host window. dragRect is the pane area in screen coordinates.
     /// </summary>
-    internal ObdelixRegionDragContainer(OBDELIXContainerControl AOwner, IntPtr AFormHandle) {
+    internal AdxRegionDragContainer(ADXContainerControl AOwner, IntPtr AFormHandle) {
       this.ContainerPane = AOwner;
       this.formHandle = AFormHandle;
       this.enableDragAndDrop = false;
-      this.dragControls = new ObdelixDragCustomControl();
+      this.dragControls = new AdxDragCustomControl();
       this.oldCursor = this.ContainerPane.Cursor;
       if (this.ContainerPane != null) {
         this.hostVersion = this.ContainerPane.AppVersion;
@@ -191,7 +191,7 @@ namespace ObroVik.Extensions {
         this.currentLayout = this.ContainerPane.FormLayout;
         this.OSCConnected = this.ContainerPane.OSCConnected;
         this.currentScreenPos = this.ContainerPane.ScreenPos;
-        this.currentPaneHandle = this.ContainerPane.ObdelixHandle;
+        this.currentPaneHandle = this.ContainerPane.AdxHandle;
         if (this.ContainerPane.AppWindow != null) this.currentAppHandle = this.ContainerPane.AppWindow.Handle;
         if (this.ContainerPane.ContainerForm != null) this.currentItemsCount = this.ContainerPane.ContainerForm.Count;
         if (this.hostHandle != IntPtr.Zero) {
@@ -199,7 +199,7 @@ namespace ObroVik.Extensions {
           WindowsAPI.GetWindowRect(this.hostHandle, out workRect);
           // Makes the overlay cover the host window exactly, so button coordinates can be kept
           // relative to the host.
-          WindowsAPI.SetWindowPosAndRestoreStyle(this.ObdelixHandle, IntPtr.Zero, workRect.Left, workRect.Top, workRect.Right - workRect.Left, workRect.Bottom - workRect.Top, 0x14);
+          WindowsAPI.SetWindowPosAndRestoreStyle(this.AdxHandle, IntPtr.Zero, workRect.Left, workRect.Top, workRect.Right - workRect.Left, workRect.Bottom - workRect.Top, 0x14);
           if (this.ContainerPane.AppWindow != null) {    
             WindowsAPI.RECT appRect;
             WindowsAPI.GetWindowRect(this.ContainerPane.AppWindow.Parent, out appRect);
@@ -209,19 +209,19 @@ namespace ObroVik.Extensions {
             // sits on top.
             if (this.ContainerPane.IsMinimizedState()) {
               switch (this.currentLayout) {
-                case OBDELIXWindowLayout.Left:
+                case ADXWindowLayout.Left:
                   screenPos.x -= ContainerPane.HeaderHeight;
                   screenPos.cx += ContainerPane.HeaderHeight;
                   break;
-                case OBDELIXWindowLayout.Right:
+                case ADXWindowLayout.Right:
                   screenPos.cx += ContainerPane.HeaderHeight;
                   break;
-                case OBDELIXWindowLayout.Top:
-                case OBDELIXWindowLayout.Client:
+                case ADXWindowLayout.Top:
+                case ADXWindowLayout.Client:
                   screenPos.y -= ContainerPane.HeaderHeight;
                   screenPos.cy += ContainerPane.HeaderHeight;
                   break;
-                case OBDELIXWindowLayout.Bottom:
+                case ADXWindowLayout.Bottom:
                   screenPos.cy += ContainerPane.HeaderHeight;
                   break;
               }
@@ -235,7 +235,7 @@ namespace ObroVik.Extensions {
           }
         }
       }
-      this.dragPanel = new ObdelixRegionDragPanel(this);
+      this.dragPanel = new AdxRegionDragPanel(this);
       // The background colour becomes transparent, so only the painted buttons are visible over
       // the host.
       this.TransparencyKey = this.BackColor;
@@ -272,7 +272,7 @@ namespace ObroVik.Extensions {
     }
 
     #region DrawResourceImage
-    internal void DrawResourceImage(Graphics ACanvas, int X, int Y, OBDELIXWindowLayout layout) {
+    internal void DrawResourceImage(Graphics ACanvas, int X, int Y, ADXWindowLayout layout) {
       if (ACanvas != null && this.ButtonsBitmap != null) {
         System.Drawing.Rectangle imgRect = this.GetResourceBitmapRect(layout);
         // Grows the cell by 1 pixel on each side, so an 88x88 cell is copied as 90x90 from one
@@ -293,20 +293,20 @@ namespace ObroVik.Extensions {
     /// </summary>
     internal void InitializeItems(IntPtr ListItems) {
       if (ListItems == IntPtr.Zero) {
-        if (this.formHandle != IntPtr.Zero) WindowsAPI.SendMessage(this.formHandle, (int)SubclassMessages.msgSetDragItems, this.ObdelixHandle, IntPtr.Zero);
+        if (this.formHandle != IntPtr.Zero) WindowsAPI.SendMessage(this.formHandle, (int)SubclassMessages.msgSetDragItems, this.AdxHandle, IntPtr.Zero);
       } else {        
-        ObdelixDragItemListHeader Header = new ObdelixDragItemListHeader();
-        Header = (ObdelixDragItemListHeader) Marshal.PtrToStructure(ListItems, typeof(ObdelixDragItemListHeader));
+        AdxDragItemListHeader Header = new AdxDragItemListHeader();
+        Header = (AdxDragItemListHeader) Marshal.PtrToStructure(ListItems, typeof(AdxDragItemListHeader));
         this.enableDragAndDrop = Header.Allowed;
         if (this.enableDragAndDrop) {
           // The items are a contiguous array at Header.ListItems with a stride of the marshalled
           // struct size. With a size of 24, item 2 is read at base+48.
-          long DItemSize = Marshal.SizeOf(typeof(ObdelixDragItemParams));
+          long DItemSize = Marshal.SizeOf(typeof(AdxDragItemParams));
           long offset = (long) Header.ListItems;
           for (long i = 0; i < Header.Count; i++)	{
             IntPtr pt = (IntPtr)(offset + i * DItemSize);
-            ObdelixDragItemParams AddinParams = new ObdelixDragItemParams();
-            AddinParams = (ObdelixDragItemParams) Marshal.PtrToStructure(pt, typeof(ObdelixDragItemParams));        
+            AdxDragItemParams AddinParams = new AdxDragItemParams();
+            AddinParams = (AdxDragItemParams) Marshal.PtrToStructure(pt, typeof(AdxDragItemParams));        
             this.AddItem(AddinParams.DragLayout, AddinParams.ItemType, AddinParams.ItemHandle);
           }
         }
@@ -319,43 +319,43 @@ namespace ObroVik.Extensions {
     /// Returns the index in the root's Controls, or -1 when no button was created. A task pane has
     /// no All case. A reading pane without OSCConnected falls through to the generic button types.
     /// </summary>
-    internal int AddItem(DragWindowLayouts dragWindowLayouts, ObdelixItemType AItemType, IntPtr AWindowHandle) {
+    internal int AddItem(DragWindowLayouts dragWindowLayouts, AdxItemType AItemType, IntPtr AWindowHandle) {
       if (this.dragControls != null) {
-        if (AItemType == ObdelixItemType.OfficeTaskPane) {
+        if (AItemType == AdxItemType.OfficeTaskPane) {
           switch (dragWindowLayouts) {
             case DragWindowLayouts.Left:
-              return this.dragControls.Controls.Add(new ObdelixDragControlCTP(null, this, AItemType, OBDELIXWindowLayout.Left, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlCTP(null, this, AItemType, ADXWindowLayout.Left, AWindowHandle));
             case DragWindowLayouts.Right:
-              return this.dragControls.Controls.Add(new ObdelixDragControlCTP(null, this, AItemType, OBDELIXWindowLayout.Right, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlCTP(null, this, AItemType, ADXWindowLayout.Right, AWindowHandle));
             case DragWindowLayouts.Top:
-              return this.dragControls.Controls.Add(new ObdelixDragControlCTP(null, this, AItemType, OBDELIXWindowLayout.Top, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlCTP(null, this, AItemType, ADXWindowLayout.Top, AWindowHandle));
             case DragWindowLayouts.Bottom:
-              return this.dragControls.Controls.Add(new ObdelixDragControlCTP(null, this, AItemType, OBDELIXWindowLayout.Bottom, AWindowHandle));          }        
-        } else if (AItemType == ObdelixItemType.OlReadingPane && this.OSCConnected) {
+              return this.dragControls.Controls.Add(new AdxDragControlCTP(null, this, AItemType, ADXWindowLayout.Bottom, AWindowHandle));          }        
+        } else if (AItemType == AdxItemType.OlReadingPane && this.OSCConnected) {
           switch (dragWindowLayouts) {
             case DragWindowLayouts.Left:
-              return this.dragControls.Controls.Add(new ObdelixDragControlRP(null, this, AItemType, OBDELIXWindowLayout.Left, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlRP(null, this, AItemType, ADXWindowLayout.Left, AWindowHandle));
             case DragWindowLayouts.Right:
-              return this.dragControls.Controls.Add(new ObdelixDragControlRP(null, this, AItemType, OBDELIXWindowLayout.Right, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlRP(null, this, AItemType, ADXWindowLayout.Right, AWindowHandle));
             case DragWindowLayouts.Top:
-              return this.dragControls.Controls.Add(new ObdelixDragControlRP(null, this, AItemType, OBDELIXWindowLayout.Top, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlRP(null, this, AItemType, ADXWindowLayout.Top, AWindowHandle));
             case DragWindowLayouts.Bottom:
-              return this.dragControls.Controls.Add(new ObdelixDragControlRP(null, this, AItemType, OBDELIXWindowLayout.Bottom, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlRP(null, this, AItemType, ADXWindowLayout.Bottom, AWindowHandle));
             case DragWindowLayouts.All:
-              return this.dragControls.Controls.Add(new ObdelixDragControlTotalRP(null, this, AItemType, OBDELIXWindowLayout.Client, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlTotalRP(null, this, AItemType, ADXWindowLayout.Client, AWindowHandle));
           }
         } else {
           switch (dragWindowLayouts) {
             case DragWindowLayouts.Left:
-              return this.dragControls.Controls.Add(new ObdelixDragControl(null, this, AItemType, OBDELIXWindowLayout.Left, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControl(null, this, AItemType, ADXWindowLayout.Left, AWindowHandle));
             case DragWindowLayouts.Right:
-              return this.dragControls.Controls.Add(new ObdelixDragControl(null, this, AItemType, OBDELIXWindowLayout.Right, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControl(null, this, AItemType, ADXWindowLayout.Right, AWindowHandle));
             case DragWindowLayouts.Top:
-              return this.dragControls.Controls.Add(new ObdelixDragControl(null, this, AItemType, OBDELIXWindowLayout.Top, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControl(null, this, AItemType, ADXWindowLayout.Top, AWindowHandle));
             case DragWindowLayouts.Bottom:
-              return this.dragControls.Controls.Add(new ObdelixDragControl(null, this, AItemType, OBDELIXWindowLayout.Bottom, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControl(null, this, AItemType, ADXWindowLayout.Bottom, AWindowHandle));
             case DragWindowLayouts.All:
-              return this.dragControls.Controls.Add(new ObdelixDragControlTotal(null, this, AItemType, AWindowHandle));
+              return this.dragControls.Controls.Add(new AdxDragControlTotal(null, this, AItemType, AWindowHandle));
           }
         }
       }
@@ -372,7 +372,7 @@ namespace ObroVik.Extensions {
       WindowsAPI.POINT Pos;
       WindowsAPI.GetCursorPos(out Pos);
       WindowsAPI.RECT myRect;
-      WindowsAPI.GetWindowRect(this.ObdelixHandle, out myRect);
+      WindowsAPI.GetWindowRect(this.AdxHandle, out myRect);
       Pos.X -= myRect.Left;
       Pos.Y -= myRect.Top;
       return new System.Drawing.Point(Pos.X, Pos.Y);
@@ -451,15 +451,15 @@ namespace ObroVik.Extensions {
       if (!this.enableDragAndDrop) return;
 
       BeginUpdate();
-      ObdelixDragCustomControl ctrl = this.dragControls.FindControl(GetMouseCursorPos());
+      AdxDragCustomControl ctrl = this.dragControls.FindControl(GetMouseCursorPos());
       this.SelectedControl = ctrl;
       if (ctrl != null) {
         // Setting Focused runs DoMouseFocused synchronously, and that can mark the button
         // Disabled. The check after it hides the preview in that case.
-        ctrl.State = OBDELIXDrawControlState.Focused;
-        if (ctrl.State != OBDELIXDrawControlState.Focused) DoMouseHover(mouseOffset, null);
+        ctrl.State = ADXDrawControlState.Focused;
+        if (ctrl.State != ADXDrawControlState.Focused) DoMouseHover(mouseOffset, null);
       } else {
-        this.ContainerCursor = ObdelixCursors.DragInvalid;
+        this.ContainerCursor = AdxCursors.DragInvalid;
         DoMouseHover(mouseOffset, null);
       }
       EndUpdate();
@@ -471,11 +471,11 @@ namespace ObroVik.Extensions {
     /// invalid cursor.
     /// </summary>
     internal void DoMouseFocused(object sender, EventArgs e) {
-      if (sender != null && sender is ObdelixDragCustomControl) {
-        ObdelixDragCustomControl ctrl = (ObdelixDragCustomControl)sender;
+      if (sender != null && sender is AdxDragCustomControl) {
+        AdxDragCustomControl ctrl = (AdxDragCustomControl)sender;
         System.Drawing.Rectangle workRect = ctrl.SubClassRect;
         int maxSize = 0;
-        ObdelixDragLayoutParams lyParams = new ObdelixDragLayoutParams();
+        AdxDragLayoutParams lyParams = new AdxDragLayoutParams();
         ctrl.GetLayoutParams(ref lyParams);
         IntPtr BufPtr = IntPtr.Zero;
         int i = 0;
@@ -486,22 +486,22 @@ namespace ObroVik.Extensions {
           // data.
           i = (int)WindowsAPI.SendMessage(this.formHandle, (int)SubclassMessages.msgGetDragLaoyoutParams, IntPtr.Zero, BufPtr);
           if (i == 77) {
-            lyParams = (ObdelixDragLayoutParams) Marshal.PtrToStructure(BufPtr, typeof(ObdelixDragLayoutParams));
+            lyParams = (AdxDragLayoutParams) Marshal.PtrToStructure(BufPtr, typeof(AdxDragLayoutParams));
             // If the form reports no size, the default form size is used: width for side layouts,
             // height for top and bottom.
             if (lyParams.LayoutSize <= 0) {
               System.Drawing.Size max = DefaultLayoutSize();
               switch (ctrl.Layout) {
-                case OBDELIXWindowLayout.Left:
-                case OBDELIXWindowLayout.Right:
-                case OBDELIXWindowLayout.DockLeft:
-                case OBDELIXWindowLayout.DockRight:
+                case ADXWindowLayout.Left:
+                case ADXWindowLayout.Right:
+                case ADXWindowLayout.DockLeft:
+                case ADXWindowLayout.DockRight:
                   lyParams.LayoutSize = max.Width;
                   break;
-                case OBDELIXWindowLayout.Top:
-                case OBDELIXWindowLayout.Bottom:
-                case OBDELIXWindowLayout.DockTop:
-                case OBDELIXWindowLayout.DockBottom:
+                case ADXWindowLayout.Top:
+                case ADXWindowLayout.Bottom:
+                case ADXWindowLayout.DockTop:
+                case ADXWindowLayout.DockBottom:
                   lyParams.LayoutSize = max.Height;
                   break;
               }                  
@@ -512,41 +512,41 @@ namespace ObroVik.Extensions {
         }
         // Client needs no size. Every other layout needs a positive size, or the target is
         // rejected.
-        if (i == 77 && !lyParams.Disabled && (lyParams.LayoutSize > 0 || lyParams.Layout == OBDELIXWindowLayout.Client)) {
-          this.ContainerCursor = ObdelixCursors.DragValid;
-          if (ctrl.ItemType == ObdelixItemType.OfficeTaskPane) {
+        if (i == 77 && !lyParams.Disabled && (lyParams.LayoutSize > 0 || lyParams.Layout == ADXWindowLayout.Client)) {
+          this.ContainerCursor = AdxCursors.DragValid;
+          if (ctrl.ItemType == AdxItemType.OfficeTaskPane) {
             switch (ctrl.Layout) {
-              case OBDELIXWindowLayout.Left:
+              case ADXWindowLayout.Left:
                 workRect.Width = lyParams.LayoutSize;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Right:
+              case ADXWindowLayout.Right:
                 // Right and bottom targets keep the far edge fixed and grow inward.
                 workRect.X = workRect.Right - lyParams.LayoutSize;
                 workRect.Width = lyParams.LayoutSize;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Top:
+              case ADXWindowLayout.Top:
                 workRect.Height = lyParams.LayoutSize;
                 // Top and bottom previews take the horizontal span of the window rectangle instead
                 // of the subclassed area.
                 workRect.X = workRect.X + (ctrl.WindowRect.Left - ctrl.SubClassRect.Left);
                 workRect.Width = ctrl.WindowRect.Width;
                 break;
-              case OBDELIXWindowLayout.Bottom:
+              case ADXWindowLayout.Bottom:
                 workRect.Y = workRect.Bottom - lyParams.LayoutSize;
                 workRect.Height = lyParams.LayoutSize;
                 workRect.X = workRect.X + (ctrl.WindowRect.Left - ctrl.SubClassRect.Left);
                 workRect.Width = ctrl.WindowRect.Width;
                 break;
             }
-          } else if (ctrl.ItemType == ObdelixItemType.OlReadingPane && this.OSCConnected) {
+          } else if (ctrl.ItemType == AdxItemType.OlReadingPane && this.OSCConnected) {
             // Starts from the existing layout window if the form reports one, otherwise from the
             // window rectangle.
             workRect = ctrl.WindowRect;              
             this.GetExistLayoutRect(ctrl.AppHandle, (int) ctrl.Layout, ref workRect);
             switch (ctrl.Layout) {
-              case OBDELIXWindowLayout.Left:
+              case ADXWindowLayout.Left:
                 // Leaves at least 10 pixels of the area uncovered. Example: width 300, requested
                 // 400 gives 290.
                 maxSize = ctrl.SubClassRect.Width - 10;
@@ -562,7 +562,7 @@ namespace ObroVik.Extensions {
                   workRect.Width = maxSize;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Right:
+              case ADXWindowLayout.Right:
                 maxSize = ctrl.SubClassRect.Width - 10;
                 if (lyParams.LayoutSize < maxSize) {
                   workRect.X = workRect.Right - lyParams.LayoutSize;
@@ -573,7 +573,7 @@ namespace ObroVik.Extensions {
                 }
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Top:
+              case ADXWindowLayout.Top:
                 maxSize = ctrl.SubClassRect.Height - 10;
                 if (lyParams.LayoutSize < maxSize)
                   workRect.Height = lyParams.LayoutSize;
@@ -585,7 +585,7 @@ namespace ObroVik.Extensions {
                 }
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Bottom:
+              case ADXWindowLayout.Bottom:
                 maxSize = ctrl.SubClassRect.Height - 10;
                 if (lyParams.LayoutSize < maxSize) {
                   workRect.Y = workRect.Bottom - lyParams.LayoutSize;
@@ -600,21 +600,21 @@ namespace ObroVik.Extensions {
                 }
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Client:
+              case ADXWindowLayout.Client:
                 workRect = ctrl.WindowRect;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
             }
           } else {            
             switch (ctrl.Layout) {
-              case OBDELIXWindowLayout.Left:
+              case ADXWindowLayout.Left:
                 maxSize = workRect.Width - 10;
                 if (lyParams.LayoutSize < maxSize)
                   workRect.Width = lyParams.LayoutSize;
                 else
                   workRect.Width = maxSize;
                 break;
-              case OBDELIXWindowLayout.Right:
+              case ADXWindowLayout.Right:
                 maxSize = workRect.Width - 10;
                 if (lyParams.LayoutSize < maxSize) {
                   workRect.X = workRect.Right - lyParams.LayoutSize;
@@ -624,7 +624,7 @@ namespace ObroVik.Extensions {
                   workRect.Width = maxSize;
                 }
                 break;
-              case OBDELIXWindowLayout.Top:
+              case ADXWindowLayout.Top:
                 maxSize = workRect.Height - 10;
                 if (lyParams.LayoutSize < maxSize)
                   workRect.Height = lyParams.LayoutSize;
@@ -634,7 +634,7 @@ namespace ObroVik.Extensions {
                 workRect.Width = ctrl.WindowRect.Width;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Bottom:
+              case ADXWindowLayout.Bottom:
                 maxSize = workRect.Height - 10;
                 if (lyParams.LayoutSize < maxSize) {
                   workRect.Y = workRect.Bottom - lyParams.LayoutSize;
@@ -647,7 +647,7 @@ namespace ObroVik.Extensions {
                 workRect.Width = ctrl.WindowRect.Width;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
-              case OBDELIXWindowLayout.Client:
+              case ADXWindowLayout.Client:
                 workRect = ctrl.WindowRect;
                 ctrl.OffsetExcludeItem(ref workRect);
                 break;
@@ -659,8 +659,8 @@ namespace ObroVik.Extensions {
           this.dragPanel.SetPosition(hostRect.Left + workRect.Left, hostRect.Top + workRect.Top, workRect.Width, workRect.Height);
           if (!this.dragPanel.Visible) this.dragPanel.Visible = true;
         } else {
-          ctrl.State = OBDELIXDrawControlState.Disabled;
-          this.ContainerCursor = ObdelixCursors.DragInvalid;
+          ctrl.State = ADXDrawControlState.Disabled;
+          this.ContainerCursor = AdxCursors.DragInvalid;
         }
       }
     }
@@ -673,10 +673,10 @@ namespace ObroVik.Extensions {
     /// Only a button that is still Focused at release produces a drop.
     /// </summary>
     internal void DoMouseSelect(object sender, EventArgs e) {
-      if (this.SelectedControl != null && this.SelectedControl.State == OBDELIXDrawControlState.Focused) {
+      if (this.SelectedControl != null && this.SelectedControl.State == ADXDrawControlState.Focused) {
         int i = (int)this.SelectedControl.Layout;
         // Task pane layouts are sent in the second byte. For example, layout 2 is sent as 512.
-        if (this.SelectedControl.ItemType == ObdelixItemType.OfficeTaskPane) i = (i << 8);
+        if (this.SelectedControl.ItemType == AdxItemType.OfficeTaskPane) i = (i << 8);
         // Posted, not sent, so the form applies the new position after this handler returns.
         WindowsAPI.PostMessage(this.formHandle, (int)SubclassMessages.msgSetDragForm, (IntPtr)(int)this.SelectedControl.ItemType, (IntPtr)i);
       }
@@ -695,23 +695,23 @@ namespace ObroVik.Extensions {
       }
     }
   }
-  #endregion ObdelixRegionDragContainer
+  #endregion AdxRegionDragContainer
 
-  #region ObdelixDragCustomControl
+  #region AdxDragCustomControl
   /// <summary>
   /// A tree of drop buttons. The root has no owner and only holds children; leaves hit-test and
   /// paint.
   /// </summary>
-  internal class ObdelixDragCustomControl {
+  internal class AdxDragCustomControl {
     /// <summary>
     /// Distance constants for button placement; subclasses use them.
     /// </summary>
     public const int edgeOffset = 20;
     public const int edgeOffsetClient = 4;
 
-    protected ObdelixDragCustomControl parent = null;
+    protected AdxDragCustomControl parent = null;
 
-    protected ObdelixRegionDragContainer owner = null;
+    protected AdxRegionDragContainer owner = null;
 
     internal ArrayList Controls = null;
 
@@ -732,15 +732,15 @@ namespace ObroVik.Extensions {
     #endregion WindowRect
 
     #region ItemType
-    protected ObdelixItemType itemType = ObdelixItemType.OlUnknown;
-    internal ObdelixItemType ItemType {
+    protected AdxItemType itemType = AdxItemType.OlUnknown;
+    internal AdxItemType ItemType {
       get { return this.itemType; }
     }
     #endregion ItemType
 
     #region Layout
-    protected OBDELIXWindowLayout layout = OBDELIXWindowLayout.Left;
-    internal OBDELIXWindowLayout Layout {
+    protected ADXWindowLayout layout = ADXWindowLayout.Left;
+    internal ADXWindowLayout Layout {
       get { return this.layout; }
     }
     #endregion Layout
@@ -752,8 +752,8 @@ namespace ObroVik.Extensions {
     }
     #endregion AppHandle
     #region State
-    private OBDELIXDrawControlState fState = OBDELIXDrawControlState.Up;
-    internal OBDELIXDrawControlState State {
+    private ADXDrawControlState fState = ADXDrawControlState.Up;
+    internal ADXDrawControlState State {
       get { return this.fState; }
       set {
         if (this.fState != value) {
@@ -762,7 +762,7 @@ namespace ObroVik.Extensions {
           // set.
           this.owner.CanvasChanged();
           // Focusing immediately computes and shows the preview.
-          if (this.fState == OBDELIXDrawControlState.Focused) this.owner.DoMouseFocused(this, null);
+          if (this.fState == ADXDrawControlState.Focused) this.owner.DoMouseFocused(this, null);
         }
       }
     }
@@ -771,12 +771,12 @@ namespace ObroVik.Extensions {
     /// <summary>
     /// Root constructor: no owner, layout or handle, only an empty child list.
     /// </summary>
-    public ObdelixDragCustomControl() {
+    public AdxDragCustomControl() {
       if (this.Controls == null) this.Controls = new ArrayList();
     }
 
-    public ObdelixDragCustomControl(ObdelixDragCustomControl AParent, ObdelixRegionDragContainer AOwner, 
-                       ObdelixItemType AItemType, OBDELIXWindowLayout ALayout, IntPtr AHandle) {
+    public AdxDragCustomControl(AdxDragCustomControl AParent, AdxRegionDragContainer AOwner, 
+                       AdxItemType AItemType, ADXWindowLayout ALayout, IntPtr AHandle) {
       this.parent = AParent;
       this.owner = AOwner;
       this.itemType = AItemType;
@@ -793,7 +793,7 @@ namespace ObroVik.Extensions {
     public void Dispose() {
       if (this.Controls != null) {
         if (this.Controls.Count > 0) {
-          foreach (ObdelixDragCustomControl item in this.Controls) {
+          foreach (AdxDragCustomControl item in this.Controls) {
             if (item != null) item.Dispose();
           }
         }
@@ -808,7 +808,7 @@ namespace ObroVik.Extensions {
     /// Defaults to Disabled with size 0. Subclasses fill in the real values before the form is
     /// asked.
     /// </summary>
-    internal virtual void GetLayoutParams(ref ObdelixDragLayoutParams param) {
+    internal virtual void GetLayoutParams(ref AdxDragLayoutParams param) {
       param.Disabled = true;
       param.ItemType = this.itemType;
       param.Layout = this.layout;
@@ -819,9 +819,9 @@ namespace ObroVik.Extensions {
     protected virtual Rectangle GetLayoutRect(int LayoutIndex) {
       WindowsAPI.RECT refRect;
       WindowsAPI.RECT itemRect = new WindowsAPI.RECT();
-      WindowsAPI.GetWindowRect(this.owner.ObdelixHandle, out refRect);
+      WindowsAPI.GetWindowRect(this.owner.AdxHandle, out refRect);
       WindowsAPI.WINDOWPOS retVal = new WindowsAPI.WINDOWPOS();
-      IntPtr ptrWParam = ObdelixMarshal.NewPtr(retVal);
+      IntPtr ptrWParam = AdxMarshal.NewPtr(retVal);
       // On a reply of 77 the position is relative to the parent's client area and is shifted to
       // screen coordinates. Otherwise the window's screen rectangle is used.
       if ((int)WindowsAPI.SendMessage(this.appHandle, (int)SubclassMessages.msgGetAppWindowPos, (IntPtr)LayoutIndex, ptrWParam) == 77) {
@@ -844,7 +844,7 @@ namespace ObroVik.Extensions {
 
     internal virtual void Paint(Graphics ACanvas) {
       if (this.Controls.Count > 0) {
-        foreach (ObdelixDragCustomControl item in this.Controls) {
+        foreach (AdxDragCustomControl item in this.Controls) {
           if (item != null) item.Paint(ACanvas);
         }
       }
@@ -859,21 +859,21 @@ namespace ObroVik.Extensions {
     internal virtual void OffsetExcludeItem(ref Rectangle ARect) {
       if (this.owner.currentItemsCount < 2 && this.appHandle == this.owner.currentAppHandle) {
         switch (this.owner.currentLayout) {
-          case OBDELIXWindowLayout.Left:
+          case ADXWindowLayout.Left:
             ARect.Width += (ARect.Left - this.subClassRect.Left);
             ARect.X = this.subClassRect.Left;
             break;
-          case OBDELIXWindowLayout.Right:
+          case ADXWindowLayout.Right:
             ARect.Width += (this.subClassRect.Right - ARect.Right);
             break;
-          case OBDELIXWindowLayout.Top:
-            if (this.Layout == OBDELIXWindowLayout.Client) {
+          case ADXWindowLayout.Top:
+            if (this.Layout == ADXWindowLayout.Client) {
               ARect.Height += ARect.Top - this.subClassRect.Top;
               ARect.Y = this.subClassRect.Top;
             }
             break;
-          case OBDELIXWindowLayout.Bottom:
-            if (this.Layout == OBDELIXWindowLayout.Client) ARect.Height = this.subClassRect.Bottom - ARect.Top;
+          case ADXWindowLayout.Bottom:
+            if (this.Layout == ADXWindowLayout.Client) ARect.Height = this.subClassRect.Bottom - ARect.Top;
             break;
         }        
       }
@@ -885,10 +885,10 @@ namespace ObroVik.Extensions {
     /// Depth-first; the first leaf in insertion order whose bounds contain the point wins. A node
     /// with children never matches itself.
     /// </summary>
-    internal virtual ObdelixDragCustomControl FindControl(Point ACursorPos) {
-      ObdelixDragCustomControl retVal = null;
+    internal virtual AdxDragCustomControl FindControl(Point ACursorPos) {
+      AdxDragCustomControl retVal = null;
       if (this.Controls.Count > 0) {
-        foreach (ObdelixDragCustomControl item in this.Controls) {
+        foreach (AdxDragCustomControl item in this.Controls) {
           retVal = item.FindControl(ACursorPos);          
           if (retVal != null) {break;}
         }
@@ -899,5 +899,5 @@ namespace ObroVik.Extensions {
     }
     #endregion FindControl
   }
-  #endregion ObdelixDragCustomControl
+  #endregion AdxDragCustomControl
 }

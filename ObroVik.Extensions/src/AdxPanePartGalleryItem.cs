@@ -7,7 +7,7 @@ namespace ObroVik.Extensions
     /// One tab in the strip shown while the pane is minimized, bound to a single container item by
     /// index and to that item's form handle.
     /// </summary>
-    internal class ObdelixPanePartGalleryItem : ObdelixPanePart
+    internal class AdxPanePartGalleryItem : AdxPanePart
     {
         /// <summary>
         /// Stays -1 until IntCreateParts assigns an index; while it is negative CreateParts adds no
@@ -15,7 +15,7 @@ namespace ObroVik.Extensions
         /// </summary>
         private int fCurrentItemIndex = -1;
         internal IntPtr FormHandle = IntPtr.Zero;
-        public ObdelixPanePartGalleryItem(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : 
+        public AdxPanePartGalleryItem(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : 
             base(AOwner, AParent, APriority)
         {
         }
@@ -32,10 +32,10 @@ namespace ObroVik.Extensions
             // bottom and a horizontal one pads left and right.
             switch (Owner.PaneLayout)
             {
-                case ObdelixPaneLayout.plVertical:
+                case AdxPaneLayout.plVertical:
                     fBoundsOffsetHeight = Owner.GetDPISize(4);
                     break;
-                case ObdelixPaneLayout.plHorizontal:
+                case AdxPaneLayout.plHorizontal:
                     fBoundsOffsetWidth = Owner.GetDPISize(4);
                     break;
                 default:
@@ -59,9 +59,9 @@ namespace ObroVik.Extensions
             // Selected only when the owner accepts the floating show, otherwise the tab drops back
             // to Up.
             if (Owner.DoShowFloating(fCurrentItemIndex))
-                State = OBDELIXDrawControlState.Selected;
+                State = ADXDrawControlState.Selected;
             else
-                State = OBDELIXDrawControlState.Up;
+                State = ADXDrawControlState.Up;
         }
 
         public override int IndexOf()
@@ -76,7 +76,7 @@ namespace ObroVik.Extensions
             return base.UpdateHitTest(ht, pt);
         }
 
-        internal override OBDELIXDrawControlState State
+        internal override ADXDrawControlState State
         {
             get
             {
@@ -88,7 +88,7 @@ namespace ObroVik.Extensions
                 // still repainted on any requested change.
                 if (fState != value && !(Disabled()))
                 {
-                    if (fState != OBDELIXDrawControlState.Selected)
+                    if (fState != ADXDrawControlState.Selected)
                         fState = value;
 
                     Owner.CanvasChanged();
@@ -103,7 +103,7 @@ namespace ObroVik.Extensions
                 int result = fDefaultWidth;
                 if (fParts.Count > 0)
                 {
-                    if (Owner.PaneLayout == ObdelixPaneLayout.plVertical)
+                    if (Owner.PaneLayout == AdxPaneLayout.plVertical)
                     {
                         // Width is the single child's width plus one inset, taken on the side that
                         // matches the layout.
@@ -122,9 +122,9 @@ namespace ObroVik.Extensions
         /// Only the tab itself is returned, never its icon or caption, so clicks and hover always
         /// land on the tab.
         /// </summary>
-        internal override ObdelixPanePart FindPart(Point ACursorPos)
+        internal override AdxPanePart FindPart(Point ACursorPos)
         {
-            ObdelixPanePart result = null;
+            AdxPanePart result = null;
             if (fBounds.Contains(ACursorPos))
             {
                 result = this;
@@ -141,8 +141,8 @@ namespace ObroVik.Extensions
                 base.CreateParts();
                 // The icon gets a higher priority (2) than the caption (1).
                 if (Owner.IsIconPresent(fCurrentItemIndex))
-                    AddPart(typeof(ObdelixPanePartGalleryItemIcon), 2);
-                AddPart(typeof(ObdelixPanePartGalleryItemCaption), 1);
+                    AddPart(typeof(AdxPanePartGalleryItemIcon), 2);
+                AddPart(typeof(AdxPanePartGalleryItemCaption), 1);
             }
         }
 
@@ -156,7 +156,7 @@ namespace ObroVik.Extensions
 
         internal override void Paint(Graphics dc)
         {
-            OBDELIXContainerItem itm = null;
+            ADXContainerItem itm = null;
             // Falls back to the owner's own item when the index does not resolve, for example the
             // single tab built with index 0 when there is no container form.
             if (!(Owner.GetPaneItem(fCurrentItemIndex, ref itm)))
@@ -182,7 +182,7 @@ namespace ObroVik.Extensions
             }
         }
 
-        internal override ObdelixPanePart GetHighlightPart(IntPtr formHandle)
+        internal override AdxPanePart GetHighlightPart(IntPtr formHandle)
         {
             if (FormHandle == formHandle)
                 return this;

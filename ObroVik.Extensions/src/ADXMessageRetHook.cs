@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace ObroVik.Extensions
 {
-	#region OBDELIXMessageRetHook Class
+	#region ADXMessageRetHook Class
 
 	/// <summary>
 	/// WH_CALLWNDPROCRET hook. The base handler does nothing, and it subscribes to no messages.
 	/// </summary>
-	internal class OBDELIXMessageRetHook
+	internal class ADXMessageRetHook
 	{
 		public delegate bool HookHandler(IntPtr hwnd, int message, IntPtr wParam, IntPtr lParam, IntPtr lResult);
 
@@ -94,7 +94,7 @@ namespace ObroVik.Extensions
 			{
 				MethodInfo SubscribeMethod = module.GetType().BaseType.GetMethod("SubscribeToUnmanagedHook", BindingFlags.Instance | BindingFlags.NonPublic);
 				if (SubscribeMethod != null)
-					SubscribeMethod.Invoke(module, new object[] { this.HookType, new OBDELIXMessageRetHook.HookHandler(CallHook), messages.ToArray() });
+					SubscribeMethod.Invoke(module, new object[] { this.HookType, new ADXMessageRetHook.HookHandler(CallHook), messages.ToArray() });
 			}
 		}
 

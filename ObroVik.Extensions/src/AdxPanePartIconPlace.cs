@@ -3,11 +3,11 @@ using System.Drawing;
 namespace ObroVik.Extensions
 {
     /// <summary>
-    /// Stretching holder that insets a ObdelixPanePartIcon horizontally by 4 DPI-scaled pixels.
+    /// Stretching holder that insets a AdxPanePartIcon horizontally by 4 DPI-scaled pixels.
     /// </summary>
-    internal class ObdelixPanePartIconPlace : ObdelixPanePart
+    internal class AdxPanePartIconPlace : AdxPanePart
     {
-        public ObdelixPanePartIconPlace(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartIconPlace(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -23,7 +23,7 @@ namespace ObroVik.Extensions
         protected override void CreateParts()
         {
             base.CreateParts();
-            AddPart(typeof(ObdelixPanePartIcon), 0);
+            AddPart(typeof(AdxPanePartIcon), 0);
         }
 
     }

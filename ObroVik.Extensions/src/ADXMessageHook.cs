@@ -5,13 +5,13 @@ using System.Reflection;
 
 namespace ObroVik.Extensions
 {
-	#region OBDELIXMessageHook Class
+	#region ADXMessageHook Class
 
 	/// <summary>
 	/// WH_CALLWNDPROC hook that marks when IME composition starts. It does not clear the flag
 	/// directly when composition ends.
 	/// </summary>
-	internal class OBDELIXMessageHook
+	internal class ADXMessageHook
 	{
 		public delegate bool HookHandler(IntPtr hwnd, int message, IntPtr wParam, IntPtr lParam);
 
@@ -21,7 +21,7 @@ namespace ObroVik.Extensions
 		/// </summary>
 		internal const int msgEndComposition = 1073;
 
-		internal OBDELIXCustomHostHook Parent
+		internal ADXCustomHostHook Parent
 		{
 			get { return fParent; }
 		}
@@ -31,7 +31,7 @@ namespace ObroVik.Extensions
 		protected WindowsAPI.HookProc CallbackDelegate = null;
 		protected IntPtr HookHandle = IntPtr.Zero;
 		private WindowsAPI.CWPSTRUCT msg = new WindowsAPI.CWPSTRUCT();
-		protected OBDELIXCustomHostHook fParent = null;
+		protected ADXCustomHostHook fParent = null;
 
 		public IntPtr SetHook(long handleWindowOfThread = 0L)
 		{
@@ -108,7 +108,7 @@ namespace ObroVik.Extensions
 			{
 				MethodInfo SubscribeMethod = module.GetType().BaseType.GetMethod("SubscribeToUnmanagedHook", BindingFlags.Instance | BindingFlags.NonPublic);
 				if (SubscribeMethod != null)
-					SubscribeMethod.Invoke(module, new object[] { this.HookType, new OBDELIXMessageHook.HookHandler(CallHook), messages.ToArray() });
+					SubscribeMethod.Invoke(module, new object[] { this.HookType, new ADXMessageHook.HookHandler(CallHook), messages.ToArray() });
 			}
 		}
 

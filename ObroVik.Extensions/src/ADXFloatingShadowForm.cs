@@ -3,16 +3,16 @@ using System.Windows.Forms;
 
 namespace ObroVik.Extensions
 {
-	#region OBDELIXFloatingShadowForm Class
+	#region ADXFloatingShadowForm Class
 
 	/// <summary>
 	/// Layered form that paints the owner container's shadow through its painter.
 	/// </summary>
-	internal class OBDELIXFloatingShadowForm : OBDELIXLayeredForm
+	internal class ADXFloatingShadowForm : ADXLayeredForm
 	{
-		private OBDELIXContainerControl owner = null;
+		private ADXContainerControl owner = null;
 
-		internal OBDELIXFloatingShadowForm(OBDELIXContainerControl Owner)
+		internal ADXFloatingShadowForm(ADXContainerControl Owner)
 		{
 			owner = Owner;
 		}

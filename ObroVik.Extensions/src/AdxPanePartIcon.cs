@@ -5,9 +5,9 @@ namespace ObroVik.Extensions
     /// <summary>
     /// Pane icon, drawn with index -1, which the owner uses for its own icon rather than a tab's.
     /// </summary>
-    internal class ObdelixPanePartIcon : ObdelixPanePart
+    internal class AdxPanePartIcon : AdxPanePart
     {
-        public ObdelixPanePartIcon(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartIcon(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 

@@ -8,12 +8,12 @@ namespace ObroVik.Extensions
     /// Resizing bar between the pane and its host. A double-click, or its child button, toggles the
     /// collapse.
     /// </summary>
-    internal class ObdelixPanePartSplitter : ObdelixPanePart
+    internal class AdxPanePartSplitter : AdxPanePart
     {
         private const int WM_MOUSEMOVE = 0x0200;
 
-        private ObdelixPanePartSplitterButton fSplitterButton = null;
-        public ObdelixPanePartSplitter(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        private AdxPanePartSplitterButton fSplitterButton = null;
+        public AdxPanePartSplitter(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -47,7 +47,7 @@ namespace ObroVik.Extensions
             {
                 if (Owner.IsSplitButtonPresent() || Owner.IsHiddenState())
                 {
-                    fSplitterButton = new ObdelixPanePartSplitterButton(Owner, this, 0);
+                    fSplitterButton = new AdxPanePartSplitterButton(Owner, this, 0);
                     AddPart(fSplitterButton);
                 }
             }
@@ -59,9 +59,9 @@ namespace ObroVik.Extensions
             fSplitterButton = null;
         }
 
-        internal override ObdelixPanePart FindPart(Point ACursorPos)
+        internal override AdxPanePart FindPart(Point ACursorPos)
         {
-            ObdelixPanePart result = null;
+            AdxPanePart result = null;
             if (fSplitterButton != null)
             {
                 Rectangle r = fSplitterButton.Bounds;
@@ -77,7 +77,7 @@ namespace ObroVik.Extensions
             return result;
         }
 
-        internal override OBDELIXDrawControlState State
+        internal override ADXDrawControlState State
         {
             get
             {
@@ -89,7 +89,7 @@ namespace ObroVik.Extensions
                 {
                     fState = value;
                     // Returning to Up resets the cursor that hovering changed.
-                    if (fState == OBDELIXDrawControlState.Up)
+                    if (fState == ADXDrawControlState.Up)
                         Owner.SetMouseCursor(Cursors.Default);
                 }
             }
@@ -134,16 +134,16 @@ namespace ObroVik.Extensions
                     int d = Owner.GetDPISize(18);
                     switch (Owner.FormLayout)
                     {
-                        case OBDELIXWindowLayout.Left:
-                        case OBDELIXWindowLayout.Right:
+                        case ADXWindowLayout.Left:
+                        case ADXWindowLayout.Right:
                             // A centered button 2×d long (d is 18 DPI-scaled pixels) and the
                             // splitter depth thick, oriented across the side the pane docks to.
                             // The rectangle is built relative to the splitter and then offset by
                             // its bounds.
                             r = new Rectangle((width - depth) / 2, height / 2 - d, depth, d * 2);
                             break;
-                        case OBDELIXWindowLayout.Top:
-                        case OBDELIXWindowLayout.Bottom:
+                        case ADXWindowLayout.Top:
+                        case ADXWindowLayout.Bottom:
                             r = new Rectangle(width / 2 - d, (height - depth) / 2, d * 2, depth);
                             break;
                         default:
@@ -164,7 +164,7 @@ namespace ObroVik.Extensions
             // Nothing is drawn while minimized or in client layout.
             if (!(Owner.IsMinimizedState()))
                 if (!(Owner.IsClientLayout()))
-                   Owner.OnDrawSplitter(new DrawArgs((ObdelixPanePart)this, dc, fBounds));
+                   Owner.OnDrawSplitter(new DrawArgs((AdxPanePart)this, dc, fBounds));
         }
     }
 }

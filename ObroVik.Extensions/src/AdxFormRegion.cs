@@ -5,17 +5,17 @@ using Microsoft.Win32;
 
 namespace ObroVik.Extensions
 {
-	#region ObdelixFormRegion Class
+	#region AdxFormRegion Class
 	
 	/// <summary>
-	/// Provide the ObdelixFormRegion class
+	/// Provide the AdxFormRegion class
 	/// </summary>
-	internal class ObdelixFormRegion
+	internal class AdxFormRegion
 	{
 		#region Fields
-		public OBDELIXForm Owner;
-		internal ObdelixInternalRegionState state;
-		private ObdelixRegionParam regionParam = new ObdelixRegionParam();
+		public ADXForm Owner;
+		internal AdxInternalRegionState state;
+		private AdxRegionParam regionParam = new AdxRegionParam();
 		private string layoutKey = null;
 		#endregion
 		#region Auto-Properties
@@ -27,17 +27,17 @@ namespace ObroVik.Extensions
 		/// Starts with size 0 and state ssUnknown; Initialize fills them in from the host or the
 		/// registry.
 		/// </summary>
-		public ObdelixFormRegion(OBDELIXForm AOwner)
+		public AdxFormRegion(ADXForm AOwner)
 		{
 			Owner = AOwner;
 			Size = 0;
-			state = ObdelixInternalRegionState.ssUnknown;
+			state = AdxInternalRegionState.ssUnknown;
 		}
 		#endregion
 
 		#region Properties
 
-		public ObdelixInternalRegionState State
+		public AdxInternalRegionState State
 		{
 			get
 			{
@@ -49,7 +49,7 @@ namespace ObroVik.Extensions
 				// when the owner is not visible.
 				Log.AddMessage("Set State");
 				Owner.ReleaseFloating();
-				ObdelixInternalRegionState oldState = state;
+				AdxInternalRegionState oldState = state;
 				state = value;
 				if (Owner.Visible)
 				{
@@ -57,27 +57,27 @@ namespace ObroVik.Extensions
 					// sends the state alone.
 					if (!Owner.Injected)
 					{
-						ObdelixRegionParam par;
-						par = new ObdelixRegionParam();
+						AdxRegionParam par;
+						par = new AdxRegionParam();
 						par.Size = -1;
 						par.State = state;
-						ObdelixFormRegion.SetRegionParam(Owner.AppWindow.Handle, par, Owner.ObdelixLayout);
+						AdxFormRegion.SetRegionParam(Owner.AppWindow.Handle, par, Owner.AdxLayout);
 					}
 					else
 					{
 						switch (value)
 						{
-							case ObdelixInternalRegionState.ssNormal:
+							case AdxInternalRegionState.ssNormal:
 								Owner.UpdateDockLayout(true);
 								Owner.ShowOnTop(true);
 								break;
-							case ObdelixInternalRegionState.ssHidden:
+							case AdxInternalRegionState.ssHidden:
 								Owner.HideOfTop();
 								break;
-							case ObdelixInternalRegionState.ssMinimized:
+							case AdxInternalRegionState.ssMinimized:
 								// Minimizing from normal shrinks the dock layout and hides the
 								// pane. From any other state the pane is shown on top instead.
-								if (oldState == ObdelixInternalRegionState.ssNormal)
+								if (oldState == AdxInternalRegionState.ssNormal)
 								{
 									Owner.UpdateDockLayout(false);
 									Owner.HideOfTop();
@@ -86,7 +86,7 @@ namespace ObroVik.Extensions
 									Owner.ShowOnTop(true);
 								break;
 						}
-						Owner.AppWindow.ObdelixRefresh();
+						Owner.AppWindow.AdxRefresh();
 					}
 				}
 			}
@@ -99,19 +99,19 @@ namespace ObroVik.Extensions
 		public void Initialize()
 		{
 			// Client layouts have no stored region. They are always normal with size 0.
-			if ((Owner.ObdelixLayout == OBDELIXWindowLayout.Client) || Owner.IsClientLayout)
+			if ((Owner.AdxLayout == ADXWindowLayout.Client) || Owner.IsClientLayout)
 			{
-				state = ObdelixInternalRegionState.ssNormal;
+				state = AdxInternalRegionState.ssNormal;
 				Size = 0;
 			}
 			else
 			{
-				if (state == ObdelixInternalRegionState.ssUnknown)
+				if (state == AdxInternalRegionState.ssUnknown)
 					regionParam.State = Owner.GetDefaultRegionState();
 				Owner.GetUserSize(ref regionParam.Size);
 				// The host window's answer wins. The registry is read only when the host does not
 				// answer, and a stored state the owner does not allow falls back to the default.
-				if (!GetRegionParam(Owner.fAppWindow.Handle, ref regionParam, Owner.fObdelixLayout))
+				if (!GetRegionParam(Owner.fAppWindow.Handle, ref regionParam, Owner.fAdxLayout))
 				{
 					if (this.RegistryLoad(ref regionParam))
 					{
@@ -126,16 +126,16 @@ namespace ObroVik.Extensions
 				// Masking with 3 keeps the state within the four values 0..3. For example, 6
 				// becomes 2.
 				int stateInt = (int)(state) & 3;
-				state = (ObdelixInternalRegionState)stateInt;
+				state = (AdxInternalRegionState)stateInt;
 				// A pending requested state overrides the loaded one and is used only once.
-				if (Owner.NeededRegionState != ObdelixInternalRegionState.ssUnknown)
+				if (Owner.NeededRegionState != AdxInternalRegionState.ssUnknown)
 				{
 					state = Owner.NeededRegionState;
-					Owner.NeededRegionState = ObdelixInternalRegionState.ssUnknown;
+					Owner.NeededRegionState = AdxInternalRegionState.ssUnknown;
 				}
 				Size = regionParam.Size;
-				if (state > ObdelixInternalRegionState.ssMinimized) 
-					state = ObdelixInternalRegionState.ssNormal;
+				if (state > AdxInternalRegionState.ssMinimized) 
+					state = AdxInternalRegionState.ssNormal;
 			}
 		}
 
@@ -146,9 +146,9 @@ namespace ObroVik.Extensions
 			Size = sz;
 		}
 
-		public void Store(int ASize, ObdelixInternalRegionState AState)
+		public void Store(int ASize, AdxInternalRegionState AState)
 		{
-			if ((Owner.ObdelixLayout == OBDELIXWindowLayout.Client) || Owner.IsClientLayout)
+			if ((Owner.AdxLayout == ADXWindowLayout.Client) || Owner.IsClientLayout)
 				return;
 			regionParam.Size = ASize;
 			regionParam.State = AState;
@@ -159,42 +159,42 @@ namespace ObroVik.Extensions
 		/// Size is stored in hundredths of a point. It is converted to pixels at the owner's DPI
 		/// and then divided by 100.
 		/// </summary>
-		internal bool RegistryLoad(ref ObdelixRegionParam ARegion)
+		internal bool RegistryLoad(ref AdxRegionParam ARegion)
 		{
 			bool res = false;
 			RegistryKey registry = Owner.AdxRegistryKey();
 			if (registry != null)
 			{
-				layoutKey = Owner.ObdelixLayoutKey();
-				object obj = registry.GetValue(layoutKey + OBDELIXForm.SizeKeyValue);
+				layoutKey = Owner.AdxLayoutKey();
+				object obj = registry.GetValue(layoutKey + ADXForm.SizeKeyValue);
 				if ((obj != null) && (obj is Int32))
 					ARegion.Size = Utils.ToPixels((Int32)obj, Owner.DPI) / 100;
-				obj = registry.GetValue(layoutKey + OBDELIXForm.StateKeyValue);
+				obj = registry.GetValue(layoutKey + ADXForm.StateKeyValue);
 				if ((obj != null) && (obj is Int32))
 				{
-					ARegion.State = ObdelixInternalRegionState.ssUnknown;
+					ARegion.State = AdxInternalRegionState.ssUnknown;
 					// Any stored value other than 1..3 becomes normal.
 					switch ((Int32)obj)
 					{
 						case 1:
-							ARegion.State = ObdelixInternalRegionState.ssNormal;
+							ARegion.State = AdxInternalRegionState.ssNormal;
 							break;
 						case 2:
-							ARegion.State = ObdelixInternalRegionState.ssHidden;
+							ARegion.State = AdxInternalRegionState.ssHidden;
 							break;
 						case 3:
-							ARegion.State = ObdelixInternalRegionState.ssMinimized;
+							ARegion.State = AdxInternalRegionState.ssMinimized;
 							break;
 						default:
-							ARegion.State = ObdelixInternalRegionState.ssNormal;
+							ARegion.State = AdxInternalRegionState.ssNormal;
 							break;
 					}
 					// Without the split button a pane cannot be hidden, so hidden is loaded as
 					// minimized.
 					if (!Owner.FSplitButtonVisible)
 					{
-						if (ARegion.State == ObdelixInternalRegionState.ssHidden)
-							ARegion.State = ObdelixInternalRegionState.ssMinimized;
+						if (ARegion.State == AdxInternalRegionState.ssHidden)
+							ARegion.State = AdxInternalRegionState.ssMinimized;
 					}
 					// Returns true only when a state value was found. A size alone is applied but
 					// still returns false.
@@ -209,7 +209,7 @@ namespace ObroVik.Extensions
 		/// Writes into the layout key remembered by RegistryLoad, so it relies on a load having run
 		/// first. The key is closed after writing.
 		/// </summary>
-		private bool RegistrySave(ObdelixRegionParam ARegion)
+		private bool RegistrySave(AdxRegionParam ARegion)
 		{
 			bool res = false;
 			RegistryKey registry = Owner.AdxRegistryKey();
@@ -217,8 +217,8 @@ namespace ObroVik.Extensions
 			{
 				// Pixels are turned into points and multiplied by 100, so a fractional point size
 				// survives as an integer.
-				registry.SetValue(layoutKey + OBDELIXForm.SizeKeyValue, (int)System.Math.Round(Utils.ToPoints(ARegion.Size, Owner.DPI) * 100));
-				registry.SetValue(layoutKey + OBDELIXForm.StateKeyValue, (int)ARegion.State);
+				registry.SetValue(layoutKey + ADXForm.SizeKeyValue, (int)System.Math.Round(Utils.ToPoints(ARegion.Size, Owner.DPI) * 100));
+				registry.SetValue(layoutKey + ADXForm.StateKeyValue, (int)ARegion.State);
 				registry.Close();
 				res = true;
 			}
@@ -230,7 +230,7 @@ namespace ObroVik.Extensions
 		/// The host fills an unmanaged buffer the size of the structure. The result is copied back
 		/// only on the 77 reply, and the buffer is always freed.
 		/// </summary>
-		internal static bool GetRegionParam(IntPtr RegionHandle, ref ObdelixRegionParam param, OBDELIXWindowLayout layout)
+		internal static bool GetRegionParam(IntPtr RegionHandle, ref AdxRegionParam param, ADXWindowLayout layout)
 		{
 			bool result = false;
 			if (RegionHandle != IntPtr.Zero)
@@ -240,7 +240,7 @@ namespace ObroVik.Extensions
 				{
 					if (((IntPtr)SubclassMessages.msgGetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout)).ToInt64() == 77/*RW_DONE*/)
 					{
-						param = (ObroVik.Extensions.ObdelixRegionParam)Marshal.PtrToStructure(lParam, typeof(ObroVik.Extensions.ObdelixRegionParam));
+						param = (ObroVik.Extensions.AdxRegionParam)Marshal.PtrToStructure(lParam, typeof(ObroVik.Extensions.AdxRegionParam));
 						result = true;
 					}
 				}
@@ -256,7 +256,7 @@ namespace ObroVik.Extensions
 		/// Marshals the parameters into a temporary buffer for the host. Returns true only when the
 		/// host replies 77.
 		/// </summary>
-		internal static bool SetRegionParam(IntPtr RegionHandle, ObdelixRegionParam param, OBDELIXWindowLayout layout)
+		internal static bool SetRegionParam(IntPtr RegionHandle, AdxRegionParam param, ADXWindowLayout layout)
 		{
 			bool result = false;
 			if (RegionHandle != IntPtr.Zero)

@@ -10,7 +10,7 @@ namespace ObroVik.Extensions
     {
         internal HitTestType HitTest = HitTestType.None;
         internal int ItemIndex = -1;
-        internal ObdelixPanePart Part = null;
+        internal AdxPanePart Part = null;
         internal Point Point = Point.Empty;
     }
 
@@ -20,14 +20,14 @@ namespace ObroVik.Extensions
     /// stretching parts share the rest, and when space runs short the parts of lowest priority
     /// are left out. Parts answer hit tests, keep a draw state and raise click events.
     /// </summary>
-    internal class ObdelixPanePart : IDisposable
+    internal class AdxPanePart : IDisposable
     {
         private const int WM_MOUSEMOVE = 0x0200;
 
-        protected OBDELIXContainerControl fOwner;
-        protected ObdelixPanePart fParent;
+        protected ADXContainerControl fOwner;
+        protected AdxPanePart fParent;
         protected int fPriority;
-        protected List<ObdelixPanePart> fParts = new List<ObdelixPanePart>();
+        protected List<AdxPanePart> fParts = new List<AdxPanePart>();
         protected Rectangle fBounds = Rectangle.Empty;
         protected int fDefaultWidth = 0;
         protected int fDefaultHeight = 0;
@@ -37,15 +37,15 @@ namespace ObroVik.Extensions
         protected internal bool fStretching = false;
         protected internal bool fFloating = false;
         protected bool fEnableDrag = true;
-        protected OBDELIXDrawControlState fState = OBDELIXDrawControlState.Up;
-        protected OBDELIXDrawControlState fFixedState = OBDELIXDrawControlState.Selected;
+        protected ADXDrawControlState fState = ADXDrawControlState.Up;
+        protected ADXDrawControlState fFixedState = ADXDrawControlState.Selected;
         protected HitTestType hitTest = HitTestType.None;
         private bool disposed = false;
 
         internal event EventHandler OnClick;
         internal event EventHandler OnDblClick;
 
-        public ObdelixPanePart(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority)
+        public AdxPanePart(ADXContainerControl AOwner, AdxPanePart AParent, int APriority)
         {
             fOwner = AOwner;
             fParent = AParent;
@@ -54,12 +54,12 @@ namespace ObroVik.Extensions
             CreateParts();
         }
 
-        internal OBDELIXContainerControl Owner
+        internal ADXContainerControl Owner
         {
             get { return fOwner; }
         }
 
-        internal ObdelixPanePart Parent
+        internal AdxPanePart Parent
         {
             get { return fParent; }
         }
@@ -69,7 +69,7 @@ namespace ObroVik.Extensions
             get { return fPriority; }
         }
 
-        internal List<ObdelixPanePart> Parts
+        internal List<AdxPanePart> Parts
         {
             get { return fParts; }
         }
@@ -113,15 +113,15 @@ namespace ObroVik.Extensions
                 if (fParts.Count == 0)
                     return DefaultWidth;
                 int width = 2 * fBoundsOffsetWidth + (fParts.Count - 1) * fIntervalOffset;
-                foreach (ObdelixPanePart part in fParts)
+                foreach (AdxPanePart part in fParts)
                     width += part.RequiredWidth;
                 return width;
             }
         }
 
-        internal virtual OBDELIXDrawControlState State
+        internal virtual ADXDrawControlState State
         {
-            get { return Disabled() ? OBDELIXDrawControlState.Disabled : fState; }
+            get { return Disabled() ? ADXDrawControlState.Disabled : fState; }
             set
             {
                 if (fState != value)
@@ -173,21 +173,21 @@ namespace ObroVik.Extensions
 
         protected virtual void DeleteParts()
         {
-            foreach (ObdelixPanePart part in fParts.ToArray())
+            foreach (AdxPanePart part in fParts.ToArray())
                 part.Dispose();
             fParts.Clear();
         }
 
-        protected ObdelixPanePart AddPart(ObdelixPanePart part)
+        protected AdxPanePart AddPart(AdxPanePart part)
         {
             if (part != null)
                 fParts.Add(part);
             return part;
         }
 
-        protected ObdelixPanePart AddPart(Type partType, int priority)
+        protected AdxPanePart AddPart(Type partType, int priority)
         {
-            ObdelixPanePart part = (ObdelixPanePart)Activator.CreateInstance(partType,
+            AdxPanePart part = (AdxPanePart)Activator.CreateInstance(partType,
                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
                 null, new object[] { fOwner, this, priority }, null);
             return AddPart(part);
@@ -196,7 +196,7 @@ namespace ObroVik.Extensions
         /// <summary>Children run along the pane layout when minimized, else across the header.</summary>
         protected virtual bool IsVerticalFlow()
         {
-            return fOwner.IsMinimizedState() && fOwner.PaneLayout == ObdelixPaneLayout.plVertical;
+            return fOwner.IsMinimizedState() && fOwner.PaneLayout == AdxPaneLayout.plVertical;
         }
 
         /// <summary>
@@ -213,32 +213,32 @@ namespace ObroVik.Extensions
             int length = vertical ? inner.Height : inner.Width;
             int cross = vertical ? inner.Width : inner.Height;
 
-            List<ObdelixPanePart> shown = new List<ObdelixPanePart>(fParts);
+            List<AdxPanePart> shown = new List<AdxPanePart>(fParts);
             while (true)
             {
                 int fixedLength = 0;
-                foreach (ObdelixPanePart p in shown)
+                foreach (AdxPanePart p in shown)
                     if (!p.fStretching)
                         fixedLength += p.DefaultWidth;
                 fixedLength += Math.Max(0, shown.Count - 1) * fIntervalOffset;
                 if (fixedLength <= length || shown.Count == 0)
                     break;
-                ObdelixPanePart lowest = null;
-                foreach (ObdelixPanePart p in shown)
+                AdxPanePart lowest = null;
+                foreach (AdxPanePart p in shown)
                     if (lowest == null || p.fPriority < lowest.fPriority)
                         lowest = p;
                 shown.Remove(lowest);
             }
 
             int fixedTotal = 0, stretchCount = 0;
-            foreach (ObdelixPanePart p in shown)
+            foreach (AdxPanePart p in shown)
             {
                 if (p.fStretching) stretchCount++;
                 else fixedTotal += p.DefaultWidth;
             }
             int free = Math.Max(0, length - fixedTotal - Math.Max(0, shown.Count - 1) * fIntervalOffset);
             int pos = vertical ? inner.Top : inner.Left;
-            foreach (ObdelixPanePart p in fParts)
+            foreach (AdxPanePart p in fParts)
             {
                 if (!shown.Contains(p))
                 {
@@ -261,20 +261,20 @@ namespace ObroVik.Extensions
 
         internal virtual void Paint(Graphics dc)
         {
-            foreach (ObdelixPanePart part in fParts.ToArray())
+            foreach (AdxPanePart part in fParts.ToArray())
                 if (!part.fBounds.IsEmpty)
                     part.Paint(dc);
         }
 
         internal virtual void UpdateRegion(Region ARegion, int X, int Y)
         {
-            foreach (ObdelixPanePart part in fParts)
+            foreach (AdxPanePart part in fParts)
                 part.UpdateRegion(ARegion, X, Y);
         }
 
         internal virtual void UpdateClipRect(ref Rectangle clipRect, int X, int Y)
         {
-            foreach (ObdelixPanePart part in fParts)
+            foreach (AdxPanePart part in fParts)
                 part.UpdateClipRect(ref clipRect, X, Y);
         }
 
@@ -283,13 +283,13 @@ namespace ObroVik.Extensions
         #region hit tests and mouse
 
         /// <summary>The deepest part under the point, or null.</summary>
-        internal virtual ObdelixPanePart FindPart(Point ACursorPos)
+        internal virtual AdxPanePart FindPart(Point ACursorPos)
         {
             if (!fBounds.Contains(ACursorPos))
                 return null;
             for (int i = fParts.Count - 1; i >= 0; i--)
             {
-                ObdelixPanePart found = fParts[i].FindPart(ACursorPos);
+                AdxPanePart found = fParts[i].FindPart(ACursorPos);
                 if (found != null)
                     return found;
             }
@@ -305,11 +305,11 @@ namespace ObroVik.Extensions
         }
 
         /// <summary>The part to highlight for a form handle: this part's first match among children.</summary>
-        internal virtual ObdelixPanePart GetHighlightPart(IntPtr formHandle)
+        internal virtual AdxPanePart GetHighlightPart(IntPtr formHandle)
         {
-            foreach (ObdelixPanePart part in fParts)
+            foreach (AdxPanePart part in fParts)
             {
-                ObdelixPanePart found = part.GetHighlightPart(formHandle);
+                AdxPanePart found = part.GetHighlightPart(formHandle);
                 if (found != null)
                     return found;
             }
@@ -318,27 +318,27 @@ namespace ObroVik.Extensions
 
         internal virtual void DoMouseHover(object Sender, int Param, Point MousePt)
         {
-            if (Param == WM_MOUSEMOVE && fState == OBDELIXDrawControlState.Up)
-                State = OBDELIXDrawControlState.Focused;
+            if (Param == WM_MOUSEMOVE && fState == ADXDrawControlState.Up)
+                State = ADXDrawControlState.Focused;
         }
 
         internal virtual void DoMouseLeave(object Sender)
         {
-            if (fState == OBDELIXDrawControlState.Focused || fState == OBDELIXDrawControlState.Down)
-                State = OBDELIXDrawControlState.Up;
+            if (fState == ADXDrawControlState.Focused || fState == ADXDrawControlState.Down)
+                State = ADXDrawControlState.Up;
         }
 
         internal virtual void DoMouseDown(object Sender, int Param, Point MousePt)
         {
             if (!Disabled())
-                State = OBDELIXDrawControlState.Down;
+                State = ADXDrawControlState.Down;
         }
 
         internal virtual void DoMouseUp(object Sender, int Param, Point MousePt)
         {
-            bool click = fState == OBDELIXDrawControlState.Down && fBounds.Contains(MousePt) && !Disabled();
-            if (fState == OBDELIXDrawControlState.Down)
-                State = fBounds.Contains(MousePt) ? OBDELIXDrawControlState.Focused : OBDELIXDrawControlState.Up;
+            bool click = fState == ADXDrawControlState.Down && fBounds.Contains(MousePt) && !Disabled();
+            if (fState == ADXDrawControlState.Down)
+                State = fBounds.Contains(MousePt) ? ADXDrawControlState.Focused : ADXDrawControlState.Up;
             if (click)
                 DoClick();
         }
@@ -371,11 +371,11 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>A header button drawn by the painter (fPaneButton says which).</summary>
-    internal class ObdelixPanePartButton : ObdelixPanePart
+    internal class AdxPanePartButton : AdxPanePart
     {
-        protected OBDELIXDrawControlType fPaneButton = OBDELIXDrawControlType.None;
+        protected ADXDrawControlType fPaneButton = ADXDrawControlType.None;
 
-        public ObdelixPanePartButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartButton(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -403,16 +403,16 @@ namespace ObroVik.Extensions
             Owner.OnDrawControl(new DrawControlArgs(this, dc, fBounds, fPaneButton, State, 1));
         }
 
-        internal override ObdelixPanePart FindPart(Point ACursorPos)
+        internal override AdxPanePart FindPart(Point ACursorPos)
         {
             return fBounds.Contains(ACursorPos) ? this : null;
         }
     }
 
     /// <summary>A thin line between header parts.</summary>
-    internal class ObdelixPanePartSeparator : ObdelixPanePart
+    internal class AdxPanePartSeparator : AdxPanePart
     {
-        public ObdelixPanePartSeparator(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartSeparator(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -427,20 +427,20 @@ namespace ObroVik.Extensions
 
         internal override void Paint(Graphics dc)
         {
-            Owner.OnDrawControl(new DrawControlArgs(this, dc, fBounds, OBDELIXDrawControlType.Separator, OBDELIXDrawControlState.Up, 1));
+            Owner.OnDrawControl(new DrawControlArgs(this, dc, fBounds, ADXDrawControlType.Separator, ADXDrawControlState.Up, 1));
         }
     }
 
     /// <summary>Minimizes the pane to its header strip, or restores it.</summary>
-    internal class ObdelixPanePartMinimizeButton : ObdelixPanePartButton
+    internal class AdxPanePartMinimizeButton : AdxPanePartButton
     {
-        public ObdelixPanePartMinimizeButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartMinimizeButton(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
         internal override void Initialize()
         {
-            fPaneButton = OBDELIXDrawControlType.Minimize;
+            fPaneButton = ADXDrawControlType.Minimize;
             base.Initialize();
             fEnableDrag = false;
             OnClick += ButtonClick;
@@ -460,15 +460,15 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>Closes the pane (the owner form decides what closing means).</summary>
-    internal class ObdelixPanePartCloseButton : ObdelixPanePartButton
+    internal class AdxPanePartCloseButton : AdxPanePartButton
     {
-        public ObdelixPanePartCloseButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartCloseButton(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
         internal override void Initialize()
         {
-            fPaneButton = OBDELIXDrawControlType.Close;
+            fPaneButton = ADXDrawControlType.Close;
             base.Initialize();
             fEnableDrag = false;
             OnClick += ButtonClick;
@@ -488,9 +488,9 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>The back and next buttons that step through the pane's items.</summary>
-    internal class ObdelixPanePartNavigateButtons : ObdelixPanePart
+    internal class AdxPanePartNavigateButtons : AdxPanePart
     {
-        public ObdelixPanePartNavigateButtons(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartNavigateButtons(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -505,8 +505,8 @@ namespace ObroVik.Extensions
         protected override void CreateParts()
         {
             base.CreateParts();
-            AddPart(typeof(ObdelixPanePartBackButton), 1);
-            AddPart(typeof(ObdelixPanePartNextButton), 0);
+            AddPart(typeof(AdxPanePartBackButton), 1);
+            AddPart(typeof(AdxPanePartNextButton), 0);
         }
 
         public override int DefaultWidth
@@ -514,7 +514,7 @@ namespace ObroVik.Extensions
             get
             {
                 int w = 0, h = 0;
-                Owner.GetButtonSize(OBDELIXDrawControlType.Previous, ref w, ref h);
+                Owner.GetButtonSize(ADXDrawControlType.Previous, ref w, ref h);
                 return w * 2 + fIntervalOffset;
             }
         }
@@ -526,9 +526,9 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>The strip of item tabs shown while the pane is minimized.</summary>
-    internal class ObdelixPanePartGallery : ObdelixPanePart
+    internal class AdxPanePartGallery : AdxPanePart
     {
-        public ObdelixPanePartGallery(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartGallery(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -543,16 +543,16 @@ namespace ObroVik.Extensions
         protected override void CreateParts()
         {
             base.CreateParts();
-            AddPart(typeof(ObdelixPanePartGalleryItems), 0);
+            AddPart(typeof(AdxPanePartGalleryItems), 0);
         }
 
         protected override void UpdateBounds()
         {
-            foreach (ObdelixPanePart part in fParts)
+            foreach (AdxPanePart part in fParts)
                 part.Bounds = fBounds;
         }
 
-        internal override ObdelixPanePart GetHighlightPart(IntPtr formHandle)
+        internal override AdxPanePart GetHighlightPart(IntPtr formHandle)
         {
             return base.GetHighlightPart(formHandle);
         }
@@ -562,9 +562,9 @@ namespace ObroVik.Extensions
     /// The header's icon and caption. A click opens the menu of the pane's items when the pane
     /// holds more than one form.
     /// </summary>
-    internal class ObdelixPanePartMenuAndCaptionEx : ObdelixPanePart
+    internal class AdxPanePartMenuAndCaptionEx : AdxPanePart
     {
-        public ObdelixPanePartMenuAndCaptionEx(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartMenuAndCaptionEx(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -582,7 +582,7 @@ namespace ObroVik.Extensions
         {
             base.CreateParts();
             if (Owner.IsIconPresent(-1))
-                AddPart(typeof(ObdelixPanePartIconPlace), 1);
+                AddPart(typeof(AdxPanePartIconPlace), 1);
         }
 
         protected override bool IsVerticalFlow()
@@ -597,7 +597,7 @@ namespace ObroVik.Extensions
             {
                 Rectangle r = fBounds;
                 int left = r.Left + Owner.GetDPISize(4);
-                foreach (ObdelixPanePart part in fParts)
+                foreach (AdxPanePart part in fParts)
                     if (!part.Bounds.IsEmpty)
                         left = Math.Max(left, part.Bounds.Right + fIntervalOffset);
                 return Rectangle.FromLTRB(left, r.Top, r.Right, r.Bottom);
@@ -606,7 +606,7 @@ namespace ObroVik.Extensions
 
         protected override void UpdateBounds()
         {
-            foreach (ObdelixPanePart part in fParts)
+            foreach (AdxPanePart part in fParts)
             {
                 int w = part.DefaultWidth + Owner.GetDPISize(8);
                 part.Bounds = new Rectangle(fBounds.Left, fBounds.Top, Math.Min(w, fBounds.Width), fBounds.Height);

@@ -7,16 +7,16 @@ namespace ObroVik.Extensions
 {
     /// <summary>One drop target a form offers: the sides of a host window it may be docked to.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct ObdelixDragItemParams
+    internal struct AdxDragItemParams
     {
         public DragWindowLayouts DragLayout;
-        public ObdelixItemType ItemType;
+        public AdxItemType ItemType;
         public IntPtr ItemHandle;
     }
 
     /// <summary>The list of drop targets a form sends with msgSetDragItems.</summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct ObdelixDragItemListHeader
+    internal struct AdxDragItemListHeader
     {
         [MarshalAs(UnmanagedType.Bool)]
         public bool Allowed;
@@ -26,20 +26,20 @@ namespace ObroVik.Extensions
 
     /// <summary>What the form answers about a drop target (msgGetDragLaoyoutParams).</summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct ObdelixDragLayoutParams
+    internal struct AdxDragLayoutParams
     {
         [MarshalAs(UnmanagedType.Bool)]
         public bool Disabled;
-        public ObdelixItemType ItemType;
-        public OBDELIXWindowLayout Layout;
+        public AdxItemType ItemType;
+        public ADXWindowLayout Layout;
         public int LayoutSize;
         public IntPtr AppHandle;
     }
 
     /// <summary>A borderless top-level window that is never activated and stays out of the taskbar.</summary>
-    internal class ObdelixRegionShadowForm : Form
+    internal class AdxRegionShadowForm : Form
     {
-        public ObdelixRegionShadowForm()
+        public AdxRegionShadowForm()
         {
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
@@ -48,7 +48,7 @@ namespace ObroVik.Extensions
             SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
         }
 
-        internal IntPtr ObdelixHandle
+        internal IntPtr AdxHandle
         {
             get { return Handle; }
         }
@@ -60,7 +60,7 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>A borderless top-level window whose content is painted by Draw.</summary>
-    internal class OBDELIXLayeredForm : ObdelixRegionShadowForm
+    internal class ADXLayeredForm : AdxRegionShadowForm
     {
         internal virtual void Draw(Graphics canvas, Rectangle rect)
         {
@@ -74,10 +74,10 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>The drop button for one side of a host window.</summary>
-    internal class ObdelixDragControl : ObdelixDragCustomControl
+    internal class AdxDragControl : AdxDragCustomControl
     {
-        public ObdelixDragControl(ObdelixDragCustomControl AParent, ObdelixRegionDragContainer AOwner,
-                                  ObdelixItemType AItemType, OBDELIXWindowLayout ALayout, IntPtr AHandle)
+        public AdxDragControl(AdxDragCustomControl AParent, AdxRegionDragContainer AOwner,
+                                  AdxItemType AItemType, ADXWindowLayout ALayout, IntPtr AHandle)
             : base(AParent, AOwner, AItemType, ALayout, AHandle)
         {
         }
@@ -90,19 +90,19 @@ namespace ObroVik.Extensions
             int x, y;
             switch (layout)
             {
-                case OBDELIXWindowLayout.Left:
+                case ADXWindowLayout.Left:
                     x = r.Left + edgeOffset;
                     y = r.Top + (r.Height - img.Height) / 2;
                     break;
-                case OBDELIXWindowLayout.Right:
+                case ADXWindowLayout.Right:
                     x = r.Right - edgeOffset - img.Width;
                     y = r.Top + (r.Height - img.Height) / 2;
                     break;
-                case OBDELIXWindowLayout.Top:
+                case ADXWindowLayout.Top:
                     x = r.Left + (r.Width - img.Width) / 2;
                     y = r.Top + edgeOffset;
                     break;
-                case OBDELIXWindowLayout.Bottom:
+                case ADXWindowLayout.Bottom:
                     x = r.Left + (r.Width - img.Width) / 2;
                     y = r.Bottom - edgeOffset - img.Height;
                     break;
@@ -114,16 +114,16 @@ namespace ObroVik.Extensions
             bounds = new Rectangle(x, y, img.Width, img.Height);
         }
 
-        internal override void GetLayoutParams(ref ObdelixDragLayoutParams param)
+        internal override void GetLayoutParams(ref AdxDragLayoutParams param)
         {
             base.GetLayoutParams(ref param);
-            param.Disabled = State == OBDELIXDrawControlState.Disabled;
+            param.Disabled = State == ADXDrawControlState.Disabled;
         }
 
         internal override void Paint(Graphics ACanvas)
         {
             owner.DrawResourceImage(ACanvas, bounds.X, bounds.Y, layout);
-            if (State == OBDELIXDrawControlState.Focused)
+            if (State == ADXDrawControlState.Focused)
             {
                 using (Pen p = new Pen(Color.FromArgb(77, 122, 209), 2))
                     ACanvas.DrawRectangle(p, bounds);
@@ -133,20 +133,20 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>The drop button for a side of an Office task pane area.</summary>
-    internal class ObdelixDragControlCTP : ObdelixDragControl
+    internal class AdxDragControlCTP : AdxDragControl
     {
-        public ObdelixDragControlCTP(ObdelixDragCustomControl AParent, ObdelixRegionDragContainer AOwner,
-                                     ObdelixItemType AItemType, OBDELIXWindowLayout ALayout, IntPtr AHandle)
+        public AdxDragControlCTP(AdxDragCustomControl AParent, AdxRegionDragContainer AOwner,
+                                     AdxItemType AItemType, ADXWindowLayout ALayout, IntPtr AHandle)
             : base(AParent, AOwner, AItemType, ALayout, AHandle)
         {
         }
     }
 
     /// <summary>The drop button for a side of a reading pane: placed in the pane's own rectangle.</summary>
-    internal class ObdelixDragControlRP : ObdelixDragControl
+    internal class AdxDragControlRP : AdxDragControl
     {
-        public ObdelixDragControlRP(ObdelixDragCustomControl AParent, ObdelixRegionDragContainer AOwner,
-                                    ObdelixItemType AItemType, OBDELIXWindowLayout ALayout, IntPtr AHandle)
+        public AdxDragControlRP(AdxDragCustomControl AParent, AdxRegionDragContainer AOwner,
+                                    AdxItemType AItemType, ADXWindowLayout ALayout, IntPtr AHandle)
             : base(AParent, AOwner, AItemType, ALayout, AHandle)
         {
         }
@@ -164,25 +164,25 @@ namespace ObroVik.Extensions
     /// The cross of drop buttons in the middle of a window: a client button with the four sides
     /// around it.
     /// </summary>
-    internal class ObdelixDragControlTotal : ObdelixDragCustomControl
+    internal class AdxDragControlTotal : AdxDragCustomControl
     {
-        public ObdelixDragControlTotal(ObdelixDragCustomControl AParent, ObdelixRegionDragContainer AOwner,
-                                       ObdelixItemType AItemType, IntPtr AHandle)
-            : base(AParent, AOwner, AItemType, OBDELIXWindowLayout.Client, AHandle)
+        public AdxDragControlTotal(AdxDragCustomControl AParent, AdxRegionDragContainer AOwner,
+                                       AdxItemType AItemType, IntPtr AHandle)
+            : base(AParent, AOwner, AItemType, ADXWindowLayout.Client, AHandle)
         {
         }
 
         protected override void SetBounds()
         {
-            Rectangle img = owner.GetResourceBitmapRect(OBDELIXWindowLayout.Client);
+            Rectangle img = owner.GetResourceBitmapRect(ADXWindowLayout.Client);
             bounds = new Rectangle(windowRect.Left + (windowRect.Width - img.Width) / 2,
                                    windowRect.Top + (windowRect.Height - img.Height) / 2, img.Width, img.Height);
         }
 
         internal override void Paint(Graphics ACanvas)
         {
-            owner.DrawResourceImage(ACanvas, bounds.X, bounds.Y, OBDELIXWindowLayout.Client);
-            if (State == OBDELIXDrawControlState.Focused)
+            owner.DrawResourceImage(ACanvas, bounds.X, bounds.Y, ADXWindowLayout.Client);
+            if (State == ADXDrawControlState.Focused)
             {
                 using (Pen p = new Pen(Color.FromArgb(77, 122, 209), 2))
                     ACanvas.DrawRectangle(p, Rectangle.Inflate(bounds, -edgeOffsetClient, -edgeOffsetClient));
@@ -192,10 +192,10 @@ namespace ObroVik.Extensions
     }
 
     /// <summary>The drop cross of a reading pane.</summary>
-    internal class ObdelixDragControlTotalRP : ObdelixDragControlTotal
+    internal class AdxDragControlTotalRP : AdxDragControlTotal
     {
-        public ObdelixDragControlTotalRP(ObdelixDragCustomControl AParent, ObdelixRegionDragContainer AOwner,
-                                         ObdelixItemType AItemType, OBDELIXWindowLayout ALayout, IntPtr AHandle)
+        public AdxDragControlTotalRP(AdxDragCustomControl AParent, AdxRegionDragContainer AOwner,
+                                         AdxItemType AItemType, ADXWindowLayout ALayout, IntPtr AHandle)
             : base(AParent, AOwner, AItemType, AHandle)
         {
             this.layout = ALayout;

@@ -6,16 +6,16 @@ using System.Runtime.InteropServices;
 namespace ObroVik.Extensions
 {
 	[ComVisible(false)]
-	public class OBDELIXContainerControlOL : ObroVik.Extensions.OBDELIXContainerControl
+	public class ADXContainerControlOL : ObroVik.Extensions.ADXContainerControl
 	{
 		private Color backColor = SystemColors.Control;
 		private bool fIsReadingPaneLayout = false;
 		private Rectangle navigationPaneRect = Rectangle.Empty;
 
-		public OBDELIXContainerControlOL()
+		public ADXContainerControlOL()
 			: base() { }
 
-		public OBDELIXContainerControlOL(OBDELIXForm owner)
+		public ADXContainerControlOL(ADXForm owner)
 			: base(owner) { }
 
 		override internal void Initialize(int ItemType, IntPtr AHostHandle)
@@ -132,8 +132,8 @@ namespace ObroVik.Extensions
 				if (this.Owner == null)
 					return padding;
 
-				OBDELIXWindowLayout layout = this.FormLayout;
-				ObdelixItemType itemType = this.FormItemType;
+				ADXWindowLayout layout = this.FormLayout;
+				AdxItemType itemType = this.FormItemType;
 				int existsLayouts = this.NewDesign ? this.GetExistingLayouts() : 0;
 				// Each side of existsLayout is 1 when its bit in existsLayouts is clear and 0 when
 				// it is set. Bit 0x01 maps to Left, 0x04 to Top, 0x02 to Right and 0x08 to Bottom.
@@ -152,38 +152,38 @@ namespace ObroVik.Extensions
 						if (fIsInspector)
 							switch (layout)
 							{
-								case OBDELIXWindowLayout.Left:
+								case ADXWindowLayout.Left:
 									padding = new Padding(5, 6, 0, 7);
 									break;
-								case OBDELIXWindowLayout.Right:
+								case ADXWindowLayout.Right:
 									padding = new Padding(0, 6, 5, 7);
 									break;
-								case OBDELIXWindowLayout.Top:
+								case ADXWindowLayout.Top:
 									padding = new Padding(5, 6, 5, 0);
 									break;
-								case OBDELIXWindowLayout.Bottom:
+								case ADXWindowLayout.Bottom:
 									padding = new Padding(5, 0, 5, 7);
 									break;
-								case OBDELIXWindowLayout.Client:
+								case ADXWindowLayout.Client:
 									// A client layout drops the bottom padding. Otherwise all four
 									// sides are padded.
 									padding = IsClientLayout() ? new Padding(5, 6, 5, 0) : new Padding(5, 6, 5, 7);
 									break;
 							}
 						else
-							if (itemType == ObdelixItemType.OfficeTaskPane)
+							if (itemType == AdxItemType.OfficeTaskPane)
 							switch (layout)
 							{
-								case OBDELIXWindowLayout.DockLeft:
+								case ADXWindowLayout.DockLeft:
 									padding = new Padding(3, 3, 1, 3);
 									break;
-								case OBDELIXWindowLayout.DockRight:
+								case ADXWindowLayout.DockRight:
 									padding = new Padding(1, 3, 3, 3);
 									break;
-								case OBDELIXWindowLayout.DockTop:
+								case ADXWindowLayout.DockTop:
 									padding = new Padding(3, 3, 3, 1);
 									break;
-								case OBDELIXWindowLayout.DockBottom:
+								case ADXWindowLayout.DockBottom:
 									padding = new Padding(3, 1, 3, 3);
 									break;
 							}
@@ -192,60 +192,60 @@ namespace ObroVik.Extensions
 						if (fIsInspector)
 							switch (layout)
 							{
-								case OBDELIXWindowLayout.Left:
+								case ADXWindowLayout.Left:
 									padding = new Padding(5, 6, 0, 7);
 									break;
-								case OBDELIXWindowLayout.Right:
+								case ADXWindowLayout.Right:
 									padding = new Padding(0, 6, 5, 7);
 									break;
-								case OBDELIXWindowLayout.Top:
+								case ADXWindowLayout.Top:
 									padding = new Padding(5, 6, 5, 0);
 									break;
-								case OBDELIXWindowLayout.Bottom:
+								case ADXWindowLayout.Bottom:
 									padding = new Padding(5, 0, 5, 7);
 									break;
-								case OBDELIXWindowLayout.Client:
+								case ADXWindowLayout.Client:
 									padding = IsClientLayout() ? new Padding(5, 6, 5, 0) : new Padding(5, 6, 5, 7);
 									break;
 							}
 						else
-							if (itemType == ObdelixItemType.OfficeTaskPane)
+							if (itemType == AdxItemType.OfficeTaskPane)
 						{
 							if (this.NewDesign)
 								switch (layout)
 								{
-									case OBDELIXWindowLayout.DockLeft:
+									case ADXWindowLayout.DockLeft:
 										padding = new Padding(4, 4, 4, 5);
 										break;
-									case OBDELIXWindowLayout.DockRight:
+									case ADXWindowLayout.DockRight:
 										padding = new Padding(4, 4, 4, 5);
 										break;
-									case OBDELIXWindowLayout.DockTop:
+									case ADXWindowLayout.DockTop:
 										padding = new Padding(4, 4, 4, 4);
 										break;
-									case OBDELIXWindowLayout.DockBottom:
+									case ADXWindowLayout.DockBottom:
 										padding = new Padding(4, 4, 4, 5);
 										break;
 								}
 							else
 								switch (layout)
 								{
-									case OBDELIXWindowLayout.DockLeft:
+									case ADXWindowLayout.DockLeft:
 										padding = new Padding(3, 3, 0, 6);
 										break;
-									case OBDELIXWindowLayout.DockRight:
+									case ADXWindowLayout.DockRight:
 										padding = new Padding(0, 3, 3, 6);
 										break;
-									case OBDELIXWindowLayout.DockTop:
+									case ADXWindowLayout.DockTop:
 										padding = new Padding(3, 3, 3, 0);
 										break;
-									case OBDELIXWindowLayout.DockBottom:
+									case ADXWindowLayout.DockBottom:
 										padding = new Padding(3, 0, 3, 6);
 										break;
 								}
 						}
 						else
-							if (itemType == ObdelixItemType.OlNavigationPane)
+							if (itemType == AdxItemType.OlNavigationPane)
 						{
 							if (this.NewDesign)
 								padding = new Padding(4, 0, 0, 5);
@@ -253,7 +253,7 @@ namespace ObroVik.Extensions
 								padding = new Padding(4, 0, 0, 6);
 						}
 						else
-							if (itemType == ObdelixItemType.OlTodoBar)
+							if (itemType == AdxItemType.OlTodoBar)
 						{
 							if (this.NewDesign)
 								padding = new Padding(0, 0, 0, 0);
@@ -261,24 +261,24 @@ namespace ObroVik.Extensions
 								padding = new Padding(0, 0, 0, 1);
 						}
 						else
-							if (itemType == ObdelixItemType.OlReadingPane)
+							if (itemType == AdxItemType.OlReadingPane)
 						{
 							if (this.NewDesign)
 								switch (layout)
 								{
-									case OBDELIXWindowLayout.Left:
+									case ADXWindowLayout.Left:
 										padding = new Padding(6, existsLayout.Top == 1 ? 6 : 2, 0, existsLayout.Bottom == 1 ? 6 : 2);
 										break;
-									case OBDELIXWindowLayout.Right:
+									case ADXWindowLayout.Right:
 										padding = new Padding(0, existsLayout.Top == 1 ? 6 : 2, 6, existsLayout.Bottom == 1 ? 6 : 2);
 										break;
-									case OBDELIXWindowLayout.Top:
+									case ADXWindowLayout.Top:
 										padding = new Padding(existsLayout.Left == 1 ? 6 : 2, 6, existsLayout.Right == 1 ? 6 : 2, 0);
 										break;
-									case OBDELIXWindowLayout.Bottom:
+									case ADXWindowLayout.Bottom:
 										padding = new Padding(existsLayout.Left == 1 ? 6 : 2, 0, existsLayout.Right == 1 ? 6 : 2, 6);
 										break;
-									case OBDELIXWindowLayout.Client:
+									case ADXWindowLayout.Client:
 										padding = new Padding(existsLayout.Left == 1 ? 6 : 2, existsLayout.Top == 1 ? 6 : 2, existsLayout.Right == 1 ? 6 : 2, existsLayout.Bottom == 1 ? 6 : 2);
 										break;
 								}
@@ -288,19 +288,19 @@ namespace ObroVik.Extensions
 							if (this.NewDesign)
 								switch (layout)
 								{
-									case OBDELIXWindowLayout.Left:
+									case ADXWindowLayout.Left:
 										// Negative values let the pane overlap the host border by
 										// one pixel. On the left this happens only when no
 										// neighbour flag is set for that side.
 										padding = new Padding(-1 * existsLayout.Left, 0, 0, -1);
 										break;
-									case OBDELIXWindowLayout.Right:
+									case ADXWindowLayout.Right:
 										padding = new Padding(0, 0, -1, -1);
 										break;
-									case OBDELIXWindowLayout.Top:
+									case ADXWindowLayout.Top:
 										padding = new Padding(-1 * existsLayout.Left, 0, -1 * existsLayout.Right, 0);
 										break;
-									case OBDELIXWindowLayout.Bottom:
+									case ADXWindowLayout.Bottom:
 										padding = new Padding(-1 * existsLayout.Left, 0, -1 * existsLayout.Right, -1);
 										break;
 								}
@@ -310,64 +310,64 @@ namespace ObroVik.Extensions
 						if (this.fIsInspector)
 							switch (layout)
 							{
-								case OBDELIXWindowLayout.Left:
+								case ADXWindowLayout.Left:
 									padding = new Padding(base.offsets[5], base.offsets[6], 0, base.offsets[7]);
 									break;
-								case OBDELIXWindowLayout.Right:
+								case ADXWindowLayout.Right:
 									padding = new Padding(0, base.offsets[6], base.offsets[5], base.offsets[7]);
 									break;
-								case OBDELIXWindowLayout.Top:
+								case ADXWindowLayout.Top:
 									padding = new Padding(base.offsets[5], base.offsets[6], base.offsets[5], 0);
 									break;
-								case OBDELIXWindowLayout.Bottom:
+								case ADXWindowLayout.Bottom:
 									padding = new Padding(base.offsets[5], 0, base.offsets[5], base.offsets[7]);
 									break;
-								case OBDELIXWindowLayout.Client:
+								case ADXWindowLayout.Client:
 									padding = this.IsClientLayout() ? new Padding(base.offsets[5], base.offsets[6], base.offsets[5], 0) : new Padding(base.offsets[5], base.offsets[6], base.offsets[5], base.offsets[7]);
 									break;
 							}
 						else
 							switch (itemType)
 							{
-								case ObdelixItemType.OfficeTaskPane:
+								case AdxItemType.OfficeTaskPane:
 									switch (layout)
 									{
-										case OBDELIXWindowLayout.DockLeft:
+										case ADXWindowLayout.DockLeft:
 											padding = new Padding(base.offsets[4], base.offsets[4], base.offsets[4], base.offsets[5]);
 											break;
-										case OBDELIXWindowLayout.DockRight:
+										case ADXWindowLayout.DockRight:
 											padding = new Padding(base.offsets[4], base.offsets[4], base.offsets[4], base.offsets[5]);
 											break;
-										case OBDELIXWindowLayout.DockTop:
+										case ADXWindowLayout.DockTop:
 											padding = new Padding(base.offsets[4], base.offsets[4], base.offsets[4], base.offsets[4]);
 											break;
-										case OBDELIXWindowLayout.DockBottom:
+										case ADXWindowLayout.DockBottom:
 											padding = new Padding(base.offsets[4], base.offsets[4], base.offsets[4], base.offsets[5]);
 											break;
 									}
 									break;
-								case ObdelixItemType.OlNavigationPane:
+								case AdxItemType.OlNavigationPane:
 									padding = new Padding(0, base.offsets[2], 0, base.offsets[4]);
 									break;
-								case ObdelixItemType.OlTodoBar:
+								case AdxItemType.OlTodoBar:
 									padding = new Padding(0, 0, 0, 0);
 									break;
-								case ObdelixItemType.OlReadingPane:
+								case AdxItemType.OlReadingPane:
 									switch (layout)
 									{
-										case OBDELIXWindowLayout.Left:
+										case ADXWindowLayout.Left:
 											padding = new Padding(0, base.offsets[8] * existsLayout.Top, 0, base.offsets[3] * existsLayout.Bottom);
 											break;
-										case OBDELIXWindowLayout.Right:
+										case ADXWindowLayout.Right:
 											padding = new Padding(0, base.offsets[8] * existsLayout.Top, base.offsets[4] * existsLayout.Right, base.offsets[3] * existsLayout.Bottom);
 											break;
-										case OBDELIXWindowLayout.Top:
+										case ADXWindowLayout.Top:
 											padding = new Padding(0, base.offsets[8] * existsLayout.Top, base.offsets[4] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 											break;
-										case OBDELIXWindowLayout.Bottom:
+										case ADXWindowLayout.Bottom:
 											padding = new Padding(0, base.offsets[4] * existsLayout.Top, base.offsets[4] * existsLayout.Right, base.offsets[3] * existsLayout.Bottom);
 											break;
-										case OBDELIXWindowLayout.Client:
+										case ADXWindowLayout.Client:
 											padding = new Padding(0, base.offsets[8], base.offsets[4] * existsLayout.Right, base.offsets[3] * existsLayout.Bottom);
 											break;
 									}
@@ -375,19 +375,19 @@ namespace ObroVik.Extensions
 								default:
 									switch (layout)
 									{
-										case OBDELIXWindowLayout.Left:
+										case ADXWindowLayout.Left:
 											padding = new Padding(base.offsets[2], base.offsets[4], base.offsets[2], base.offsets[4]);
 											break;
-										case OBDELIXWindowLayout.Right:
+										case ADXWindowLayout.Right:
 											padding = new Padding(base.offsets[2], base.offsets[4], base.offsets[2], base.offsets[4]);
 											break;
-										case OBDELIXWindowLayout.Top:
+										case ADXWindowLayout.Top:
 											padding = new Padding(base.offsets[2], base.offsets[4], base.offsets[4] * existsLayout.Right, base.offsets[2]);
 											break;
-										case OBDELIXWindowLayout.Bottom:
+										case ADXWindowLayout.Bottom:
 											padding = new Padding(base.offsets[2], base.offsets[4], base.offsets[4] * existsLayout.Right, base.offsets[4]);
 											break;
-										case OBDELIXWindowLayout.Client:
+										case ADXWindowLayout.Client:
 											padding = new Padding(base.offsets[4] * existsLayout.Left, 0, base.offsets[4] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 											break;
 									}
@@ -405,19 +405,19 @@ namespace ObroVik.Extensions
 									{
 										switch (layout)
 										{
-											case OBDELIXWindowLayout.Left:
+											case ADXWindowLayout.Left:
 												padding = new Padding(0, 0, base.offsets[6], 0);
 												break;
-											case OBDELIXWindowLayout.Right:
+											case ADXWindowLayout.Right:
 												padding = new Padding(base.offsets[6], 0, 0, 0);
 												break;
-											case OBDELIXWindowLayout.Top:
+											case ADXWindowLayout.Top:
 												padding = new Padding(0, 0, 0, base.offsets[6]);
 												break;
-											case OBDELIXWindowLayout.Bottom:
+											case ADXWindowLayout.Bottom:
 												padding = new Padding(0, base.offsets[6], 0, 0);
 												break;
-											case OBDELIXWindowLayout.Client:
+											case ADXWindowLayout.Client:
 												padding = this.IsClientLayout() ? new Padding(0, 0, 0, base.offsets[5]) : new Padding(0, 0, 0, 0);
 												break;
 										}
@@ -426,19 +426,19 @@ namespace ObroVik.Extensions
 									else
 									   switch (layout)
 									{
-										case OBDELIXWindowLayout.Left:
+										case ADXWindowLayout.Left:
 											padding = new Padding(base.offsets[5], base.offsets[6], 0, base.offsets[7]);
 											break;
-										case OBDELIXWindowLayout.Right:
+										case ADXWindowLayout.Right:
 											padding = new Padding(0, base.offsets[6], base.offsets[5], base.offsets[7]);
 											break;
-										case OBDELIXWindowLayout.Top:
+										case ADXWindowLayout.Top:
 											padding = new Padding(base.offsets[5], base.offsets[6], base.offsets[5], 0);
 											break;
-										case OBDELIXWindowLayout.Bottom:
+										case ADXWindowLayout.Bottom:
 											padding = new Padding(base.offsets[5], 0, base.offsets[5], base.offsets[7]);
 											break;
-										case OBDELIXWindowLayout.Client:
+										case ADXWindowLayout.Client:
 											padding = this.IsClientLayout() ? new Padding(base.offsets[5], base.offsets[6], base.offsets[5], base.offsets[5]) : new Padding(base.offsets[5], base.offsets[6], base.offsets[5], base.offsets[7]);
 											break;
 									}
@@ -446,7 +446,7 @@ namespace ObroVik.Extensions
 								else
 									switch (itemType)
 									{
-										case ObdelixItemType.OfficeTaskPane:
+										case AdxItemType.OfficeTaskPane:
 											// The strip width is used only by the fluent branch.
 											// It was measured in Initialize or in
 											// OffsetNavigationArea, so it can be stale until one
@@ -456,15 +456,15 @@ namespace ObroVik.Extensions
 											{
 												switch (layout)
 												{
-													case OBDELIXWindowLayout.DockLeft:
+													case ADXWindowLayout.DockLeft:
 														padding = new Padding(base.offsets[8], base.offsets[6], 0, 0);
 														break;
 
-													case OBDELIXWindowLayout.DockRight:
+													case ADXWindowLayout.DockRight:
 														padding = new Padding(0, base.offsets[6], base.offsets[8], 0);
 														break;
 
-													case OBDELIXWindowLayout.DockTop:
+													case ADXWindowLayout.DockTop:
 														// The strip width is added so the pane starts to the
 														// right of the navigation strip. For example, with
 														// offsets[8] = 4 and a 48 px strip, the left padding
@@ -472,7 +472,7 @@ namespace ObroVik.Extensions
 														padding = new Padding(base.offsets[8] + widthNavigationPane, base.offsets[6], base.offsets[8], 0);
 														break;
 
-													case OBDELIXWindowLayout.DockBottom:
+													case ADXWindowLayout.DockBottom:
 														padding = new Padding(base.offsets[8] + widthNavigationPane, base.offsets[6], base.offsets[8], 0);
 														break;
 												}
@@ -485,47 +485,47 @@ namespace ObroVik.Extensions
 												widthNavigationPane = 0;
 												switch (layout)
 												{
-													case OBDELIXWindowLayout.DockLeft:
+													case ADXWindowLayout.DockLeft:
 														padding = new Padding(base.offsets[4], base.offsets[4], base.offsets[4], base.offsets[5]);
 														break;
 
-													case OBDELIXWindowLayout.DockRight:
+													case ADXWindowLayout.DockRight:
 														padding = new Padding(base.offsets[8], base.offsets[4], base.offsets[8], base.offsets[5]);
 														break;
 
-													case OBDELIXWindowLayout.DockTop:
+													case ADXWindowLayout.DockTop:
 														padding = new Padding(base.offsets[4] + widthNavigationPane, base.offsets[4], base.offsets[4], base.offsets[4]);
 														break;
 
-													case OBDELIXWindowLayout.DockBottom:
+													case ADXWindowLayout.DockBottom:
 														padding = new Padding(base.offsets[4] + widthNavigationPane, base.offsets[4], base.offsets[4], base.offsets[5]);
 														break;
 												}
 											}
 
 											break;
-										case ObdelixItemType.OlNavigationPane:
+										case AdxItemType.OlNavigationPane:
 											padding = new Padding(0, base.offsets[4], 0, base.offsets[4]);
 											break;
-										case ObdelixItemType.OlTodoBar:
+										case AdxItemType.OlTodoBar:
 											padding = new Padding(0, 0, 0, 0);
 											break;
-										case ObdelixItemType.OlReadingPane:
+										case AdxItemType.OlReadingPane:
 											switch (layout)
 											{
-												case OBDELIXWindowLayout.Left:
+												case ADXWindowLayout.Left:
 													padding = new Padding(base.offsets[2], base.offsets[8] * existsLayout.Top, base.offsets[4], base.offsets[4] * existsLayout.Bottom);
 													break;
-												case OBDELIXWindowLayout.Right:
+												case ADXWindowLayout.Right:
 													padding = new Padding(base.offsets[4], base.offsets[8] * existsLayout.Top, base.offsets[4] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 													break;
-												case OBDELIXWindowLayout.Top:
+												case ADXWindowLayout.Top:
 													padding = new Padding(base.offsets[5] * existsLayout.Left, base.offsets[8] * existsLayout.Top, base.offsets[5] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 													break;
-												case OBDELIXWindowLayout.Bottom:
+												case ADXWindowLayout.Bottom:
 													padding = new Padding(base.offsets[5] * existsLayout.Left, base.offsets[4] * existsLayout.Top, base.offsets[5] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 													break;
-												case OBDELIXWindowLayout.Client:
+												case ADXWindowLayout.Client:
 													padding = new Padding(base.offsets[5] * existsLayout.Left, base.offsets[8], base.offsets[5] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 													break;
 											}
@@ -533,19 +533,19 @@ namespace ObroVik.Extensions
 										default:
 											switch (layout)
 											{
-												case OBDELIXWindowLayout.Left:
+												case ADXWindowLayout.Left:
 													padding = new Padding(base.offsets[2], base.offsets[4], base.offsets[4], base.offsets[4]);
 													break;
-												case OBDELIXWindowLayout.Right:
+												case ADXWindowLayout.Right:
 													padding = new Padding(base.offsets[4], base.offsets[4], base.offsets[2], base.offsets[4]);
 													break;
-												case OBDELIXWindowLayout.Top:
+												case ADXWindowLayout.Top:
 													padding = new Padding(base.offsets[2], base.offsets[4], base.offsets[4] * existsLayout.Right, base.offsets[6]);
 													break;
-												case OBDELIXWindowLayout.Bottom:
+												case ADXWindowLayout.Bottom:
 													padding = new Padding(base.offsets[2], base.offsets[6], base.offsets[2] * existsLayout.Right, base.offsets[4]);
 													break;
-												case OBDELIXWindowLayout.Client:
+												case ADXWindowLayout.Client:
 													padding = new Padding(base.offsets[4] * existsLayout.Left, 0, base.offsets[4] * existsLayout.Right, base.offsets[4] * existsLayout.Bottom);
 													break;
 											}
@@ -566,7 +566,7 @@ namespace ObroVik.Extensions
 				// class.
 				if ((this.AppVersion == ADXHostVersion.v2010) && !IsHiddenState())
 					return new IntPtr(1);
-				else if ((this.AppVersion == ADXHostVersion.v2007) && (this.FormLayout == OBDELIXWindowLayout.Top) && (this.FormItemType != ObdelixItemType.OlReadingPane))
+				else if ((this.AppVersion == ADXHostVersion.v2007) && (this.FormLayout == ADXWindowLayout.Top) && (this.FormItemType != AdxItemType.OlReadingPane))
 					return new IntPtr(1);
 				else
 					return base.PositionInZOrder;
@@ -582,7 +582,7 @@ namespace ObroVik.Extensions
 				// This is checked after the v2007 rule and overrides it. A minimized pane shows a
 				// separator only in vertical pane layout, whatever the version.
 				if (this.IsMinimizedState())
-					result = (this.PaneLayout == ObdelixPaneLayout.plVertical);
+					result = (this.PaneLayout == AdxPaneLayout.plVertical);
 			}
 			return result;
 		}
@@ -613,7 +613,7 @@ namespace ObroVik.Extensions
 							{
 								// Minimized heights depend on pane orientation. They are given in
 								// unscaled pixels and passed through GetDPISize.
-								int ySize = this.PaneLayout == ObdelixPaneLayout.plHorizontal ? (int)70 : 42;
+								int ySize = this.PaneLayout == AdxPaneLayout.plHorizontal ? (int)70 : 42;
 								result = GetDPISize(ySize);
 							}
 						}
@@ -622,7 +622,7 @@ namespace ObroVik.Extensions
 					case ADXHostVersion.v2010:
 						if (fDockLayout && fIsMinimized)
 						{
-							int ySize = this.PaneLayout == ObdelixPaneLayout.plHorizontal ? (int)66 : 26;
+							int ySize = this.PaneLayout == AdxPaneLayout.plHorizontal ? (int)66 : 26;
 							result = GetDPISize(ySize);
 						}
 						break;
@@ -630,7 +630,7 @@ namespace ObroVik.Extensions
 						result = GetDPISize(23);
 						if (fDockLayout && fIsMinimized)
 						{
-							int yS = this.PaneLayout == ObdelixPaneLayout.plHorizontal ? (int)72 : 24;
+							int yS = this.PaneLayout == AdxPaneLayout.plHorizontal ? (int)72 : 24;
 							result = GetDPISize(yS);
 						}
 						break;
@@ -642,7 +642,7 @@ namespace ObroVik.Extensions
 							{
 								if ((fDockLayout))
 								{
-									int yS = this.PaneLayout == ObdelixPaneLayout.plHorizontal ? 72 : 36;
+									int yS = this.PaneLayout == AdxPaneLayout.plHorizontal ? 72 : 36;
 									result = GetDPISize(yS);
 								}
 								else if (this.Painter != null && this.Painter.isFluent && IsSupportFluent())
@@ -672,12 +672,12 @@ namespace ObroVik.Extensions
 			// extra and main area offset all depend on this.
 			return fIsInspector || this.ItemType == 110;
 		}
-		internal override void GetButtonSize(OBDELIXDrawControlType kind, ref int AWidth, ref int AHeight)
+		internal override void GetButtonSize(ADXDrawControlType kind, ref int AWidth, ref int AHeight)
 		{
 			base.GetButtonSize(kind, ref AWidth, ref AHeight);
 			if (this.NewDesign)
 			if (this.AppVersion == ADXHostVersion.v2007)
-				if (kind == OBDELIXDrawControlType.Minimize)
+				if (kind == ADXDrawControlType.Minimize)
 					if (this.IsDockMinimizedState())
 						AWidth = GetDPISize(28) - 2;
 		}
@@ -688,7 +688,7 @@ namespace ObroVik.Extensions
 			{
 				if (this.AppVersion == ADXHostVersion.v2010)
 				{
-					OBDELIXWindowLayout layout = this.FormLayout;
+					ADXWindowLayout layout = this.FormLayout;
 					if (this.ItemType == 10)
 					{
 						// Without AppWindow no flags are set, so every existsLayout side stays 1.
@@ -708,21 +708,21 @@ namespace ObroVik.Extensions
 							int precision = 2;
 							switch (layout)
 							{
-								case OBDELIXWindowLayout.Left:
-								case OBDELIXWindowLayout.Right:
+								case ADXWindowLayout.Left:
+								case ADXWindowLayout.Right:
 									if (Math.Abs(rOutlook.Top - rThis.Top) > precision)
 										result |= (int)BorderFlag.Top;
 									if (Math.Abs(rOutlook.Bottom - rThis.Bottom) > precision)
 										result |= (int)BorderFlag.Bottom;
 									break;
-								case OBDELIXWindowLayout.Top:
-								case OBDELIXWindowLayout.Bottom:
+								case ADXWindowLayout.Top:
+								case ADXWindowLayout.Bottom:
 									if (Math.Abs(rOutlook.Left - rThis.Left) > precision)
 										result |= (int)BorderFlag.Left;
 									if (Math.Abs(rOutlook.Right - rThis.Right) > precision)
 										result |= (int)BorderFlag.Right;
 									break;
-								case OBDELIXWindowLayout.Client:
+								case ADXWindowLayout.Client:
 									if (Math.Abs(rOutlook.Top - rThis.Top) > precision)
 										result |= (int)BorderFlag.Top;
 									if (Math.Abs(rOutlook.Bottom - rThis.Bottom) > precision)
@@ -739,9 +739,9 @@ namespace ObroVik.Extensions
 					{
 						switch (layout)
 						{
-							case OBDELIXWindowLayout.Top:
-							case OBDELIXWindowLayout.Bottom:
-							case OBDELIXWindowLayout.Client:
+							case ADXWindowLayout.Top:
+							case ADXWindowLayout.Bottom:
+							case ADXWindowLayout.Client:
 								// This calls the window procedure directly, rather than posting,
 								// so the answer arrives synchronously. wParam 1 asks about the
 								// left side and 2 about the right. Only a reply of 77 sets the
@@ -757,12 +757,12 @@ namespace ObroVik.Extensions
 				}
 				else if (this.AppVersion >= ADXHostVersion.v2013)
 				{
-					OBDELIXWindowLayout layout = this.FormLayout;
+					ADXWindowLayout layout = this.FormLayout;
 					switch (layout)
 					{
-						case OBDELIXWindowLayout.Top:
-						case OBDELIXWindowLayout.Bottom:
-						case OBDELIXWindowLayout.Client:
+						case ADXWindowLayout.Top:
+						case ADXWindowLayout.Bottom:
+						case ADXWindowLayout.Client:
 							IntPtr Proc = WindowsAPI.GetWindowLongCheckUnicode(this.AppWindow.Handle, (int)WindowsAPI.GWL.WNDPROC);
 							if (WindowsAPI.CallWindowProc(Proc, this.AppWindow.Handle, (int)SubclassMessages.msgExistsLayout, new IntPtr(1), IntPtr.Zero) == (IntPtr)77)
 								result |= (int)BorderFlag.Left;
@@ -781,7 +781,7 @@ namespace ObroVik.Extensions
 				// Horizontal panes shift the header by offsets[4] and offsets[2]. Vertical panes
 				// shift it only down, by offsets[1].
 				if (kind == AdxSkinPartKind.Header)
-					return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(offsets[4], offsets[2]) : new Point(0, offsets[1]);
+					return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(offsets[4], offsets[2]) : new Point(0, offsets[1]);
 				else if (kind == AdxSkinPartKind.MainArea)
 				{
 					// The main area is inset only when the painter is fluent and this pane
@@ -795,7 +795,7 @@ namespace ObroVik.Extensions
 			else if (this.AppVersion == ADXHostVersion.v2013)
 			{
 				if (kind == AdxSkinPartKind.Header)
-					return PaneLayout == ObdelixPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
+					return PaneLayout == AdxPaneLayout.plHorizontal ? new Point(1, 0) : new Point(0, 1);
 			}
 			return base.GetSkinPartOffset(kind);
 		}
@@ -958,7 +958,7 @@ namespace ObroVik.Extensions
 			const Int32 WM_WINDOWPOSCHANGING = 0x0046;
 			if (m.Msg == WM_WINDOWPOSCHANGING)
 			{
-				WindowsAPI.WINDOWPOS wndPos = ObdelixMarshal.PtrToWINDOWPOS(m.LParam);
+				WindowsAPI.WINDOWPOS wndPos = AdxMarshal.PtrToWINDOWPOS(m.LParam);
 				// On v2010 a show request is cancelled while the owner form is hidden. The edited
 				// WINDOWPOS must be written back into LParam, or the change has no effect.
 				bool showWindow = (wndPos.flags & WindowsAPI.NativeMethods.SWP_SHOWWINDOW) > 0;
@@ -1008,7 +1008,7 @@ namespace ObroVik.Extensions
 				}
 				catch (Exception ex)
 				{
-					Log.AddException(ex.Message, "OBDELIXContainerControlOL.OnPaintBackground error: ");
+					Log.AddException(ex.Message, "ADXContainerControlOL.OnPaintBackground error: ");
 					base.OnPaintBackground(pevent);
 				}
 			}
@@ -1019,10 +1019,10 @@ namespace ObroVik.Extensions
 		protected override void OnDpiChanged()
 		{
 			base.OnDpiChanged();
-			OBDELIXWindowLayout layout = this.FormLayout;
+			ADXWindowLayout layout = this.FormLayout;
 			// Only v2016 and later, docked at top or bottom, re-measure the strip after a DPI
 			// change. This matters because only those layouts add its width to the padding.
-			if (this.AppVersion >= ADXHostVersion.v2016 && (layout == OBDELIXWindowLayout.DockTop || layout == OBDELIXWindowLayout.DockBottom))
+			if (this.AppVersion >= ADXHostVersion.v2016 && (layout == ADXWindowLayout.DockTop || layout == ADXWindowLayout.DockBottom))
 				OffsetNavigationArea(true);
 		}
 
@@ -1041,7 +1041,7 @@ namespace ObroVik.Extensions
 			// The asynchronous path only posts a message. Measuring and refreshing happen later,
 			// when that command comes back.
 			if (async)
-				SubclassMessages.msgAdxCommand.PostMessage(this.ObdelixHandle, new IntPtr(122), new IntPtr(1));
+				SubclassMessages.msgAdxCommand.PostMessage(this.AdxHandle, new IntPtr(122), new IntPtr(1));
 			else
 			{
 				// If the strip is no longer found, the previous rectangle is kept.
@@ -1052,7 +1052,7 @@ namespace ObroVik.Extensions
 				// The refresh and canvas change are bracketed by BeginUpdate and EndUpdate so the
 				// new padding is applied in one update.
 				this.BeginUpdate();
-				this.AppWindow.ObdelixRefresh();
+				this.AppWindow.AdxRefresh();
 				this.CanvasChanged();
 				this.EndUpdate();
 			}

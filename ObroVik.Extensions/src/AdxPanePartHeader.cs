@@ -7,9 +7,9 @@ namespace ObroVik.Extensions
     /// Pane header. Its children depend on whether the pane is minimized, on the layout, and on
     /// which buttons the owner enables.
     /// </summary>
-    internal class ObdelixPanePartHeader : ObdelixPanePart
+    internal class AdxPanePartHeader : AdxPanePart
     {
-        public ObdelixPanePartHeader(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartHeader(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -33,22 +33,22 @@ namespace ObroVik.Extensions
                 // first and a horizontal one has it last.
                 switch (Owner.PaneLayout)
                 {
-                    case ObdelixPaneLayout.plVertical:
+                    case AdxPaneLayout.plVertical:
                         if (Owner.IsMinimizeButtonPresent())
                         {
-                            AddPart(typeof(ObdelixPanePartMinimizeButton), 2);
+                            AddPart(typeof(AdxPanePartMinimizeButton), 2);
                             if (enableSeparator)
-                                AddPart(typeof(ObdelixPanePartSeparator), 1);
+                                AddPart(typeof(AdxPanePartSeparator), 1);
                         }
-                        AddPart(typeof(ObdelixPanePartGallery), 0);
+                        AddPart(typeof(AdxPanePartGallery), 0);
                         break;
-                    case ObdelixPaneLayout.plHorizontal:
-                        AddPart(typeof(ObdelixPanePartGallery), 0);
+                    case AdxPaneLayout.plHorizontal:
+                        AddPart(typeof(AdxPanePartGallery), 0);
                         if (Owner.IsMinimizeButtonPresent())
                         {
                             if (enableSeparator)
-                                AddPart(typeof(ObdelixPanePartSeparator), 1);
-                            AddPart(typeof(ObdelixPanePartMinimizeButton), 2);
+                                AddPart(typeof(AdxPanePartSeparator), 1);
+                            AddPart(typeof(AdxPanePartMinimizeButton), 2);
                         }
                         break;
                     default:
@@ -59,38 +59,38 @@ namespace ObroVik.Extensions
             {
                 if (Owner.IsNavigationPresent())
                 {
-                    AddPart(typeof(ObdelixPanePartNavigateButtons), 0);
+                    AddPart(typeof(AdxPanePartNavigateButtons), 0);
                     // Separators are only added in the new design and only when the owner enables
                     // them.
                     if (Owner.NewDesign && enableSeparator)
-                        AddPart(typeof(ObdelixPanePartSeparator), 4);
+                        AddPart(typeof(AdxPanePartSeparator), 4);
                 }
-                AddPart(typeof(ObdelixPanePartMenuAndCaptionEx), 3);
+                AddPart(typeof(AdxPanePartMenuAndCaptionEx), 3);
                 if (Owner.IsCloseButtonPresent())
                 {
                     if (Owner.NewDesign && enableSeparator)
-                        AddPart(typeof(ObdelixPanePartSeparator), 5);
+                        AddPart(typeof(AdxPanePartSeparator), 5);
 
-                    AddPart(typeof(ObdelixPanePartCloseButton), 1);
+                    AddPart(typeof(AdxPanePartCloseButton), 1);
                 }
 
                 if (Owner.IsMinimizeButtonPresent())
                 {
                     if (Owner.NewDesign && enableSeparator)
-                        AddPart(typeof(ObdelixPanePartSeparator), 6);
+                        AddPart(typeof(AdxPanePartSeparator), 6);
 
-                    AddPart(typeof(ObdelixPanePartMinimizeButton), 2);
+                    AddPart(typeof(AdxPanePartMinimizeButton), 2);
                 }
             }
         }
 
         internal override void Paint(Graphics dc)
         {
-            Owner.OnDrawHeader(new DrawArgs((ObdelixPanePart)this, dc, fBounds));
+            Owner.OnDrawHeader(new DrawArgs((AdxPanePart)this, dc, fBounds));
             base.Paint(dc);
         }
 
-        internal override ObdelixPanePart GetHighlightPart(IntPtr formHandle)
+        internal override AdxPanePart GetHighlightPart(IntPtr formHandle)
         {
             // While minimized, highlighting is left to the base class so a matching child tab can
             // be found; otherwise the whole header is highlighted.

@@ -10,44 +10,44 @@ namespace ObroVik.Extensions
 	/// Base of a pane form that is docked into a host window. The form is shown inside a container
 	/// control (header, splitter, form area) that is docked to one side of the host window; its
 	/// region (size along the docking axis, and state: normal, minimized, hidden) is kept by an
-	/// ObdelixFormRegion and saved under HKCU.
+	/// AdxFormRegion and saved under HKCU.
 	/// </summary>
-	public class OBDELIXForm : Form
+	public class ADXForm : Form
 	{
 		internal const string SizeKeyValue = "Size";
 		internal const string StateKeyValue = "State";
 
-		internal ObdelixAppWindow fAppWindow = null;
-		internal OBDELIXWindowLayout fObdelixLayout = OBDELIXWindowLayout.Unknown;
-		private ObdelixItemType itemType = ObdelixItemType.OlUnknown;
-		private ObdelixFormRegion region;
-		private OBDELIXContainerControl container;
+		internal AdxAppWindow fAppWindow = null;
+		internal ADXWindowLayout fAdxLayout = ADXWindowLayout.Unknown;
+		private AdxItemType itemType = AdxItemType.OlUnknown;
+		private AdxFormRegion region;
+		private ADXContainerControl container;
 		private bool injected = false;
 		private int hostVersion = 0;
 		private string captionText = null;
 		private Size designSize = Size.Empty;
 
-		internal ObdelixInternalRegionState DefaultRegionState = ObdelixInternalRegionState.ssNormal;
-		internal ObdelixInternalRegionState NeededRegionState = ObdelixInternalRegionState.ssUnknown;
+		internal AdxInternalRegionState DefaultRegionState = AdxInternalRegionState.ssNormal;
+		internal AdxInternalRegionState NeededRegionState = AdxInternalRegionState.ssUnknown;
 
-		public OBDELIXForm()
+		public ADXForm()
 		{
-			region = new ObdelixFormRegion(this);
+			region = new AdxFormRegion(this);
 		}
 
 		#region host
 
-		internal ObdelixAppWindow AppWindow
+		internal AdxAppWindow AppWindow
 		{
 			get { return fAppWindow; }
 		}
 
-		internal OBDELIXWindowLayout ObdelixLayout
+		internal ADXWindowLayout AdxLayout
 		{
-			get { return fObdelixLayout; }
+			get { return fAdxLayout; }
 		}
 
-		internal ObdelixItemType ObdelixItemType
+		internal AdxItemType AdxItemType
 		{
 			get { return itemType; }
 		}
@@ -65,19 +65,19 @@ namespace ObroVik.Extensions
 			get { return hostVersion; }
 		}
 
-		internal OBDELIXContainerControl Container
+		internal ADXContainerControl Container
 		{
 			get { return container; }
 		}
 
-		internal ObdelixFormRegion Region
+		internal AdxFormRegion Region
 		{
 			get { return region; }
 		}
 
 		internal bool IsClientLayout
 		{
-			get { return fObdelixLayout == OBDELIXWindowLayout.Client; }
+			get { return fAdxLayout == ADXWindowLayout.Client; }
 		}
 
 		internal int DPI
@@ -117,7 +117,7 @@ namespace ObroVik.Extensions
 
 		#region region state and size
 
-		internal ObdelixInternalRegionState RegionState
+		internal AdxInternalRegionState RegionState
 		{
 			get { return region.State; }
 			set
@@ -130,25 +130,25 @@ namespace ObroVik.Extensions
 				// brought to the new state here.
 				if (injected && !wasVisible)
 				{
-					if (value == ObdelixInternalRegionState.ssNormal)
+					if (value == AdxInternalRegionState.ssNormal)
 						ShowOnTop(true);
 					else
 						HideOfTop();
 					if (fAppWindow != null)
-						fAppWindow.ObdelixRefresh();
+						fAppWindow.AdxRefresh();
 				}
 				region.Store(region.Size, region.State);
 			}
 		}
 
-		internal virtual bool IsRegionStateAllowed(ObdelixInternalRegionState state)
+		internal virtual bool IsRegionStateAllowed(AdxInternalRegionState state)
 		{
-			return state == ObdelixInternalRegionState.ssNormal;
+			return state == AdxInternalRegionState.ssNormal;
 		}
 
 		internal bool FSplitButtonVisible
 		{
-			get { return IsRegionStateAllowed(ObdelixInternalRegionState.ssHidden) && IsSplitterVisible(); }
+			get { return IsRegionStateAllowed(AdxInternalRegionState.ssHidden) && IsSplitterVisible(); }
 		}
 
 		internal virtual bool IsHeaderVisible()
@@ -166,7 +166,7 @@ namespace ObroVik.Extensions
 			return true;
 		}
 
-		internal virtual ObdelixInternalRegionState GetDefaultRegionState()
+		internal virtual AdxInternalRegionState GetDefaultRegionState()
 		{
 			return DefaultRegionState;
 		}
@@ -177,12 +177,12 @@ namespace ObroVik.Extensions
 			if (size > 0)
 				return;
 			Size s = designSize.IsEmpty ? Size : designSize;
-			switch (fObdelixLayout)
+			switch (fAdxLayout)
 			{
-				case OBDELIXWindowLayout.Top:
-				case OBDELIXWindowLayout.Bottom:
-				case OBDELIXWindowLayout.DockTop:
-				case OBDELIXWindowLayout.DockBottom:
+				case ADXWindowLayout.Top:
+				case ADXWindowLayout.Bottom:
+				case ADXWindowLayout.DockTop:
+				case ADXWindowLayout.DockBottom:
 					size = s.Height;
 					break;
 				default:
@@ -198,9 +198,9 @@ namespace ObroVik.Extensions
 		}
 
 		/// <summary>The value-name prefix of this form's region: its docking side.</summary>
-		internal virtual string ObdelixLayoutKey()
+		internal virtual string AdxLayoutKey()
 		{
-			return fObdelixLayout.ToString();
+			return fAdxLayout.ToString();
 		}
 
 		/// <summary>Stores the container's new extent (after a splitter drag) as the form's size.</summary>
@@ -224,7 +224,7 @@ namespace ObroVik.Extensions
 				base.SetClientSizeCore(x, y);
 				return;
 			}
-			if (container.PaneLayout == ObdelixPaneLayout.plHorizontal)
+			if (container.PaneLayout == AdxPaneLayout.plHorizontal)
 				StoreContainerSize(container.Height + y - ClientSize.Height);
 			else
 				StoreContainerSize(container.Width + x - ClientSize.Width);
@@ -236,9 +236,9 @@ namespace ObroVik.Extensions
 		#region docking
 
 		/// <summary>The container control of this form's host (one per host version family).</summary>
-		internal virtual OBDELIXContainerControl CreateContainer()
+		internal virtual ADXContainerControl CreateContainer()
 		{
-			return new OBDELIXContainerControl(this);
+			return new ADXContainerControl(this);
 		}
 
 		/// <summary>
@@ -248,7 +248,7 @@ namespace ObroVik.Extensions
 		/// Without showContainer the container is docked but stays hidden (not yet created) until it
 		/// is shown, and so the form loads only when it is first shown.
 		/// </summary>
-		internal void Inject(IntPtr windowHandle, IntPtr host, OBDELIXWindowLayout layout, ObdelixItemType type, int version, bool showContainer = true)
+		internal void Inject(IntPtr windowHandle, IntPtr host, ADXWindowLayout layout, AdxItemType type, int version, bool showContainer = true)
 		{
 			if (injected)
 				return;
@@ -256,11 +256,11 @@ namespace ObroVik.Extensions
 				designSize = ClientSize;
 			hostVersion = version;
 			itemType = type;
-			fObdelixLayout = layout;
+			fAdxLayout = layout;
 
 			if (container == null || container.IsDisposed)
 				container = CreateContainer();
-			fAppWindow = new ObdelixAppWindow(windowHandle, container);
+			fAppWindow = new AdxAppWindow(windowHandle, container);
 			container.AppWindow = fAppWindow;
 			container.Initialize((int)type, host);
 			region.Initialize();
@@ -287,10 +287,10 @@ namespace ObroVik.Extensions
 				WindowsAPI.SetParent(container.Handle, windowHandle);
 			}
 			injected = true;
-			UpdateDockLayout(region.State == ObdelixInternalRegionState.ssNormal);
+			UpdateDockLayout(region.State == AdxInternalRegionState.ssNormal);
 			container.RebuildParts();
 			SetVisibleInternal(container.IsNormalState());
-			fAppWindow.ObdelixRefresh();
+			fAppWindow.AdxRefresh();
 		}
 
 		/// <summary>Takes the form out of its host window (the container is parked, hidden).</summary>
@@ -310,21 +310,21 @@ namespace ObroVik.Extensions
 			}
 		}
 
-		private static DockStyle DockFor(OBDELIXWindowLayout layout)
+		private static DockStyle DockFor(ADXWindowLayout layout)
 		{
 			switch (layout)
 			{
-				case OBDELIXWindowLayout.Left:
-				case OBDELIXWindowLayout.DockLeft:
+				case ADXWindowLayout.Left:
+				case ADXWindowLayout.DockLeft:
 					return DockStyle.Left;
-				case OBDELIXWindowLayout.Right:
-				case OBDELIXWindowLayout.DockRight:
+				case ADXWindowLayout.Right:
+				case ADXWindowLayout.DockRight:
 					return DockStyle.Right;
-				case OBDELIXWindowLayout.Top:
-				case OBDELIXWindowLayout.DockTop:
+				case ADXWindowLayout.Top:
+				case ADXWindowLayout.DockTop:
 					return DockStyle.Top;
-				case OBDELIXWindowLayout.Bottom:
-				case OBDELIXWindowLayout.DockBottom:
+				case ADXWindowLayout.Bottom:
+				case ADXWindowLayout.DockBottom:
 					return DockStyle.Bottom;
 				default:
 					return DockStyle.Fill;
@@ -339,7 +339,7 @@ namespace ObroVik.Extensions
 			int formExtent = region.Size;
 			GetUserSize(ref formExtent);
 			int extent = container.GetRegionExtent(formExtent);
-			if (container.PaneLayout == ObdelixPaneLayout.plHorizontal)
+			if (container.PaneLayout == AdxPaneLayout.plHorizontal)
 				container.Height = extent;
 			else
 				container.Width = extent;

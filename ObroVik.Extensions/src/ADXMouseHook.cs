@@ -2,19 +2,19 @@ using System;
 
 namespace ObroVik.Extensions
 {
-	#region OBDELIXMouseHook Class
+	#region ADXMouseHook Class
 
 	/// <summary>
 	/// WH_MOUSE hook whose callback only passes each event on to the next hook.
 	/// </summary>
-	internal class OBDELIXMouseHook
+	internal class ADXMouseHook
 	{
 		internal static readonly WindowsAPI.HookType HookType = WindowsAPI.HookType.WH_MOUSE;
 		protected WindowsAPI.HookProc CallbackDelegate = null;
 		protected IntPtr HookHandle = IntPtr.Zero;
 		protected WindowsAPI.MOUSEHOOKSTRUCT msg = new WindowsAPI.MOUSEHOOKSTRUCT();
 
-		public OBDELIXMouseHook()
+		public ADXMouseHook()
 		{
 			// The delegate is kept in a field so the garbage collector cannot collect it while
 			// unmanaged code still calls it.
@@ -23,7 +23,7 @@ namespace ObroVik.Extensions
 				CallbackDelegate, IntPtr.Zero, unchecked((int)(WindowsAPI.GetCurrentThreadId())));
 		}
 
-		public OBDELIXMouseHook(IntPtr HandleWindowOfThread)
+		public ADXMouseHook(IntPtr HandleWindowOfThread)
 		{
 			uint ThreadId;
 			// The value passed to SetWindowsHookEx is the returned process id, not the thread id

@@ -7,9 +7,9 @@ namespace ObroVik.Extensions
     /// Icon of a gallery tab, drawn at the parent's index and sized from the owner's task icon
     /// dimensions.
     /// </summary>
-    internal class ObdelixPanePartGalleryItemIcon : ObdelixPanePart
+    internal class AdxPanePartGalleryItemIcon : AdxPanePart
     {
-        public ObdelixPanePartGalleryItemIcon(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartGalleryItemIcon(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 

@@ -7,11 +7,11 @@ namespace ObroVik.Extensions
     /// <summary>
     /// Collapse button drawn on the splitter. Dragging is off so that a press is taken as a click.
     /// </summary>
-    internal class ObdelixPanePartSplitterButton : ObdelixPanePart
+    internal class AdxPanePartSplitterButton : AdxPanePart
     {
         private const int WM_MOUSEMOVE = 0x0200;
 
-        public ObdelixPanePartSplitterButton(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartSplitterButton(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -37,7 +37,7 @@ namespace ObroVik.Extensions
 
         internal override void Paint(Graphics dc)
         {
-            Owner.OnDrawControl(new DrawControlArgs(this, dc, fBounds, OBDELIXDrawControlType.Splitter, State, 1));
+            Owner.OnDrawControl(new DrawControlArgs(this, dc, fBounds, ADXDrawControlType.Splitter, State, 1));
         }
 
         internal override void DoMouseHover(object Sender, int Param, Point MousePt)

@@ -6,9 +6,9 @@ namespace ObroVik.Extensions
     /// <summary>
     /// Text label of a gallery tab; the text comes from the parent tab's index.
     /// </summary>
-    internal class ObdelixPanePartGalleryItemCaption : ObdelixPanePart
+    internal class AdxPanePartGalleryItemCaption : AdxPanePart
     {
-        public ObdelixPanePartGalleryItemCaption(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        public AdxPanePartGalleryItemCaption(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 

@@ -8,7 +8,7 @@ namespace ObroVik.Extensions
 	/// Base host hook: owns the message and keyboard hooks and the task-pane resource, and tracks
 	/// activation, focus and composition state.
 	/// </summary>
-	internal class OBDELIXCustomHostHook
+	internal class ADXCustomHostHook
 	{
 		internal ADXHostVersion HostVersion
 		{
@@ -93,7 +93,7 @@ namespace ObroVik.Extensions
 						return;
 					this.mouseActivate = true;
 					IntPtr pForm = IntPtr.Zero;
-					if (Utils.IsObdelixFormHandle(hwnd, ref pForm))
+					if (Utils.IsAdxFormHandle(hwnd, ref pForm))
 						this.ActiveForm = pForm;
 					else
 						this.ActiveForm = IntPtr.Zero;
@@ -101,7 +101,7 @@ namespace ObroVik.Extensions
 			}
 		}
 
-		internal OBDELIXHostType HostType
+		internal ADXHostType HostType
 		{
 			get { return this.hostType; }
 		}
@@ -142,11 +142,11 @@ namespace ObroVik.Extensions
 			}
 		}
 
-		internal OBDELIXKeyboardHook keyboardHook = null;
-		internal OBDELIXMessageHook messageHook = null;
-		internal OBDELIXMessageRetHook messageRetHook = null;
-		internal OBDELIXGetMessageHook getMessageHook = null;
-		internal OBDELIXIntResource intResource = null;
+		internal ADXKeyboardHook keyboardHook = null;
+		internal ADXMessageHook messageHook = null;
+		internal ADXMessageRetHook messageRetHook = null;
+		internal ADXGetMessageHook getMessageHook = null;
+		internal ADXIntResource intResource = null;
 		internal bool MenuActive = false;
 
 		internal event DPIChangedEventHandler DPIChanged = null;
@@ -159,11 +159,11 @@ namespace ObroVik.Extensions
 		private bool formIsActive = false;
 		private IntPtr activeForm = IntPtr.Zero;
 		private bool mouseActivate = false;
-		protected OBDELIXHostType hostType = OBDELIXHostType.Unknown;
+		protected ADXHostType hostType = ADXHostType.Unknown;
 		private IntPtr focusedForm = IntPtr.Zero;
 		private bool isIMEComposition = false;
 
-		public OBDELIXCustomHostHook()
+		public ADXCustomHostHook()
 		{
 		}
 
@@ -207,7 +207,7 @@ namespace ObroVik.Extensions
 
 		internal void DoFocused(IntPtr handleFocused, bool flagFocused)
 		{
-			WindowsAPI.SendMessage(handleFocused, (int)SubclassMessages.msgAdxCommand, (IntPtr)(int)OBDELIXCommand.actFocused, (IntPtr)Convert.ToInt32(flagFocused));
+			WindowsAPI.SendMessage(handleFocused, (int)SubclassMessages.msgAdxCommand, (IntPtr)(int)ADXCommand.actFocused, (IntPtr)Convert.ToInt32(flagFocused));
 		}
 
 		internal void DoDPIChanged(IntPtr hwnd, int dpi)
@@ -225,7 +225,7 @@ namespace ObroVik.Extensions
 		internal void InitializeIntResource()
 		{
 			Log.AddMessage("InitializeInResource");
-			intResource = new OBDELIXIntResource();
+			intResource = new ADXIntResource();
 		}
 
 		#region ICTPFactory implementation
@@ -238,7 +238,7 @@ namespace ObroVik.Extensions
 		{
 			int result = 1/*LNG_ERRADD*/;
 
-			using (new LogIndent("OBDELIXOlHook.AddCTP"))
+			using (new LogIndent("ADXOlHook.AddCTP"))
 			{
 				if (hostVersion >= ADXHostVersion.v12)
 				{
@@ -262,7 +262,7 @@ namespace ObroVik.Extensions
 
 			if (hostVersion >= ADXHostVersion.v12)
 			{
-				using (new LogIndent("OBDELIXOlHook.UpdateCTP"))
+				using (new LogIndent("ADXOlHook.UpdateCTP"))
 				{
 					if (intResource != null)
 						result = intResource.DoUpdateCTP(CTPParentWindow, pCTPParam);
@@ -276,7 +276,7 @@ namespace ObroVik.Extensions
 		{
 			if (hostVersion >= ADXHostVersion.v12)
 			{
-				using (new LogIndent("OBDELIXOlHook.DeleteCTP. Position = " + position.ToString()))
+				using (new LogIndent("ADXOlHook.DeleteCTP. Position = " + position.ToString()))
 				{
 					if (intResource == null)
 						this.InitializeIntResource();
@@ -291,7 +291,7 @@ namespace ObroVik.Extensions
 		/// <summary>
 		/// No version check here; the resource is created on demand.
 		/// </summary>
-		public int AdvancedCommand(OBDELIXAdvCommand cfunc, IntPtr pcParam)
+		public int AdvancedCommand(ADXAdvCommand cfunc, IntPtr pcParam)
 		{
 				if (intResource == null)
 					this.InitializeIntResource();
@@ -306,34 +306,34 @@ namespace ObroVik.Extensions
 		/// <summary>
 		/// Only disabling is handled here. Enabling is left to overrides.
 		/// </summary>
-		internal virtual void EnableHooks(OBDELIXEnabledHooks hookID, bool enable)
+		internal virtual void EnableHooks(ADXEnabledHooks hookID, bool enable)
 		{
 			if (!enable)
 			{
 				switch (hookID)
 				{
-					case OBDELIXEnabledHooks.keyboard:
+					case ADXEnabledHooks.keyboard:
 						if (keyboardHook != null)
 						{
 							keyboardHook.Dispose();
 							keyboardHook = null;
 						}
 						return;
-					case OBDELIXEnabledHooks.callWndProc:
+					case ADXEnabledHooks.callWndProc:
 						if (messageHook != null)
 						{
 							messageHook.Dispose();
 							messageHook = null;
 						}
 						return;
-					case OBDELIXEnabledHooks.retWndProc:
+					case ADXEnabledHooks.retWndProc:
 						if (messageRetHook != null)
 						{
 							messageRetHook.Dispose();
 							messageRetHook = null;
 						}
 						return;
-					case OBDELIXEnabledHooks.getMessage:
+					case ADXEnabledHooks.getMessage:
 						if (getMessageHook != null)
 						{
 							getMessageHook.Dispose();

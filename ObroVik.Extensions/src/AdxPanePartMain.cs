@@ -6,13 +6,13 @@ namespace ObroVik.Extensions
     /// Root pane part. It creates the header, splitter and form area and divides its bounds among
     /// them by layout and state.
     /// </summary>
-    internal class ObdelixPanePartMain : ObdelixPanePart
+    internal class AdxPanePartMain : AdxPanePart
     {
 
-        private ObdelixPanePart fFormAreaPart = null;
-        private ObdelixPanePart fSplitterPart = null;
-        private ObdelixPanePart fHeaderPart = null;
-        public ObdelixPanePartMain(OBDELIXContainerControl AOwner, ObdelixPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
+        private AdxPanePart fFormAreaPart = null;
+        private AdxPanePart fSplitterPart = null;
+        private AdxPanePart fHeaderPart = null;
+        public AdxPanePartMain(ADXContainerControl AOwner, AdxPanePart AParent, int APriority) : base(AOwner, AParent, APriority)
         {
         }
 
@@ -39,25 +39,25 @@ namespace ObroVik.Extensions
             // A hidden pane has only the splitter, which holds the button to restore it.
             if (Owner.IsHiddenState())
             {
-                fSplitterPart = new ObdelixPanePartSplitter(Owner, this, 0);
+                fSplitterPart = new AdxPanePartSplitter(Owner, this, 0);
                 AddPart(fSplitterPart);
             }
             else
             {
                 if (Owner.IsHeaderPresent())
                 {
-                    fHeaderPart = new ObdelixPanePartHeader(Owner, this, 1);
+                    fHeaderPart = new AdxPanePartHeader(Owner, this, 1);
                     AddPart(fHeaderPart);
                 }
                 if (Owner.IsSplitterPresent())
                 {
-                    fSplitterPart = new ObdelixPanePartSplitter(Owner, this, 0);
+                    fSplitterPart = new AdxPanePartSplitter(Owner, this, 0);
                     AddPart(fSplitterPart);
                 }
                 // Minimized panes and client layouts get no form area.
                 if (!(Owner.IsMinimizedState() || Owner.IsClientLayout()))
                 {
-                    fFormAreaPart = new ObdelixPanePartFormArea(Owner, this, 2);
+                    fFormAreaPart = new AdxPanePartFormArea(Owner, this, 2);
                     AddPart(fFormAreaPart);
                 }
             }
@@ -73,7 +73,7 @@ namespace ObroVik.Extensions
 
         protected override void UpdateBounds()
         {
-            OBDELIXWindowLayout layout = Owner.FormLayout;
+            ADXWindowLayout layout = Owner.FormLayout;
             System.Windows.Forms.Padding outerPadding = Owner.Padding;
             // Margins are the owner padding plus this part's skin offset on every side.
             System.Windows.Forms.Padding clientSizeMargin = new System.Windows.Forms.Padding(outerPadding.Left + fBoundsOffsetWidth, outerPadding.Top + fBoundsOffsetHeight, outerPadding.Right + fBoundsOffsetWidth, outerPadding.Bottom + fBoundsOffsetHeight);
@@ -96,19 +96,19 @@ namespace ObroVik.Extensions
                 // border space, with no skin offset.
                 switch (layout)
                 {
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         clientSizeMargin.Right = outerPadding.Right + borderSpace;
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         clientSizeMargin.Bottom = outerPadding.Bottom + borderSpace;
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         clientSizeMargin.Left = outerPadding.Left + borderSpace;
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         clientSizeMargin.Top = outerPadding.Top + borderSpace;
                         break;
-                    case OBDELIXWindowLayout.Client:
+                    case ADXWindowLayout.Client:
                         break;
                     default:
                         break;
@@ -137,7 +137,7 @@ namespace ObroVik.Extensions
             {
                 switch (layout)
                 {
-                    case OBDELIXWindowLayout.Client:
+                    case ADXWindowLayout.Client:
                         if (Owner.IsClientLayout())
                         {
                             // In client layout the splitter is the bottom strip of paneSpace
@@ -154,23 +154,23 @@ namespace ObroVik.Extensions
                         break;
                     // Docked layouts reserve no splitter space; only the header height is taken
                     // from the top.
-                    case OBDELIXWindowLayout.DockLeft:
+                    case ADXWindowLayout.DockLeft:
                         headerBounds.Height = headerHeight;
                         clientBounds = Rectangle.FromLTRB(clientBounds.Left, clientBounds.Y + headerHeight, clientBounds.Right, clientBounds.Bottom);
                         break;
-                    case OBDELIXWindowLayout.DockTop:
+                    case ADXWindowLayout.DockTop:
                         headerBounds.Height = headerHeight;
                         clientBounds = Rectangle.FromLTRB(clientBounds.Left, clientBounds.Y + headerHeight, clientBounds.Right, clientBounds.Bottom);
                         break;
-                    case OBDELIXWindowLayout.DockRight:
+                    case ADXWindowLayout.DockRight:
                         headerBounds.Height = headerHeight;
                         clientBounds = Rectangle.FromLTRB(clientBounds.Left, clientBounds.Y + headerHeight, clientBounds.Right, clientBounds.Bottom);
                         break;
-                    case OBDELIXWindowLayout.DockBottom:
+                    case ADXWindowLayout.DockBottom:
                         headerBounds.Height = headerHeight;
                         clientBounds = Rectangle.FromLTRB(clientBounds.Left, clientBounds.Y + headerHeight, clientBounds.Right, clientBounds.Bottom);
                         break;
-                    case OBDELIXWindowLayout.Left:
+                    case ADXWindowLayout.Left:
                         // Left docking puts the splitter on the right edge, trimming paneSpace
                         // from both the header and the form area.
                         headerBounds.Width = headerBounds.Width - paneSpace;
@@ -181,7 +181,7 @@ namespace ObroVik.Extensions
                         splitBounds.X = splitBounds.Right - paneSpace;
                         splitBounds.Width = paneSpace;
                         break;
-                    case OBDELIXWindowLayout.Right:
+                    case ADXWindowLayout.Right:
                         headerBounds.Width = headerBounds.Width - paneSpace;
                         // Right docking puts the splitter on the left edge, so the header and form
                         // shift right by paneSpace.
@@ -193,7 +193,7 @@ namespace ObroVik.Extensions
                         clientBounds.X = clientBounds.X + paneSpace;
                         splitBounds.Width = paneSpace;
                         break;
-                    case OBDELIXWindowLayout.Top:
+                    case ADXWindowLayout.Top:
                         headerBounds.Height = headerHeight;
                         // Top docking takes both header and splitter off the height, with the
                         // splitter at the bottom.
@@ -202,7 +202,7 @@ namespace ObroVik.Extensions
                         splitBounds.Y = splitBounds.Bottom - paneSpace;
                         splitBounds.Height = paneSpace;
                         break;
-                    case OBDELIXWindowLayout.Bottom:
+                    case ADXWindowLayout.Bottom:
                         splitBounds.Height = paneSpace;
                         // Bottom docking puts the splitter on top, with the header below it, so
                         // the client starts paneSpace + headerHeight down.

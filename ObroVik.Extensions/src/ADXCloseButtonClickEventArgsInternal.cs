@@ -2,17 +2,17 @@ using System;
 
 namespace ObroVik.Extensions
 {
-	#region OBDELIXCloseButtonClickEventArgsInternal Class
+	#region ADXCloseButtonClickEventArgsInternal Class
 
 	/// <summary>
 	/// Event data for a close-button click; a handler sets CloseForm to false to keep the form
 	/// open. Defaults to true.
 	/// </summary>
-	internal class OBDELIXCloseButtonClickEventArgsInternal : EventArgs, IDisposable
+	internal class ADXCloseButtonClickEventArgsInternal : EventArgs, IDisposable
 	{
 		private bool fCloseForm = true;
 
-		internal OBDELIXCloseButtonClickEventArgsInternal()
+		internal ADXCloseButtonClickEventArgsInternal()
 		{
 			fCloseForm = true;
 		}

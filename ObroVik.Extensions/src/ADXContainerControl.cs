@@ -9,19 +9,19 @@ namespace ObroVik.Extensions
 {
 	/// <summary>Size and state of a pane region, as exchanged with the host window.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	internal struct ObdelixRegionParam
+	internal struct AdxRegionParam
 	{
 		public int Size;
-		public ObdelixInternalRegionState State;
+		public AdxInternalRegionState State;
 	}
 
 	/// <summary>Thickness of the splitter in the normal and the collapsed (hidden) state.</summary>
-	internal struct ObdelixSplitterDepth
+	internal struct AdxSplitterDepth
 	{
 		public int Normal;
 		public int Collapsed;
 
-		internal ObdelixSplitterDepth(int normal, int collapsed)
+		internal AdxSplitterDepth(int normal, int collapsed)
 		{
 			Normal = normal;
 			Collapsed = collapsed;
@@ -30,7 +30,7 @@ namespace ObroVik.Extensions
 
 	/// <summary>What an item of a container knows about its form.</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	internal struct ObdelixContainerItemParam
+	internal struct AdxContainerItemParam
 	{
 		public IntPtr FormHandle;
 		public IntPtr AppHandle;
@@ -39,13 +39,13 @@ namespace ObroVik.Extensions
 	}
 
 	/// <summary>A form held by a container control.</summary>
-	internal class OBDELIXContainerItem
+	internal class ADXContainerItem
 	{
-		internal ObdelixContainerItemParam Param;
+		internal AdxContainerItemParam Param;
 		internal Image Icon;
-		internal OBDELIXForm Form;
+		internal ADXForm Form;
 
-		internal OBDELIXContainerItem(OBDELIXForm form, IntPtr appHandle)
+		internal ADXContainerItem(ADXForm form, IntPtr appHandle)
 		{
 			this.Form = form;
 			this.Param.FormHandle = form != null && form.IsHandleCreated ? form.Handle : IntPtr.Zero;
@@ -56,31 +56,31 @@ namespace ObroVik.Extensions
 	}
 
 	/// <summary>The forms sharing one container control (one side of one host window).</summary>
-	internal class ObdelixContainer
+	internal class AdxContainer
 	{
-		private readonly List<OBDELIXContainerItem> items = new List<OBDELIXContainerItem>();
+		private readonly List<ADXContainerItem> items = new List<ADXContainerItem>();
 
 		internal int Count
 		{
 			get { return items.Count; }
 		}
 
-		internal OBDELIXContainerItem this[int index]
+		internal ADXContainerItem this[int index]
 		{
 			get { return index >= 0 && index < items.Count ? items[index] : null; }
 		}
 
-		internal void Add(OBDELIXContainerItem item)
+		internal void Add(ADXContainerItem item)
 		{
 			items.Add(item);
 		}
 
-		internal void Remove(OBDELIXForm form)
+		internal void Remove(ADXForm form)
 		{
 			items.RemoveAll(i => i.Form == form);
 		}
 
-		internal int IndexOf(OBDELIXForm form)
+		internal int IndexOf(ADXForm form)
 		{
 			return items.FindIndex(i => i.Form == form);
 		}
@@ -90,14 +90,14 @@ namespace ObroVik.Extensions
 	/// The host window a pane is docked in: its handle, its parent, and the rectangle (relative to
 	/// the parent) the pane takes.
 	/// </summary>
-	internal class ObdelixAppWindow
+	internal class AdxAppWindow
 	{
 		internal IntPtr Handle;
 		internal IntPtr OldWindowProc = IntPtr.Zero;
 		internal WindowsAPI.WINDOWPOS ScreenPos;
-		private readonly OBDELIXContainerControl container;
+		private readonly ADXContainerControl container;
 
-		internal ObdelixAppWindow(IntPtr handle, OBDELIXContainerControl container)
+		internal AdxAppWindow(IntPtr handle, ADXContainerControl container)
 		{
 			this.Handle = handle;
 			this.container = container;
@@ -119,7 +119,7 @@ namespace ObroVik.Extensions
 		}
 
 		/// <summary>Lays out the host window again after the pane changed size or state.</summary>
-		internal void ObdelixRefresh()
+		internal void AdxRefresh()
 		{
 			Control c = Control;
 			if (c != null && !c.IsDisposed)
@@ -134,19 +134,19 @@ namespace ObroVik.Extensions
 
 	/// <summary>
 	/// The control that docks a pane form into a host window: it lays out the header, splitter and
-	/// form area (ObdelixPanePart tree), paints them through the SkinPainter of the host and Office
+	/// form area (AdxPanePart tree), paints them through the SkinPainter of the host and Office
 	/// version, sizes itself by the region state (normal, minimized, hidden) and handles the mouse
 	/// on its parts (buttons, splitter drag).
 	/// </summary>
 	[ToolboxItem(false)]
-	public class OBDELIXContainerControl : UserControl
+	public class ADXContainerControl : UserControl
 	{
 		private const int WM_MOUSEMOVE = 0x0200;
 		private const int WM_LBUTTONDOWN = 0x0201;
 		private const int WM_LBUTTONUP = 0x0202;
 		private const int WM_LBUTTONDBLCLK = 0x0203;
 
-		private OBDELIXForm owner;
+		private ADXForm owner;
 		private ADXHostVersion appVersion = ADXHostVersion.vUnknown;
 		private int itemType = 0;
 		private IntPtr hostHandle = IntPtr.Zero;
@@ -156,30 +156,30 @@ namespace ObroVik.Extensions
 		private int updateCount = 0;
 		private bool canvasChanged = false;
 		private bool painterInitialized = false;
-		private ObdelixPanePart hoverPart;
-		private ObdelixPanePart pressedPart;
+		private AdxPanePart hoverPart;
+		private AdxPanePart pressedPart;
 		private bool splitterDragging = false;
 		private Point splitterStart;
 		private Size splitterStartSize;
-		private readonly ObdelixContainer containerForm = new ObdelixContainer();
-		private OBDELIXContainerItem thisItem;
+		private readonly AdxContainer containerForm = new AdxContainer();
+		private ADXContainerItem thisItem;
 
 		internal int[] offsets = new int[10];
 		protected internal bool newDesign = false;
 		protected internal bool fIsInspector = false;
 		protected internal Image fPaneBitmap = null;
-		internal ObdelixPanePartMain fMainParts = null;
+		internal AdxPanePartMain fMainParts = null;
 		internal WindowsAPI.WINDOWPOS ScreenPos = new WindowsAPI.WINDOWPOS();
-		internal ObdelixAppWindow AppWindow = null;
+		internal AdxAppWindow AppWindow = null;
 		internal int fStartIndex = 0;
 
-		public OBDELIXContainerControl()
+		public ADXContainerControl()
 		{
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
 			UpdateOffsets();
 		}
 
-		public OBDELIXContainerControl(OBDELIXForm owner)
+		public ADXContainerControl(ADXForm owner)
 			: this()
 		{
 			this.owner = owner;
@@ -187,7 +187,7 @@ namespace ObroVik.Extensions
 
 		#region owner, host and version
 
-		internal OBDELIXForm Owner
+		internal ADXForm Owner
 		{
 			get { return owner; }
 		}
@@ -202,9 +202,9 @@ namespace ObroVik.Extensions
 			get { return itemType; }
 		}
 
-		internal ObdelixItemType FormItemType
+		internal AdxItemType FormItemType
 		{
-			get { return owner != null ? owner.ObdelixItemType : (ObdelixItemType)itemType; }
+			get { return owner != null ? owner.AdxItemType : (AdxItemType)itemType; }
 		}
 
 		internal IntPtr HostHandle
@@ -212,7 +212,7 @@ namespace ObroVik.Extensions
 			get { return hostHandle; }
 		}
 
-		internal IntPtr ObdelixHandle
+		internal IntPtr AdxHandle
 		{
 			get { return Handle; }
 		}
@@ -252,7 +252,7 @@ namespace ObroVik.Extensions
 
 		internal ThemeColorIndex ThemeIndex
 		{
-			get { return ObdelixMSOTheme.GetThemeIndex((int)appVersion); }
+			get { return AdxMSOTheme.GetThemeIndex((int)appVersion); }
 		}
 
 		internal AdxTaskPanePreset Preset
@@ -260,24 +260,24 @@ namespace ObroVik.Extensions
 			get { return owner != null ? owner.Preset : AdxTaskPanePreset.tpsDefault; }
 		}
 
-		internal OBDELIXWindowLayout FormLayout
+		internal ADXWindowLayout FormLayout
 		{
-			get { return owner != null ? owner.ObdelixLayout : OBDELIXWindowLayout.Unknown; }
+			get { return owner != null ? owner.AdxLayout : ADXWindowLayout.Unknown; }
 		}
 
-		internal ObdelixPaneLayout PaneLayout
+		internal AdxPaneLayout PaneLayout
 		{
 			get
 			{
 				switch (FormLayout)
 				{
-					case OBDELIXWindowLayout.Top:
-					case OBDELIXWindowLayout.Bottom:
-					case OBDELIXWindowLayout.DockTop:
-					case OBDELIXWindowLayout.DockBottom:
-						return ObdelixPaneLayout.plHorizontal;
+					case ADXWindowLayout.Top:
+					case ADXWindowLayout.Bottom:
+					case ADXWindowLayout.DockTop:
+					case ADXWindowLayout.DockBottom:
+						return AdxPaneLayout.plHorizontal;
 					default:
-						return ObdelixPaneLayout.plVertical;
+						return AdxPaneLayout.plVertical;
 				}
 			}
 		}
@@ -299,7 +299,7 @@ namespace ObroVik.Extensions
 			painterInitialized = false;
 			if (owner != null)
 			{
-				thisItem = new OBDELIXContainerItem(owner, AppWindow != null ? AppWindow.Handle : AHostHandle);
+				thisItem = new ADXContainerItem(owner, AppWindow != null ? AppWindow.Handle : AHostHandle);
 				containerForm.Remove(owner);
 				containerForm.Add(thisItem);
 			}
@@ -427,9 +427,9 @@ namespace ObroVik.Extensions
 			return GetDPISize(6);
 		}
 
-		internal ObdelixSplitterDepth SplitterDepth
+		internal AdxSplitterDepth SplitterDepth
 		{
-			get { return new ObdelixSplitterDepth(GetSplitAreaSize(), GetDPISize(8)); }
+			get { return new AdxSplitterDepth(GetSplitAreaSize(), GetDPISize(8)); }
 		}
 
 		internal int RegionBorderSize
@@ -437,11 +437,11 @@ namespace ObroVik.Extensions
 			get { return owner != null ? owner.RegionBorderSize : 0; }
 		}
 
-		internal virtual void GetButtonSize(OBDELIXDrawControlType kind, ref int AWidth, ref int AHeight)
+		internal virtual void GetButtonSize(ADXDrawControlType kind, ref int AWidth, ref int AHeight)
 		{
 			int h = Math.Max(GetDPISize(16), HeaderHeight - GetDPISize(4));
 			AHeight = h;
-			AWidth = kind == OBDELIXDrawControlType.Separator ? GetDPISize(5) : h;
+			AWidth = kind == ADXDrawControlType.Separator ? GetDPISize(5) : h;
 		}
 
 		internal int TaskIconWidth
@@ -477,12 +477,12 @@ namespace ObroVik.Extensions
 			if (IsMinimizedState())
 				return HeaderHeight + Padding.Vertical;
 			int extent = formExtent;
-			if (IsHeaderPresent() && PaneLayout == ObdelixPaneLayout.plHorizontal)
+			if (IsHeaderPresent() && PaneLayout == AdxPaneLayout.plHorizontal)
 				extent += HeaderHeight;
 			if (IsSplitterPresent())
 				extent += SplitterDepth.Normal;
 			Padding p = Padding;
-			extent += PaneLayout == ObdelixPaneLayout.plHorizontal ? p.Vertical : p.Horizontal;
+			extent += PaneLayout == AdxPaneLayout.plHorizontal ? p.Vertical : p.Horizontal;
 			return extent;
 		}
 
@@ -490,35 +490,35 @@ namespace ObroVik.Extensions
 
 		#region state
 
-		internal ObdelixInternalRegionState RegionState
+		internal AdxInternalRegionState RegionState
 		{
-			get { return owner != null ? owner.RegionState : ObdelixInternalRegionState.ssNormal; }
+			get { return owner != null ? owner.RegionState : AdxInternalRegionState.ssNormal; }
 		}
 
 		internal bool IsNormalState()
 		{
-			ObdelixInternalRegionState s = RegionState;
-			return s == ObdelixInternalRegionState.ssNormal || s == ObdelixInternalRegionState.ssUnknown;
+			AdxInternalRegionState s = RegionState;
+			return s == AdxInternalRegionState.ssNormal || s == AdxInternalRegionState.ssUnknown;
 		}
 
 		internal bool IsMinimizedState()
 		{
-			return RegionState == ObdelixInternalRegionState.ssMinimized;
+			return RegionState == AdxInternalRegionState.ssMinimized;
 		}
 
 		internal bool IsHiddenState()
 		{
-			return RegionState == ObdelixInternalRegionState.ssHidden;
+			return RegionState == AdxInternalRegionState.ssHidden;
 		}
 
 		internal bool IsDockLayout()
 		{
 			switch (FormLayout)
 			{
-				case OBDELIXWindowLayout.DockLeft:
-				case OBDELIXWindowLayout.DockTop:
-				case OBDELIXWindowLayout.DockRight:
-				case OBDELIXWindowLayout.DockBottom:
+				case ADXWindowLayout.DockLeft:
+				case ADXWindowLayout.DockTop:
+				case ADXWindowLayout.DockRight:
+				case ADXWindowLayout.DockBottom:
 					return true;
 				default:
 					return false;
@@ -559,7 +559,7 @@ namespace ObroVik.Extensions
 
 		internal bool IsMinimizeButtonPresent()
 		{
-			return owner != null && owner.IsRegionStateAllowed(ObdelixInternalRegionState.ssMinimized) && !IsClientLayout();
+			return owner != null && owner.IsRegionStateAllowed(AdxInternalRegionState.ssMinimized) && !IsClientLayout();
 		}
 
 		internal bool IsCloseButtonPresent()
@@ -590,10 +590,10 @@ namespace ObroVik.Extensions
 
 		internal bool IsItemHighlight(int index)
 		{
-			return hoverPart is ObdelixPanePartGalleryItem && hoverPart.IndexOf() == index;
+			return hoverPart is AdxPanePartGalleryItem && hoverPart.IndexOf() == index;
 		}
 
-		internal bool IsItemHighlight(OBDELIXContainerItem item)
+		internal bool IsItemHighlight(ADXContainerItem item)
 		{
 			return item != null && IsItemHighlight(containerForm.IndexOf(item.Form));
 		}
@@ -617,19 +617,19 @@ namespace ObroVik.Extensions
 
 		#region items
 
-		internal ObdelixContainer ContainerForm
+		internal AdxContainer ContainerForm
 		{
 			get { return containerForm; }
 		}
 
-		internal OBDELIXContainerItem ThisItem
+		internal ADXContainerItem ThisItem
 		{
 			get { return thisItem; }
 		}
 
-		internal bool GetPaneItem(int index, ref OBDELIXContainerItem item)
+		internal bool GetPaneItem(int index, ref ADXContainerItem item)
 		{
-			OBDELIXContainerItem it = containerForm[index];
+			ADXContainerItem it = containerForm[index];
 			if (it == null)
 				return false;
 			item = it;
@@ -638,7 +638,7 @@ namespace ObroVik.Extensions
 
 		internal Image GetItemIcon(int index)
 		{
-			OBDELIXContainerItem it = index < 0 ? thisItem : containerForm[index];
+			ADXContainerItem it = index < 0 ? thisItem : containerForm[index];
 			return it != null ? it.Icon : null;
 		}
 
@@ -646,7 +646,7 @@ namespace ObroVik.Extensions
 		{
 			if (index < 0)
 				return owner != null ? owner.CaptionText : Text;
-			OBDELIXContainerItem it = containerForm[index];
+			ADXContainerItem it = containerForm[index];
 			if (it == null)
 				return String.Empty;
 			return it.Form != null ? it.Form.CaptionText : it.Param.Caption;
@@ -671,7 +671,7 @@ namespace ObroVik.Extensions
 				fMainParts.Dispose();
 			hoverPart = null;
 			pressedPart = null;
-			fMainParts = new ObdelixPanePartMain(this, null, 0);
+			fMainParts = new AdxPanePartMain(this, null, 0);
 			fMainParts.Bounds = ClientRectangle;
 			ClearBitmap();
 			CanvasChanged();
@@ -761,7 +761,7 @@ namespace ObroVik.Extensions
 			Painter.DrawMainArea(e.Graphics, e.ClientBounds);
 			if (fMainParts != null)
 			{
-				foreach (ObdelixPanePart part in fMainParts.Parts)
+				foreach (AdxPanePart part in fMainParts.Parts)
 					if (!part.Bounds.IsEmpty)
 						part.Paint(e.Graphics);
 			}
@@ -788,7 +788,7 @@ namespace ObroVik.Extensions
 		{
 			if (Painter == null || e.Bounds.IsEmpty)
 				return;
-			if (e.ControlType == OBDELIXDrawControlType.Separator)
+			if (e.ControlType == ADXDrawControlType.Separator)
 				Painter.DrawSeparator(e.Graphics, e.Bounds);
 			else
 				Painter.DrawPaneButton(e.Graphics, e.Bounds, e.ControlType, e.State, e.Alpha);
@@ -800,7 +800,7 @@ namespace ObroVik.Extensions
 				return;
 			Painter.DrawGalleryItem(e.Graphics, e.Bounds, e.Item, e.State, e.Alpha);
 			if (e.Part != null)
-				foreach (ObdelixPanePart part in e.Part.Parts)
+				foreach (AdxPanePart part in e.Part.Parts)
 					if (!part.Bounds.IsEmpty)
 						part.Paint(e.Graphics);
 		}
@@ -851,10 +851,10 @@ namespace ObroVik.Extensions
 
 		internal Cursor GetSplitterCursor()
 		{
-			return PaneLayout == ObdelixPaneLayout.plHorizontal ? Cursors.HSplit : Cursors.VSplit;
+			return PaneLayout == AdxPaneLayout.plHorizontal ? Cursors.HSplit : Cursors.VSplit;
 		}
 
-		private ObdelixPanePart PartAt(Point pt)
+		private AdxPanePart PartAt(Point pt)
 		{
 			return fMainParts != null ? fMainParts.FindPart(pt) : null;
 		}
@@ -867,7 +867,7 @@ namespace ObroVik.Extensions
 				DragSplitter(e.Location);
 				return;
 			}
-			ObdelixPanePart part = PartAt(e.Location);
+			AdxPanePart part = PartAt(e.Location);
 			if (part != hoverPart)
 			{
 				if (hoverPart != null)
@@ -909,7 +909,7 @@ namespace ObroVik.Extensions
 				EndSplitterDrag();
 				return;
 			}
-			ObdelixPanePart part = pressedPart;
+			AdxPanePart part = pressedPart;
 			pressedPart = null;
 			if (part != null)
 				part.DoMouseUp(this, WM_LBUTTONUP, e.Location);
@@ -918,7 +918,7 @@ namespace ObroVik.Extensions
 		protected override void OnMouseDoubleClick(MouseEventArgs e)
 		{
 			base.OnMouseDoubleClick(e);
-			ObdelixPanePart part = PartAt(e.Location);
+			AdxPanePart part = PartAt(e.Location);
 			if (part != null)
 				part.DoMouseDblClick(this, WM_LBUTTONDBLCLK, e.Location);
 		}
@@ -940,19 +940,19 @@ namespace ObroVik.Extensions
 			Size size = splitterStartSize;
 			switch (FormLayout)
 			{
-				case OBDELIXWindowLayout.Left:
+				case ADXWindowLayout.Left:
 					delta = pt.X - splitterStart.X;
 					size.Width = Math.Max(SplitterDepth.Normal + GetDPISize(20), splitterStartSize.Width + delta);
 					break;
-				case OBDELIXWindowLayout.Right:
+				case ADXWindowLayout.Right:
 					delta = splitterStart.X - pt.X;
 					size.Width = Math.Max(SplitterDepth.Normal + GetDPISize(20), Width + delta);
 					break;
-				case OBDELIXWindowLayout.Top:
+				case ADXWindowLayout.Top:
 					delta = pt.Y - splitterStart.Y;
 					size.Height = Math.Max(SplitterDepth.Normal + HeaderHeight, splitterStartSize.Height + delta);
 					break;
-				case OBDELIXWindowLayout.Bottom:
+				case ADXWindowLayout.Bottom:
 					delta = splitterStart.Y - pt.Y;
 					size.Height = Math.Max(SplitterDepth.Normal + HeaderHeight, Height + delta);
 					break;
@@ -968,7 +968,7 @@ namespace ObroVik.Extensions
 			Capture = false;
 			SetMouseCursor(Cursors.Default);
 			if (owner != null)
-				owner.StoreContainerSize(PaneLayout == ObdelixPaneLayout.plHorizontal ? Height : Width);
+				owner.StoreContainerSize(PaneLayout == AdxPaneLayout.plHorizontal ? Height : Width);
 		}
 
 		#endregion
@@ -980,16 +980,16 @@ namespace ObroVik.Extensions
 			if (owner == null)
 				return;
 			if (IsHiddenState())
-				owner.RegionState = ObdelixInternalRegionState.ssNormal;
-			else if (owner.IsRegionStateAllowed(ObdelixInternalRegionState.ssHidden))
-				owner.RegionState = ObdelixInternalRegionState.ssHidden;
+				owner.RegionState = AdxInternalRegionState.ssNormal;
+			else if (owner.IsRegionStateAllowed(AdxInternalRegionState.ssHidden))
+				owner.RegionState = AdxInternalRegionState.ssHidden;
 		}
 
 		internal void DoMinimizeButtonClick()
 		{
 			if (owner == null)
 				return;
-			owner.RegionState = IsMinimizedState() ? ObdelixInternalRegionState.ssNormal : ObdelixInternalRegionState.ssMinimized;
+			owner.RegionState = IsMinimizedState() ? AdxInternalRegionState.ssNormal : AdxInternalRegionState.ssMinimized;
 		}
 
 		internal void DoCloseButtonClick()
@@ -1011,11 +1011,11 @@ namespace ObroVik.Extensions
 		/// <summary>Brings the form of an item to front; true when that item is now active.</summary>
 		internal bool DoShowFloating(int index)
 		{
-			OBDELIXContainerItem item = containerForm[index];
+			ADXContainerItem item = containerForm[index];
 			if (item == null || item.Form == null)
 				return false;
 			if (item.Form == owner && IsMinimizedState())
-				owner.RegionState = ObdelixInternalRegionState.ssNormal;
+				owner.RegionState = AdxInternalRegionState.ssNormal;
 			return item.Form == owner;
 		}
 
