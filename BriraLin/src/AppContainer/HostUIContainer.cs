@@ -795,7 +795,7 @@ namespace BriraLin.AppContainer
                 selector.AddTitle(titleTag);
                 selector.FunctionText = menu.Title.Replace("=", string.Empty);
             }
-            selector.FunctionKey = ((Keys)(Keys.F1 + (index % MaxQCBRows))).ToString();
+            selector.FunctionKey = (Keys.F1 + (index % MaxQCBRows)).ToString();
             selector.SetCheckState(qcbSelectedIDs.Contains(menu.Id));
             return selector;
         }

@@ -75,13 +75,13 @@ namespace BriraLin.AppContainer
                 if (separator)
                 {
                     if (IsESC)
-                        item = CreateESCSeparator(xmlNode) as MenuItemInfo;
+                        item = CreateESCSeparator(xmlNode);
                     else
-                        item = CreateMenuSeparator(xmlNode) as MenuItemInfo;
+                        item = CreateMenuSeparator(xmlNode);
                 }
                 else
                 {
-                    item = CreateMenuItem(xmlNode) as MenuItemInfo;
+                    item = CreateMenuItem(xmlNode);
                 }
 
                 // Replaces the generated id. A null or empty newId keeps the id made by the
@@ -90,7 +90,7 @@ namespace BriraLin.AppContainer
                     item.Id = newId;
 
                 if (fkeyInfo != null)
-                    item.fkeyInfo = fkeyInfo.Clone() as FKeyInfo;
+                    item.fkeyInfo = fkeyInfo.Clone();
 
 
                 if (deep && HasChildren)
@@ -402,7 +402,7 @@ namespace BriraLin.AppContainer
                     if (att != null)
                         atts.Add("fontId", att.Value);
 
-                    info = new MenuItemInfo((node.CloneNode(false) as XmlNode), atts, FKeyInfo.CreateFunctionKey(node), false, false);
+                    info = new MenuItemInfo(node.CloneNode(false), atts, FKeyInfo.CreateFunctionKey(node), false, false);
                 }
                 else
                 {
@@ -450,7 +450,7 @@ namespace BriraLin.AppContainer
                         atts.Add("visibleInSearch", att.Value);
 
                     // The element name decides whether the item is a find control or a separator.
-                    info = new MenuItemInfo((node.CloneNode(false) as XmlNode), atts, FKeyInfo.CreateFunctionKey(node), (node.Name == "find"), (node.Name == "menuSeparator"));
+                    info = new MenuItemInfo(node.CloneNode(false), atts, FKeyInfo.CreateFunctionKey(node), (node.Name == "find"), (node.Name == "menuSeparator"));
                 }
             }
 
@@ -491,7 +491,7 @@ namespace BriraLin.AppContainer
                     atts.Add("tag", "SEP");
                 }
 
-                info = new MenuItemInfo((node.CloneNode(false) as XmlNode), atts, null, false, true);
+                info = new MenuItemInfo(node.CloneNode(false), atts, null, false, true);
             }
 
             return info;
@@ -521,7 +521,7 @@ namespace BriraLin.AppContainer
                 atts.Add("commandId", "menuSeparator");
                 atts.Add("tag", "ESC");
 
-                info = new MenuItemInfo((node.CloneNode(false) as XmlNode), atts, null, false, true);
+                info = new MenuItemInfo(node.CloneNode(false), atts, null, false, true);
             }
 
             return info;

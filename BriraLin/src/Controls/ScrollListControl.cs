@@ -234,7 +234,7 @@ namespace BriraLin.Controls
             {
                 // The replacement is added without position or size, and lastCanvasPosition is not
                 // changed.
-                Int32 id = Canvas.Controls.IndexOf((Control)orderList[index]);
+                Int32 id = Canvas.Controls.IndexOf(orderList[index]);
                 if (id >= 0)
                     Canvas.Controls.RemoveAt(id);
                 Canvas.Controls.Add(qcb);

@@ -381,7 +381,7 @@ namespace BriraLin.Dialogs
                         // Matches the border drawn by BackPanel: none gives 0, etched gives 2,
                         // otherwise 1 pixel. BackPanel_Resize repeats this rule and must stay in
                         // step.
-                        int borderWidth = (((BriraLin.Common.BorderAppearance)BackPanel.BorderAppearance) ==
+                        int borderWidth = (BackPanel.BorderAppearance ==
                                              BriraLin.Common.BorderAppearance.NoBorder) ? 0 :
                                                 (BackPanel.BorderSize == BorderSize.Etched) ? 2 : 1;
 
@@ -512,7 +512,7 @@ namespace BriraLin.Dialogs
                             if (index < 0)
                                 index += itemOnPageCount;
 
-                            ctrl.FKeyControl.Text = ((Keys)(Keys.F1 + index)).ToString();
+                            ctrl.FKeyControl.Text = (Keys.F1 + index).ToString();
                         }
                     }
                 }
@@ -803,7 +803,7 @@ namespace BriraLin.Dialogs
                 }
                 else
                 {
-                    int borderWidth = (((BriraLin.Common.BorderAppearance)BackPanel.BorderAppearance) ==
+                    int borderWidth = (BackPanel.BorderAppearance ==
                                          BriraLin.Common.BorderAppearance.NoBorder) ? 0 :
                                             (BackPanel.BorderSize == BorderSize.Etched) ? 2 : 1;
                     scrollPanel.Location = new Point(borderWidth + 1, borderWidth + 1);

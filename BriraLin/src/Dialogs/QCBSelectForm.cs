@@ -522,7 +522,7 @@ namespace BriraLin.Dialogs
                 // The create-bar key follows the last row key. With 5 or more bars on a 5-row page
                 // it is F6; with 3 bars it is F4.
                 if (qcbOnPageCount > 0)
-                    DisplayCreateQCBKeyButton.FKeyButton.Text = ((Keys)(Keys.F1 + Math.Min(qcbOnPageCount, qcbSelectorList.Count))).ToString();
+                    DisplayCreateQCBKeyButton.FKeyButton.Text = (Keys.F1 + Math.Min(qcbOnPageCount, qcbSelectorList.Count)).ToString();
                 else
                     DisplayCreateQCBPanel.Visible = false;
                 scrollableList.TakeView();
@@ -582,7 +582,7 @@ namespace BriraLin.Dialogs
                         scrollableList.AttachList();
                     }
                 }
-                DisplayCreateQCBKeyButton.FKeyButton.Text = ((Keys)(Keys.F1 + Math.Min(qcbOnPageCount, qcbSelectorList.Count))).ToString();
+                DisplayCreateQCBKeyButton.FKeyButton.Text = (Keys.F1 + Math.Min(qcbOnPageCount, qcbSelectorList.Count)).ToString();
                 scrollableList.TakeView();
             }
         }
@@ -666,7 +666,7 @@ namespace BriraLin.Dialogs
                     selector.Visible = true;
                     fkey++;
                 }
-                DisplayCreateQCBKeyButton.FKeyButton.Text = ((Keys)(Keys.F1 + Math.Min(qcbOnPageCount, qcbSelectorList.Count))).ToString();
+                DisplayCreateQCBKeyButton.FKeyButton.Text = (Keys.F1 + Math.Min(qcbOnPageCount, qcbSelectorList.Count)).ToString();
             }
             else
             {

@@ -363,7 +363,7 @@ namespace BriraLin.Menus {
 
 														// Pressed commands get 24 extra pixels, and only
 														// when the container is not in menu edit mode.
-														r.Width += (int)(24 );
+														r.Width += 24;
 													}
 
 												}
@@ -393,7 +393,7 @@ namespace BriraLin.Menus {
 								if (uiCommand != null && uiCommand.SupportPressedState && uiCommand.Container != null && !uiCommand.Container.IsMenuEditMode) {
 									if (uiCommand.Pressed) {
 
-										r.Width += (int)(24);
+										r.Width += 24;
 									}
 
 								}

@@ -91,21 +91,21 @@ namespace BriraLin.Menus
             }
 
             TextFormatFlags format = TextFormatFlags.VerticalCenter;
-            Rectangle rectFk = new Rectangle((int)leftTextPadding, this.Padding.Top, (int)fkSize.Width, (int)fkSize.Height);
+            Rectangle rectFk = new Rectangle(leftTextPadding, this.Padding.Top, (int)fkSize.Width, (int)fkSize.Height);
 
             RenderDropshadowText(e.Graphics, functionKey, this.Font, this.ForeColor, System.Drawing.Color.Black, 255,
                 rectFk, format, 1);
 
             // The bold name starts right after the key, e.g. padding 4 plus key width 20 puts it
             // at x = 24.
-            Rectangle rectFn = new Rectangle((int)leftTextPadding + (int)fkSize.Width, this.Padding.Top, (int)fnSize.Width, (int)fnSize.Height);
+            Rectangle rectFn = new Rectangle(leftTextPadding + (int)fkSize.Width, this.Padding.Top, (int)fnSize.Width, (int)fnSize.Height);
 
             RenderDropshadowText(e.Graphics, fileName, fileNameFont, this.ForeColor, System.Drawing.Color.Black, 255,
                 rectFn, format, 1);
 
             // Anchors the path to the bottom, e.g. height 40, path height 14, bottom padding 2
             // gives y = 40 - 14 - 2 - 1 = 23.
-            Rectangle rectFp = new Rectangle((int)leftTextPadding, this.Height - (int)fpSize.Height - this.Padding.Bottom - 1, (int)fpSize.Width, (int)fpSize.Height);
+            Rectangle rectFp = new Rectangle(leftTextPadding, this.Height - (int)fpSize.Height - this.Padding.Bottom - 1, (int)fpSize.Width, (int)fpSize.Height);
 
             RenderDropshadowText(e.Graphics, filePath, this.Font, this.ForeColor, System.Drawing.Color.Black, 255,
                 rectFp, format, 1);
