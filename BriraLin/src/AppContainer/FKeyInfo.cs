@@ -51,9 +51,7 @@ namespace BriraLin.AppContainer
         {
             // The private constructor re-derives FKey and Modifiers from the key, keeping name and
             // delay.
-            FKeyInfo fki = new FKeyInfo(this.key, this.fkeyName, this.delay);
-
-            return fki;
+            return new FKeyInfo(this.key, this.fkeyName, this.delay);
         }
 
 		public Keys Key

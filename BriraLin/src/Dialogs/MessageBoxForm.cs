@@ -179,8 +179,7 @@ namespace BriraLin.Dialogs
 
         public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
         {
-            bool ret = base.ProcessMouseMessage(message, wParam, lParam);
-            return ret;
+            return base.ProcessMouseMessage(message, wParam, lParam);
         }
 
         /// <summary>

@@ -342,8 +342,7 @@ namespace BriraLin.Dialogs
 
         public int AddButton(ToolStripItem item)
         {
-            int index = myMenuStrip.Items.Add(item);
-            return index;
+            return myMenuStrip.Items.Add(item);
         }
 
         /// <summary>

@@ -266,8 +266,7 @@ namespace BriraLin.Menus {
 
 		protected override Padding DefaultPadding {
 			get {
-				Padding p = base.DefaultPadding;
-				return p;
+				return base.DefaultPadding;
 			}
 		}
 
