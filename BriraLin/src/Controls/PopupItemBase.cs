@@ -393,7 +393,7 @@ namespace BriraLin.Controls
                                         OwnerDialog.MouseStillPressed = false;
 
                                         if (OwnerDialog.ItemList != null)
-                                            Win32.PostMessage(OwnerDialog.WindowHandle, 21125u, new IntPtr(OwnerDialog.ItemList.IndexOf(this)), IntPtr.Zero);
+                                            Win32.PostMessage(OwnerDialog.WindowHandle, PopupWindowBase.WM_ITEMCLICK, new IntPtr(OwnerDialog.ItemList.IndexOf(this)), IntPtr.Zero);
                                     }
                                 }
                                 else
@@ -404,7 +404,7 @@ namespace BriraLin.Controls
                                         OwnerControl.MouseStillPressed = false;
 
                                         if (OwnerControl.ItemList != null)
-                                            Win32.PostMessage((OwnerControl as Control).Handle, 21125u, new IntPtr(OwnerControl.ItemList.IndexOf(this)), IntPtr.Zero);
+                                            Win32.PostMessage((OwnerControl as Control).Handle, PopupWindowBase.WM_ITEMCLICK, new IntPtr(OwnerControl.ItemList.IndexOf(this)), IntPtr.Zero);
                                     }
                                 }
                             }

@@ -544,7 +544,7 @@ namespace BriraLin.Dialogs
                             if (ctrl.Enabled)
                             {
                                 ctrl.HighlightFKeyButton(false, EventSource.Keyboard);
-                                Win32.PostMessage(Handle, 21125u, (IntPtr)index, IntPtr.Zero);
+                                Win32.PostMessage(Handle, WM_ITEMCLICK, (IntPtr)index, IntPtr.Zero);
                             }
                         }
                     }

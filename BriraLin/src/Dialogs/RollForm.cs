@@ -716,7 +716,7 @@ namespace BriraLin.Dialogs
 						// The selected index is posted before closing so that it arrives after the
 						// keystroke has been handled; -1 can be posted here when nothing is
 						// selected.
-						Win32.PostMessage(Handle, 0x5285, (IntPtr)SelectedItemIndex, (IntPtr)1);
+						Win32.PostMessage(Handle, WM_ITEMCLICK, (IntPtr)SelectedItemIndex, (IntPtr)1);
 						PostClose(false);
 					}
 					else if(keyData == Keys.Escape)

@@ -441,7 +441,7 @@ namespace BriraLin.Menus
         }
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == 0x0201)
+            if (m.Msg == Win32.WM_LBUTTONDOWN)
             {
             }
 
