@@ -426,7 +426,6 @@ namespace BriraLin.AppContainer.Commands {
                                         // been passed. Example: level 5 with row count 2 and all
                                         // entries visible ends at level 3.
                                         PopupInfo popupInfo1 = (PopupInfo)mi.ParentInfo;
-                                        int xx = Manager.ActiveScrolledInfoList.Count + 1;
                                         int level1 = popupInfo1.Level;
                                         int rowCount = 0;
                                         do {
@@ -520,7 +519,7 @@ namespace BriraLin.AppContainer.Commands {
                                         #region 自动转入下一行
 
                                         PopupInfo popupInfo1 = (PopupInfo)mi.ParentInfo;
-                                        int xx = Manager.ActiveScrolledInfoList.Count + 1;
+                                        int lastLevel = Manager.ActiveScrolledInfoList.Count + 1;
                                         // Starts one level below the current popup, walks down by
                                         // PopupInRowCount visible entries, then steps back one.
                                         int level1 = popupInfo1.Level + 1;
@@ -542,9 +541,9 @@ namespace BriraLin.AppContainer.Commands {
                                         level1--;
 
                                         if (level1 != popupInfo1.Level) {
-                                            // xx is the list count plus one, so level1 - 2 is kept
+                                            // lastLevel is the list count plus one, so level1 - 2 is kept
                                             // within the list.
-                                            if (level1 - 2 >= 0 && level1 <= xx) {
+                                            if (level1 - 2 >= 0 && level1 <= lastLevel) {
                                                 MenuItemInfo upMenuItemInfo = Manager.ActiveScrolledInfoList[level1 - 2] as MenuItemInfo;
                                                 if (upMenuItemInfo != null) {
                                                     Manager.OnInfoExecuted(upMenuItemInfo, "auto-select:0");
