@@ -399,15 +399,15 @@ namespace BriraLin.Controls
 					//
 					// Paint filler rect in background color around the control.
 					//
-					Rectangle cry = this.AbsoluteClientRectangle;
+					Rectangle clientRect = this.AbsoluteClientRectangle;
 					using (Brush b = new SolidBrush(backColor2))
 					{
 						// The filler is painted before the border so the border lands on top of
 						// it.
-						g.FillRectangle(b, 0, 0, this.Width, cry.Top);
-						g.FillRectangle(b, 0, 0, cry.Left, this.Height);
-						g.FillRectangle(b, 0, cry.Bottom, this.Width, this.Height - cry.Height);
-						g.FillRectangle(b, cry.Right, 0, this.Width - cry.Right, this.Height);
+						g.FillRectangle(b, 0, 0, this.Width, clientRect.Top);
+						g.FillRectangle(b, 0, 0, clientRect.Left, this.Height);
+						g.FillRectangle(b, 0, clientRect.Bottom, this.Width, this.Height - clientRect.Height);
+						g.FillRectangle(b, clientRect.Right, 0, this.Width - clientRect.Right, this.Height);
 					}
 
 					//
