@@ -582,12 +582,12 @@ namespace BriraLin.Controls
                                 // Works out how much of the page would still be visible below the
                                 // top of the view; if less than the view height, the panel is
                                 // pulled down so that no empty space shows beneath the page.
-                                int tmpVp1 = (pageNumber - 1) * ViewPanel.Height;
-                                int tmpVp2 = tmpVp1 + ViewPanel.Height;
-                                int tmpVp = tmpVp2 - Math.Abs(p1.Y);
-                                if (tmpVp < this.Height)
+                                int pageTop = (pageNumber - 1) * ViewPanel.Height;
+                                int pageBottom = pageTop + ViewPanel.Height;
+                                int visiblePart = pageBottom - Math.Abs(p1.Y);
+                                if (visiblePart < this.Height)
                                 {
-                                    p1.Y += this.Height - tmpVp;
+                                    p1.Y += this.Height - visiblePart;
                                     if (p1.Y < 0)
                                         // simple previous page
                                         vposDef = (pageNumber - 1) * (ViewPanel.Height - this.Height) + Math.Abs(p1.Y);

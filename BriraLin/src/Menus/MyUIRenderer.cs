@@ -164,14 +164,14 @@ namespace BriraLin.Menus
                     }
                     if (tagInfo.RuntimeTag is string)
                     {
-                        string tmpStr = (string)tagInfo.RuntimeTag;
+                        string levelText = (string)tagInfo.RuntimeTag;
                         // A badge is drawn only for string tags of at most two characters. It is
                         // right-aligned, two space widths in from the item's right edge.
-                        if (tmpStr.Length <= 2)
+                        if (levelText.Length <= 2)
                         {
                             using (Font font = new Font(e.TextFont, FontStyle.Bold))
                             {
-                                RenderLevelBox(e, tmpStr, font, e.Item.Bounds.Right - (int)(spaceSize.Width * 2));
+                                RenderLevelBox(e, levelText, font, e.Item.Bounds.Right - (int)(spaceSize.Width * 2));
                             }
                         }
                     }
