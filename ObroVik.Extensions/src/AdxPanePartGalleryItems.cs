@@ -26,8 +26,8 @@ namespace ObroVik.Extensions
             for (int i = AIndex; i < fParts.Count; i++)
             {
                 AdxPanePart part = (AdxPanePart)fParts[i];
-                bool flag = part.IndexOf() == fParts.Count - 1;
-                if (flag)
+                bool isLast = part.IndexOf() == fParts.Count - 1;
+                if (isLast)
                 {
                     result += part.DefaultWidth;
                 }
@@ -44,47 +44,47 @@ namespace ObroVik.Extensions
             fStartIndex = 0;
             // MaxValue means no limit yet; the fitting loop below lowers it.
             fEndIndex = Int32.MaxValue;
-            int num = Width;
+            int availableWidth = Width;
             switch (Owner.PaneLayout)
             {
                 case AdxPaneLayout.plVertical:
                     // The inset is taken once at each end, so twice the offset. For example, a
                     // width of 200 with an offset of 4 leaves 192.
-                    num -= fBoundsOffsetHeight * 2;
+                    availableWidth -= fBoundsOffsetHeight * 2;
                     break;
                 case AdxPaneLayout.plHorizontal:
-                    num -= fBoundsOffsetWidth * 2;
+                    availableWidth -= fBoundsOffsetWidth * 2;
                     break;
                 default:
                     break;
             }
-            int num2 = RequiredWidthFromIndex(0);
+            int requiredWidth = RequiredWidthFromIndex(0);
             // Leading tabs are dropped only while the total is too wide and the owner's scroll
             // position has not yet been reached. The resulting start is written back to
             // Owner.fStartIndex.
-            while (fStartIndex < Owner.StartIndex && fParts.Count > 0 && num2 > num)
+            while (fStartIndex < Owner.StartIndex && fParts.Count > 0 && requiredWidth > availableWidth)
             {
                 fStartIndex++;
                 (fParts[0] as AdxPanePart).Dispose();
                 fParts.RemoveAt(0);
             }
-            int num3 = 0;
+            int usedWidth = 0;
             for (int i = 0; i < fParts.Count; i++)
             {
                 AdxPanePart part = (AdxPanePart)fParts[i];
-                int num4 = part.RequiredWidth;
+                int partWidth = part.RequiredWidth;
                 // A tab that does not fit at its required width is retried at its default width.
                 // If it fits that way it becomes the last tab, and either way the scan stops.
-                if (num3 + num4 > num)
+                if (usedWidth + partWidth > availableWidth)
                 {
-                    num4 = part.DefaultWidth;
-                    if (num3 + num4 <= num)
+                    partWidth = part.DefaultWidth;
+                    if (usedWidth + partWidth <= availableWidth)
                     {
                         fEndIndex = i;
                     }
                     break;
                 }
-                num3 += num4 + fIntervalOffset;
+                usedWidth += partWidth + fIntervalOffset;
                 fEndIndex = i;
             }
             // Every tab after fEndIndex is disposed and removed from the end of the list.
@@ -94,8 +94,8 @@ namespace ObroVik.Extensions
                 fParts.RemoveAt(fParts.Count - 1);
             }
             Owner.fStartIndex = fStartIndex;
-            int num5 = this.fBounds.Left + fBoundsOffsetWidth;
-            int num6 = this.fBounds.Top + fBoundsOffsetHeight;
+            int nextLeft = this.fBounds.Left + fBoundsOffsetWidth;
+            int nextTop = this.fBounds.Top + fBoundsOffsetHeight;
             if (fParts.Count > 0)
             {
                 for (int i = 0; i < fParts.Count; i++)
@@ -113,11 +113,11 @@ namespace ObroVik.Extensions
                             if (part.fStretching)
                             {
                                 height = this.fBounds.Width - fBoundsOffsetWidth * 2;
-                                bounds.X = num5;
+                                bounds.X = nextLeft;
                             }
                             else
-                                bounds.X = num5 + (this.fBounds.Width - height) / 2;
-                            bounds.Y = num6;
+                                bounds.X = nextLeft + (this.fBounds.Width - height) / 2;
+                            bounds.Y = nextTop;
                             bounds.Width = height;
                             if (Owner.NewDesign)
                             {
@@ -137,17 +137,17 @@ namespace ObroVik.Extensions
                             // The cursor only advances for a non-empty part, so a zero-length one
                             // adds no gap.
                             if (bounds.Height > 0)
-                                num6 = bounds.Bottom + fIntervalOffset;
+                                nextTop = bounds.Bottom + fIntervalOffset;
                             break;
                         case AdxPaneLayout.plHorizontal:
-                            bounds.X = num5;
+                            bounds.X = nextLeft;
                             if (part.fStretching)
                             {
                                 height = this.fBounds.Height - fBoundsOffsetHeight * 2;
-                                bounds.Y = num6;
+                                bounds.Y = nextTop;
                             }
                             else
-                                bounds.Y = num6 + (this.fBounds.Height - height) / 2;
+                                bounds.Y = nextTop + (this.fBounds.Height - height) / 2;
                             bounds.Height = height;
                             if (Owner.NewDesign)
                             {
@@ -163,7 +163,7 @@ namespace ObroVik.Extensions
                                     bounds.Width = width;
                             }
                             if (bounds.Width > 0)
-                                num5 = bounds.Right + fIntervalOffset;
+                                nextLeft = bounds.Right + fIntervalOffset;
                             break;
                         default:
                             break;
