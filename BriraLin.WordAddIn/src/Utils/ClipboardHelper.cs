@@ -139,7 +139,7 @@ namespace BriraLin.Utils
             // clipboard's format order.
             while ((format = Win32ClipboardAPI.EnumClipboardFormats(format)) != 0)
             {
-                string strFromat = "0";
+                string formatName = "0";
                 if (format > 14)
                 {
                     StringBuilder sbFormat = new StringBuilder(100);
@@ -147,7 +147,7 @@ namespace BriraLin.Utils
                     // cut short.
                     if (Win32ClipboardAPI.GetClipboardFormatName(format, sbFormat, 100) > 0)
                     {
-                        strFromat = sbFormat.ToString();
+                        formatName = sbFormat.ToString();
                     }
                 }
 
@@ -174,8 +174,8 @@ namespace BriraLin.Utils
                     buffer = new byte[0];
                 }
 
-                DataClip clip = new DataClip(format, strFromat, buffer);
-                clip.FormatName = strFromat;
+                DataClip clip = new DataClip(format, formatName, buffer);
+                clip.FormatName = formatName;
                 dataClips.Add(clip);
             }
 
