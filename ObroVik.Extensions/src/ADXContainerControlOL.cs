@@ -613,7 +613,7 @@ namespace ObroVik.Extensions
 							{
 								// Minimized heights depend on pane orientation. They are given in
 								// unscaled pixels and passed through GetDPISize.
-								int ySize = this.PaneLayout == AdxPaneLayout.plHorizontal ? (int)70 : 42;
+								int ySize = this.PaneLayout == AdxPaneLayout.plHorizontal ? 70 : 42;
 								result = GetDPISize(ySize);
 							}
 						}
@@ -622,7 +622,7 @@ namespace ObroVik.Extensions
 					case ADXHostVersion.v2010:
 						if (fDockLayout && fIsMinimized)
 						{
-							int ySize = this.PaneLayout == AdxPaneLayout.plHorizontal ? (int)66 : 26;
+							int ySize = this.PaneLayout == AdxPaneLayout.plHorizontal ? 66 : 26;
 							result = GetDPISize(ySize);
 						}
 						break;
@@ -630,7 +630,7 @@ namespace ObroVik.Extensions
 						result = GetDPISize(23);
 						if (fDockLayout && fIsMinimized)
 						{
-							int yS = this.PaneLayout == AdxPaneLayout.plHorizontal ? (int)72 : 24;
+							int yS = this.PaneLayout == AdxPaneLayout.plHorizontal ? 72 : 24;
 							result = GetDPISize(yS);
 						}
 						break;
@@ -868,7 +868,7 @@ namespace ObroVik.Extensions
 				// If the host procedure throws, or replies 77 to msgExists, the scroll bars are
 				// left where the host put them.
 				try {
-					if ((IntPtr)WindowsAPI.CallWindowProc(AppWindow.OldWindowProc, AppWindow.Handle, (int)SubclassMessages.msgExists, IntPtr.Zero, IntPtr.Zero) == (IntPtr)77)
+					if (WindowsAPI.CallWindowProc(AppWindow.OldWindowProc, AppWindow.Handle, (int)SubclassMessages.msgExists, IntPtr.Zero, IntPtr.Zero) == (IntPtr)77)
 						return;
 				}
 				catch { return; }

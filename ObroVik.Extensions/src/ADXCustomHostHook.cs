@@ -66,7 +66,7 @@ namespace ObroVik.Extensions
 					WindowsAPI.SendMessage(value, (int)WindowsMessagesConstants.WM_ACTIVATE, (IntPtr)1, activeForm);
 				}
 
-				if ((IntPtr)this.activeForm != value)
+				if (this.activeForm != value)
 				{
 					if (value == IntPtr.Zero)
 					{
@@ -115,13 +115,13 @@ namespace ObroVik.Extensions
 				// command, and only when the value actually changes.
 				if (this.focusedForm != value)
 				{
-					if ((IntPtr)this.focusedForm != IntPtr.Zero)
+					if (this.focusedForm != IntPtr.Zero)
 					{
 						this.DoFocused(this.focusedForm, false);
-						if ((IntPtr)value != IntPtr.Zero)
+						if (value != IntPtr.Zero)
 							this.DoFocused(value, true);
 					}
-					else if ((IntPtr)value != IntPtr.Zero)
+					else if (value != IntPtr.Zero)
 					{
 						this.DoFocused(value, true);
 					}

@@ -45,7 +45,7 @@ namespace ObroVik.Extensions
 		{
 			// uninstall hook, if intalled
 			if (this.HookHandle != IntPtr.Zero)
-				WindowsAPI.UnhookWindowsHookEx((IntPtr)this.HookHandle);
+				WindowsAPI.UnhookWindowsHookEx(this.HookHandle);
 		}
 
 		public void Dispose()

@@ -53,7 +53,7 @@ namespace ObroVik.Extensions
 		{
 			// uninstall hook, if intalled
 			if (this.HookHandle != IntPtr.Zero)
-				WindowsAPI.UnhookWindowsHookEx((IntPtr)this.HookHandle);
+				WindowsAPI.UnhookWindowsHookEx(this.HookHandle);
 		}
 
 		public virtual void Dispose()

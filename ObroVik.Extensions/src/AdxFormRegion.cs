@@ -238,7 +238,7 @@ namespace ObroVik.Extensions
 				IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(param));
 				try
 				{
-					if (((IntPtr)SubclassMessages.msgGetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout)).ToInt64() == 77/*RW_DONE*/)
+					if (SubclassMessages.msgGetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout).ToInt64() == 77/*RW_DONE*/)
 					{
 						param = (ObroVik.Extensions.AdxRegionParam)Marshal.PtrToStructure(lParam, typeof(ObroVik.Extensions.AdxRegionParam));
 						result = true;
@@ -265,7 +265,7 @@ namespace ObroVik.Extensions
 				try
 				{
 					Marshal.StructureToPtr(param, lParam, false);
-					if (((IntPtr)SubclassMessages.msgSetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout)).ToInt64() == 77/*RW_DONE*/)
+					if (SubclassMessages.msgSetRegionParam.SendMessage(RegionHandle, lParam, (IntPtr)(int)layout).ToInt64() == 77/*RW_DONE*/)
 						result = true;
 				}
 				finally
