@@ -248,19 +248,19 @@ namespace BriraLin.MyRibbon
                             switch ((int)obj)
                             {
                                 // 3: dark gray
-                                case (int)BriraLin.MyRibbon.WordRebar.DARKGRAY_MSO16:
+                                case BriraLin.MyRibbon.WordRebar.DARKGRAY_MSO16:
                                     r = OfficeColorScheme.msoOfficeColorSchemeDarkGray;
                                     break;
                                 // 4: black
-                                case (int)BriraLin.MyRibbon.WordRebar.BLACK_MSO16:
+                                case BriraLin.MyRibbon.WordRebar.BLACK_MSO16:
                                     r = OfficeColorScheme.msoOfficeColorSchemeBlack;
                                     break;
                                 // 5: white
-                                case (int)BriraLin.MyRibbon.WordRebar.WHITE_MSO16:
+                                case BriraLin.MyRibbon.WordRebar.WHITE_MSO16:
                                     r = OfficeColorScheme.msoOfficeColorSchemeWhite;
                                     break;
                                 // 0: colorful, also the default
-                                case (int)BriraLin.MyRibbon.WordRebar.COLORFUL_MSO16:
+                                case BriraLin.MyRibbon.WordRebar.COLORFUL_MSO16:
                                 default:
                                     r = OfficeColorScheme.msoOfficeColorSchemeColorful;
                                     break;
@@ -282,15 +282,15 @@ namespace BriraLin.MyRibbon
                             switch ((int)obj)
                             {
                                 // light gray theme
-                                case (int)BriraLin.MyRibbon.WordRebar.LIGHTGRAY_MSO15:
+                                case BriraLin.MyRibbon.WordRebar.LIGHTGRAY_MSO15:
                                     r = OfficeColorScheme.msoOfficeColorSchemeLightGray;
                                     break;
                                 // dark gray theme
-                                case (int)BriraLin.MyRibbon.WordRebar.DARKGRAY_MSO15:
+                                case BriraLin.MyRibbon.WordRebar.DARKGRAY_MSO15:
                                     r = OfficeColorScheme.msoOfficeColorSchemeDarkGray;
                                     break;
                                 // white theme, also the default
-                                case (int)BriraLin.MyRibbon.WordRebar.WHITE_MSO15:
+                                case BriraLin.MyRibbon.WordRebar.WHITE_MSO15:
                                 default:
                                     r = OfficeColorScheme.msoOfficeColorSchemeWhite;
                                     break;

@@ -1811,7 +1811,7 @@ namespace BriraLin.WordAddIn
             IntPtr foreground = Win32.GetForegroundWindow();
             if (IsVisibleWordWindow(foreground)) return foreground;
             IntPtr found = IntPtr.Zero;
-            Win32.EnumThreadWindows((uint)Win32.GetCurrentThreadId(), delegate (IntPtr hwnd, IntPtr lParam)
+            Win32.EnumThreadWindows(Win32.GetCurrentThreadId(), delegate (IntPtr hwnd, IntPtr lParam)
             {
                 // Returning false ends the enumeration at the first match.
                 if (IsVisibleWordWindow(hwnd)) { found = hwnd; return false; }   // stop at the first
