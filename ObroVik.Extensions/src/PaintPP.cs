@@ -293,7 +293,7 @@ namespace ObroVik.Extensions
 
                     WndColor.FluentBack = Color.FromArgb(240, 240, 240);
                     WndColor.FluentFront = Color.White;
-                    WndColor.Border = OfficeColor.cl2016ColorfulkWndBorder;
+                    WndColor.Border = OfficeColor.cl2016ColorfulWndBorder;
                     break;
             }
             // In fluent mode the window background matches the rounded panel's fill.

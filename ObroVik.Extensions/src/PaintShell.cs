@@ -250,7 +250,7 @@ namespace ObroVik.Extensions
 
                     WndColor.FluentBack = Color.FromArgb(240, 240, 240);
                     WndColor.FluentFront = Color.White;
-                    WndColor.Border = OfficeColor.cl2016ColorfulkWndBorder;
+                    WndColor.Border = OfficeColor.cl2016ColorfulWndBorder;
                     break;
             }
             // With fluent active and supported, the window background becomes the front colour

@@ -517,7 +517,7 @@ namespace ObroVik.Extensions
     /// <summary>Office 2016 window colours.</summary>
     internal static class OfficeColor
     {
-        internal static readonly Color cl2016ColorfulkWndBorder = Color.FromArgb(171, 171, 171);
+        internal static readonly Color cl2016ColorfulWndBorder = Color.FromArgb(171, 171, 171);
         internal static readonly Color cl2016WhiteWndBorder = Color.FromArgb(212, 212, 212);
         internal static readonly Color cl2016DarkWndBack = Color.FromArgb(106, 106, 106);
         internal static readonly Color cl2016DarkWndBorder = Color.FromArgb(68, 68, 68);

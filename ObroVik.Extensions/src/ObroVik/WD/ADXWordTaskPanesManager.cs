@@ -734,7 +734,7 @@ namespace ObroVik.WD
 					InitHook();
 
 					// Check if there are already opened documents
-					if (this.WordApplication.DocumensCount > 0 || this.WordApplication.ProtectedViewWindowsCount > 0)
+					if (this.WordApplication.DocumentsCount > 0 || this.WordApplication.ProtectedViewWindowsCount > 0)
 					{
 						if (WordVersion <= ObroVik.Extensions.ADXWordVersion.v2003)
 						{

@@ -311,7 +311,7 @@ namespace ObroVik.WD
             }
         }
 
-        internal int DocumensCount
+        internal int DocumentsCount
         {
             get { return LateBinding.GetInt(LateBinding.Get(application, "Documents"), "Count", 0); }
         }
