@@ -110,8 +110,7 @@ namespace BriraLin.Utils
                     }
                 }
             }
-            ReadOnlyCollection<DataClip> right = new ReadOnlyCollection<DataClip>(ret);
-            return right;
+            return new ReadOnlyCollection<DataClip>(ret);
         }
 
         public static void Serialize(string clipName)
