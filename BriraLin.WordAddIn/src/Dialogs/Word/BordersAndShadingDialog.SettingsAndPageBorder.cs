@@ -348,14 +348,14 @@ namespace BriraLin.Dialogs.Word
 
         private BordersAndShadowPreviewStyle GetCurrentPagePreviewStyle()
         {
-            BordersAndShadowPreviewStyle temp = BordersAndShadowPreviewStyle.Box;
+            BordersAndShadowPreviewStyle pageStyle = BordersAndShadowPreviewStyle.Box;
             // Page shadow needs both setting index 2 and the model's shadow flag, unlike the text
             // borders where index 2 alone is enough.
             if (Model.CurrentPageBordersSettingsIndex == 2 && Model.CurrentPageBordersShadow)
-                temp = temp | BordersAndShadowPreviewStyle.ShowShadow;
+                pageStyle = pageStyle | BordersAndShadowPreviewStyle.ShowShadow;
             if (Model.CurrentPageBordersSettingsIndex == 3)
-                temp = temp | BordersAndShadowPreviewStyle.Show3D;
-            return temp;
+                pageStyle = pageStyle | BordersAndShadowPreviewStyle.Show3D;
+            return pageStyle;
         }
 
         private void PageBorderSettingsClick(object sender, EventArgs e)

@@ -1240,7 +1240,7 @@ namespace BriraLin.Dialogs.Word
         {
             float lastX = 0;
             float lastY = 0;
-            float tempY = 0;
+            float y = 0;
             float yFixValue = topOffset;
             float freqOffsetValue = 1.4f + freqOffset;
 
@@ -1253,14 +1253,14 @@ namespace BriraLin.Dialogs.Word
                 // passed the right edge.
                 for (float x = 0.0f; x < width; x += 0.1f)
                 {
-                    tempY = (float)Math.Sin(x);
+                    y = (float)Math.Sin(x);
                     g.DrawLine(pn,
                                lastX * freqOffsetValue + leftOffset,
                                lastY * freqOffsetValue + yFixValue,
                                x * freqOffsetValue + leftOffset,
-                               tempY * freqOffsetValue + yFixValue);
+                               y * freqOffsetValue + yFixValue);
                     lastX = x;
-                    lastY = tempY;
+                    lastY = y;
 
                     if (x * freqOffsetValue + leftOffset > endPoint)
                     {

@@ -944,9 +944,9 @@ namespace BriraLin.Dialogs.Word
                             // null.
                             if ( storyRange.StoryType != WdStoryType.wdMainTextStory )
                             {
-                                Microsoft.Office.Interop.Word.Range tempRange = storyRange.NextStoryRange;
+                                Microsoft.Office.Interop.Word.Range nextStoryRange = storyRange.NextStoryRange;
                                 BriraLin.Common.ComObjects.Release(storyRange);
-                                storyRange = tempRange;
+                                storyRange = nextStoryRange;
                             }
                             else
                             {

@@ -972,11 +972,11 @@ namespace BriraLin.Dialogs.Word
             numberedItems = this.Model.GetNumberedItems(index);
             for (int i = 0; i < numberedItems.Count; i++)
             {
-                string sTemp = numberedItems[i];
+                string itemText = numberedItems[i];
                 PopupTextButton pButton = new PopupTextButton();
                 pButton.BorderedSelection = true;
                 pButton.ItemText.Font = new System.Drawing.Font(theme.Font.FontFamily, theme.Font.Size + 1, FontStyle.Regular);
-                pButton.ItemText.Text = sTemp;
+                pButton.ItemText.Text = itemText;
                 // Tags are 1-based positions in the model list, while list selection indexes are
                 // 0-based.
                 pButton.Tag = i + 1;
