@@ -245,40 +245,40 @@ namespace BriraLin.Dialogs.Word
 		{
 			if (activeSide == ActiveSides.Left)
 			{
-				int num = activePanelColor.A;
-				num += 40;
-				if (num > 255)
+				int alpha = activePanelColor.A;
+				alpha += 40;
+				if (alpha > 255)
 				{
-					num = 255;
+					alpha = 255;
 				}
-				activePanelColor = Color.FromArgb(num, activePanelColor);
-				inactivePanelColor = Color.FromArgb(num, inactivePanelColor);
+				activePanelColor = Color.FromArgb(alpha, activePanelColor);
+				inactivePanelColor = Color.FromArgb(alpha, inactivePanelColor);
 				standardColorsSidePanel.BackColor = activePanelColor;
 				customColorsSidePanel.BackColor = inactivePanelColor;
 				// Re-applied on every tick so the mode visuals follow the panel's changing back
 				// colour.
 				SetStandardColorsMode(currentStandardColorsMode);
 				SetCustomColorsMode(currentCustomColorsMode);
-				if (num < 255)
+				if (alpha < 255)
 				{
 					return;
 				}
 			}
 			else if (activeSide == ActiveSides.Right)
 			{
-				int num2 = activePanelColor.A;
-				num2 += 40;
-				if (num2 > 255)
+				int alpha = activePanelColor.A;
+				alpha += 40;
+				if (alpha > 255)
 				{
-					num2 = 255;
+					alpha = 255;
 				}
-				activePanelColor = Color.FromArgb(num2, activePanelColor);
-				inactivePanelColor = Color.FromArgb(num2, inactivePanelColor);
+				activePanelColor = Color.FromArgb(alpha, activePanelColor);
+				inactivePanelColor = Color.FromArgb(alpha, inactivePanelColor);
 				standardColorsSidePanel.BackColor = inactivePanelColor;
 				customColorsSidePanel.BackColor = activePanelColor;
 				SetStandardColorsMode(currentStandardColorsMode);
 				SetCustomColorsMode(currentCustomColorsMode);
-				if (num2 < 255)
+				if (alpha < 255)
 				{
 					return;
 				}
@@ -462,8 +462,8 @@ namespace BriraLin.Dialogs.Word
 			// In HSL mode the first field holds hue from 0 to 359, and the other two hold
 			// saturation and lightness as percentages from 0 to 100. In RGB mode all three run
 			// from 0 to 255.
-			int num = (currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 359;
-			if (colorFieldValue < num)
+			int maxValue = (currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 359;
+			if (colorFieldValue < maxValue)
 			{
 				textBoxRedR.Text = (colorFieldValue + 1).ToString();
 				UpdateRField(colorFieldValue + 1);
@@ -485,8 +485,8 @@ namespace BriraLin.Dialogs.Word
 			int colorFieldValue = GetColorFieldValue(textBoxGreenR);
 			// Upper bound for saturation in HSL mode or green in RGB mode. The lower bound is
 			// always 0.
-			int num = (currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100;
-			if (colorFieldValue < num)
+			int maxValue = (currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100;
+			if (colorFieldValue < maxValue)
 			{
 				textBoxGreenR.Text = (colorFieldValue + 1).ToString();
 				UpdateGField(colorFieldValue + 1);
@@ -506,8 +506,8 @@ namespace BriraLin.Dialogs.Word
 		private void IncrementB()
 		{
 			int colorFieldValue = GetColorFieldValue(textBoxBlueR);
-			int num = (currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100;
-			if (colorFieldValue < num)
+			int maxValue = (currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100;
+			if (colorFieldValue < maxValue)
 			{
 				textBoxBlueR.Text = (colorFieldValue + 1).ToString();
 				UpdateBField(colorFieldValue + 1);
@@ -599,11 +599,11 @@ namespace BriraLin.Dialogs.Word
 		{
 			try
 			{
-				int num = 0;
-				int num2 = 0;
+				int value = 0;
+				int maxValue = 0;
 				try
 				{
-					num = Convert.ToInt32(text);
+					value = Convert.ToInt32(text);
 				}
 				catch (Exception ex)
 				{
@@ -614,36 +614,36 @@ namespace BriraLin.Dialogs.Word
 				switch ((string)((Control)sender).Tag)
 				{
 				case "Red":
-					num2 = ((currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 359);
+					maxValue = ((currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 359);
 					break;
 				case "Green":
-					num2 = ((currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100);
+					maxValue = ((currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100);
 					break;
 				case "Blue":
-					num2 = ((currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100);
+					maxValue = ((currentCustomColorsFormat == CustomColorsFormat.RGB) ? 255 : 100);
 					break;
 				}
-				if (num > num2)
+				if (value > maxValue)
 				{
-					num = num2;
+					value = maxValue;
 				}
-				if (num < 0)
+				if (value < 0)
 				{
-					num = 0;
+					value = 0;
 				}
 				switch ((string)((Control)sender).Tag)
 				{
 				case "Red":
-					UpdateRField(num);
+					UpdateRField(value);
 					break;
 				case "Green":
-					UpdateGField(num);
+					UpdateGField(value);
 					break;
 				case "Blue":
-					UpdateBField(num);
+					UpdateBField(value);
 					break;
 				}
-				text = num.ToString();
+				text = value.ToString();
 			}
 			finally
 			{
