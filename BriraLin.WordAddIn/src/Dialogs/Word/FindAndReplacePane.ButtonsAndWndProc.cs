@@ -498,7 +498,7 @@ namespace BriraLin.Dialogs.Word
 								dlg.SetWindowPosition();
 								if (dlg.ShowDialog(this.UIContainer.Manager) == DialogResult.OK)
 								{
-									bool enchange = false;
+									bool handled = false;
 									string special = string.Empty;
 									// The index maps to the special search code for the chosen
 									// entry; Word's find treats these caret sequences as special
@@ -529,25 +529,25 @@ namespace BriraLin.Dialogs.Word
 										case 20: special += "^b"; break; //Section break ^b
 										case 21: special += "^w"; break; //white space ^w
 									}
-									// The event handler may rewrite special and set enchange
+									// The event handler may rewrite special and set handled
 									// before the code is appended to the box. On the Replace tab
 									// the code goes to the last focused text box, or to findText2
 									// if none has been focused.
 									if (this.currentActiveTabPage == ActiveTabPages.Find)
 									{
-										if (OnTextBoxChanged != null) OnTextBoxChanged("FindText1", ref special, ref enchange);
+										if (OnTextBoxChanged != null) OnTextBoxChanged("FindText1", ref special, ref handled);
 										findText1.Text += special;
 									}
 									else if (this.currentActiveTabPage == ActiveTabPages.Replace)
 									{
 										if (this.lastActiveTextBox != null)
 										{
-											if (OnTextBoxChanged != null) OnTextBoxChanged((string)((Control)this.lastActiveTextBox).Tag, ref special, ref enchange);
+											if (OnTextBoxChanged != null) OnTextBoxChanged((string)((Control)this.lastActiveTextBox).Tag, ref special, ref handled);
 											this.lastActiveTextBox.Text += special;
 										}
 										else
 										{
-											if (OnTextBoxChanged != null) OnTextBoxChanged("FindText2", ref special, ref enchange);
+											if (OnTextBoxChanged != null) OnTextBoxChanged("FindText2", ref special, ref handled);
 											findText2.Text += special;
 										}
 									}

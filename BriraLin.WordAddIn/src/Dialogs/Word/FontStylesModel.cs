@@ -611,7 +611,7 @@ namespace BriraLin.Dialogs.Word
             Object matchWholeWord = Type.Missing;
             Object matchWildCards = Type.Missing;
             Object matchSoundLike = Type.Missing;
-            Object nmatchAllWordForms = Type.Missing;
+            Object matchAllWordForms = Type.Missing;
             Object forward = Type.Missing;
             Object wrap = Type.Missing;
             Object format = Type.Missing;
@@ -623,7 +623,7 @@ namespace BriraLin.Dialogs.Word
             Object matchControl = Type.Missing;
 
             bool found = find.Execute(ref findText, ref matchCase, ref matchWholeWord,
-                ref matchWildCards, ref matchSoundLike, ref nmatchAllWordForms,
+                ref matchWildCards, ref matchSoundLike, ref matchAllWordForms,
                 ref forward, ref wrap, ref format, ref replaceWith, ref replace,
                 ref matchKashida, ref matchDiacritics, ref matchAlefHamza, ref matchControl);
 
