@@ -645,13 +645,13 @@ namespace BriraLin.Dialogs.Word
             int lineLength = HostUIContainer.ScaleToDpi(12);
             int lineWidth = HostUIContainer.ScaleToDpi(4);
             int arrowOverhang = HostUIContainer.ScaleToDpi(4);
-            g.FillRectangle(Brushes.Black, (int) (button.Left + (width / 2)), (int) (button.Top + height), lineWidth, lineLength);
-            g.FillRectangle(Brushes.Black, (int) (button.Left - lineLength), (int) ((button.Top + button.Height) + (lineLength - lineWidth)), (width / 2) + lineLength, lineWidth);
-            g.FillRectangle(Brushes.Black, (int) (button.Left - lineLength), (int) (button.Top - lineLength), lineWidth, button.Height + (lineLength * 2));
-            g.FillRectangle(Brushes.Black, (int) (button.Left - lineLength), (int) (button.Top - lineLength), (width / 2) + lineLength, lineWidth);
+            g.FillRectangle(Brushes.Black, button.Left + (width / 2), button.Top + height, lineWidth, lineLength);
+            g.FillRectangle(Brushes.Black, button.Left - lineLength, (button.Top + button.Height) + (lineLength - lineWidth), (width / 2) + lineLength, lineWidth);
+            g.FillRectangle(Brushes.Black, button.Left - lineLength, button.Top - lineLength, lineWidth, button.Height + (lineLength * 2));
+            g.FillRectangle(Brushes.Black, button.Left - lineLength, button.Top - lineLength, (width / 2) + lineLength, lineWidth);
             // This segment is 5 px shorter than the others, at 96 DPI, so the arrowhead below it
             // fits between the line and the button top.
-            g.FillRectangle(Brushes.Black, (int) (button.Left + (width / 2)), (int) (button.Top - lineLength), lineWidth, lineLength - HostUIContainer.ScaleToDpi(5));
+            g.FillRectangle(Brushes.Black, button.Left + (width / 2), button.Top - lineLength, lineWidth, lineLength - HostUIContainer.ScaleToDpi(5));
             // The triangle is centred on the vertical line. It spans 4 px past each side of it at
             // half the line length above the button, and its tip touches the button top.
             PointF[] arrowPoints = new PointF[] { new PointF((float) ((button.Left + (width / 2)) - arrowOverhang), (float) (button.Top - (lineLength / 2))), new PointF((float) ((button.Left + (width / 2)) + (lineWidth + arrowOverhang)), (float) (button.Top - (lineLength / 2))), new PointF((float) ((button.Left + (width / 2)) + (lineWidth / 2)), (float) button.Top) };

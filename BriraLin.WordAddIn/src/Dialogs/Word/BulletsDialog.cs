@@ -141,7 +141,7 @@ namespace BriraLin.Dialogs.Word
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Center;
 
-                g.DrawString(text, (font == null ? this.defaultFont : font), Brushes.Black, (RectangleF)rect, drawFormat);
+                g.DrawString(text, (font == null ? this.defaultFont : font), Brushes.Black, rect, drawFormat);
             }
 
             return image;

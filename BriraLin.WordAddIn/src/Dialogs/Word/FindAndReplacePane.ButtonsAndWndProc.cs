@@ -542,7 +542,7 @@ namespace BriraLin.Dialogs.Word
 									{
 										if (this.lastActiveTextBox != null)
 										{
-											if (OnTextBoxChanged != null) OnTextBoxChanged((string)((Control)this.lastActiveTextBox).Tag, ref special, ref handled);
+											if (OnTextBoxChanged != null) OnTextBoxChanged((string)this.lastActiveTextBox.Tag, ref special, ref handled);
 											this.lastActiveTextBox.Text += special;
 										}
 										else

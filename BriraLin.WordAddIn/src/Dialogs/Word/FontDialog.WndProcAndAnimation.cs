@@ -33,7 +33,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)this.UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(this.UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											// The delegate is copied to a local first, so a
 											// handler removed between the null test and the call
 											// cannot cause a null invocation.
@@ -64,7 +64,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											LigaturesChanged_EventHandler evt = OnLigaturesChanged;
 											if (evt != null) evt(dlg.CurrentLigature);
 											SetLigature(Model.CurrentLigatureIndex, false);
@@ -88,7 +88,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											StylisticSetChanged_EventHandler evt = OnStylisticSetChanged;
 											if (evt != null) evt(dlg.CurrentStylisticSet);
 										}
@@ -112,7 +112,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											// A negative colour index skips the button bitmap
 											// update, but the event is still raised with that
 											// index.
@@ -171,7 +171,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											UnderlineStyleChanged_EventHandler evt = OnUnderlineStyleChanged;
 											if (evt != null) evt(dlg.CurrentUnderlineStyle);
 										}
@@ -281,7 +281,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											if (m.LParam.ToInt32() == 1) {
 												UpdateBitmap(F5FontColorsButton, (Image)fontColorImage.Clone(), dlg.SelectedColor);
 												ColorChanged_EventHandler evt = OnColorChanged;
@@ -334,7 +334,7 @@ namespace BriraLin.Dialogs.Word {
 										
 										dlg.SetWindowPosition();
 										
-										if (dlg.ShowDialog((IWin32Window)UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
+										if (dlg.ShowDialog(UIContainer.Manager) == System.Windows.Forms.DialogResult.OK) {
 											// A gradient index of -1 means the user asked for more
 											// gradients. That ribbon command is run, and this
 											// dialog closes with OK instead of raising colour

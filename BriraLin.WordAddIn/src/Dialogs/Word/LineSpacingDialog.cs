@@ -57,7 +57,7 @@ namespace BriraLin.Dialogs.Word
 			// 
 			// Caption
 			// 
-			((DialogPanel)this.Caption).Fill.Style = FillStyle.Solid;
+			this.Caption.Fill.Style = FillStyle.Solid;
 			this.Caption.Size = new Size(176, 45);
 			// 
 			// LineSpacingDialog
