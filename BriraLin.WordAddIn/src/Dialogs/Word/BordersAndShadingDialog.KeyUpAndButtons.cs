@@ -233,9 +233,9 @@ namespace BriraLin.Dialogs.Word
         public override bool ProcessMouseMessage(int message, IntPtr wParam, IntPtr lParam)
         {
             bool handled = false;
-            // 514 and 517 are the left and right mouse-button-up messages. Releasing either one
-            // stops a running repeat and resets it to the 500 ms first delay for the next press.
-            if ((message == 514) || (message == 517))
+            // Releasing the left or right mouse button stops a running repeat and resets it to the
+            // 500 ms first delay for the next press.
+            if ((message == Win32.WM_LBUTTONUP) || (message == Win32.WM_RBUTTONUP))
             {
                 if ((this.buttonRepeatTimer != null) && this.buttonRepeatTimer.Enabled)
                 {

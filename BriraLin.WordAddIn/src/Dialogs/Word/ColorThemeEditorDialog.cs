@@ -763,7 +763,7 @@ namespace BriraLin.Dialogs.Word
 
             // A click that starts somewhere else ends the name editing —
             // unless it starts in the name box itself.
-            if (NameBeingEdited && (message == 513 || message == 515 || message == 516))
+            if (NameBeingEdited && (message == Win32.WM_LBUTTONDOWN || message == Win32.WM_LBUTTONDBLCLK || message == Win32.WM_RBUTTONDOWN))
             {
                 Point location = Control.MousePosition;
                 if (Bounds.Contains(location) && !NameTextBox.RectangleToScreen(NameTextBox.ClientRectangle).Contains(location)) EndNameEdit();

@@ -340,8 +340,8 @@ namespace BriraLin.Dialogs.Word
 
             // A mouse button release also ends auto-repeat. The method always returns false, so
             // the message still goes on to normal handling.
-            if (message == 0x0202 ||    // WM_LBUTTONUP
-                message == 0x0205)      // WM_RBUTTONUP
+            if (message == Win32.WM_LBUTTONUP ||
+                message == Win32.WM_RBUTTONUP)
             {
                 if (buttonRepeatTimer != null)
                 {

@@ -657,7 +657,7 @@ namespace BriraLin.Dialogs.Word
             // On either of these button-up messages, any repeating button stops and its interval
             // goes back to 500 ms, and a pending delay is cleared. This happens before the message
             // is passed to the find-in options.
-            if (message == 0x202 || message == 0x205)
+            if (message == Win32.WM_LBUTTONUP || message == Win32.WM_RBUTTONUP)
             {
                 if (buttonRepeatTimer != null && buttonRepeatTimer.Enabled)
                 {

@@ -534,7 +534,7 @@ namespace BriraLin.Dialogs.Word {
             bool result = false;
             // On these release messages, any running button repeat is stopped, and the interval is
             // put back to 500 ms for the next repeat.
-            if (message == 514 || message == 517) {
+            if (message == Win32.WM_LBUTTONUP || message == Win32.WM_RBUTTONUP) {
                 if (buttonRepeatTimer.Enabled) {
                     buttonRepeatTimer.Interval = 500;
                     buttonRepeatTimer.StopRepeat();
@@ -542,10 +542,10 @@ namespace BriraLin.Dialogs.Word {
             }
             if (!base.ProcessMouseMessage(message, wParam, lParam)) {
                 switch (message) {
-                    case 513:
-                    case 515:
-                    case 516:
-                    case 518:
+                    case Win32.WM_LBUTTONDOWN:
+                    case Win32.WM_LBUTTONDBLCLK:
+                    case Win32.WM_RBUTTONDOWN:
+                    case Win32.WM_RBUTTONDBLCLK:
                         Point p1 = Control.MousePosition;
                         Point p2 = BackPanel.PointToClient(Control.MousePosition);
                         // The hit test uses BackPanel client coordinates with inclusive edges.
@@ -588,7 +588,7 @@ namespace BriraLin.Dialogs.Word {
                             }
                         }
                         break;
-                    case 512:
+                    case Win32.WM_MOUSEMOVE:
                         break;
                 }
             }
