@@ -191,35 +191,35 @@ namespace BriraLin.Dialogs.Word
         {
             if (spacingIndex == 1)
             {
-                if (Model.СurrentParagraphsSpacingBeforeAuto)
+                if (Model.CurrentParagraphsSpacingBeforeAuto)
                 {
                     textBoxSpacingBefore.Text = @"Auto";
                 }
                 else
                 {
                     textBoxSpacingBefore.Text =
-                        (Model.СurrentParagraphsSpacingBefore == int.MinValue)
+                        (Model.CurrentParagraphsSpacingBefore == int.MinValue)
                             ? string.Empty
-                            : Math.Truncate(Model.СurrentParagraphsSpacingBefore) == Model.СurrentParagraphsSpacingBefore
-                                ? string.Format(@"{0}", Model.СurrentParagraphsSpacingBefore)
-                                : string.Format(@"{0:f2}", Model.СurrentParagraphsSpacingBefore);
+                            : Math.Truncate(Model.CurrentParagraphsSpacingBefore) == Model.CurrentParagraphsSpacingBefore
+                                ? string.Format(@"{0}", Model.CurrentParagraphsSpacingBefore)
+                                : string.Format(@"{0:f2}", Model.CurrentParagraphsSpacingBefore);
                 }
 
             }
             if (spacingIndex == 2)
             {
-                if (Model.СurrentParagraphsSpacingAfterAuto)
+                if (Model.CurrentParagraphsSpacingAfterAuto)
                 {
                     textBoxSpacingAfter.Text = @"Auto";
                 }
                 else
                 {
                     textBoxSpacingAfter.Text =
-                        (Model.СurrentParagraphsSpacingAfter == int.MinValue)
+                        (Model.CurrentParagraphsSpacingAfter == int.MinValue)
                             ? string.Empty
-                            : Math.Truncate(Model.СurrentParagraphsSpacingAfter) == Model.СurrentParagraphsSpacingAfter
-                                ? string.Format(@"{0}", Model.СurrentParagraphsSpacingAfter)
-                                : string.Format(@"{0:f2}", Model.СurrentParagraphsSpacingAfter);
+                            : Math.Truncate(Model.CurrentParagraphsSpacingAfter) == Model.CurrentParagraphsSpacingAfter
+                                ? string.Format(@"{0}", Model.CurrentParagraphsSpacingAfter)
+                                : string.Format(@"{0:f2}", Model.CurrentParagraphsSpacingAfter);
                 }
             }
         }

@@ -188,25 +188,25 @@ namespace BriraLin.Dialogs.Word
             get { return currentParagraphsSpaceState; }
         }
 
-        public float СurrentParagraphsSpacingBefore
+        public float CurrentParagraphsSpacingBefore
         {
             get { return currentParagraphsSpacingBefore; }
             set { if (currentParagraphsSpacingBefore != value) { currentParagraphsSpacingBefore = value; dirty = true; } }
         }
 
-        public bool СurrentParagraphsSpacingBeforeAuto
+        public bool CurrentParagraphsSpacingBeforeAuto
         {
             get { return currentParagraphsSpacingBeforeAuto; }
             set { if (currentParagraphsSpacingBeforeAuto != value) { currentParagraphsSpacingBeforeAuto = value; dirty = true; } }
         }
 
-        public float СurrentParagraphsSpacingAfter
+        public float CurrentParagraphsSpacingAfter
         {
             get { return currentParagraphsSpacingAfter; }
             set { if (currentParagraphsSpacingAfter != value) { currentParagraphsSpacingAfter = value; dirty = true; } }
         }
 
-        public bool СurrentParagraphsSpacingAfterAuto
+        public bool CurrentParagraphsSpacingAfterAuto
         {
             get { return currentParagraphsSpacingAfterAuto; }
             set { if (currentParagraphsSpacingAfterAuto != value) { currentParagraphsSpacingAfterAuto = value; dirty = true; } }

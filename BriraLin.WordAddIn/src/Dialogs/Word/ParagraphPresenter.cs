@@ -289,8 +289,8 @@ namespace BriraLin.Dialogs.Word
                             if (text.ToLower() == "auto")
                             {
                                 text = "Auto";
-                                model.СurrentParagraphsSpacingBefore = 0.0F;
-                                model.СurrentParagraphsSpacingBeforeAuto = true;
+                                model.CurrentParagraphsSpacingBefore = 0.0F;
+                                model.CurrentParagraphsSpacingBeforeAuto = true;
                             }
                             else
                             {
@@ -309,8 +309,8 @@ namespace BriraLin.Dialogs.Word
                             handled = true;
                             text = string.Empty;
                             value = 0.0F;
-                            model.СurrentParagraphsSpacingBefore = 0.0F;
-                            model.СurrentParagraphsSpacingBeforeAuto = true;
+                            model.CurrentParagraphsSpacingBefore = 0.0F;
+                            model.CurrentParagraphsSpacingBeforeAuto = true;
                         }
                         else
                         {
@@ -324,8 +324,8 @@ namespace BriraLin.Dialogs.Word
                             else
                                 text = string.Format("{0:f2}", value);
 
-                            model.СurrentParagraphsSpacingBefore = value;
-                            model.СurrentParagraphsSpacingBeforeAuto = false;
+                            model.CurrentParagraphsSpacingBefore = value;
+                            model.CurrentParagraphsSpacingBeforeAuto = false;
                         }
                     }
                     break;
@@ -337,8 +337,8 @@ namespace BriraLin.Dialogs.Word
                             if (text.ToLower() == "auto")
                             {
                                 text = "Auto";
-                                model.СurrentParagraphsSpacingAfter = 0.0F;
-                                model.СurrentParagraphsSpacingAfterAuto = true;
+                                model.CurrentParagraphsSpacingAfter = 0.0F;
+                                model.CurrentParagraphsSpacingAfterAuto = true;
                             }
                             else
                             {
@@ -354,8 +354,8 @@ namespace BriraLin.Dialogs.Word
                             handled = true;
                             text = string.Empty;
                             value = 0.0F;
-                            model.СurrentParagraphsSpacingAfter = 0.0F;
-                            model.СurrentParagraphsSpacingAfterAuto = true;
+                            model.CurrentParagraphsSpacingAfter = 0.0F;
+                            model.CurrentParagraphsSpacingAfterAuto = true;
                         }
                         else
                         {
@@ -367,8 +367,8 @@ namespace BriraLin.Dialogs.Word
                             else
                                 text = string.Format("{0:f2}", value);
 
-                            model.СurrentParagraphsSpacingAfter = value;
-                            model.СurrentParagraphsSpacingAfterAuto = false;
+                            model.CurrentParagraphsSpacingAfter = value;
+                            model.CurrentParagraphsSpacingAfterAuto = false;
                         }
                     }
                     break;
@@ -641,23 +641,23 @@ namespace BriraLin.Dialogs.Word
                 float value;
                 // Stepping up from Auto leaves Auto mode at 0 and does not add 0.1 on the same
                 // click.
-                if (model.СurrentParagraphsSpacingBeforeAuto)
+                if (model.CurrentParagraphsSpacingBeforeAuto)
                 {
                     value = 0.0F;
-                    model.СurrentParagraphsSpacingBeforeAuto = false;
+                    model.CurrentParagraphsSpacingBeforeAuto = false;
                 }
                 else
                 {
                     // Steps are 0.1 and rounded to one decimal to drop float drift. For example,
                     // 12.0 becomes 12.1, not 12.1000004.
-                    value = (float)Math.Round((double)(model.СurrentParagraphsSpacingBefore + 0.1F), 1); // Increment
+                    value = (float)Math.Round((double)(model.CurrentParagraphsSpacingBefore + 0.1F), 1); // Increment
                 }
 
                 if (value > 1584.0F) // Handle > max
                     value = 1584.0F;
 
-                if (model.СurrentParagraphsSpacingBefore != value)
-                    model.СurrentParagraphsSpacingBefore = value;
+                if (model.CurrentParagraphsSpacingBefore != value)
+                    model.CurrentParagraphsSpacingBefore = value;
 
                 this.View.UpdateParagraphSpacing(1);
             }
@@ -669,7 +669,7 @@ namespace BriraLin.Dialogs.Word
             {
                 // Any negative stored value is stepped down from 0, so a stray negative still ends
                 // at Auto.
-                float value = Math.Max(model.СurrentParagraphsSpacingBefore, 0.0F);
+                float value = Math.Max(model.CurrentParagraphsSpacingBefore, 0.0F);
 
                 value = (float)Math.Round((double)(value - 0.1F), 1); // Decrement
 
@@ -678,17 +678,17 @@ namespace BriraLin.Dialogs.Word
                 if (value < 0.0F) // Handle < min
                     value = -1.0F;
 
-                if (model.СurrentParagraphsSpacingBefore != value)
+                if (model.CurrentParagraphsSpacingBefore != value)
                 {
                     if (value == -1.0F)
                     {
-                        model.СurrentParagraphsSpacingBefore = 0.0F;
-                        model.СurrentParagraphsSpacingBeforeAuto = true;
+                        model.CurrentParagraphsSpacingBefore = 0.0F;
+                        model.CurrentParagraphsSpacingBeforeAuto = true;
                     }
                     else
                     { 
-                        model.СurrentParagraphsSpacingBefore = value;
-                        model.СurrentParagraphsSpacingBeforeAuto = false;
+                        model.CurrentParagraphsSpacingBefore = value;
+                        model.CurrentParagraphsSpacingBeforeAuto = false;
                     }
                 }
 
@@ -702,21 +702,21 @@ namespace BriraLin.Dialogs.Word
             {
                 float value;
                 // Stepping up from Auto first gives 0 and turns Auto off.
-                if (model.СurrentParagraphsSpacingAfterAuto)
+                if (model.CurrentParagraphsSpacingAfterAuto)
                 {
                     value = 0.0F;
-                    model.СurrentParagraphsSpacingAfterAuto = false;
+                    model.CurrentParagraphsSpacingAfterAuto = false;
                 }
                 else
                 {
-                    value = (float)Math.Round((double)(model.СurrentParagraphsSpacingAfter + 0.1F), 1); // Increment
+                    value = (float)Math.Round((double)(model.CurrentParagraphsSpacingAfter + 0.1F), 1); // Increment
                 }
 
                 if (value > 1584.0F) // Handle > max
                     value = 1584.0F;
 
-                if (model.СurrentParagraphsSpacingAfter != value)
-                    model.СurrentParagraphsSpacingAfter = value;
+                if (model.CurrentParagraphsSpacingAfter != value)
+                    model.CurrentParagraphsSpacingAfter = value;
 
                 this.View.UpdateParagraphSpacing(2);
             }
@@ -726,7 +726,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (this.loaded)
             {
-                float value = Math.Max(model.СurrentParagraphsSpacingAfter, 0.0F);
+                float value = Math.Max(model.CurrentParagraphsSpacingAfter, 0.0F);
 
                 value = (float)Math.Round((double)(value - 0.1F), 1); // Decrement
 
@@ -735,19 +735,19 @@ namespace BriraLin.Dialogs.Word
                 if (value < 0.0F) // Handle < min
                     value = -1.0F;
 
-                if (model.СurrentParagraphsSpacingAfter != value)
+                if (model.CurrentParagraphsSpacingAfter != value)
                 {
-                    model.СurrentParagraphsSpacingAfter = value;
+                    model.CurrentParagraphsSpacingAfter = value;
 
                     if (value == -1.0F)
                     {
-                        model.СurrentParagraphsSpacingAfter = 0.0F;
-                        model.СurrentParagraphsSpacingAfterAuto = true;
+                        model.CurrentParagraphsSpacingAfter = 0.0F;
+                        model.CurrentParagraphsSpacingAfterAuto = true;
                     }
                     else
                     {
-                        model.СurrentParagraphsSpacingAfter = value;
-                        model.СurrentParagraphsSpacingAfterAuto = false;
+                        model.CurrentParagraphsSpacingAfter = value;
+                        model.CurrentParagraphsSpacingAfterAuto = false;
                     }
                 }
 
