@@ -55,7 +55,7 @@ namespace BriraLin.Dialogs.Word
                             // Freeing it here would leave the receiver reading released memory, so
                             // whoever handles the message owns the pointer and must release it
                             // with Marshal.FreeCoTaskMem.
-                            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F1PaperSize"), IntPtr.Zero);
+                            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F1PaperSize"), IntPtr.Zero);
                         }
                         // Layout Tab
                         else if (currentActiveTabPage == ActiveTabPages.Layout)
@@ -88,7 +88,7 @@ namespace BriraLin.Dialogs.Word
                             F2PaperSizeButton.Highlight(false);
                             // Same ownership rule as F1: the posted string stays alive and the
                             // receiver of the message releases it.
-                            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F2PaperSize"), IntPtr.Zero);
+                            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F2PaperSize"), IntPtr.Zero);
                         }
                         // Layout Tab
                         else if (currentActiveTabPage == ActiveTabPages.Layout)

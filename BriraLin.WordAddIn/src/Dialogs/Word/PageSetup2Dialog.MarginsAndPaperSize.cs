@@ -258,7 +258,7 @@ namespace BriraLin.Dialogs.Word
             // Posts rather than calls, so the preview refresh runs after the current input handler
             // has returned and the margin or size change is complete. The message number and the
             // string payload are whatever the dialog window procedure expects.
-            PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("UpdatePreviewPanel"), IntPtr.Zero);
+            PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("UpdatePreviewPanel"), IntPtr.Zero);
         }
 
         private void OnMarginTopValueChanged()

@@ -307,10 +307,10 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F1SortByButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            // The message id 21131 is posted to the dialog handle together with a command name
+            // WmCustomUser is posted to the dialog handle together with a command name
             // held in CoTaskMem. PostMessage returns at once, so this method cannot free that
             // string; freeing it is left to whatever processes the message.
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F1SORTBY"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F1SORTBY"), IntPtr.Zero);
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F2TypeButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F2TYPE"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F2TYPE"), IntPtr.Zero);
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F4SortByButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F4SORTBY"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F4SORTBY"), IntPtr.Zero);
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F5TypeButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F5TYPE"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F5TYPE"), IntPtr.Zero);
         }
 
         /// <summary>
@@ -435,7 +435,7 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F7SortByButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F7SORTBY"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F7SORTBY"), IntPtr.Zero);
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F8TypeButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F8TYPE"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F8TYPE"), IntPtr.Zero);
         }
 
         /// <summary>
@@ -891,7 +891,7 @@ namespace BriraLin.Dialogs.Word
         /// <param name="e"></param>
         private void F6SortingLanguageButton_SideImageClicked(object sender, MouseEventArgs e)
         {
-            Win32.PostMessage(dialogHandle, 21131u, Marshal.StringToCoTaskMemUni("F6SORTINGLANGUAGE"), IntPtr.Zero);
+            Win32.PostMessage(dialogHandle, WmCustomUser, Marshal.StringToCoTaskMemUni("F6SORTINGLANGUAGE"), IntPtr.Zero);
         }
 
         /// <summary>
