@@ -432,9 +432,9 @@ namespace BriraLin.Dialogs.Word
         {
             if (this.loaded)
             {
-                // -2147483648 marks an unset left indent, so stepping starts from 0. For example,
+                // int.MinValue marks an unset left indent, so stepping starts from 0. For example,
                 // the marker steps up to 1.0 and a stored 2.5 steps up to 3.5.
-                float value = (model.CurrentLeftIndentValue == -2147483648.0F ? 0.0F : model.CurrentLeftIndentValue);
+                float value = (model.CurrentLeftIndentValue == int.MinValue ? 0.0F : model.CurrentLeftIndentValue);
 
                 value = (float)Math.Round(value + 1.0F, 1); // Increment
 
@@ -457,7 +457,7 @@ namespace BriraLin.Dialogs.Word
             if (this.loaded)
             {
                 // An unset indent steps down from 0, so the marker becomes -1.0.
-                float value = (model.CurrentLeftIndentValue == -2147483648.0F ? 0.0F : model.CurrentLeftIndentValue);
+                float value = (model.CurrentLeftIndentValue == int.MinValue ? 0.0F : model.CurrentLeftIndentValue);
 
                 value = (float)Math.Round(value - 1.0F, 1); // Decrement
 
@@ -478,7 +478,7 @@ namespace BriraLin.Dialogs.Word
             if (this.loaded)
             {
                 // The unset-indent marker is treated as 0, the same as for the left indent.
-                float value = (model.CurrentRightIndentValue == -2147483648.0F ? 0.0F : model.CurrentRightIndentValue);
+                float value = (model.CurrentRightIndentValue == int.MinValue ? 0.0F : model.CurrentRightIndentValue);
 
                 value = (float)Math.Round(value + 1.0F, 1); // Increment
 
@@ -498,7 +498,7 @@ namespace BriraLin.Dialogs.Word
         {
             if (this.loaded)
             {
-                float value = (model.CurrentRightIndentValue == -2147483648.0F ? 0.0F : model.CurrentRightIndentValue);
+                float value = (model.CurrentRightIndentValue == int.MinValue ? 0.0F : model.CurrentRightIndentValue);
 
                 value = (float)Math.Round(value - 1.0F, 1); // Decrement
 
@@ -544,7 +544,7 @@ namespace BriraLin.Dialogs.Word
                 {
                     case 0: // (none)
                         // (none) stores the same int.MinValue marker used for unset indents.
-                        model.CurrentSpecial = -2147483648.0F;
+                        model.CurrentSpecial = int.MinValue;
                         break;
                     case 1: // First line
                     case 2: // Hanging
