@@ -96,7 +96,7 @@ namespace BriraLin.Dialogs.Word
             int ot = (int)printSetup.PageSetup.DocumentOrientation;
             // The same rule as the paper-size model decides whether there are several setups. In
             // that case the dialog shows the setup for the section at the cursor.
-            if (ot == 9999999 || sct > 1)
+            if (ot == (int)WdConstants.wdUndefined || sct > 1)
             {
                 pageSetupList = PrintSetup.PageSetupItem.CreateInstances(true);
                 pageSetup = GetPageSetupByPageNumber(currentPrintSettings.CurrentPage, out pageSetupKey);

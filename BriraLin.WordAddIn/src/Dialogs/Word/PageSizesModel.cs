@@ -161,7 +161,7 @@ namespace BriraLin.Dialogs.Word
             // A document with several sections, or with an orientation reported as this sentinel
             // value, gets one setup per section. The setup used is the one covering the current
             // page.
-            if (ot == 9999999 || sct > 1)
+            if (ot == (int)WdConstants.wdUndefined || sct > 1)
             {
                 pageSetupList = PrintSetup.PageSetupItem.CreateInstances(true);
                 pageSetup = GetPageSetupByPageNumber(currentPrintSettings.CurrentPage, out pageSetupKey);
