@@ -17,7 +17,7 @@ namespace BriraLin.Dialogs.Word
         public PictureColorMoreVariationsModel()
         {
             module = BriraLin.WordAddIn.AddinModule.CurrentInstance;
-            wordApp = (WordApp)module.WordApp;
+            wordApp = module.WordApp;
         }
 
         public int CurrentPenColor

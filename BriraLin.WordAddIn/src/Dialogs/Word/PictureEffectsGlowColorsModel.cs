@@ -22,7 +22,7 @@ namespace BriraLin.Dialogs.Word
             // The model is bound to the running add-in instance, so it must be created after
             // AddinModule.CurrentInstance is set.
             module = BriraLin.WordAddIn.AddinModule.CurrentInstance;
-            wordApp = (WordApp)module.WordApp;
+            wordApp = module.WordApp;
         }
 
         public Color CurrentColor

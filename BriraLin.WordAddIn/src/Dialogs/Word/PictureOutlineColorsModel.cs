@@ -18,7 +18,7 @@ namespace BriraLin.Dialogs.Word
         public PictureOutlineColorsModel()
         {
             module = BriraLin.WordAddIn.AddinModule.CurrentInstance;
-            wordApp = (WordApp)module.WordApp;
+            wordApp = module.WordApp;
         }
 
         /// <summary>
