@@ -311,29 +311,29 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private void F5ChangeCaseBox_OnBeforePaint(object sender, Graphics g, PointF[] points)
         {
-            int buttomWidth = F1AlignmentButton.Width;
-            int buttomHeight = F1AlignmentButton.Height;
+            int buttonWidth = F1AlignmentButton.Width;
+            int buttonHeight = F1AlignmentButton.Height;
 
             int arrowSize = HostUIContainer.ScaleToDpi(12);
             int arrowLineWidth = HostUIContainer.ScaleToDpi(4);
 
             // If ScaleToDpi returns its argument, arrowSize is 12 and the line 4. For a 40×20
             // button at (100, 50) this draws a 4×12 bar from (120, 70).
-            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left + buttomWidth / 2, F1AlignmentButton.Top + buttomHeight, arrowLineWidth, arrowSize); // down
-            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left - arrowSize, F1AlignmentButton.Top + F1AlignmentButton.Height + (arrowSize - arrowLineWidth), buttomWidth / 2 + arrowSize, arrowLineWidth); // right
+            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left + buttonWidth / 2, F1AlignmentButton.Top + buttonHeight, arrowLineWidth, arrowSize); // down
+            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left - arrowSize, F1AlignmentButton.Top + F1AlignmentButton.Height + (arrowSize - arrowLineWidth), buttonWidth / 2 + arrowSize, arrowLineWidth); // right
             g.FillRectangle(Brushes.Black, F1AlignmentButton.Left - arrowSize, F1AlignmentButton.Top - arrowSize, arrowLineWidth, F1AlignmentButton.Height + arrowSize * 2); // left vertical
-            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left - arrowSize, F1AlignmentButton.Top - arrowSize, buttomWidth / 2 + arrowSize, arrowLineWidth); // left
+            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left - arrowSize, F1AlignmentButton.Top - arrowSize, buttonWidth / 2 + arrowSize, arrowLineWidth); // left
             // The upper stub is 5 px shorter than arrowSize (7 at 12), which leaves room for the
             // arrowhead drawn below.
-            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left + buttomWidth / 2, F1AlignmentButton.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5)); // up
+            g.FillRectangle(Brushes.Black, F1AlignmentButton.Left + buttonWidth / 2, F1AlignmentButton.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5)); // up
 
             PointF[] arrowPoints = new PointF[3];
             // The arrowhead is a triangle, with its base arrowSize/2 above the button and its tip
             // on the button's top edge. With the numbers above its points are (116, 44), (128, 44)
             // and (122, 50).
-            arrowPoints[0] = new PointF(F1AlignmentButton.Left + buttomWidth / 2 - HostUIContainer.ScaleToDpi(4), F1AlignmentButton.Top - arrowSize / 2);
-            arrowPoints[1] = new PointF(F1AlignmentButton.Left + buttomWidth / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), F1AlignmentButton.Top - arrowSize / 2);
-            arrowPoints[2] = new PointF(F1AlignmentButton.Left + buttomWidth / 2 + arrowLineWidth / 2, F1AlignmentButton.Top);
+            arrowPoints[0] = new PointF(F1AlignmentButton.Left + buttonWidth / 2 - HostUIContainer.ScaleToDpi(4), F1AlignmentButton.Top - arrowSize / 2);
+            arrowPoints[1] = new PointF(F1AlignmentButton.Left + buttonWidth / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), F1AlignmentButton.Top - arrowSize / 2);
+            arrowPoints[2] = new PointF(F1AlignmentButton.Left + buttonWidth / 2 + arrowLineWidth / 2, F1AlignmentButton.Top);
             using (GraphicsPath path = new GraphicsPath())
             {
                 path.AddLines(arrowPoints);
@@ -565,22 +565,22 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private void F9SpecialBox_OnBeforePaint(object sender, Graphics g, PointF[] points)
         {
-            int buttomWidth = F9SpecialButton.Width;
-            int buttomHeight = F9SpecialButton.Height;
+            int buttonWidth = F9SpecialButton.Width;
+            int buttonHeight = F9SpecialButton.Height;
 
             int arrowSize = HostUIContainer.ScaleToDpi(12);
             int arrowLineWidth = HostUIContainer.ScaleToDpi(4);
 
-            g.FillRectangle(Brushes.Black, F9SpecialButton.Left + buttomWidth / 2, F9SpecialButton.Top + buttomHeight, arrowLineWidth, arrowSize); // down
-            g.FillRectangle(Brushes.Black, F9SpecialButton.Left - arrowSize, F9SpecialButton.Top + F9SpecialButton.Height + (arrowSize - arrowLineWidth), buttomWidth / 2 + arrowSize, arrowLineWidth); // right
+            g.FillRectangle(Brushes.Black, F9SpecialButton.Left + buttonWidth / 2, F9SpecialButton.Top + buttonHeight, arrowLineWidth, arrowSize); // down
+            g.FillRectangle(Brushes.Black, F9SpecialButton.Left - arrowSize, F9SpecialButton.Top + F9SpecialButton.Height + (arrowSize - arrowLineWidth), buttonWidth / 2 + arrowSize, arrowLineWidth); // right
             g.FillRectangle(Brushes.Black, F9SpecialButton.Left - arrowSize, F9SpecialButton.Top - arrowSize, arrowLineWidth, F9SpecialButton.Height + arrowSize * 2); // left vertical
-            g.FillRectangle(Brushes.Black, F9SpecialButton.Left - arrowSize, F9SpecialButton.Top - arrowSize, buttomWidth / 2 + arrowSize, arrowLineWidth); // left
-            g.FillRectangle(Brushes.Black, F9SpecialButton.Left + buttomWidth / 2, F9SpecialButton.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5)); // up
+            g.FillRectangle(Brushes.Black, F9SpecialButton.Left - arrowSize, F9SpecialButton.Top - arrowSize, buttonWidth / 2 + arrowSize, arrowLineWidth); // left
+            g.FillRectangle(Brushes.Black, F9SpecialButton.Left + buttonWidth / 2, F9SpecialButton.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5)); // up
 
             PointF[] arrowPoints = new PointF[3];
-            arrowPoints[0] = new PointF(F9SpecialButton.Left + buttomWidth / 2 - HostUIContainer.ScaleToDpi(4), F9SpecialButton.Top - arrowSize / 2);
-            arrowPoints[1] = new PointF(F9SpecialButton.Left + buttomWidth / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), F9SpecialButton.Top - arrowSize / 2);
-            arrowPoints[2] = new PointF(F9SpecialButton.Left + buttomWidth / 2 + arrowLineWidth / 2, F9SpecialButton.Top);
+            arrowPoints[0] = new PointF(F9SpecialButton.Left + buttonWidth / 2 - HostUIContainer.ScaleToDpi(4), F9SpecialButton.Top - arrowSize / 2);
+            arrowPoints[1] = new PointF(F9SpecialButton.Left + buttonWidth / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), F9SpecialButton.Top - arrowSize / 2);
+            arrowPoints[2] = new PointF(F9SpecialButton.Left + buttonWidth / 2 + arrowLineWidth / 2, F9SpecialButton.Top);
             using (GraphicsPath path = new GraphicsPath())
             {
                 path.AddLines(arrowPoints);
@@ -725,22 +725,22 @@ namespace BriraLin.Dialogs.Word
         /// </summary>
         private void F6LineSpacingBox_OnBeforePaint(object sender, Graphics g, PointF[] points)
         {
-            int buttomWidth = F6LineSpacingButton.Width;
-            int buttomHeight = F6LineSpacingButton.Height;
+            int buttonWidth = F6LineSpacingButton.Width;
+            int buttonHeight = F6LineSpacingButton.Height;
 
             int arrowSize = HostUIContainer.ScaleToDpi(12);
             int arrowLineWidth = HostUIContainer.ScaleToDpi(4);
 
-            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left + buttomWidth / 2, F6LineSpacingButton.Top + buttomHeight, arrowLineWidth, arrowSize); // down
-            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left - arrowSize, F6LineSpacingButton.Top + F6LineSpacingButton.Height + (arrowSize - arrowLineWidth), buttomWidth / 2 + arrowSize, arrowLineWidth); // right
+            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left + buttonWidth / 2, F6LineSpacingButton.Top + buttonHeight, arrowLineWidth, arrowSize); // down
+            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left - arrowSize, F6LineSpacingButton.Top + F6LineSpacingButton.Height + (arrowSize - arrowLineWidth), buttonWidth / 2 + arrowSize, arrowLineWidth); // right
             g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left - arrowSize, F6LineSpacingButton.Top - arrowSize, arrowLineWidth, F6LineSpacingButton.Height + arrowSize * 2); // left vertical
-            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left - arrowSize, F6LineSpacingButton.Top - arrowSize, buttomWidth / 2 + arrowSize, arrowLineWidth); // left
-            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left + buttomWidth / 2, F6LineSpacingButton.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5)); // up
+            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left - arrowSize, F6LineSpacingButton.Top - arrowSize, buttonWidth / 2 + arrowSize, arrowLineWidth); // left
+            g.FillRectangle(Brushes.Black, F6LineSpacingButton.Left + buttonWidth / 2, F6LineSpacingButton.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5)); // up
 
             PointF[] arrowPoints = new PointF[3];
-            arrowPoints[0] = new PointF(F6LineSpacingButton.Left + buttomWidth / 2 - HostUIContainer.ScaleToDpi(4), F6LineSpacingButton.Top - arrowSize / 2);
-            arrowPoints[1] = new PointF(F6LineSpacingButton.Left + buttomWidth / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), F6LineSpacingButton.Top - arrowSize / 2);
-            arrowPoints[2] = new PointF(F6LineSpacingButton.Left + buttomWidth / 2 + arrowLineWidth / 2, F6LineSpacingButton.Top);
+            arrowPoints[0] = new PointF(F6LineSpacingButton.Left + buttonWidth / 2 - HostUIContainer.ScaleToDpi(4), F6LineSpacingButton.Top - arrowSize / 2);
+            arrowPoints[1] = new PointF(F6LineSpacingButton.Left + buttonWidth / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), F6LineSpacingButton.Top - arrowSize / 2);
+            arrowPoints[2] = new PointF(F6LineSpacingButton.Left + buttonWidth / 2 + arrowLineWidth / 2, F6LineSpacingButton.Top);
             using (GraphicsPath path = new GraphicsPath())
             {
                 path.AddLines(arrowPoints);
