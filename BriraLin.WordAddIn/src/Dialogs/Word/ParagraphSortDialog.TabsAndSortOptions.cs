@@ -347,27 +347,27 @@ namespace BriraLin.Dialogs.Word
             int height = button.Height;
 
             // All drawing sizes are scaled to DPI so the bracket keeps its proportions on high-DPI
-            // screens. brusSize is the bracket depth and brusSize2 is the line thickness.
-            int brusSize = HostUIContainer.ScaleToDpi(12);
-            int brusSize2 = HostUIContainer.ScaleToDpi(4);
+            // screens. arrowSize is the bracket depth and arrowLineWidth is the line thickness.
+            int arrowSize = HostUIContainer.ScaleToDpi(12);
+            int arrowLineWidth = HostUIContainer.ScaleToDpi(4);
 
             // Five filled bars draw a bracket. It goes from the middle of the button's bottom
             // edge, around its left side, and back to the middle of its top edge. The top stub is
             // shortened by a scaled 5 px so the arrow head below can meet it.
-            g.FillRectangle(Brushes.Black, button.Left + width / 2, button.Top + height, brusSize2, brusSize);
-            g.FillRectangle(Brushes.Black, button.Left - brusSize, button.Top + button.Height + (brusSize - brusSize2), width / 2 + brusSize, brusSize2);
-            g.FillRectangle(Brushes.Black, button.Left - brusSize, button.Top - brusSize, brusSize2, button.Height + brusSize * 2);
-            g.FillRectangle(Brushes.Black, button.Left - brusSize, button.Top - brusSize, width / 2 + brusSize, brusSize2);
-            g.FillRectangle(Brushes.Black, button.Left + width / 2, button.Top - brusSize, brusSize2, brusSize - HostUIContainer.ScaleToDpi(5));
+            g.FillRectangle(Brushes.Black, button.Left + width / 2, button.Top + height, arrowLineWidth, arrowSize);
+            g.FillRectangle(Brushes.Black, button.Left - arrowSize, button.Top + button.Height + (arrowSize - arrowLineWidth), width / 2 + arrowSize, arrowLineWidth);
+            g.FillRectangle(Brushes.Black, button.Left - arrowSize, button.Top - arrowSize, arrowLineWidth, button.Height + arrowSize * 2);
+            g.FillRectangle(Brushes.Black, button.Left - arrowSize, button.Top - arrowSize, width / 2 + arrowSize, arrowLineWidth);
+            g.FillRectangle(Brushes.Black, button.Left + width / 2, button.Top - arrowSize, arrowLineWidth, arrowSize - HostUIContainer.ScaleToDpi(5));
 
             PointF[] pfPoints = new PointF[3];
 
             // The three points form a downward arrow head. Its base lies half a bracket depth
             // above the button, and its tip touches the button's top edge at the centre of the
             // stub.
-            pfPoints[0] = new PointF(button.Left + width / 2 - HostUIContainer.ScaleToDpi(4), button.Top - brusSize / 2);
-            pfPoints[1] = new PointF(button.Left + width / 2 + brusSize2 + HostUIContainer.ScaleToDpi(4), button.Top - brusSize / 2);
-            pfPoints[2] = new PointF(button.Left + width / 2 + brusSize2 / 2, button.Top + 0);
+            pfPoints[0] = new PointF(button.Left + width / 2 - HostUIContainer.ScaleToDpi(4), button.Top - arrowSize / 2);
+            pfPoints[1] = new PointF(button.Left + width / 2 + arrowLineWidth + HostUIContainer.ScaleToDpi(4), button.Top - arrowSize / 2);
+            pfPoints[2] = new PointF(button.Left + width / 2 + arrowLineWidth / 2, button.Top + 0);
 
             using (GraphicsPath graphicsPath2 = new GraphicsPath())
             {
