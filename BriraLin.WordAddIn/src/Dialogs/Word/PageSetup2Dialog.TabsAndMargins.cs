@@ -699,19 +699,19 @@ namespace BriraLin.Dialogs.Word
         {
             if (currentPrintSettings.Orientation == WdOrientation.wdOrientPortrait)
             {
-                int width1 = (marginsPreviewBox.Width - 100) / 2;
-                int height1 = (marginsPreviewBox.Height - 150) / 2;
+                int left = (marginsPreviewBox.Width - 100) / 2;
+                int top = (marginsPreviewBox.Height - 150) / 2;
                 marginsPreviewLabel.Location = new System.Drawing.Point(32, 5);
-                marginsPreviewPanel.Location = new System.Drawing.Point(width1, height1);
+                marginsPreviewPanel.Location = new System.Drawing.Point(left, top);
                 marginsPreviewPanel.Size = new System.Drawing.Size(100, 150);
             }
             else
             {
-                int width1 = (marginsPreviewBox.Width - 150) / 2;
-                int height1 = (marginsPreviewBox.Height - 100) / 2;
+                int left = (marginsPreviewBox.Width - 150) / 2;
+                int top = (marginsPreviewBox.Height - 100) / 2;
                 // The label moves to the left side when the page is landscape.
                 marginsPreviewLabel.Location = new System.Drawing.Point(7, 35);
-                marginsPreviewPanel.Location = new System.Drawing.Point(width1, height1);
+                marginsPreviewPanel.Location = new System.Drawing.Point(left, top);
                 marginsPreviewPanel.Size = new System.Drawing.Size(150, 100);
             }
             // The preview box is invalidated so it repaints with the new page frame.
