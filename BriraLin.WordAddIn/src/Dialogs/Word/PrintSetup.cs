@@ -1660,7 +1660,7 @@ namespace BriraLin.Dialogs.Word
                                 pSelection = AddinModule.CurrentInstance.WordApp.Selection;
                                 if (pSelection != null)
                                 {
-                                    bool pageNumCheked = false;
+                                    bool pageNumChecked = false;
 
                                     int pos = pSelection.Start;
                                     pSections = pDoc.Sections;
@@ -1682,7 +1682,7 @@ namespace BriraLin.Dialogs.Word
                                                 // page on which that range ends. If that page lies
                                                 // past pageNumber, a continuous break is inserted at
                                                 // the selection and this section is not added.
-                                                if ((pageNumber > 0) && (!pageNumCheked))
+                                                if ((pageNumber > 0) && (!pageNumChecked))
                                                 {
                                                     object startPageNumber = sectionRange.get_Information(WORD.WdInformation.wdActiveEndPageNumber);
                                                     // get_Information returns an object. A result that
@@ -1690,7 +1690,7 @@ namespace BriraLin.Dialogs.Word
                                                     // matching section tries it again.
                                                     if (startPageNumber is int)
                                                     {
-                                                        pageNumCheked = true;
+                                                        pageNumChecked = true;
                                                         if ((int)startPageNumber > pageNumber)
                                                         {
                                                             object strt = pSelection.Start;
@@ -1803,9 +1803,9 @@ namespace BriraLin.Dialogs.Word
                         Paragraphs = pageRange.Paragraphs;
                         lastParagraph = Paragraphs[1];
                         lastParagraphRange = lastParagraph.Range;
-                        object object2 = (object)0;
-                        object objectEnd2 = (object)lastParagraphRange.End;
-                        wordRange = pDoc.Range(ref object2, ref objectEnd2);
+                        object rangeStart = 0;
+                        object rangeEnd = lastParagraphRange.End;
+                        wordRange = pDoc.Range(ref rangeStart, ref rangeEnd);
                         sections = wordRange.Sections;
                         int sectionsCount = sections.Count;
                         lastPageSection = sections[sectionsCount];
