@@ -1932,9 +1932,9 @@ namespace BriraLin.Dialogs.Word
 
         private int GetHeadingLevel(string strItem)
         {
-            string strItem2 = strItem.TrimEnd(new char[] { });
-            string strItem3 = strItem2.TrimStart(new char[] { });
-            int len = strItem2.Length - strItem3.Length;
+            string trimmedEnd = strItem.TrimEnd(new char[] { });
+            string trimmed = trimmedEnd.TrimStart(new char[] { });
+            int len = trimmedEnd.Length - trimmed.Length;
             return (len / 2) + 1;
         }
 
