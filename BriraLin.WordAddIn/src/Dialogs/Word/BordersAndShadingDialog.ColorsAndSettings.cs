@@ -73,7 +73,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont, Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont, Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex,Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom,this.GetCurrentBordersPreviewStyle()
                                               );
@@ -84,7 +84,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont, Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont, Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom, this.GetCurrentShadingPreviewStyle()
                                               );
@@ -154,7 +154,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont,Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont,Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom,this.GetCurrentBordersPreviewStyle());
                     shadingPreview.SetBorders(Model.CurrentBordersStyleIndex, Model.CurrentBordersLeft, Model.CurrentBordersLeftStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersLeftStyleIndex, Model.CurrentBordersLeftWidthIndex),
@@ -163,7 +163,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont,Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont,Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom,this.GetCurrentShadingPreviewStyle()
                                               );
@@ -188,7 +188,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont,Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont,Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom,this.GetCurrentBordersPreviewStyle());
                     shadingPreview.SetBorders(Model.CurrentBordersStyleIndex, Model.CurrentBordersLeft, Model.CurrentBordersLeftStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersLeftStyleIndex, Model.CurrentBordersLeftWidthIndex),
@@ -197,7 +197,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont,Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont,Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom,this.GetCurrentShadingPreviewStyle()
                                               );
@@ -261,7 +261,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont, Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont, Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom,GetCurrentBordersPreviewStyle()
                                               ); 
@@ -271,7 +271,7 @@ namespace BriraLin.Dialogs.Word
                                               Model.CurrentBordersBottom, Model.CurrentBordersBottomStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersBottomStyleIndex, Model.CurrentBordersBottomWidthIndex),
                                               Model.CurrentBordersHor, Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                                               Model.CurrentBordersVert, Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                                              Model.СurrentSelectedText, Model.СurrentSelectedFont, Model.CurrentBordersSettingsIndex,
+                                              Model.CurrentSelectedText, Model.CurrentSelectedFont, Model.CurrentBordersSettingsIndex,
                                               currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor, currentHorBordersColor, currentVertBordersColor,
                                               currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, Model.CurrentBordersDistanceFromLeft, Model.CurrentBordersDistanceFromTop, Model.CurrentBordersDistanceFromRight, Model.CurrentBordersDistanceFromBottom, GetCurrentShadingPreviewStyle()
                                               );

@@ -274,7 +274,7 @@ namespace BriraLin.Dialogs.Word
                 Model.CurrentBordersHorStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersHorStyleIndex, Model.CurrentBordersHorWidthIndex),
                 Model.CurrentBordersVert, 
                 Model.CurrentBordersVertStyleIndex, Model.GetWidthByIndex(Model.CurrentBordersStyleIndex, Model.CurrentBordersVertStyleIndex, Model.CurrentBordersVertWidthIndex),
-                Model.СurrentSelectedText, Model.СurrentSelectedFont, Model.CurrentBordersSettingsIndex,
+                Model.CurrentSelectedText, Model.CurrentSelectedFont, Model.CurrentBordersSettingsIndex,
                 currentLeftBordersColor, currentTopBordersColor, currentRightBordersColor, currentBottomBordersColor,
                 currentHorBordersColor, currentVertBordersColor, 
                 currentFillColor, currentPatternColor, Model.CurrentShadingStyleIndex, 

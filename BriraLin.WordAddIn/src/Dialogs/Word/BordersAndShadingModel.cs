@@ -1133,12 +1133,12 @@ namespace BriraLin.Dialogs.Word
             set { vertBorderEnabled = value; }
         }
 
-        public string СurrentSelectedText
+        public string CurrentSelectedText
         {
             get { return currentSelectedText; }
         }
 
-        public System.Drawing.Font СurrentSelectedFont
+        public System.Drawing.Font CurrentSelectedFont
         {
             get { return currentSelectedFont; }
         }
