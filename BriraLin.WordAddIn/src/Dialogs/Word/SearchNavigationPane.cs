@@ -169,6 +169,24 @@ namespace BriraLin.Dialogs.Word
 		#region Base Method Overloads
 
 		/// <summary>
+		/// Disposes the pane's menu manager and its top menu.
+		/// </summary>
+		private void DisposeTopMenu()
+		{
+			if (uiManager != null)
+			{
+				uiManager.Dispose();
+				uiManager = null;
+			}
+
+			if (topMenu != null)
+			{
+				topMenu.Dispose();
+				topMenu = null;
+			}
+		}
+
+		/// <summary>
 		/// Stops the delay timer before disposing it, so a pending tick cannot fire against a
 		/// disposed pane.
 		/// </summary>
@@ -183,17 +201,7 @@ namespace BriraLin.Dialogs.Word
 					buttonDelayTimer = null;
 				}
 
-				if (uiManager != null)
-				{
-					uiManager.Dispose();
-					uiManager = null;
-				}
-
-				if (topMenu != null)
-				{
-					topMenu.Dispose();
-					topMenu = null;
-				}
+				DisposeTopMenu();
 
 				if (components != null)
 				{
@@ -517,17 +525,7 @@ namespace BriraLin.Dialogs.Word
 					topMenuPanel.Controls.Remove(topMenu);
 				}
 
-				if (uiManager != null)
-				{
-					uiManager.Dispose();
-					uiManager = null;
-				}
-
-				if (topMenu != null)
-				{
-					topMenu.Dispose();
-					topMenu = null;
-				}
+				DisposeTopMenu();
 
 				uiManager = new XmlUIManager(UIContainer, "wdSearchNavigationUI.xml", "Search");
 				uiManager.OnItemInfoAfterExecute += uiManager_OnItemInfoAfterExecute;
