@@ -73,7 +73,7 @@ namespace BriraLin.Dialogs.Word
             BeginLayout();
             try
             {
-                int buttonIndex = 0;
+                int addedCount = 0;
                 int selectedPosition = -1;
                 for (int i = 0; i < numberings.Length; i++)
                 {
@@ -108,9 +108,9 @@ namespace BriraLin.Dialogs.Word
                         item.BackColor = MainPanel.BackColor;
 
                         if (i == index)
-                            selectedPosition = buttonIndex;
+                            selectedPosition = addedCount;
                         AddItem(item);
-                        buttonIndex++;
+                        addedCount++;
                     }
                 }
 
