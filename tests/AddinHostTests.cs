@@ -224,24 +224,16 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void AlignLeftRunsWordsAlignLeftCommand()
+        public void AlignLeftAndLastRecordRunWordsOwnCommands()
         {
             using (WordSession s = new WordSession("Aligned shapes"))
             {
                 s.Run("BriraLin.Word.AlignLeft");
                 WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
                 Assert.Equal(new[] { "ObjectsAlignLeftSmart" }, s.Addin.ExecutedRibbonControls);
-            }
-        }
-
-        [Fact]
-        public void LastRecordRunsWordsGoToLastRecordCommand()
-        {
-            using (WordSession s = new WordSession("Dear customer"))
-            {
                 s.Run("BriraLin.Word.LastRecord");
-                WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 0);
-                Assert.Equal(new[] { "MailMergeGoToLastRecord" }, s.Addin.ExecutedRibbonControls);
+                WordSession.RunUntil(() => s.Addin.ExecutedRibbonControls.Count > 1);
+                Assert.Equal(new[] { "ObjectsAlignLeftSmart", "MailMergeGoToLastRecord" }, s.Addin.ExecutedRibbonControls);
             }
         }
     }

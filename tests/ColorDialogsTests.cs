@@ -261,15 +261,15 @@ namespace BriraLin.Tests
                 Assert.Equal(ColorSelector.WordStandardColors[3], (int)s.Document.Range(0, 8).Font.Color);
 
                 // There F9 opens More Colors (run by the Font dialog), where the user picks a standard colour.
+                WordSession.Step openMoreColors = WordSession.When("FontDialog", font =>
+                {
+                    DialogListsTests.Ready(s, font);
+                    s.Press(Keys.F5);
+                    WordSession.RunUntil(() => s.Pane.ActiveDialog != null && !ReferenceEquals(s.Pane.ActiveDialog, font));
+                    s.Press(Keys.F9);
+                });
                 Color chosen = Color.Empty;
-                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
-                    WordSession.When("FontDialog", font =>
-                    {
-                        DialogListsTests.Ready(s, font);
-                        s.Press(Keys.F5);
-                        WordSession.RunUntil(() => s.Pane.ActiveDialog != null && !ReferenceEquals(s.Pane.ActiveDialog, font));
-                        s.Press(Keys.F9);
-                    }),
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"), openMoreColors,
                     WordSession.When("MoreColorsDialog", moreColors =>
                     {
                         chosen = PickStandardColor(s, moreColors);
@@ -282,14 +282,7 @@ namespace BriraLin.Tests
 
                 // Black, typed as the custom colour (F12) over the red of a dark red text.
                 s.Word.Selection.Font.Color = (Word.WdColor)0x80;
-                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"),
-                    WordSession.When("FontDialog", font =>
-                    {
-                        DialogListsTests.Ready(s, font);
-                        s.Press(Keys.F5);
-                        WordSession.RunUntil(() => s.Pane.ActiveDialog != null && !ReferenceEquals(s.Pane.ActiveDialog, font));
-                        s.Press(Keys.F9);
-                    }),
+                WordSession.Play(() => s.Run("BriraLin.Word.FontTextEffectsDialog"), openMoreColors,
                     WordSession.When("MoreColorsDialog", moreColors =>
                     {
                         s.Press(Keys.F12);

@@ -84,7 +84,7 @@ namespace BriraLin.Tests
         }
 
         // Opened, the dialog shows the paragraph's special indent chosen with its value; a By value typed under (none)
-        // becomes a first-line indent of that value.
+        // becomes a first-line indent of that value; (none) chosen for a hanging indent clears it.
         [Fact]
         public void ParagraphDialogShowsTheSpecialIndentAndKeepsATypedByValue()
         {
@@ -127,18 +127,8 @@ namespace BriraLin.Tests
                 Assert.Equal("36", defaulted);
                 Assert.Equal(-27f, s.Document.Paragraphs[1].Format.FirstLineIndent);
                 Assert.Equal(12f, s.Document.Paragraphs[2].Format.FirstLineIndent);
-            }
-        }
 
-        // (none) chosen for a hanging indent clears it; the lines stay at the left indent.
-        [Fact]
-        public void ParagraphDialogClearsAHangingIndentWithNone()
-        {
-            using (WordSession s = new WordSession("Hanging\rPlain"))
-            {
-                Word.ParagraphFormat hanging = s.Document.Paragraphs[1].Format;
-                hanging.LeftIndent = 27f;
-                hanging.FirstLineIndent = -27f;
+                // (none) chosen for the hanging indent clears it; the lines stay at the left indent.
                 Select(s, 1, 1);
                 WordSession.Play(() => s.Run("BriraLin.Word.ParagraphIndents"),
                     WordSession.When("ParagraphDialog", dialog =>
@@ -148,7 +138,6 @@ namespace BriraLin.Tests
                         s.Press(Keys.F9);       // Hanging -> (none)
                         s.Press(Keys.Enter);
                     }));
-
                 Assert.Equal(0f, s.Document.Paragraphs[1].Format.FirstLineIndent);
                 Assert.Equal(27f, s.Document.Paragraphs[1].Format.LeftIndent);
             }
