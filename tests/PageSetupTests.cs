@@ -54,7 +54,7 @@ namespace BriraLin.Tests
         }
 
         [Fact]
-        public void PageSizePickerSetsTheSectionToA4()
+        public void PageSizePickerSetsTheSectionToA4AndKeepsALandscapePageLandscape()
         {
             // The printer's A4 paper, in hundredths of an inch, as the picker lists it.
             PaperSize a4 = new PrinterSettings().PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.PaperName == "A4");
@@ -86,6 +86,24 @@ namespace BriraLin.Tests
                     WordSession.RunUntil(() => s.Document.PageSetup.PageWidth != 612f);
                     Assert.Equal(a4.Width / 100f * 72f, s.Document.PageSetup.PageWidth, 0.01);
                     Assert.Equal(a4.Height / 100f * 72f, s.Document.PageSetup.PageHeight, 0.01);
+
+                    // On a landscape page the picker selects A4 again, and US Letter is set landscape (11" x 8.5").
+                    s.Document.PageSetup.Orientation = Word.WdOrientation.wdOrientLandscape;
+                    WordSession.Play(() => s.Run("BriraLin.Word.PageSizes"),
+                        WordSession.When("PageSizesDialog", dialog =>
+                        {
+                            FunctionKeysPageDialog picker = (FunctionKeysPageDialog)dialog;
+                            List<string> names = picker.ItemList.Cast<PopupFunctionButton>().Select(item => item.ItemText.Text).ToList();
+                            Assert.Equal("A4", names[picker.SelectedItemIndex]);
+                            int letter = names.IndexOf("US Letter");
+                            while (picker.SelectedItemIndex != letter)
+                                s.Press(picker.SelectedItemIndex < letter ? Keys.Down : Keys.Up);
+                            s.Press(Keys.Return);
+                        }));
+                    WordSession.RunUntil(() => s.Document.PageSetup.PageWidth != a4.Height / 100f * 72f);
+                    Assert.Equal(792f, s.Document.PageSetup.PageWidth);
+                    Assert.Equal(612f, s.Document.PageSetup.PageHeight);
+                    Assert.Equal(Word.WdOrientation.wdOrientLandscape, s.Document.PageSetup.Orientation);
                 }
             });
         }

@@ -354,13 +354,13 @@ namespace BriraLin.Dialogs.Word
                         
                         if(selectedPageSetup != null)
                         {
-                            // Hundredths of an inch are divided by 100 to give inches. For
-                            // example, 827 x 1169 becomes 8.27 x 11.69.
-                            selectedPageSetup.DocumentSize = new System.Drawing.SizeF(paperSizes[selectedPageSizeIndex].Width / 100.0f, paperSizes[selectedPageSizeIndex].Height / 100.0f);
+                            // Hundredths are divided by 100 (827 x 1169 becomes 8.27 x 11.69), and
+                            // the portrait paper is turned to the section's orientation.
+                            PrintPresenter.SetPaperSize(selectedPageSetup, paperSizes[selectedPageSizeIndex]);
                         }
                         else
                         {
-                            pageSetup.DocumentSize = new System.Drawing.SizeF(paperSizes[selectedPageSizeIndex].Width / 100.0f, paperSizes[selectedPageSizeIndex].Height / 100.0f);
+                            PrintPresenter.SetPaperSize(pageSetup, paperSizes[selectedPageSizeIndex]);
                         }
                     }
                     _selection = wordApp.Selection;
