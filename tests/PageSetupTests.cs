@@ -28,6 +28,12 @@ namespace BriraLin.Tests
                     WordSession.Play(() => s.Run("BriraLin.Word.PageSetup2Dialog"),
                         WordSession.When("PageSetup2Dialog", dialog =>
                         {
+                            // The paper source rows follow the printer's trays: its driver trays (raw kinds Word does
+                            // not name) under their own names, so its manual feed keeps its row.
+                            PaperSource[] trays = new PrinterSettings().PaperSources.Cast<PaperSource>().ToArray();
+                            Assert.Equal(trays[0].SourceName, TestHost.Field<Control>(dialog, "paperSource1Label2").Text);
+                            int manual = System.Array.FindIndex(trays, tray => tray.Kind == PaperSourceKind.Manual);
+                            Assert.Equal("Manual feed", TestHost.Field<Control>(dialog, "paperSource1Label" + (manual + 2)).Text);
                             s.Press(Keys.F12);          // margins: the right side (gutter, orientation, pages)
                             s.Press(Keys.F4);           // orientation: landscape
                             s.Press(Keys.F1);           // the gutter box

@@ -1047,6 +1047,9 @@ namespace BriraLin.Dialogs.Word
                             case WORD.WdPaperTray.wdPrinterUpperBin:
                                 sources.Add("Upper bin");
                                 break;
+                            default:
+                                sources.Add(printerSettings.PaperSources[i].SourceName);
+                                break;
                         }
                     }
                     return sources.ToArray();
