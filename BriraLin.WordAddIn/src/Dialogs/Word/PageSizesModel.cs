@@ -178,6 +178,7 @@ namespace BriraLin.Dialogs.Word
                 multiSetupMode = false;
             }
             BriraLin.Common.AppLogger.Debug($"PageSizesModel: page setup read at {sw.ElapsedMilliseconds} ms");
+            currentPrintSettings.MultiSetupMode = multiSetupMode;
             currentPrintSettings.Orientation = pageSetup.DocumentOrientation;
             currentPrintSettings.DocumentSize = pageSetup.DocumentSize;
 
