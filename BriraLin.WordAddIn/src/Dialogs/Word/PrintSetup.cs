@@ -2061,6 +2061,9 @@ namespace BriraLin.Dialogs.Word
 				printSettings.GutterPos = pageSetup.GutterPos;
                 printSettings.TwoPagesOnOne = pageSetup.TwoPagesOnOne;
                 printSettings.BookFold = pageSetup.BookFoldPrinting;
+                printSettings.BookFoldRev = pageSetup.BookFoldRevPrinting;
+                printSettings.BookFoldPrintingSheets = pageSetup.BookFoldPrintingSheets;
+                printSettings.SuppressEndnotes = pageSetup.SuppressEndnotes == (int)WdTriState.wdTrue ? true : false;
 
 				printSettings.LineNumberingActive = pageSetup.LineNumbering.Active == (int)WdTriState.wdTrue ? true : false;
                 printSettings.LineNumberingStartAt = pageSetup.LineNumbering.StartingNumber;
