@@ -192,7 +192,15 @@ namespace BriraLin.Dialogs.Word
         {
             get
             {
-                WORD.Selection sel = AddinModule.CurrentInstance.WordApp.Selection;
+                WORD.Selection sel = null;
+                try
+                {
+                    sel = AddinModule.CurrentInstance.WordApp.Selection;
+                }
+                catch ( Exception ex )
+                {
+                    AppLogger.Warn("Suppressed exception", ex);
+                }
                 if (sel != null)
                 {
                     try
