@@ -116,6 +116,7 @@ namespace BriraLin.Dialogs.Word
                     // values must not leak into the new suggestion.
                     numberColumns = 1;
                     numberRows = 1;
+                    paragraphsActive = tabsActive = commasActive = otherActive = false;
                     // New rule set - If 1 paragraphs exist check for each value type, else only offer paragraphs
 
                     int numberParagraphs = 1;
