@@ -962,7 +962,7 @@ namespace ObroVik.Extensions
 				// On v2010 a show request is cancelled while the owner form is hidden. The edited
 				// WINDOWPOS must be written back into LParam, or the change has no effect.
 				bool showWindow = (wndPos.flags & WindowsAPI.NativeMethods.SWP_SHOWWINDOW) > 0;
-				if (showWindow && this.Owner.HostVersion == (int)ADXHostVersion.v2010 && !this.Owner.Visible)
+				if (showWindow && this.Owner != null && this.Owner.HostVersion == (int)ADXHostVersion.v2010 && !this.Owner.Visible)
 				{
 					wndPos.flags = wndPos.flags & (~WindowsAPI.NativeMethods.SWP_SHOWWINDOW);
 					Marshal.StructureToPtr(wndPos, m.LParam, false);
