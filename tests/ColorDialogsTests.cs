@@ -178,6 +178,11 @@ namespace BriraLin.Tests
                                 float back = shown.GetPixel(list.Width - 2, row + 2).GetBrightness();
                                 Assert.True(Enumerable.Range(row * 2, list.Width - row * 2).Any(x => Enumerable.Range(row, row).Any(y => Math.Abs(shown.GetPixel(x, y).GetBrightness() - back) > 0.4f)));
                             }
+                            // The preview's buttons show their raised top edge in its own colour, as the input pane does.
+                            Control sample = TestHost.Field<Control>(editor, "Preview");
+                            using (Bitmap shown = Drawn(sample))
+                                foreach (Rectangle edge in TestHost.Field<Dictionary<ThemePartNames, List<Rectangle>>>(sample, "marks")[ThemePartNames.ButtonShadowDarker])
+                                    Assert.Equal(TestHost.Field<ThemeInfo>(sample, "theme").GetColorOf(ThemePartNames.ButtonShadowDarker).ToArgb(), shown.GetPixel(edge.Left + edge.Width / 2, edge.Top).ToArgb());
                             s.Press(Keys.F12);
                         }),
                         WordSession.When("MoreColorsDialog", moreColors =>

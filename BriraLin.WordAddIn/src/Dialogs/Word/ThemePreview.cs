@@ -280,12 +280,12 @@ namespace BriraLin.Dialogs.Word
             // line one row down.
             Mark(inactive ? ThemePartNames.ButtonHighlight : ThemePartNames.ButtonShadowDarker, new Rectangle(r.Left, r.Top, r.Width, 1));
             Mark(inactive ? ThemePartNames.ButtonShadowLighter : ThemePartNames.ButtonHighlightDarker, new Rectangle(r.Left + 1, r.Top + 1, r.Width - 2, 1));
-            if (inactive) Edge3D(g, r, C(ThemePartNames.ButtonHighlight), C(ThemePartNames.ButtonShadowLighter));
-            else Edge3D(g, r, C(ThemePartNames.ButtonShadowDarker), C(ThemePartNames.ButtonHighlightDarker));
             // The divider color frames the outer edge and the border color the pixel just inside
-            // it.
+            // it; the 3D edges drawn next cover their top and left sides.
             Frame(g, r, divider);
             Frame(g, Rectangle.Inflate(r, -1, -1), border);
+            if (inactive) Edge3D(g, r, C(ThemePartNames.ButtonHighlight), C(ThemePartNames.ButtonShadowLighter));
+            else Edge3D(g, r, C(ThemePartNames.ButtonShadowDarker), C(ThemePartNames.ButtonHighlightDarker));
             // Shortcut pane.
             int paneW = S(30);
             var pane = new Rectangle(r.Left, r.Top, paneW, r.Height);
