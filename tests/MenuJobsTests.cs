@@ -351,6 +351,31 @@ namespace BriraLin.Tests
             });
         }
 
+        [Fact]
+        public void TheFrameOfASelectedBarStaysOnItAsTheDialogMoves()
+        {
+            KeepingCustomUI(customFile =>
+            {
+                bool framed = false;
+                using (WordSession s = new WordSession("First paragraph\rSecond paragraph"))
+                {
+                    // In QCB select F1 selects the first bar, whose frame stays on it as the user drags the dialog;
+                    // Enter leaves.
+                    WordSession.Play(() => { s.Press(Keys.F1); s.Press(Keys.F6); },
+                        WordSession.When("QCBSelectForm", select =>
+                        {
+                            BriraLin.Controls.ScrollListManager list = TestHost.Field<BriraLin.Controls.ScrollListManager>(select, "scrollableList");
+                            s.Press(Keys.F1);
+                            select.Location = new System.Drawing.Point(select.Left + 40, select.Top + 30);
+                            Application.DoEvents();
+                            framed = list.MoveControl.Location == list.BackgroundControl.PointToClient(list.GetItemByIndex(0).PointToScreen(System.Drawing.Point.Empty));
+                            s.Press(Keys.Return);
+                        }));
+                }
+                Assert.True(framed);
+            });
+        }
+
         /// <summary>The Word commands of the named QCB, each after its function key.</summary>
         private static string[] SlotsOf(HostUIContainer pane, string title)
         {

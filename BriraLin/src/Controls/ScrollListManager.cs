@@ -650,7 +650,7 @@ namespace BriraLin.Controls
             if (moveControl != null && moveControl.Visible && selectedPosition >= 1)
             {
                 QCBSelector qcb = (QCBSelector)listControl.GetControlByPosition(selectedPosition);
-                moveControl.Location = qcb.PointToScreen(new Point(0, 0));
+                moveControl.Location = backgroundControl.PointToClient(qcb.PointToScreen(new Point(0, 0)));
             }
             // The transition strip is kept the size of the background control.
             if (transitionForm != null && backgroundControl != null) transitionForm.Size = backgroundControl.Size;
