@@ -638,7 +638,6 @@ namespace BriraLin.Controls
                         {
                             if (Interlocked.Read(ref cancelPending) == 1)
                             {
-                                Interlocked.Exchange(ref cancelPending, 0);
                                 break;
                             }
 
