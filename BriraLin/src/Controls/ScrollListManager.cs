@@ -600,6 +600,7 @@ namespace BriraLin.Controls
                     transitionStarted = false;
                 }
             }
+            else transitionStarted = false;
         }
         private void transitionForm_OnTransitionProgress(int currentTransitionPosition, bool moveForward, bool scrollPositionChanged)
         {
