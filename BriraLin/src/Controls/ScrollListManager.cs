@@ -518,7 +518,8 @@ namespace BriraLin.Controls
         }
         public bool MoveUp(bool fastMove)
         {
-            if (selectedPosition > 0)
+            // The first item cannot move up.
+            if (selectedPosition > 1)
             {
                 takeParentViewTimer.Stop();
                 // The flag is true once the moving item has reached the first visible row.
