@@ -336,9 +336,10 @@ namespace BriraLin.Controls
             int newPosition;
 
             // A page step is capped so that the last page stays full. For example, with count 20,
-            // PerPageCount 5 and position 14, the result is min(19, 16) = 16. A single step may
-            // exceed count, and then it is rejected below.
-            if (perPage || speedUpScroll) newPosition = Math.Min(position + listControl.PerPageCount, count - (listControl.PerPageCount - 1));
+            // PerPageCount 5 and position 14, the result is min(19, 16) = 16. With fewer items than
+            // a page it stays at the first item. A single step may exceed count, and then it is
+            // rejected below.
+            if (perPage || speedUpScroll) newPosition = Math.Max(Math.Min(position + listControl.PerPageCount, count - (listControl.PerPageCount - 1)), 1);
             else newPosition = position + 1;
             proceedToPosition = 0;
             if (newPosition <= count)
