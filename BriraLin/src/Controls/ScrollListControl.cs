@@ -153,7 +153,7 @@ namespace BriraLin.Controls
 
         public void StartThread()
         {
-            if (scrollThread == null)
+            if (scrollThread == null || !scrollThread.IsAlive)
             {
                 scrollThread = new Thread(scrollThread_DoWork);
                 scrollThread.Priority = ThreadPriority.Highest;

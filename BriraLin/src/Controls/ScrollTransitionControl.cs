@@ -236,7 +236,8 @@ namespace BriraLin.Controls
         #region Public methods
 
         /// <summary>
-        /// Resets every flag, then starts the worker, or resumes it if it was suspended.
+        /// Resets every flag, then starts the worker (also in place of one that has ended), or
+        /// resumes it if it was suspended.
         /// </summary>
         public void StartThread()
         {
@@ -246,7 +247,7 @@ namespace BriraLin.Controls
             scrollPending = 0;
             continueTransitionOffset = 0;
 
-            if (transitionThread == null)
+            if (transitionThread == null || !transitionThread.IsAlive)
             {
                 transitionThread = new Thread(new ParameterizedThreadStart(transitionThread_DoWork));
                 transitionThread.Priority = ThreadPriority.Highest;
