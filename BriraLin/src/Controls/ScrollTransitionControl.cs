@@ -375,10 +375,9 @@ namespace BriraLin.Controls
                         }
 
                         // Published only after the data is stored under the lock. The worker reads
-                        // the data once it sees this flag.
-                        Interlocked.Exchange(ref continueTransitionOffset, 1);
-
-                        return true;
+                        // the data once it sees this flag. A worker that has left its loop has set
+                        // the flag to 0, and then the move is refused rather than lost.
+                        return Interlocked.CompareExchange(ref continueTransitionOffset, 1, -1) == -1;
                     }
                 }
             }
@@ -633,9 +632,12 @@ namespace BriraLin.Controls
                         int transitionLimitMed = (int)(((float)transitionOffset / 100f) * 10f);
 
                         // The loop also keeps running at zero offset while scrollPending is 1, so
-                        // that a continuation being queued right now is not missed.
+                        // that a continuation being queued right now is not missed. Leaving, it
+                        // sets continueTransitionOffset from -1 to 0, so ContinueMoving refuses
+                        // from then on; one queued just before is still taken.
                         while (data.transitionOffset > 0 ||
-                               Interlocked.Read(ref scrollPending) == 1)
+                               Interlocked.Read(ref scrollPending) == 1 ||
+                               Interlocked.CompareExchange(ref continueTransitionOffset, 0, -1) == 1)
                         {
                             if (Interlocked.Read(ref cancelPending) == 1)
                             {
