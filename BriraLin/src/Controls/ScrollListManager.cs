@@ -336,9 +336,10 @@ namespace BriraLin.Controls
             int newPosition;
 
             // A page step is capped so that the last page stays full. For example, with count 20,
-            // PerPageCount 5 and position 14, the result is min(19, 16) = 16. A single step may
-            // exceed count, and then it is rejected below.
-            if (perPage || speedUpScroll) newPosition = Math.Min(position + listControl.PerPageCount, count - (listControl.PerPageCount - 1));
+            // PerPageCount 5 and position 14, the result is min(19, 16) = 16. With fewer items than
+            // a page it stays at the first item. A single step may exceed count, and then it is
+            // rejected below.
+            if (perPage || speedUpScroll) newPosition = Math.Max(Math.Min(position + listControl.PerPageCount, count - (listControl.PerPageCount - 1)), 1);
             else newPosition = position + 1;
             proceedToPosition = 0;
             if (newPosition <= count)
@@ -518,7 +519,8 @@ namespace BriraLin.Controls
         }
         public bool MoveUp(bool fastMove)
         {
-            if (selectedPosition > 0)
+            // The first item cannot move up.
+            if (selectedPosition > 1)
             {
                 takeParentViewTimer.Stop();
                 // The flag is true once the moving item has reached the first visible row.
@@ -600,6 +602,7 @@ namespace BriraLin.Controls
                     transitionStarted = false;
                 }
             }
+            else transitionStarted = false;
         }
         private void transitionForm_OnTransitionProgress(int currentTransitionPosition, bool moveForward, bool scrollPositionChanged)
         {
@@ -650,7 +653,7 @@ namespace BriraLin.Controls
             if (moveControl != null && moveControl.Visible && selectedPosition >= 1)
             {
                 QCBSelector qcb = (QCBSelector)listControl.GetControlByPosition(selectedPosition);
-                moveControl.Location = qcb.PointToScreen(new Point(0, 0));
+                moveControl.Location = backgroundControl.PointToClient(qcb.PointToScreen(new Point(0, 0)));
             }
             // The transition strip is kept the size of the background control.
             if (transitionForm != null && backgroundControl != null) transitionForm.Size = backgroundControl.Size;
