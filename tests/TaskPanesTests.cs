@@ -205,6 +205,48 @@ namespace BriraLin.Tests
         }
 
         [Fact]
+        public void FindUpInHeadersFootnotesAndEndnotesGoesBackThroughTheMatches()
+        {
+            TestHost.KeepingRegistry(KeptFindSettings, new[] { KeptFindValue }, () =>
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(KeptFindSettings, false);
+                using (WordSession s = new WordSession("Body text.\r"))
+                {
+                    // The user last searched upward in Word, and the cursor is in the header, after its second "alpha".
+                    s.Word.Selection.Find.Forward = false;
+                    s.Document.Footnotes.Add(s.Document.Range(4, 4), null, "alpha one alpha");
+                    s.Document.Endnotes.Add(s.Document.Range(9, 9), null, "alpha two alpha");
+                    Word.Range header = s.Document.Sections[1].Headers[Word.WdHeaderFooterIndex.wdHeaderFooterPrimary].Range;
+                    header.SetRange(0, 0);
+                    header.Text = "alpha beta alpha beta alpha";
+                    header.SetRange(16, 16);
+                    header.Select();
+                    s.Word.ActiveWindow.View.SplitSpecial = Word.WdSpecialPane.wdPanePrimaryHeader;
+                    Form pane = Open(s, "BriraLin.Word.Find", "FindAndReplacePane");
+                    Do(() => { }, () => TestHost.Field<TextBoxEx>(pane, "findText1").ContainsFocus);
+                    s.Type("alpha");
+                    // F2 chooses Headers and Footers: F3 goes to the "alpha" before the cursor, then to the one before it.
+                    Control findIn = TestHost.Field<Control>(pane, "findInOptions");
+                    Func<int> findInIndex = () => (int)findIn.GetType().GetProperty("SelectedItemIndex").GetValue(findIn, null);
+                    Do(() => s.Press(Keys.F2), () => findInIndex() == 1);
+                    Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start != 16);
+                    Assert.Equal(11, s.Word.Selection.Start);
+                    Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start != 11);
+                    Assert.Equal(0, s.Word.Selection.Start);
+                    // F2 chooses Footnotes, then Endnotes: F3 goes to the last "alpha" of the note, then to the first.
+                    foreach (string notes in new[] { "one", "two" })
+                    {
+                        Do(() => s.Press(Keys.F2), () => findInIndex() == (notes == "one" ? 2 : 3));
+                        Do(() => s.Press(Keys.F3), () => s.Word.Selection.Text == "alpha" && s.Word.Selection.Start == 10);
+                        Assert.Equal("alpha " + notes + " alpha\r", s.Word.Selection.Paragraphs[1].Range.Text);
+                        Do(() => s.Press(Keys.F3), () => s.Word.Selection.Start != 10);
+                        Assert.Equal(0, s.Word.Selection.Start);
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void ReplaceCommandReplacesEveryMatch()
         {
             TestHost.KeepingRegistry(KeptFindSettings, new[] { KeptFindValue }, () =>

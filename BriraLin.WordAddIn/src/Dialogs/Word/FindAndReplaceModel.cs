@@ -1390,10 +1390,11 @@ namespace BriraLin.Dialogs.Word
                             if (currentSearchDirectionIndex == 0 || currentSearchDirectionIndex == 1)
                                 currentSearchPositionStart++;
                             else
-                                currentSearchPositionStart--;
+                                currentSearchPositionStart++;
 
-                            // Stepping beyond either end of the list ends the run and sets dirty,
-                            // so the next call collects the matches again.
+                            // The list is collected in the search direction, so every direction
+                            // steps forward through it. Stepping beyond its end ends the run and
+                            // sets dirty, so the next call collects the matches again.
                             if (currentSearchPositionStart >= 0 && currentSearchPositionStart < foundRanges.Count)
                             {
                                 var windowType = GetHeaderFooterWindowType();
@@ -1456,7 +1457,7 @@ namespace BriraLin.Dialogs.Word
 
         /// <summary>
         /// These work like the header and footer search, but within the footnotes story. The list
-        /// is collected once, and each call moves the index by one in the search direction.
+        /// is collected once, in the search direction, and each call moves one match further on it.
         /// </summary>
         private void SearchInFootnotes()
         {
@@ -1549,7 +1550,7 @@ namespace BriraLin.Dialogs.Word
                         if (currentSearchDirectionIndex == 0 || currentSearchDirectionIndex == 1)
                             currentSearchPositionStart++;
                         else
-                            currentSearchPositionStart--;
+                            currentSearchPositionStart++;
 
                         if (currentSearchPositionStart >= 0 && currentSearchPositionStart < foundRanges.Count)
                         {
@@ -1698,7 +1699,7 @@ namespace BriraLin.Dialogs.Word
                         if (currentSearchDirectionIndex == 0 || currentSearchDirectionIndex == 1)
                             currentSearchPositionStart++;
                         else
-                            currentSearchPositionStart--;
+                            currentSearchPositionStart++;
 
                         if (currentSearchPositionStart >= 0 && currentSearchPositionStart < foundRanges.Count)
                         {
