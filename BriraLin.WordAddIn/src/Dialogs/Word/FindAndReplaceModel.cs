@@ -1387,10 +1387,7 @@ namespace BriraLin.Dialogs.Word
                         }
                         else
                         {
-                            if (currentSearchDirectionIndex == 0 || currentSearchDirectionIndex == 1)
-                                currentSearchPositionStart++;
-                            else
-                                currentSearchPositionStart++;
+                            currentSearchPositionStart++;
 
                             // The list is collected in the search direction, so every direction
                             // steps forward through it. Stepping beyond its end ends the run and
@@ -1547,10 +1544,7 @@ namespace BriraLin.Dialogs.Word
 
                         Word.StoryRanges storyRanges = doc.StoryRanges;
 
-                        if (currentSearchDirectionIndex == 0 || currentSearchDirectionIndex == 1)
-                            currentSearchPositionStart++;
-                        else
-                            currentSearchPositionStart++;
+                        currentSearchPositionStart++;
 
                         if (currentSearchPositionStart >= 0 && currentSearchPositionStart < foundRanges.Count)
                         {
@@ -1696,10 +1690,7 @@ namespace BriraLin.Dialogs.Word
 
                         Word.StoryRanges storyRanges = doc.StoryRanges;
 
-                        if (currentSearchDirectionIndex == 0 || currentSearchDirectionIndex == 1)
-                            currentSearchPositionStart++;
-                        else
-                            currentSearchPositionStart++;
+                        currentSearchPositionStart++;
 
                         if (currentSearchPositionStart >= 0 && currentSearchPositionStart < foundRanges.Count)
                         {
