@@ -73,20 +73,24 @@ namespace BriraLin.Tests
                     Assert.Equal(612f, s.Document.PageSetup.PageWidth);
                     Assert.Equal(792f, s.Document.PageSetup.PageHeight);
 
-                    // The Size gallery's button, run as the menu runs it, posts the picker's own command.
-                    WordSession.Play(() => s.Run("BriraLin.Word.PageSizes"),
-                        WordSession.When("PageSizesDialog", dialog =>
-                        {
-                            FunctionKeysPageDialog picker = (FunctionKeysPageDialog)dialog;
-                            List<string> names = picker.ItemList.Cast<PopupFunctionButton>().Select(item => item.ItemText.Text).ToList();
-                            // The document's size (8.5" x 11") is the printer's US Letter, selected when the picker opens.
-                            Assert.Equal("US Letter", names[picker.SelectedItemIndex]);
-                            int index = names.IndexOf("A4");
-                            Assert.True(index >= 0, "A4 is not listed: " + string.Join(", ", names));
-                            while (picker.SelectedItemIndex < index)
-                                s.Press(Keys.Down);
-                            s.Press(Keys.Return);
-                        }));
+                    // The Size gallery's button, run as the menu runs it, posts the picker's own command. The picker
+                    // opens on the document's size; the arrows go to the size chosen and Enter sets it.
+                    void Pick(string shown, string chosen) =>
+                        WordSession.Play(() => s.Run("BriraLin.Word.PageSizes"),
+                            WordSession.When("PageSizesDialog", dialog =>
+                            {
+                                FunctionKeysPageDialog picker = (FunctionKeysPageDialog)dialog;
+                                List<string> names = picker.ItemList.Cast<PopupFunctionButton>().Select(item => item.ItemText.Text).ToList();
+                                Assert.Equal(shown, names[picker.SelectedItemIndex]);
+                                int index = names.IndexOf(chosen);
+                                Assert.True(index >= 0, chosen + " is not listed: " + string.Join(", ", names));
+                                while (picker.SelectedItemIndex != index)
+                                    s.Press(picker.SelectedItemIndex < index ? Keys.Down : Keys.Up);
+                                s.Press(Keys.Return);
+                            }));
+
+                    // The document's size (8.5" x 11") is the printer's US Letter.
+                    Pick("US Letter", "A4");
 
                     // The model sets the section's page size on a worker thread.
                     WordSession.RunUntil(() => s.Document.PageSetup.PageWidth != 612f);
@@ -95,17 +99,7 @@ namespace BriraLin.Tests
 
                     // On a landscape page the picker selects A4 again, and US Letter is set landscape (11" x 8.5").
                     s.Document.PageSetup.Orientation = Word.WdOrientation.wdOrientLandscape;
-                    WordSession.Play(() => s.Run("BriraLin.Word.PageSizes"),
-                        WordSession.When("PageSizesDialog", dialog =>
-                        {
-                            FunctionKeysPageDialog picker = (FunctionKeysPageDialog)dialog;
-                            List<string> names = picker.ItemList.Cast<PopupFunctionButton>().Select(item => item.ItemText.Text).ToList();
-                            Assert.Equal("A4", names[picker.SelectedItemIndex]);
-                            int letter = names.IndexOf("US Letter");
-                            while (picker.SelectedItemIndex != letter)
-                                s.Press(picker.SelectedItemIndex < letter ? Keys.Down : Keys.Up);
-                            s.Press(Keys.Return);
-                        }));
+                    Pick("A4", "US Letter");
                     WordSession.RunUntil(() => s.Document.PageSetup.PageWidth != a4.Height / 100f * 72f);
                     Assert.Equal(792f, s.Document.PageSetup.PageWidth);
                     Assert.Equal(612f, s.Document.PageSetup.PageHeight);
